@@ -1,0 +1,469 @@
+using AGBaseDao.Utils;
+using NorraTor.Common.DbReltOprt;
+using NorraTor.Entity;
+using NorraTor.Function;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Text;
+using SQLite;
+namespace AGBaseDao.agdata
+{
+	public partial class BaseAgdata
+	{
+		/// <summary>
+		/// Queues one DOWNLOAD_INFO insert per account and runs them all in a single transaction. A
+		/// null list returns false. An empty list still reaches Transaction with no statements. Any
+		/// exception is logged and leaves num at 0, so the method then returns true; only a
+		/// negative result from Transaction gives false.
+		/// </summary>
+		public bool AddDownloadAccountResultInfo(List<AGBaseEntity.Entity.AGSmbAccountInfo> downLoadaccInfoList)
+		{
+			if (downLoadaccInfoList == null)
+			{
+				return false;
+			}
+			int num = 0;
+			try
+			{
+				string text = null;
+				SQLiteParameter[] values = null;
+				List<string> list = new List<string>();
+				List<SQLiteParameter[]> list2 = new List<SQLiteParameter[]>();
+				foreach (AGBaseEntity.Entity.AGSmbAccountInfo current in downLoadaccInfoList)
+				{
+					// The leading null lets SQLite assign the ID column. GetAccountSyncInfoFromDB
+					// relies on that ID growing with each insert to find the latest row.
+					text = "insert into DOWNLOAD_INFO values(null,@ACCID,@DOWNLOADTIME,@STATUS,@MSG)";
+					values = new SQLiteParameter[]
+					{
+						new SQLiteParameter("ACCID", current.Accid),
+						new SQLiteParameter("DOWNLOADTIME", current.DownLoadTime),
+						new SQLiteParameter("STATUS", current.Status),
+						new SQLiteParameter("MSG", current.Msg)
+					};
+					list.Add(text);
+					list2.Add(values);
+				}
+				num = this.sqlite.Transaction(list.ToArray(), list2.ToArray());
+			}
+			catch (Exception e)
+			{
+				CLLog.Error(e.Message, e);
+			}
+			return (num < 0) ? false : true;
+		}
+		/// <summary>
+		/// Returns at most one entry, keyed by accid, describing the newest DOWNLOAD_INFO row for
+		/// that account. It returns null when there are no rows or when any step throws, such as a
+		/// STATUS that is not an integer or a DOWNLOADTIME that is not a date.
+		/// </summary>
+		public Dictionary<int, NameValuePair> GetAccountSyncInfoFromDB(int accid)
+		{
+			Dictionary<int, NameValuePair> dictionary = null;
+			try
+			{
+				// ORDER BY ID DESC puts the most recent row first. Together with the ContainsKey
+				// check below, that keeps only the newest status. accid is an int, so
+				// concatenating it cannot inject SQL text.
+				string sqlString = "SELECT * FROM DOWNLOAD_INFO WHERE accid = " + accid.ToString() + " ORDER BY ID DESC";
+				DataTable dataTable = this.sqlite.GetDataTable(sqlString);
+				if (dataTable != null && dataTable.Rows.Count > 0)
+				{
+					foreach (DataRow dataRow in dataTable.Rows)
+					{
+						if (dictionary == null)
+						{
+							dictionary = new Dictionary<int, NameValuePair>();
+						}
+						if (!dictionary.ContainsKey(accid))
+						{
+							NameValuePair nameValuePair = new NameValuePair();
+							int num = int.Parse(dataRow["STATUS"].ToString());
+							string name = string.Empty;
+							// Status codes 2 and 5 share one label. Any code not listed leaves the
+							// name empty rather than failing.
+							switch (num)
+							{
+							case 0:
+								name = "下载成功";
+								break;
+							case 1:
+								name = "下载失败";
+								break;
+							case 2:
+							case 5:
+								name = "用户中止";
+								break;
+							case 3:
+								name = "上传成功";
+								break;
+							case 4:
+								name = "上传失败";
+								break;
+							}
+							nameValuePair.Name = name;
+							// The date is re-rendered with literal CJK separators and a 24-hour
+							// clock without padding, e.g. 2020-03-05 09:07 becomes the year, 3, 5
+							// with those separators, then 9:07.
+							nameValuePair.Value = DateTime.Parse(dataRow["DOWNLOADTIME"].ToString()).ToString("yyyy'年'M'月'd'日' H:mm");
+							nameValuePair.AddtionalValue = dataRow["MSG"].ToString();
+							dictionary.Add(accid, nameValuePair);
+						}
+					}
+				}
+			}
+			catch (Exception e)
+			{
+				CLLog.Error("执行GetAccountSyncStatusFromDB()时发生错误，错误原因为：" + e);
+				dictionary = null;
+			}
+			return dictionary;
+		}
+		/// <summary>
+		/// Finds keyword rows whose des3 equals the given text, ignoring case for ASCII letters.
+		/// Each row is joined to its ad group by src1 and src2 and to its campaign by src1. Left
+		/// joins keep keywords whose parents are missing. On error an empty table is returned, not
+		/// null.
+		/// </summary>
+		public DataTable GetKeywordJoinAD1JoinAD2ByDes3(int accid, string keyword)
+		{
+			DataTable result = new DataTable();
+			try
+			{
+				string text = "AD1_" + accid.ToString();
+				string text2 = "AD2_" + accid.ToString();
+				string text3 = "AD3_" + accid.ToString();
+				string text4 = "select temp.accid as accid,temp.src1 as src1,temp.des1 as des1,temp.src2 as src2,temp.des2 as des2,temp.src3 as src3,temp.des3 as des3                                             ,temp.matchType as matchType,temp.pause as pause,temp.status as status,temp.price as price,temp.maxPrice as maxPrice,temp.quality as quality,temp.mobilequality as mobilequality,temp.priceRatio as priceRatio                                    from ({2} left join {1} on {2}.src1={1}.src1 and {2}.src2={1}.src2 left join {0} on {1}.src1 = {0}.src1) temp where temp.des3='{3}' COLLATE NOCASE";
+				result = this.sqlite.GetDataTable(string.Format(text4, new object[]
+				{
+					text,
+					text2,
+					text3,
+					keyword.Replace("'", "''")
+				}));
+			}
+			catch (Exception e)
+			{
+				CLLog.Error(e.Message, e);
+			}
+			return result;
+		}
+		/// <summary>
+		/// Builds an index on AD3_&lt;accid&gt;.des3 to support the keyword lookup above. If it
+		/// throws, the method still returns true.
+		/// </summary>
+		public bool CreateKeyworgDesIndexO(int accid)
+		{
+			bool result = true;
+			try
+			{
+				string table = "AD3_" + accid.ToString();
+				SQLite.SQLite sQLite = this.sqlite;
+				List<string> indexColumns = new List<string>();
+				indexColumns.Add("des3");
+				result = AGSqliteProps.CreateIndex(sQLite, table, indexColumns);
+			}
+			catch (Exception e)
+			{
+				CLLog.Error(e.Message, e);
+			}
+			return result;
+		}
+		/// <summary>
+		/// Runs all edits in one transaction. The order matters. First, server IDs replace the
+		/// temporary local IDs in the pending-add tables, so child rows point at their uploaded
+		/// parents. Then rows for deleted plans and units are removed from the pending update and
+		/// delete tables.
+		/// </summary>
+		public bool UpdateLocalDataParentID(int accid, Dictionary<long, NameValuePair> allAddPlanDataDic, Dictionary<long, Dictionary<long, NameValuePair>> allAddUnitDataDic, List<long> allDeletePlanId, Dictionary<long, List<long>> allDeleteUnitId)
+		{
+			int num = 0;
+			try
+			{
+				string text = null;
+				long num2 = 0L;
+				long num3 = 0L;
+				NameValuePair nameValuePair = null;
+				Dictionary<long, NameValuePair> dictionary = null;
+				List<string> list = new List<string>();
+				List<string> list2 = new List<string>();
+				List<string> list3 = new List<string>();
+				// list2 receives the group-level tables and list3 receives the keyword, idea,
+				// sublink, image and phone tables. Both lists are added to again at the later
+				// refill.
+				this.GetLocalAddTablename(accid, list2, list3);
+				if (allAddPlanDataDic != null)
+				{
+					using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator enumerator = allAddPlanDataDic.Keys.GetEnumerator())
+					{
+						while (enumerator.MoveNext())
+						{
+							long current = enumerator.Current;
+							nameValuePair = allAddPlanDataDic[current];
+							// If TryParse fails it sets num2 to 0, and entries that do not parse
+							// to a positive ID are skipped. Example: local key -3 with value
+							// "12345" queues UPDATE ... SET src1 = 12345 WHERE src1= -3 on every
+							// add table.
+							long.TryParse(nameValuePair.Value.ToString(), out num2);
+							if (num2 > 0L)
+							{
+								using (List<string>.Enumerator enumerator2 = list2.GetEnumerator())
+								{
+									while (enumerator2.MoveNext())
+									{
+										string current2 = enumerator2.Current;
+										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", current2, num2, current);
+										list.Add(text);
+									}
+								}
+								using (List<string>.Enumerator enumerator3 = list3.GetEnumerator())
+								{
+									while (enumerator3.MoveNext())
+									{
+										string current3 = enumerator3.Current;
+										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", current3, num2, current);
+										list.Add(text);
+									}
+								}
+							}
+						}
+					}
+				}
+				if (allAddUnitDataDic != null)
+				{
+					using (Dictionary<long, Dictionary<long, NameValuePair>>.KeyCollection.Enumerator enumerator4 = allAddUnitDataDic.Keys.GetEnumerator())
+					{
+						while (enumerator4.MoveNext())
+						{
+							long current4 = enumerator4.Current;
+							dictionary = allAddUnitDataDic[current4];
+							using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator enumerator5 = dictionary.Keys.GetEnumerator())
+							{
+								while (enumerator5.MoveNext())
+								{
+									long current5 = enumerator5.Current;
+									long.TryParse(dictionary[current5].Value.ToString(), out num3);
+									if (num3 > 0L)
+									{
+										// Unit IDs are rewritten only in the child-level tables,
+										// since group tables are keyed by src1 alone here.
+										// Matching uses src2 only, without the outer plan key
+										// current4.
+										using (List<string>.Enumerator enumerator6 = list3.GetEnumerator())
+										{
+											while (enumerator6.MoveNext())
+											{
+												string current6 = enumerator6.Current;
+												text = string.Format("UPDATE {0} SET src2 = {1} WHERE src2 = {2}", current6, num3, current5);
+												list.Add(text);
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				// This appends the update and delete table names to list2 and list3 rather than
+				// replacing them. The delete loops therefore also hit the add tables, after the ID
+				// rewrites have been queued.
+				this.GetLocalUpdateAndDelTablename(accid, list2, list3);
+				if (allDeletePlanId != null)
+				{
+					using (List<long>.Enumerator enumerator7 = allDeletePlanId.GetEnumerator())
+					{
+						while (enumerator7.MoveNext())
+						{
+							long current7 = enumerator7.Current;
+							if (current7 > 0L)
+							{
+								using (List<string>.Enumerator enumerator2 = list2.GetEnumerator())
+								{
+									while (enumerator2.MoveNext())
+									{
+										string current8 = enumerator2.Current;
+										text = string.Format("DELETE FROM {0} WHERE src1= {1}", current8, current7);
+										list.Add(text);
+									}
+								}
+								using (List<string>.Enumerator enumerator3 = list3.GetEnumerator())
+								{
+									while (enumerator3.MoveNext())
+									{
+										string current9 = enumerator3.Current;
+										text = string.Format("DELETE FROM {0} WHERE src1= {1}", current9, current7);
+										list.Add(text);
+									}
+								}
+							}
+						}
+					}
+				}
+				if (allDeleteUnitId != null)
+				{
+					using (Dictionary<long, List<long>>.KeyCollection.Enumerator enumerator10 = allDeleteUnitId.Keys.GetEnumerator())
+					{
+						while (enumerator10.MoveNext())
+						{
+							long current10 = enumerator10.Current;
+							if (current10 > 0L)
+							{
+								using (List<long>.Enumerator enumerator11 = allDeleteUnitId[current10].GetEnumerator())
+								{
+									while (enumerator11.MoveNext())
+									{
+										long current11 = enumerator11.Current;
+										using (List<string>.Enumerator enumerator6 = list3.GetEnumerator())
+										{
+											while (enumerator6.MoveNext())
+											{
+												string current12 = enumerator6.Current;
+												// A unit is matched by both its plan ID and its unit
+												// ID. Units under a non-positive plan key are
+												// skipped.
+												text = string.Format("DELETE FROM {0} WHERE src1= {1} and src2= {2}", current12, current10, current11);
+												list.Add(text);
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				// An exception thrown while building the statements is logged and leaves num at 0,
+				// so the method still returns true.
+				num = this.sqlite.Transaction(list.ToArray(), null);
+			}
+			catch (Exception e)
+			{
+				CLLog.Error(e.Message, e);
+			}
+			return (num < 0) ? false : true;
+		}
+		private void GetLocalAddTablename(int accid, List<string> uTableNameList, List<string> kwAndideaTableNameList)
+		{
+			string item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetAddTableName(CommonDaoUtil.SetLevel.Group), accid);
+			uTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetAddTableName(CommonDaoUtil.SetLevel.Keyword), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetAddTableName(CommonDaoUtil.SetLevel.Idea), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetAddTableName(CommonDaoUtil.SetLevel.Sublink), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetAddTableName(CommonDaoUtil.SetLevel.Image), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetAddTableName(CommonDaoUtil.SetLevel.Phone), accid);
+			kwAndideaTableNameList.Add(item);
+		}
+		private void GetLocalUpdateAndDelTablename(int accid, List<string> uTableNameList, List<string> kwAndideaTableNameList)
+		{
+			string item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetUpdateTableName(CommonDaoUtil.SetLevel.Group), accid);
+			uTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetDeleteTableName(CommonDaoUtil.SetLevel.Group), accid);
+			uTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetUpdateTableName(CommonDaoUtil.SetLevel.Keyword), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetDeleteTableName(CommonDaoUtil.SetLevel.Keyword), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetUpdateTableName(CommonDaoUtil.SetLevel.Idea), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetDeleteTableName(CommonDaoUtil.SetLevel.Idea), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetUpdateTableName(CommonDaoUtil.SetLevel.Sublink), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetDeleteTableName(CommonDaoUtil.SetLevel.Sublink), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetUpdateTableName(CommonDaoUtil.SetLevel.Image), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetDeleteTableName(CommonDaoUtil.SetLevel.Image), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetUpdateTableName(CommonDaoUtil.SetLevel.Phone), accid);
+			kwAndideaTableNameList.Add(item);
+			item = string.Format("{0}_{1}", CommonDaoUtil.GetInstance().GetDeleteTableName(CommonDaoUtil.SetLevel.Phone), accid);
+			kwAndideaTableNameList.Add(item);
+		}
+		/// <summary>
+		/// Counts distinct combinations of the given columns. Example: {"a","b"} becomes "select
+		/// distinct  a , b  from T". The trailing comma is trimmed. A null or empty column list
+		/// returns 0 without running a query. Every row is loaded into memory just to be counted.
+		/// </summary>
+		public int GetTableRowCntU(string tableName, string[] distinct)
+		{
+			int result = 0;
+			try
+			{
+				if (distinct == null || distinct.Length == 0)
+				{
+					return result;
+				}
+				StringBuilder stringBuilder = new StringBuilder();
+				stringBuilder.Append("distinct ");
+				string[] array = distinct;
+				for (int i = 0; i < array.Length; i++)
+				{
+					string arg = array[i];
+					stringBuilder.AppendFormat(" {0} ,", arg);
+				}
+				string sqlString = string.Format("select {0} from {1}", stringBuilder.Remove(stringBuilder.Length - 1, 1).ToString(), tableName);
+				DataTable dataTable = this.sqlite.GetDataTable(sqlString);
+				if (dataTable != null)
+				{
+					result = dataTable.Rows.Count;
+				}
+			}
+			catch (Exception e)
+			{
+				CLLog.Error(e.Message, e);
+			}
+			return result;
+		}
+		/// <summary>
+		/// Returns 0 when the table is missing or the query fails, because the error is logged and
+		/// not rethrown.
+		/// </summary>
+		public int GetTableRowCnt(string table)
+		{
+			int result = 0;
+			try
+			{
+				string sqlString = string.Format("select count(*) as cnt from {0}", table);
+				DataTable dataTable = this.sqlite.GetDataTable(sqlString);
+				if (dataTable != null && dataTable.Rows.Count == 1)
+				{
+					result = Convert.ToInt32(dataTable.Rows[0]["cnt"]);
+				}
+			}
+			catch (Exception e)
+			{
+				CLLog.Error(e.Message, e);
+			}
+			return result;
+		}
+		public int GetMonitorFolderCount(int accid)
+		{
+			int result = 0;
+			try
+			{
+				// Checks that the table exists first, so an account that has no Monitor table
+				// counts 0 folders without logging an error.
+				if (this.sqlite.IsTableExisted(string.Format("Monitor_{0}", accid)))
+				{
+					string sqlString = string.Format("select count(distinct(folderId)) as cnt from Monitor_{0}", accid);
+					DataTable dataTable = this.sqlite.GetDataTable(sqlString);
+					if (dataTable != null && dataTable.Rows.Count == 1)
+					{
+						result = Convert.ToInt32(dataTable.Rows[0]["cnt"]);
+					}
+				}
+			}
+			catch (Exception e)
+			{
+				CLLog.Error(e.Message, e);
+			}
+			return result;
+		}
+	}
+}

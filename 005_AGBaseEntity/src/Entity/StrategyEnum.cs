@@ -1,0 +1,100 @@
+namespace AGBaseEntity.Entity
+{
+    /// <summary>
+    /// 监控策略类型
+    /// </summary>
+    public enum StrategyType
+    {
+        /// <summary>
+        /// 无
+        /// </summary>
+        NoStrategy = 0,
+        /// <summary>
+        /// 定位排名
+        /// </summary>
+        PositionSpec = 5,
+        /// <summary>
+        /// 定位对手
+        /// </summary>
+        LocateRivals = 6,
+        /// <summary>
+        /// 通过关键词优化折扣
+        /// </summary>
+        OptimizePrice=10
+    }
+    /// <summary>
+    /// 策略实现
+    /// </summary>
+    public enum SpecificStrategyType
+    {
+        /// <summary>
+        /// 无
+        /// </summary>
+        Non = 0,
+        /// <summary>
+        /// 展现位置个数
+        /// </summary>
+        RankPos = 1,
+        /// <summary>
+        /// 左侧压首
+        /// </summary>
+        FwdLeft = 2,
+
+        /// <summary>
+        /// 压首页首位
+        /// </summary>
+        Fwd1stPage = 3,
+
+        /// <summary>
+        /// 搜索有效量
+        /// </summary>
+        SearchValid = 4,
+
+        /// <summary>
+        /// 超越对手
+        /// </summary>
+        SurpassRivals = 5,
+
+        /// <summary>
+        /// 跟随对手
+        /// </summary>
+        FollowRivals = 6,
+
+        /// <summary>
+        /// 指定出价
+        /// </summary>
+        SpecifyPrice = 7,
+
+        /// <summary>
+        /// 按倍率调整
+        /// </summary>
+        MultiplyPercent = 8,
+
+        /// <summary>
+        /// 保持当前位置
+        /// </summary>
+        KeepPosition = 9,
+    }
+    /// <summary>
+    /// 策略生命周期
+    /// </summary>
+    public enum TrackingStatus
+    {
+        /// <summary>
+        /// 未开始
+        /// </summary>
+        NotBegin = 0,
+        /// <summary>
+        /// 运行中
+        /// </summary>
+        Runing = 1,
+        /// <summary>
+        /// 取消
+        /// </summary>
+        Cancle = 2,
+        /// <summary>
+        /// 完成
+        /// </summary>
+        Finished = 3,
+    }
+}

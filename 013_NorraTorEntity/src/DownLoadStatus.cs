@@ -1,0 +1,14 @@
+namespace NorraTor.Entity
+{
+    /// <summary>
+    /// Download state of a report; NotEXIST is zero, the default for an unset value.
+    /// </summary>
+    public enum DownLoadStatus
+    {
+        NotEXIST = 0,
+        WAIT = 1,
+        RUNNING = 2,
+        FAIL = 3,
+        SUCCESS = 4
+    }
+}

@@ -1,0 +1,14 @@
+namespace NorraTor.Entity.TaskManager
+{
+    /// <summary>
+    /// Report levels start at one, so zero is no valid level.
+    /// </summary>
+    public enum GrainLevel
+    {
+        ACCOUNT = 1,
+        PLAN = 2,
+        UNIT = 3,
+        KEYWORD = 4,
+        IDEA = 5
+    }
+}

@@ -1,0 +1,4 @@
+namespace JaldaTix.Controls.BaseControls
+{
+    public delegate void Shijian();
+}

@@ -1,0 +1,4 @@
+namespace JaldaTix.Controls.BizControls.CommonControls
+{
+    public delegate void LinkClickedEventHandler(object sender);
+}

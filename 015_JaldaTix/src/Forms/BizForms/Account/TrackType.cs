@@ -1,0 +1,8 @@
+namespace JaldaTix.Forms.BizForms.Account
+{
+    public enum TrackType
+    {
+        Keyword,
+        Sublink
+    }
+}
