@@ -1,0 +1,31 @@
+#!/usr/bin/env bash
+# Builds the solution and runs every test under Mono, on an X display (Xvfb when none is set).
+# Last line: "N passed, N failed". Extra arguments go to the xunit console runner (e.g. -class Tests.X).
+# Optional: ARTIFACTS=/tmp/mine builds into that folder (so builds side by side don't meet);
+# TAKEIN=005/013 takes those parts' pending files in (see parts/pending/).
+set -uo pipefail
+cd "$(dirname "$0")"
+args=(-nologo -v q -clp:ErrorsOnly)
+out=tests/bin/Debug/net48
+if [ -n "${ARTIFACTS:-}" ]; then args+=(--artifacts-path "$ARTIFACTS"); out=$ARTIFACTS/bin/Tests/debug; fi
+[ -n "${TAKEIN:-}" ] && args+=(-p:TakeIn="$TAKEIN")
+dotnet build Enterprise.sln "${args[@]}" || exit 1
+export MONO_IOMAP=all
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :87 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  xvfb=$!
+  trap 'kill $xvfb 2>/dev/null' EXIT
+  export DISPLAY=:87
+  sleep 1
+fi
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+log=$(mktemp)
+(cd $out && mono "$runner" Tests.dll -parallel none "$@") 2>&1 | tee "$log"
+line=$(grep -E "Tests +Total:" "$log" | tail -1)
+total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+rm -f "$log"
+if [ -z "$line" ]; then echo "0 passed, 1 failed"; exit 1; fi
+echo "$((total - failed)) passed, $((failed + errors)) failed"
+[ "$failed" = 0 ] && [ "$errors" = 0 ]
