@@ -1,7 +1,5 @@
 using System;
 
-using XR.SEM.Entity;
-
 namespace FennoRix.Entity
 {
     public class KeywordOpResult : OpResult

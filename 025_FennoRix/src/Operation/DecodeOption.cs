@@ -1,0 +1,7 @@
+namespace FennoRix.Operation
+{
+    public class DecodeOption
+    {
+        public bool AllowRemoveGA { get; set; }
+    }
+}
