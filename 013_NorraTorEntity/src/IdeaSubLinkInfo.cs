@@ -1,5 +1,3 @@
-using NorraTor.APISetting;
-
 namespace NorraTor.Entity
 {
     /// <summary>
