@@ -21,7 +21,11 @@ namespace NorraTor.Entity
         SUCCESS = 0,
         FAIL = 1,
         PART_SUCCESS = 2,
-        UNKNOWN = 3
+        UNKNOWN = 3,
+        /// <summary>
+        /// The user web service's "accepted" (LoginStatus.StatusCode).
+        /// </summary>
+        OK = 4
     }
     #endregion StatusCode
 
