@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using NorraTor.Function.Tools;
-using NorraTor.Common.Enums;
-using NorraTor.Common.Utilities;
 using NorraTor.Entity;
 using System.Windows.Forms;
 using System.Drawing;

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 
 
-using FennoRix.Platform;
 
 using NorraTor.Common.APIRptSettings;
 
