@@ -1,0 +1,186 @@
+// Stand-in for DevExpress.XtraEditors.SimpleButton, CheckButton and DropDownButton (not the maker's code; written
+// from the project's callers): push buttons drawn with their Appearance; a check button stays pressed until
+// clicked again (one of a GroupIndex at a time); a drop-down button drops down its DropDownControl.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+    public class SimpleButton : Button
+    {
+        private ImageLocation imageLocation;
+        private BorderStyles buttonStyle;
+        private string toolTip = "";
+        private ToolTip shownToolTip;
+
+        public SimpleButton()
+        {
+            Appearance.Changed += (s, e) => ApplyAppearance();
+            UseVisualStyleBackColor = true;
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public bool AllowFocus
+        {
+            get { return GetStyle(ControlStyles.Selectable); }
+            set { SetStyle(ControlStyles.Selectable, value); TabStop = value; }
+        }
+
+        public BorderStyles ButtonStyle
+        {
+            get { return buttonStyle; }
+            set
+            {
+                buttonStyle = value;
+                FlatStyle = value == BorderStyles.Default || value == BorderStyles.Style3D ? FlatStyle.Standard : FlatStyle.Flat;
+                if (value == BorderStyles.NoBorder) FlatAppearance.BorderSize = 0;
+            }
+        }
+
+        public ImageLocation ImageLocation
+        {
+            get { return imageLocation; }
+            set
+            {
+                imageLocation = value;
+                switch (value)
+                {
+                    case ImageLocation.MiddleCenter: ImageAlign = ContentAlignment.MiddleCenter; TextImageRelation = TextImageRelation.Overlay; break;
+                    case ImageLocation.MiddleRight: ImageAlign = ContentAlignment.MiddleRight; TextImageRelation = TextImageRelation.TextBeforeImage; break;
+                    case ImageLocation.TopCenter: ImageAlign = ContentAlignment.TopCenter; TextImageRelation = TextImageRelation.ImageAboveText; break;
+                    case ImageLocation.BottomCenter: ImageAlign = ContentAlignment.BottomCenter; TextImageRelation = TextImageRelation.TextAboveImage; break;
+                    default: ImageAlign = ContentAlignment.MiddleLeft; TextImageRelation = TextImageRelation.ImageBeforeText; break;
+                }
+            }
+        }
+
+        public new object ImageList { get; set; }
+
+        public new int ImageIndex
+        {
+            get { return base.ImageIndex; }
+            set { Image = ImageCollection.GetImageListImage(ImageList, value) ?? Image; }
+        }
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set
+            {
+                toolTip = value ?? "";
+                if (shownToolTip == null && toolTip.Length > 0) shownToolTip = new ToolTip();
+                shownToolTip?.SetToolTip(this, toolTip);
+            }
+        }
+
+        private void ApplyAppearance()
+        {
+            Appearance.ApplyTo(this);
+            if (!Appearance.BackColor.IsEmpty) UseVisualStyleBackColor = false;
+            if (Appearance.Options.UseBorderColor && FlatStyle == FlatStyle.Flat)
+                FlatAppearance.BorderColor = Appearance.BorderColor;
+            var h = Appearance.TextOptions.HAlignment;
+            if (h != HorzAlignment.Default)
+                TextAlign = h == HorzAlignment.Near ? ContentAlignment.MiddleLeft : h == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) shownToolTip?.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+
+    public class CheckButton : SimpleButton
+    {
+        private bool isChecked;
+
+        public event EventHandler CheckedChanged;
+
+        public int GroupIndex { get; set; } = -1;
+        public bool AllowAllUnchecked { get; set; }
+
+        public bool Checked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value) return;
+                isChecked = value;
+                if (value && GroupIndex >= 0 && Parent != null)
+                    foreach (Control sibling in Parent.Controls)
+                    {
+                        var other = sibling as CheckButton;
+                        if (other != null && other != this && other.GroupIndex == GroupIndex) other.Checked = false;
+                    }
+                ShowChecked();
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void ShowChecked()
+        {
+            FlatStyle = FlatStyle.Flat;
+            FlatAppearance.BorderSize = isChecked ? 2 : 1;
+            FlatAppearance.BorderColor = isChecked ? SystemColors.Highlight : SystemColors.ControlDark;
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (GroupIndex < 0) Checked = !Checked;
+            else if (!Checked) Checked = true;
+            else if (AllowAllUnchecked) Checked = false;
+            base.OnClick(e);
+        }
+    }
+
+    public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
+
+    public class DropDownButton : SimpleButton
+    {
+        public IDXDropDownControl DropDownControl { get; set; }
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+        public IDXMenuManager MenuManager { get; set; }
+        public bool ActAsDropDown { get; set; }
+
+        public void ShowDropDown()
+        {
+            DropDownControl?.Show(MenuManager, this, new Point(0, Height));
+        }
+
+        public void HideDropDown()
+        {
+            DropDownControl?.Hide();
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (ActAsDropDown || DropDownArrowStyle == DropDownArrowStyle.Show) ShowDropDown();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            // the arrow part at the right end drops the control down
+            if (!ActAsDropDown && DropDownArrowStyle != DropDownArrowStyle.Show && DropDownArrowStyle != DropDownArrowStyle.Hide
+                && e.Button == MouseButtons.Left && e.X >= Width - 16)
+                ShowDropDown();
+        }
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            if (DropDownArrowStyle == DropDownArrowStyle.Hide) return;
+            int x = Width - 12, y = Height / 2 - 2;
+            pevent.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(x, y), new Point(x + 7, y), new Point(x + 3, y + 4) });
+        }
+    }
+}

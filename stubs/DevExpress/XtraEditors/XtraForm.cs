@@ -1,0 +1,43 @@
+// Stand-in for DevExpress.XtraEditors.XtraForm, XtraUserControl and XtraScrollableControl (not the maker's code;
+// written from the project's callers): the Windows Forms Form, UserControl and scrolling panel with a
+// look-and-feel and an appearance.
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+    }
+
+    public class XtraUserControl : UserControl
+    {
+        public XtraUserControl()
+        {
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+    }
+
+    public class XtraScrollableControl : ScrollableControl
+    {
+        public XtraScrollableControl()
+        {
+            AutoScroll = true;
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+    }
+}
