@@ -541,6 +541,15 @@ namespace BralaRio
         }
 
         /// <summary>
+        /// The log service's upload address, from the app setting LogUploadServiceAddr when the
+        /// program's config names one.
+        /// </summary>
+        private static string UploadServletUrl()
+        {
+            return System.Configuration.ConfigurationManager.AppSettings["LogUploadServiceAddr"] ?? "http://upload.logs.example:80/LogWeb/UploadServlet/";
+        }
+
+        /// <summary>
         /// Errors while starting the send are logged, never thrown, so the check loop keeps
         /// running.
         /// </summary>
@@ -548,7 +557,7 @@ namespace BralaRio
         {
             try
             {
-                string urlBase = "http://upload.logs.example:80/LogWeb/UploadServlet/" + productname;
+                string urlBase = UploadServletUrl() + productname;
 
                 CustomWebClient c = new CustomWebClient(fi);
                 c.UploadAsynch(urlBase);
@@ -563,7 +572,7 @@ namespace BralaRio
         {
             try
             {
-                string urlBase = "http://upload.logs.example:80/LogWeb/UploadServlet/" + productname;
+                string urlBase = UploadServletUrl() + productname;
 
                 CustomWebClient c = new CustomWebClient(fi);
 
