@@ -41,28 +41,18 @@ namespace DevExpress.XtraBars
         }
 
         public LinksInfo LinksPersistInfo { get; private set; }
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
-
-        /// <summary>The links to show: the ones added at run time, else the designer's persist info.</summary>
-        internal BarItemLinkCollection GetLinks()
-        {
-            if (ItemLinks.Count > 0 || LinksPersistInfo.Count == 0) return ItemLinks;
-            BarItemLinkCollection links = new BarItemLinkCollection();
-            foreach (LinkPersistInfo info in LinksPersistInfo) links.Add(info.Item, info.BeginGroup);
-            return links;
-        }
 
         /// <summary>A click on a sub item opens its menu below the given point of the control.</summary>
         internal void ShowMenu(Control owner, Point location)
         {
             ContextMenuStrip menu = new ContextMenuStrip();
-            foreach (BarItemLink link in GetLinks())
+            foreach (LinkPersistInfo info in LinksPersistInfo)
             {
-                if (link.BeginGroup && menu.Items.Count > 0) menu.Items.Add(new ToolStripSeparator());
-                BarItemLink current = link;
+                if (info.BeginGroup && menu.Items.Count > 0) menu.Items.Add(new ToolStripSeparator());
+                BarItemLink link = new BarItemLink(info.Item, info.BeginGroup);
                 ToolStripMenuItem menuItem = new ToolStripMenuItem(link.Item.Caption, link.Item.Glyph);
                 menuItem.Enabled = link.Item.Enabled;
-                menuItem.Click += (s, e) => current.Item.PerformClick(current);
+                menuItem.Click += (s, e) => link.Item.PerformClick(link);
                 menu.Items.Add(menuItem);
             }
             menu.Show(owner, location);
@@ -71,6 +61,5 @@ namespace DevExpress.XtraBars
 
     public class BarButtonGroup : BarItem
     {
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
     }
 }

@@ -15,7 +15,6 @@ namespace DevExpress.XtraBars
 
         public BarItem Item { get; private set; }
         public bool BeginGroup { get; set; }
-        public string Caption { get { return Item.Caption; } }
     }
 
     public class BarItemLinkCollection : List<BarItemLink>

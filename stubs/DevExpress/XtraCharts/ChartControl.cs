@@ -19,7 +19,6 @@ namespace DevExpress.XtraCharts
 
         /// <summary>The series point under the mouse, or the series when no point is near.</summary>
         public object Object { get; private set; }
-        public bool Cancel { get; set; }
     }
 
     public class LegendBorder
@@ -105,7 +104,7 @@ namespace DevExpress.XtraCharts
                     list.Add(x, y);
                     minX = Math.Min(minX, x); maxX = Math.Max(maxX, x); minY = Math.Min(minY, y);
                 }
-                Color color = series.View.Color.IsEmpty ? Palette[i % Palette.Length] : series.View.Color;
+                Color color = Palette[i % Palette.Length];
                 LineSeriesView line = series.View as LineSeriesView;
                 bool markers = line != null && line.MarkerVisibility == DefaultBoolean.True;
                 Z.LineItem curve = pane.AddCurve(series.Name, list, color, markers ? Z.SymbolType.Circle : Z.SymbolType.None);

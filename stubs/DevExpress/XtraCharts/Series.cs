@@ -47,8 +47,6 @@ namespace DevExpress.XtraCharts
 
     public class SeriesViewBase : ISupportInitialize
     {
-        public Color Color { get; set; } = Color.Empty;
-
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraTab.XtraTabControl (not the maker's code; written from the project's callers).
 // Draws a row of tab headers (unless ShowTabHeader is False) and shows the selected page below it; a click on
-// a header, or setting SelectedTabPage / SelectedTabPageIndex, switches pages and raises SelectedPageChanged.
+// a header, or setting SelectedTabPage, switches pages and raises SelectedPageChanged.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -49,12 +49,6 @@ namespace DevExpress.XtraTab
                 Select(value);
                 SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, value));
             }
-        }
-
-        public int SelectedTabPageIndex
-        {
-            get { return selected == null ? -1 : TabPages.IndexOf(selected); }
-            set { if (value >= 0 && value < TabPages.Count) SelectedTabPage = TabPages[value]; }
         }
 
         public void BeginInit() { }
@@ -148,7 +142,6 @@ namespace DevExpress.XtraTab
             int x = 0;
             foreach (XtraTabPage page in TabPages)
             {
-                if (!page.PageVisible) continue;
                 AppearanceObject look = page == selected && AppearancePage.HeaderActive.Options.UseFont ? AppearancePage.HeaderActive : AppearancePage.Header;
                 Font font = look.Options.UseFont && look.Font != null ? look.Font : Font;
                 Image image = ImageCollection.GetImageListImage(Images, page.ImageIndex);
@@ -162,7 +155,7 @@ namespace DevExpress.XtraTab
                     g.DrawImage(image, r.X + 4, r.Y + (r.Height - 16) / 2, 16, 16);
                     textArea = Rectangle.FromLTRB(r.X + 20, r.Y, r.Right, r.Bottom);
                 }
-                Color color = !page.PageEnabled ? SystemColors.GrayText : look.Options.UseForeColor ? look.ForeColor : ForeColor;
+                Color color = look.Options.UseForeColor ? look.ForeColor : ForeColor;
                 TextRenderer.DrawText(g, page.Text, font, textArea, color, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 headers.Add(new KeyValuePair<Rectangle, XtraTabPage>(r, page));
                 x += w;
@@ -173,7 +166,7 @@ namespace DevExpress.XtraTab
         {
             base.OnMouseClick(e);
             foreach (KeyValuePair<Rectangle, XtraTabPage> header in headers)
-                if (header.Key.Contains(e.Location) && header.Value.PageEnabled)
+                if (header.Key.Contains(e.Location))
                 {
                     SelectedTabPage = header.Value;
                     break;

@@ -34,7 +34,6 @@ namespace DevExpress.XtraTab
 
     public class XtraTabPage : Panel
     {
-        private bool pageVisible = true, pageEnabled = true;
         private int imageIndex = -1;
 
         public XtraTabPage()
@@ -53,11 +52,6 @@ namespace DevExpress.XtraTab
 
         public int ImageIndex { get { return imageIndex; } set { imageIndex = value; TabControl?.Invalidate(); } }
 
-        /// <summary>Whether the page's tab shows; a hidden page can't be selected by a click.</summary>
-        public bool PageVisible { get { return pageVisible; } set { pageVisible = value; TabControl?.Invalidate(); } }
-
-        public bool PageEnabled { get { return pageEnabled; } set { pageEnabled = value; TabControl?.Invalidate(); } }
-
         internal void ApplyBackColor()
         {
             AppearanceObject client = TabControl != null && !Appearance.PageClient.Options.UseBackColor ? TabControl.AppearancePage.PageClient : Appearance.PageClient;
@@ -74,13 +68,6 @@ namespace DevExpress.XtraTab
         public void AddRange(XtraTabPage[] pages)
         {
             foreach (XtraTabPage page in pages) Add(page);
-        }
-
-        public XtraTabPage Add(string text)
-        {
-            XtraTabPage page = new XtraTabPage { Text = text };
-            Add(page);
-            return page;
         }
 
         protected override void InsertItem(int index, XtraTabPage item)

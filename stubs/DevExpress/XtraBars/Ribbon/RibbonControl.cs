@@ -24,8 +24,6 @@ namespace DevExpress.XtraBars.Ribbon
             BarItem.AnyChanged += OnItemChanged;
         }
 
-        public event EventHandler SelectedPageChanged;
-
         public List<RibbonPage> Pages { get; } = new List<RibbonPage>();
         public List<BarItem> Items { get; } = new List<BarItem>();
         public BarButtonItem ExpandCollapseItem { get; } = new BarButtonItem();
@@ -48,8 +46,8 @@ namespace DevExpress.XtraBars.Ribbon
         {
             get
             {
-                if (selectedPage == null || !Pages.Contains(selectedPage) || !selectedPage.Visible)
-                    selectedPage = Pages.Find(p => p.Visible);
+                if (selectedPage == null || !Pages.Contains(selectedPage))
+                    selectedPage = Pages.Count > 0 ? Pages[0] : null;
                 return selectedPage;
             }
             set
@@ -57,7 +55,6 @@ namespace DevExpress.XtraBars.Ribbon
                 if (value == SelectedPage || value == null || !Pages.Contains(value)) return;
                 selectedPage = value;
                 Invalidate();
-                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -93,7 +90,6 @@ namespace DevExpress.XtraBars.Ribbon
                 int x = Pad;
                 foreach (RibbonPage page in Pages)
                 {
-                    if (!page.Visible) continue;
                     int w = TextRenderer.MeasureText(page.Text, Font).Width + 20;
                     Rectangle r = new Rectangle(x, 2, w, HeaderHeight - 2);
                     if (page == SelectedPage)
@@ -117,7 +113,6 @@ namespace DevExpress.XtraBars.Ribbon
             int itemsTop = top + Pad, itemsHeight = Math.Max(SmallHeight, body.Bottom - CaptionHeight - Pad - itemsTop);
             foreach (RibbonPageGroup group in SelectedPage.Groups)
             {
-                if (!group.Visible) continue;
                 int x = gx + Pad, column = 0;
                 foreach (BarItemLink link in group.ItemLinks)
                 {
@@ -222,7 +217,6 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonQuickAccessToolbar
     {
         public bool ShowCustomizeItem { get; set; }
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
     }
 
     /// <summary>Draws one item link and acts on a click; shared by the ribbon and its status bar.</summary>

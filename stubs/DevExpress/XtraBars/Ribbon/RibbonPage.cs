@@ -10,7 +10,6 @@ namespace DevExpress.XtraBars.Ribbon
         public string Name { get; set; }
         public string Text { get; set; } = string.Empty;
         public object Tag { get; set; }
-        public bool Visible { get; set; } = true;
         public DevExpress.Utils.HorzAlignment ImageAlign { get; set; }
         public List<RibbonPageGroup> Groups { get; } = new List<RibbonPageGroup>();
 
@@ -21,7 +20,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public string Name { get; set; }
         public string Text { get; set; } = string.Empty;
-        public bool Visible { get; set; } = true;
         public bool ShowCaptionButton { get; set; } = true;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 
