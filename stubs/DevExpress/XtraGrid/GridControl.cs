@@ -161,6 +161,7 @@ namespace DevExpress.XtraGrid
                     if (options.TextExportMode == TextExportMode.Value && IsNumber(value)) cell.SetCellValue(Convert.ToDouble(value));
                     else cell.SetCellValue(view.GetRowCellDisplayText(h, cols[c]));
                 }
+                if ((h + 1) * 10 / view.RowCount != h * 10 / view.RowCount) view.RaisePrintExportProgress((h + 1) * 100 / view.RowCount);
             }
             using (FileStream f = File.Create(filePath)) book.Write(f);
         }

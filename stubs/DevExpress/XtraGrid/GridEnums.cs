@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress.XtraGrid enumerations and ColumnFilterInfo (not the maker's code; written from the
-// project's callers).
+// Stand-in for the DevExpress.XtraGrid enumerations, and for ColumnFilterType and ColumnFilterInfo of
+// DevExpress.XtraGrid.Columns (not the maker's code; written from the project's callers).
 namespace DevExpress.XtraGrid
 {
     public enum ColumnSortMode { Default, Value, DisplayText, Custom }
@@ -9,7 +9,10 @@ namespace DevExpress.XtraGrid
     public enum ColumnGroupInterval { Default, Value, Date, DateMonth, DateYear, DateRange, Alphabetical, DisplayText }
 
     public enum FormatConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+}
 
+namespace DevExpress.XtraGrid.Columns
+{
     public enum ColumnFilterType { None, Value, Custom, AutoFilter }
 
     /// <summary>A column's filter: an expression in the grid's filter language, e.g. "[price] > 1".</summary>

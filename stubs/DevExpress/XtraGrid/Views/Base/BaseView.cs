@@ -21,11 +21,14 @@ namespace DevExpress.XtraGrid.Views.Base
         public event KeyPressEventHandler KeyPress;
         public event EventHandler GotFocus;
         public event EventHandler LostFocus;
+        public event ProgressChangedEventHandler PrintExportProgress;
 
         public string Name { get; set; } = string.Empty;
         public string ViewCaption { get; set; }
         public object Tag { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public string PaintStyleName { get; set; }
+        public System.Drawing.Rectangle CustomizationFormBounds { get; set; }
 
         /// <summary>The grid control that shows this view.</summary>
         public GridControl GridControl
@@ -84,6 +87,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RaiseKeyPress(KeyPressEventArgs e) { if (KeyPress != null) KeyPress(this, e); }
         internal void RaiseGotFocus(EventArgs e) { if (GotFocus != null) GotFocus(this, e); }
         internal void RaiseLostFocus(EventArgs e) { if (LostFocus != null) LostFocus(this, e); }
+        internal void RaisePrintExportProgress(int percent) { if (PrintExportProgress != null) PrintExportProgress(this, new ProgressChangedEventArgs(percent, null)); }
 
         /// <summary>Called by the grid control when its data source changes.</summary>
         internal virtual void OnDataSourceChanged() { }

@@ -1120,7 +1120,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        private static void Merge(AppearanceObject target, AppearanceObject source)
+        internal static void Merge(AppearanceObject target, AppearanceObject source)
         {
             if (source == null) return;
             if (!source.BackColor.IsEmpty) target.BackColor = source.BackColor;

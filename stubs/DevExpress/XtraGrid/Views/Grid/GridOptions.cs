@@ -28,7 +28,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean ShowHorizontalLines { get { return showHorizontalLines; } set { showHorizontalLines = value; OnChanged(); } }
         public bool ShowGroupPanel { get { return showGroupPanel; } set { showGroupPanel = value; OnChanged(); } }
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
-        public bool ShowPreviewRowLines { get; set; } = true;
+        public DefaultBoolean ShowPreviewRowLines { get; set; } = DefaultBoolean.Default;
         public bool ShowFooter { get; set; }
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowViewCaption { get; set; }
