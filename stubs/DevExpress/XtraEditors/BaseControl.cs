@@ -28,6 +28,7 @@ namespace DevExpress.XtraEditors
         }
         public SuperToolTip SuperTip { get; set; }
         public string ToolTipTitle { get; set; } = "";
+        public bool ShowToolTips { get; set; } = true;
         public ToolTipIconType ToolTipIconType { get; set; }
 
         public string ToolTip

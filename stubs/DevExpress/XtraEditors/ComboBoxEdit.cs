@@ -136,6 +136,13 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The chosen item's value (the EditValue).</summary>
+        public object Value
+        {
+            get { return EditValue; }
+            set { EditValue = value; }
+        }
+
         protected override string GetItemText(int index)
         {
             return Properties.Items[index].Description;

@@ -60,6 +60,11 @@ namespace DevExpress.XtraEditors
             return Show(null, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
         }
 
+        public static DialogResult Show(UserLookAndFeel lookAndFeel, IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
+        {
+            return Show(owner, text, caption, buttons, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+        }
+
         public static DialogResult Show(UserLookAndFeel lookAndFeel, IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return Show(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);

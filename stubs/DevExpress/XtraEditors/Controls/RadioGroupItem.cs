@@ -31,6 +31,12 @@ namespace DevExpress.XtraEditors.Controls
             foreach (var item in items) Add(item);
         }
 
+        public RadioGroupItem GetItemByValue(object value)
+        {
+            int index = GetItemIndexByValue(value);
+            return index >= 0 ? this[index] : null;
+        }
+
         public int GetItemIndexByValue(object value)
         {
             for (int i = 0; i < Count; i++)

@@ -9,7 +9,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 {
     public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
 
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         private readonly Dictionary<Control, ErrorType> errorTypes = new Dictionary<Control, ErrorType>();
@@ -38,6 +38,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 return false;
             }
         }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         public void SetError(Control control, string errorText)
         {

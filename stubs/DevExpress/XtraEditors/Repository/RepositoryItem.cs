@@ -43,6 +43,7 @@ namespace DevExpress.XtraEditors.Repository
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool AllowFocused { get; set; } = true;
         public bool AllowMouseWheel { get; set; } = true;
+        public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
         public string NullText { get; set; } = "";
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         public int EditValueChangedDelay { get; set; }

@@ -19,6 +19,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public CheckStyles CheckStyle { get; set; }
+        public bool AutoWidth { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         public bool AllowGrayed { get; set; }
         public object ValueChecked { get; set; } = true;

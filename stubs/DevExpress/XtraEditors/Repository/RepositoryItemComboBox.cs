@@ -169,6 +169,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public DateTime NullDate { get; set; } = DateTime.MinValue;
+        public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MinValue;
         public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
