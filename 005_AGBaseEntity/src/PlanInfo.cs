@@ -48,6 +48,7 @@ namespace AGBaseEntity {
         private string status = string.Empty;
         private bool isStatusSpecified = false;
         private int searchIntention = 0;
+        private int extendAdType = 0;
         private bool isExtendAdTypeSpecified = false;
         private bool isSearchIntentionSpecified = false;
 
@@ -381,6 +382,14 @@ namespace AGBaseEntity {
         public bool IsSearchIntentionSpecified {
             get { return isSearchIntentionSpecified; }
             set { isSearchIntentionSpecified = value; }
+        }
+        public int ExtendAdType {
+            get { return extendAdType; }
+            set { isExtendAdTypeSpecified = true; extendAdType = value; }
+        }
+        public bool IsExtendAdTypeSpecified {
+            get { return isExtendAdTypeSpecified; }
+            set { isExtendAdTypeSpecified = value; }
         }
     }
 }

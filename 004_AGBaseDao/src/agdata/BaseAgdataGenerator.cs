@@ -976,16 +976,6 @@ namespace AGBaseDao.agdata
         }
 
         /// <summary>
-        /// 转义SQL文本值中的单引号
-        /// </summary>
-        /// <param name="value">值</param>
-        /// <returns>转义后的文本</returns>
-        private static string EscapeSqlText(object value)
-        {
-            return value == null ? string.Empty : value.ToString().Replace("'", "''");
-        }
-
-        /// <summary>
         /// 将值转换为SQL字面量，文本值加引号并转义
         /// </summary>
         /// <param name="value">值</param>

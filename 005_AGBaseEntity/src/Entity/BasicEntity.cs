@@ -1,4 +1,3 @@
-using SE.API.AG.ServiceCommon.Entity;
 
 
 namespace AGBaseEntity.Entity

@@ -10,6 +10,7 @@ using NorraTor.Common;
 using NorraTor.Function;
 using NorraTor.Common.Config;
 using AGBaseEntity.Entity;
+using NodeInfo = GalbeRo.entitys.NodeInfo;
 
 namespace GalbeRo.dao
 {
