@@ -9,6 +9,12 @@ namespace NorraTor.Entity
         WAIT = 1,
         RUNNING = 2,
         FAIL = 3,
-        SUCCESS = 4
+        SUCCESS = 4,
+        // The states an async report job is reported in (AGReportDownloadStatus.StatusCode).
+        Pending = 5,
+        Queue = 6,
+        Complete = 7,
+        Error = 8,
+        NotExist = 9
     }
 }
