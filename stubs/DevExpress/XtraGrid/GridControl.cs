@@ -108,6 +108,12 @@ namespace DevExpress.XtraGrid
         public ToolTipController ToolTipController { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
 
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            grid.ContextMenuStrip = ContextMenuStrip;
+        }
+
         protected virtual BaseView CreateDefaultView() { return new Views.Grid.GridView(this); }
 
         public void BeginInit() { initializing = true; }

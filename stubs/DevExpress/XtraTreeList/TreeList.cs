@@ -278,10 +278,13 @@ namespace DevExpress.XtraTreeList
                     else Nodes.AddNode(n);
                 }
             }
+            object focusedRecord = focusedNode == null ? null : focusedNode.Record;
+            focusedNode = null;
             ShowNodes();
             TreeListNode focus = focusKey == null ? null : FindNodeByKeyID(focusKey);
             if (focus == null && list != null) focus = Nodes.FirstNode;
-            SetFocus(focus, true);
+            // The same record keeps the focus without an event; another record (or none) raises FocusedNodeChanged.
+            SetFocus(focus, focusedRecord == null || focus == null || focus.Record != focusedRecord);
         }
 
         private static bool IsBelow(TreeListNode node, TreeListNode ancestor)

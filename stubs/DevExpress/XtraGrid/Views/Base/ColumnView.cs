@@ -796,7 +796,6 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellMouseClick += OnCellMouseClick;
             grid.CellMouseDown += OnCellMouseDown;
             grid.ColumnWidthChanged += OnColumnWidthChanged;
-            grid.MouseDown += OnGridMouseDown;
             OnAttached(grid);
             ShowColumns();
         }
@@ -814,7 +813,6 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellMouseClick -= OnCellMouseClick;
             grid.CellMouseDown -= OnCellMouseDown;
             grid.ColumnWidthChanged -= OnColumnWidthChanged;
-            grid.MouseDown -= OnGridMouseDown;
             OnDetached(grid);
             grid = null;
         }
@@ -858,8 +856,6 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.ReadOnly = !CanEdit(c);
                     dc.Frozen = c.Fixed == FixedStyle.Left;
                     dc.ToolTipText = c.ToolTip;
-                    if (c.SortOrder != ColumnSortOrder.None)
-                        dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
                     grid.Columns.Add(dc);
                     shownColumns[c] = dc;
                 }
@@ -895,6 +891,9 @@ namespace DevExpress.XtraGrid.Views.Base
                     grid.RowCount = 0;
                     grid.RowCount = rows.Count;
                 }
+                foreach (KeyValuePair<GridColumn, DataGridViewColumn> p in shownColumns)
+                    p.Value.HeaderCell.SortGlyphDirection = p.Key.SortOrder == ColumnSortOrder.None ? SortOrder.None
+                        : (p.Key.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending);
                 grid.Invalidate();
             }
             finally
@@ -939,7 +938,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 for (int h = 0; h < grid.RowCount && h < rows.Count; h++)
                 {
                     bool selected = IsRowSelected(h);
-                    if (grid.Rows[h].Selected != selected) grid.Rows[h].Selected = selected;
+                    if (((grid.Rows.GetRowState(h) & DataGridViewElementStates.Selected) != 0) != selected) grid.Rows[h].Selected = selected;
                 }
             }
             finally
@@ -1046,9 +1045,6 @@ namespace DevExpress.XtraGrid.Views.Base
             c.SortOrder = next;
             CancelUpdate();
             Rebuild(false);
-            foreach (KeyValuePair<GridColumn, DataGridViewColumn> p in shownColumns)
-                p.Value.HeaderCell.SortGlyphDirection = p.Key.SortOrder == ColumnSortOrder.None ? SortOrder.None
-                    : (p.Key.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending);
         }
 
         /// <summary>A right click on a column header (GridView offers the column's filter there).</summary>
@@ -1066,13 +1062,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.Button == MouseButtons.Right && IsValidRowHandle(e.RowIndex) && !IsRowSelected(e.RowIndex))
                 FocusedRowHandle = e.RowIndex;
         }
-
-        private void OnGridMouseDown(object sender, MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Right) OnRightMouseDown(e);
-        }
-
-        protected virtual void OnRightMouseDown(MouseEventArgs e) { }
 
         private void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {

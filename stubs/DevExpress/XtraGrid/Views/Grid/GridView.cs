@@ -93,15 +93,38 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected override AppearanceObject RowAppearance { get { return Appearance.Row; } }
         protected override AppearanceObject EvenRowAppearance { get { return Appearance.EvenRow; } }
 
+        private ContextMenuStrip hookedMenu;
+
         protected override void OnAttached(DataGridView grid)
         {
-            grid.MouseUp += OnGridMouseUp;
+            grid.ContextMenuStripChanged += OnMenuChanged;
+            OnMenuChanged(grid, EventArgs.Empty);
             ShowAppearance(grid);
         }
 
         protected override void OnDetached(DataGridView grid)
         {
-            grid.MouseUp -= OnGridMouseUp;
+            grid.ContextMenuStripChanged -= OnMenuChanged;
+            if (hookedMenu != null) hookedMenu.Opening -= OnMenuOpening;
+            hookedMenu = null;
+        }
+
+        /// <summary>The grid control's context menu opens on its inner grid; PopupMenuShowing is raised before it does.</summary>
+        private void OnMenuChanged(object sender, EventArgs e)
+        {
+            if (hookedMenu != null) hookedMenu.Opening -= OnMenuOpening;
+            hookedMenu = Grid == null ? null : Grid.ContextMenuStrip;
+            if (hookedMenu != null) hookedMenu.Opening += OnMenuOpening;
+        }
+
+        private void OnMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (Grid == null || (hookedMenu.SourceControl != null && hookedMenu.SourceControl != Grid)) return;
+            Point p = Grid.PointToClient(Control.MousePosition);
+            GridHitInfo hit = CalcHitInfo(p);
+            PopupMenuShowingEventArgs args = new PopupMenuShowingEventArgs(hit.InColumn ? GridMenuType.Column : GridMenuType.Row, hit, p);
+            if (PopupMenuShowing != null) PopupMenuShowing(this, args);
+            e.Cancel = !args.Allow;
         }
 
         public override void LayoutChanged()
@@ -146,17 +169,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             Point p = Grid.PointToClient(Control.MousePosition);
             MouseEventArgs m = new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, 0);
             RowCellClick(this, new RowCellClickEventArgs(m, rowHandle, column, GetRowCellValue(rowHandle, column)));
-        }
-
-        private void OnGridMouseUp(object sender, MouseEventArgs e)
-        {
-            if (e.Button != MouseButtons.Right) return;
-            GridHitInfo hit = CalcHitInfo(e.Location);
-            if (hit.InColumn) return;
-            PopupMenuShowingEventArgs args = new PopupMenuShowingEventArgs(GridMenuType.Row, hit, e.Location);
-            if (PopupMenuShowing != null) PopupMenuShowing(this, args);
-            ContextMenuStrip menu = GridControl == null ? null : GridControl.ContextMenuStrip;
-            if (args.Allow && menu != null) menu.Show(Grid, e.Location);
         }
 
         protected override void OnColumnHeaderRightClick(GridColumn column, Point location)
