@@ -196,6 +196,8 @@ namespace DevExpress.XtraGrid.Views.Base
             int newFocus = GridControl.InvalidRowHandle;
             if (focusedRow != null) newFocus = FindHandle(SelectionKey(focusedRow));
             if (newFocus < 0 && rows.Count > 0) newFocus = reset || oldFocus < 0 ? 0 : Math.Min(oldFocus, rows.Count - 1);
+            // As when a person focuses it, the focused row is selected when nothing else is.
+            if (OptionsSelection.MultiSelect && selection.Count == 0 && newFocus >= 0) selection.Add(SelectionKey(list[rows[newFocus]]));
             ShowRows();
             SetFocusedRow(newFocus, false);
         }
@@ -856,6 +858,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.ReadOnly = !CanEdit(c);
                     dc.Frozen = c.Fixed == FixedStyle.Left;
                     dc.ToolTipText = c.ToolTip;
+                    dc.DefaultCellStyle.Alignment = Alignment(c.AppearanceCell.TextOptions.HAlignment);
+                    dc.HeaderCell.Style.Alignment = Alignment(c.AppearanceHeader.TextOptions.HAlignment);
                     grid.Columns.Add(dc);
                     shownColumns[c] = dc;
                 }
@@ -865,6 +869,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 syncing = false;
             }
             ShowRows();
+        }
+
+        private static DataGridViewContentAlignment Alignment(HorzAlignment a)
+        {
+            if (a == HorzAlignment.Center) return DataGridViewContentAlignment.MiddleCenter;
+            return a == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
         }
 
         private bool IsCheckColumn(GridColumn c)
@@ -1104,7 +1114,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 e.PaintBackground(e.ClipBounds, selected);
                 TextRenderer.DrawText(e.Graphics, args.DisplayText, e.CellStyle.Font, e.CellBounds,
                     selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
-                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
+                    | (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter ? TextFormatFlags.HorizontalCenter
+                    : e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight ? TextFormatFlags.Right : TextFormatFlags.Left));
                 e.Handled = true;
             }
         }
