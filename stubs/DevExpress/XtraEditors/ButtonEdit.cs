@@ -113,7 +113,11 @@ namespace DevExpress.XtraEditors
             if (MaskBox == null) return;
             base.OnPropertiesChanged();
             var style = Properties.TextEditStyle;
-            if (style != TextEditStyles.Standard) MaskBox.ReadOnly = true;
+            if (style != TextEditStyles.Standard)
+            {
+                MaskBox.ReadOnly = true;
+                if (Properties.Appearance.BackColor.IsEmpty) MaskBox.BackColor = System.Drawing.SystemColors.Window;
+            }
             MaskBox.Visible = style != TextEditStyles.HideTextEditor;
             ShowButtonControls();
         }
