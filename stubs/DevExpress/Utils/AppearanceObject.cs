@@ -130,16 +130,16 @@ namespace DevExpress.Utils
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Applies the set font and colours to a control.</summary>
+        /// <summary>Applies the font and colours that are set and in use to a control.</summary>
         public void ApplyTo(System.Windows.Forms.Control control)
         {
-            if (font != null) control.Font = font;
-            if (!backColor.IsEmpty)
+            if (font != null && Options.UseFont) control.Font = font;
+            if (!backColor.IsEmpty && Options.UseBackColor)
             {
                 try { control.BackColor = backColor; }
                 catch (ArgumentException) { } // a transparent colour on a control that can't show it
             }
-            if (!foreColor.IsEmpty) control.ForeColor = foreColor;
+            if (!foreColor.IsEmpty && Options.UseForeColor) control.ForeColor = foreColor;
         }
     }
 
