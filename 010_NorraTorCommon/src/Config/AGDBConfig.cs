@@ -125,7 +125,8 @@ namespace NorraTor.Common.Config
         /// <param name="baseTableName">数据库表的基础表名</param>
         public AGDataTable GetAGTableConfig(string dbName, string baseTableName)
         {
-            dbName = Path.GetFileName(dbName).ToLower();
+            // Backslash paths (the code's own) are split on Mono too.
+            dbName = Path.GetFileName(dbName.Replace('\\', '/')).ToLower();
             baseTableName = baseTableName.ToLower().Trim();
             foreach (AGDataBase agDB in agDBs.Values)
             {

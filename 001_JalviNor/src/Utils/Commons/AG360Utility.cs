@@ -90,6 +90,10 @@ namespace JalviNor.Utils.Commons
                 isServiceLogin = value;
             }
         }
+        /// <summary>
+        /// Set by the login dialog: "1" service provider, "2" mobile, "0" the 360 account itself.
+        /// </summary>
+        public string LoginType { get; set; }
         public string ManagerName
         {
             get
