@@ -1018,6 +1018,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 syncing = false;
             }
+            bool selectionChanged = OptionsSelection.MultiSelect && ReadGridSelection();
             if (handle != focusedRowHandle)
             {
                 int old = focusedRowHandle;
@@ -1025,18 +1026,27 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(old, handle));
                 if (!OptionsSelection.MultiSelect) RaiseSelectionChanged(CollectionChangeAction.Refresh, handle);
             }
+            if (selectionChanged && SelectionChanged != null)
+                SelectionChanged(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
             if (syncing || !OptionsSelection.MultiSelect) return;
+            if (ReadGridSelection() && SelectionChanged != null)
+                SelectionChanged(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
+        }
+
+        /// <summary>Takes over the rows a person selected in the grid; true when that changed the selection.</summary>
+        private bool ReadGridSelection()
+        {
             HashSet<object> now = new HashSet<object>();
             foreach (DataGridViewRow r in grid.SelectedRows) if (IsValidRowHandle(r.Index)) now.Add(SelectionKey(GetRow(r.Index)));
             foreach (DataGridViewCell cell in grid.SelectedCells) if (IsValidRowHandle(cell.RowIndex)) now.Add(SelectionKey(GetRow(cell.RowIndex)));
-            if (now.SetEquals(selection)) return;
+            if (now.SetEquals(selection)) return false;
             selection.Clear();
             selection.UnionWith(now);
-            if (SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
+            return true;
         }
 
         private void OnColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
