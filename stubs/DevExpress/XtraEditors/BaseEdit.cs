@@ -147,6 +147,12 @@ namespace DevExpress.XtraEditors
             inner.KeyUp += (s, e) => OnKeyUp(e);
         }
 
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);

@@ -98,6 +98,13 @@ namespace DevExpress.XtraEditors
             if (box == null) return;
             box.Text = Properties.Caption;
             base.OnPropertiesChanged();
+            if (Properties.AutoWidth) Width = 0; // SetBoundsCore puts the caption's width
+        }
+
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (box != null && Properties.AutoWidth) width = TextRenderer.MeasureText(box.Text, box.Font).Width + 24;
+            base.SetBoundsCore(x, y, width, height, specified);
         }
     }
 }

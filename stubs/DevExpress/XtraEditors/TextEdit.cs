@@ -131,6 +131,7 @@ namespace DevExpress.XtraEditors
             box.BorderStyle = p.BorderStyle == BorderStyles.NoBorder
                 ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             base.OnPropertiesChanged();
+            if (p.ReadOnly) p.AppearanceReadOnly.ApplyTo(box);
         }
     }
 
@@ -138,7 +139,7 @@ namespace DevExpress.XtraEditors
     {
         protected override TextBox CreateTextBox()
         {
-            return new TextBox { Multiline = true, AcceptsReturn = true };
+            return new TextBox { Multiline = true, AcceptsReturn = true, AutoSize = false };
         }
 
         protected override RepositoryItem CreateRepositoryItem()

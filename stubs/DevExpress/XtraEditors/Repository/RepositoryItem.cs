@@ -25,6 +25,7 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItem()
         {
             Appearance.Changed += (s, e) => OnPropertiesChanged();
+            AppearanceReadOnly.Changed += (s, e) => OnPropertiesChanged();
         }
 
         /// <summary>Raised when a setting the editor shows has changed.</summary>

@@ -19,7 +19,13 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public CheckStyles CheckStyle { get; set; }
-        public bool AutoWidth { get; set; }
+        private bool autoWidth;
+
+        public bool AutoWidth
+        {
+            get { return autoWidth; }
+            set { autoWidth = value; OnPropertiesChanged(); }
+        }
         public int RadioGroupIndex { get; set; } = -1;
         public bool AllowGrayed { get; set; }
         public object ValueChecked { get; set; } = true;
@@ -77,6 +83,7 @@ namespace DevExpress.XtraEditors.Repository
                 CheckStyle = source.CheckStyle;
                 RadioGroupIndex = source.RadioGroupIndex;
                 AllowGrayed = source.AllowGrayed;
+                autoWidth = source.autoWidth;
                 ValueChecked = source.ValueChecked;
                 ValueUnchecked = source.ValueUnchecked;
                 ValueGrayed = source.ValueGrayed;
