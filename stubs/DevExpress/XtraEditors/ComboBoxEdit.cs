@@ -44,6 +44,17 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        /// <summary>Text naming an item stands for that item's value; other text is the value itself, where
+        /// free text is allowed, else leaves the value as it is.</summary>
+        protected override object ParseText(string text)
+        {
+            for (int i = 0; i < Properties.Items.Count; i++)
+                if (GetItemText(i) == text) return Properties.ValueOfItem(i);
+            return AcceptsFreeText ? base.ParseText(text) : EditValue;
+        }
+
+        protected virtual bool AcceptsFreeText { get { return true; } }
+
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
@@ -142,6 +153,8 @@ namespace DevExpress.XtraEditors
             get { return EditValue; }
             set { EditValue = value; }
         }
+
+        protected override bool AcceptsFreeText { get { return false; } }
 
         protected override string GetItemText(int index)
         {
