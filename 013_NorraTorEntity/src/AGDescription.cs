@@ -11,7 +11,7 @@ namespace NorraTor.Entity
         public int Accid { get; set; }
         public int Cid { get; set; }
         public int Uid { get; set; }
-        public int Seid { get; set; }
+        public string Seid { get; set; }
         public string AccName { get; set; }
         public int MediaId { get; set; }
         public string Uname { get; set; }
@@ -29,7 +29,7 @@ namespace NorraTor.Entity
         public double QS { get; set; }
         public int Pause { get; set; }
         public int Status { get; set; }
-        public string Tag { get; set; }
+        public int Tag { get; set; }
         public string URL { get; set; }
         public string TrackingURL { get; set; }
         public string Ukey { get; set; }

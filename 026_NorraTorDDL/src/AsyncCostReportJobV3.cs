@@ -24,11 +24,23 @@ namespace NorraTor.DDL
             }
             return errMsg;
         }
+
+        /// <summary>
+        /// 当前登录用户的异步任务服务验证头
+        /// </summary>
+        protected NorraTor.DDL.asyncJobWebService.AsyncSoapHeader GetAsyncSoapHeader()
+        {
+            NorraTor.DDL.asyncJobWebService.AsyncSoapHeader header = new NorraTor.DDL.asyncJobWebService.AsyncSoapHeader();
+            header.Username = UserInfoHelper.GetInstance().Account.AuthHeader.UserID;
+            header.ProductId = UserInfoHelper.GetInstance().Account.AuthHeader.ProductID;
+            header.Token = UserInfoHelper.GetInstance().Account.AuthHeader.Token;
+            return header;
+        }
         /// <summary>
         /// Returns null when AsyncJobWebServiceAddr is empty or missing. No timeout is set, so the
         /// proxy keeps its default.
         /// </summary>
-        protected NorraTor.DDL.asyncJobWebService.AsyncJobWebServiceV2 GetInstance(string userName, string token, int productId)
+        protected static NorraTor.DDL.asyncJobWebService.AsyncJobWebServiceV2 GetInstance(string userName, string token, int productId)
         {
             NorraTor.DDL.asyncJobWebService.AsyncJobWebServiceV2 proxy = null;
             try

@@ -6,7 +6,6 @@ using System.Xml;
 using NorraTor.Entity.Parser;
 using NorraTor.Function;
 
-using CLIB=CrawlerLibrary.SearchEngine;
 
 namespace NorraTor.DDL
 {

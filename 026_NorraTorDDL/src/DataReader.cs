@@ -1,25 +1,14 @@
 using NorraTor.Common;
-using NorraTor.DDL.accountService;
 using NorraTor.DDL.customerReportService;
-using NorraTor.DDL.kwService;
 using NorraTor.DDL.ideaService;
 using NorraTor.DDL.planService;
-using NorraTor.DDL.SEMCommon;
-using NorraTor.DDL.TaskServiceMetaData;
-using NorraTor.DDL.userService;
-using NorraTor.DDL.wordFilterWebService;
-using NorraTor.DDL.AGRuleService;
 using NorraTor.DDL.unitService;
-using NorraTor.DDL.AGQuotaService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorraTor.Entity;
 using NorraTor.Entity.TaskManager;
 using System.ComponentModel;
-using NorraTor.DDL.reportDownload;
-using NorraTor.DDL.AGUserMgrWebServiceV4;
-using NorraTor.DDL.asyncService;
 
 namespace NorraTor.DDL
 {

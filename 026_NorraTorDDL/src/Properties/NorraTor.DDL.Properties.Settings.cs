@@ -292,18 +292,6 @@ namespace NorraTor.DDL.Properties
 			}
 		}
 
-		[DebuggerNonUserCode]
-		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://crawler.example:19111/CrawTaskService.asmx")]
-		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
-		public string NorraTor_DDL_AsynchCrawlTaskService_CrawTaskService
-		{
-			get
-			{
-                return (string)(this["NorraTor_DDL_AsynchCrawlTaskService_CrawTaskService"]);
-			}
-		}
-
         #endregion
     }
 }

@@ -69,7 +69,7 @@ namespace NorraTor.DDL.ideaService {
         public int Accid { get; set; }
         public int Cid { get; set; }
         public int Uid { get; set; }
-        public int SeId { get; set; }
+        public string SeId { get; set; }
         public string Des1 { get; set; }
         public string Des2 { get; set; }
         public string Des3 { get; set; }
@@ -77,7 +77,7 @@ namespace NorraTor.DDL.ideaService {
         public string Des5 { get; set; }
         public int Pause { get; set; }
         public int Status { get; set; }
-        public string Tag { get; set; }
+        public int Tag { get; set; }
         public string Url { get; set; }
         public string TrackingUrl { get; set; }
         public string Src3 { get; set; }

@@ -75,7 +75,7 @@ namespace NorraTor.DDL.keywordService {
         public int Accid { get; set; }
         public int Cid { get; set; }
         public int Uid { get; set; }
-        public int SeId { get; set; }
+        public string SeId { get; set; }
         public string Des1 { get; set; }
         public string Des2 { get; set; }
         public string Des3 { get; set; }
@@ -85,7 +85,7 @@ namespace NorraTor.DDL.keywordService {
         public decimal Qs { get; set; }
         public int Pause { get; set; }
         public int Status { get; set; }
-        public string Tag { get; set; }
+        public int Tag { get; set; }
         public string Url { get; set; }
         public string TrackingUrl { get; set; }
         public string Src3 { get; set; }

@@ -220,7 +220,7 @@ namespace NorraTor.DDL.optSettingService {
     [XmlType(Namespace = "http://tempuri.org/")]
     public partial class Idea {
         public int Accid { get; set; }
-        public int SeId { get; set; }
+        public string SeId { get; set; }
         public string Des1 { get; set; }
         public string Des2 { get; set; }
         public string Des3 { get; set; }

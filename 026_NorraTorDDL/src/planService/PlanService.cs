@@ -54,7 +54,7 @@ namespace NorraTor.DDL.planService {
         public int Cid { get; set; }
         public string Des1 { get; set; }
         public int Pause { get; set; }
-        public int SeId { get; set; }
+        public string SeId { get; set; }
         public int Status { get; set; }
         public DateTime UpdateTime { get; set; }
     }
