@@ -18,8 +18,9 @@ namespace AGBaseEntity.Entity
         public StrategyType Type = StrategyType.NoStrategy;
 
         /// <summary>
-        /// 最高出价
+        /// 最低、最高出价
         /// </summary>
+        public double MinBid = 0;
         public double MaxBid = 0;
 
         /// <summary>

@@ -259,10 +259,10 @@ namespace TeltaLix.Bid
         /// <param name="fromDt"></param>
         /// <param name="toDt"></param>
         /// <returns></returns>
-        public List<CyvaVoSmbRefreshUrlRecord_Sublink> GetLocalTrackingRecord_Sublink(DateTime fromDt, DateTime toDt)
+        public List<AnGSmbRefreshUrlRecord_Sublink> GetLocalTrackingRecord_Sublink(DateTime fromDt, DateTime toDt)
         {
             DataTable dt = null;
-            CyvaVoSmbRefreshUrlRecord_Sublink record = null;
+            AnGSmbRefreshUrlRecord_Sublink record = null;
             string accName = string.Empty,
                     planName = string.Empty,
                     unitName = string.Empty,
@@ -274,7 +274,7 @@ namespace TeltaLix.Bid
             int device_int = 0;
             DateTime executeTime = DateTime.MinValue;
             BaseAgbiddingrankdata data = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            List<CyvaVoSmbRefreshUrlRecord_Sublink> list = new List<CyvaVoSmbRefreshUrlRecord_Sublink>();
+            List<AnGSmbRefreshUrlRecord_Sublink> list = new List<AnGSmbRefreshUrlRecord_Sublink>();
 
             foreach (ZallaBexInfo account in BaseGlobalData.GetInstance().AccountList)
             {
@@ -296,7 +296,7 @@ namespace TeltaLix.Bid
                         // A missing or non-numeric device is stored as 0.
                         int.TryParse(row["device"].ToString(), out device_int);
 
-                        record = new CyvaVoSmbRefreshUrlRecord_Sublink();
+                        record = new AnGSmbRefreshUrlRecord_Sublink();
                         record.AccName = accName;
                         record.PlanName = planName;
                         record.UnitName = unitName;
@@ -481,15 +481,15 @@ namespace TeltaLix.Bid
         /// <param name="datasource"></param>
         /// <param name="searchWord"></param>
         /// <returns></returns>
-        public IList<CyvaVoSmbRefreshUrlRecord_Sublink> GetRefreshRecordBySearchword_Sublink(IList<CyvaVoSmbRefreshUrlRecord_Sublink> datasource, string searchWord)
+        public IList<AnGSmbRefreshUrlRecord_Sublink> GetRefreshRecordBySearchword_Sublink(IList<AnGSmbRefreshUrlRecord_Sublink> datasource, string searchWord)
         {
-            IList<CyvaVoSmbRefreshUrlRecord_Sublink> result = new List<CyvaVoSmbRefreshUrlRecord_Sublink>();
+            IList<AnGSmbRefreshUrlRecord_Sublink> result = new List<AnGSmbRefreshUrlRecord_Sublink>();
             if (datasource != null)
             {
                 int count = datasource.Count;
                 for (int i = 0; i < count; i++)
                 {
-                    CyvaVoSmbRefreshUrlRecord_Sublink temp = datasource[i];
+                    AnGSmbRefreshUrlRecord_Sublink temp = datasource[i];
                     // Matches on the sublink description rather than a keyword name, with the same
                     // substring rule.
                     if (datasource[i].Subdes1.ToLower().Contains(searchWord.ToLower()))

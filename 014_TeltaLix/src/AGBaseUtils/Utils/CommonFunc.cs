@@ -425,7 +425,7 @@ namespace AGBaseUtils.Utils {
 
         TeltaLix.Bid.BaiduCrawlUtil.GetInstance().DeleteHtmls(2);
 
-        BaseDao.BaseAgbiddingrankdata baseAgbiddingrankdata = new BaseDao.BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
+        AGBaseDao.agbiddingrankdata.BaseAgbiddingrankdata baseAgbiddingrankdata = new AGBaseDao.agbiddingrankdata.BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
         //获取删除最近startTime的历史文件与编辑历史文件
         DateTime startTime = GetStartTime();
         // Setting "0" keeps history forever, so nothing older is deleted. The error_htmls folder
@@ -609,7 +609,7 @@ namespace AGBaseUtils.Utils {
         {
           DateTime nTime = DateTime.Today;
           //查询出当前的
-          BaseDao.BaseAgbiddingrankdata baseAgbiddingrankdata = new BaseDao.BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
+          AGBaseDao.agbiddingrankdata.BaseAgbiddingrankdata baseAgbiddingrankdata = new AGBaseDao.agbiddingrankdata.BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
           DataTable dtExcuteTimeInfo = baseAgbiddingrankdata.GetExcuteTimeInfo();
           if (dtExcuteTimeInfo != null && dtExcuteTimeInfo.Rows.Count > 0)
           {
