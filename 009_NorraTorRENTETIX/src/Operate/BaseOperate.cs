@@ -69,7 +69,7 @@ namespace NorraTor.RENTETIX.Operate
                     foreach (string accname in arrSEPlan[mediaid].Keys)
                     {
                         string errPreFix = string.Empty;
-                        RENTETIX renteTixPro = RENTETIXCache.GetAPIPro(mediaid, accname);
+                        AGAPI renteTixPro = AGAPICache.GetAPIPro(mediaid, accname);
                         // Accounts with no cached API instance are skipped silently and add no
                         // tip.
                         if (renteTixPro == null) continue;
@@ -214,7 +214,7 @@ namespace NorraTor.RENTETIX.Operate
                     foreach (string accname in arrSEUnit[mediaid].Keys)
                     {
                         string errPreFix = string.Empty;
-                        RENTETIX renteTixPro = RENTETIXCache.GetAPIPro(mediaid, accname);
+                        AGAPI renteTixPro = AGAPICache.GetAPIPro(mediaid, accname);
                         if (renteTixPro == null) continue;
                         SEUnit[] units = arrSEUnit[mediaid][accname].ToArray();
                         if (units != null && units.Length > 0)
@@ -291,7 +291,7 @@ namespace NorraTor.RENTETIX.Operate
                         // value never reaches the message; each account gets only its engine
                         // prefix.
                         errPreFix = string.Empty;
-                        RENTETIX renteTixPro = RENTETIXCache.GetAPIPro(mediaid, accname);
+                        AGAPI renteTixPro = AGAPICache.GetAPIPro(mediaid, accname);
                         if (renteTixPro == null) continue;
                         SEKeyword[] keywords = arrSEKeyword[mediaid][accname].ToArray();
                         #region 正常添加关键词
@@ -717,7 +717,7 @@ namespace NorraTor.RENTETIX.Operate
         /// <returns></returns>
         public static string GetTID(int mediaId, string accname, string campname, string gpname, string keyword, string matchType)
         {
-            int accid = RENTETIXCache.GetAccID(mediaId, accname);
+            int accid = AGAPICache.GetAccID(mediaId, accname);
             //Ukey: 帐户ID_推广计划名_推广组名_关键词文本_匹配方式
             string Ukey = Utility.GenUKey(UserInfoHelper.GetInstance().Account.UserCID, accid, campname, gpname, keyword, (int)FennoRix.Entity.Keyword.GetMatchType(matchType.ToLower()));
             //Tid: 客户号_账户号_Ukey  （CID_Accid_UKey）

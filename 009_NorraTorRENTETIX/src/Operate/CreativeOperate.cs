@@ -172,7 +172,7 @@ namespace NorraTor.RENTETIX.Operate
                             dicCreativeOp[creative.MediaID].Add(acc, new List<OperateInfo>());
                         }
 
-                        RENTETIX apiPro = RENTETIXCache.GetAPIPro(creative.MediaID, creative.AccName);
+                        AGAPI apiPro = AGAPICache.GetAPIPro(creative.MediaID, creative.AccName);
                         long unitId = apiPro.clService.GetUnitIdByName(plan, unit);
                         // With needAddPlanOrUnit set, a row whose unit is not found is still
                         // queued, and the unit (and the plan, if that is also missing) is queued
@@ -381,7 +381,7 @@ namespace NorraTor.RENTETIX.Operate
                                 {
                                     string errPreFix = string.Empty;
 
-                                    RENTETIX apiPro = RENTETIXCache.GetAPIPro(mediaId, acc); //遍历账户
+                                    AGAPI apiPro = AGAPICache.GetAPIPro(mediaId, acc); //遍历账户
                                     if (apiPro == null)
                                         continue;
 
@@ -480,7 +480,7 @@ namespace NorraTor.RENTETIX.Operate
                         string cdisplay = creative.MobileDisplayUrl;
                         string isPause = creative.Pause;
 
-                        RENTETIX apiPro = RENTETIXCache.GetAPIPro(creative.MediaID, acc);
+                        AGAPI apiPro = AGAPICache.GetAPIPro(creative.MediaID, acc);
                         if (!dicCreative.ContainsKey(creative.MediaID))
                         {
                             dicCreative.Add(creative.MediaID, new Dictionary<string, SECreativeCollection>());
@@ -635,10 +635,10 @@ namespace NorraTor.RENTETIX.Operate
                             {
                                 foreach (string acc in dicCreative[mediaId].Keys) //遍历账户
                                 {
-                                    RENTETIX apiPro;
+                                    AGAPI apiPro;
                                     string errPreFix = string.Empty;
 
-                                    apiPro = RENTETIXCache.GetAPIPro(mediaId, acc); //遍历账户
+                                    apiPro = AGAPICache.GetAPIPro(mediaId, acc); //遍历账户
                                     if (apiPro == null)
                                         continue;
 
@@ -736,7 +736,7 @@ namespace NorraTor.RENTETIX.Operate
                     {
                         foreach (KeyValuePair<string, List<CreativeInfo>> kv in dicCreativeID[mediaId])
                         {
-                            RENTETIX apiPro = RENTETIXCache.GetAPIPro(mediaId, kv.Key);
+                            AGAPI apiPro = AGAPICache.GetAPIPro(mediaId, kv.Key);
                             long[] arrCreativeId = new long[kv.Value.Count];
 
                             //读取所有创意
@@ -912,10 +912,10 @@ namespace NorraTor.RENTETIX.Operate
                             {
                                 foreach (string acc in dicCreative[mediaId].Keys) //遍历账户
                                 {
-                                    RENTETIX apiPro;
+                                    AGAPI apiPro;
                                     string errPreFix = string.Empty;
 
-                                    apiPro = RENTETIXCache.GetAPIPro(mediaId, acc); //遍历账户
+                                    apiPro = AGAPICache.GetAPIPro(mediaId, acc); //遍历账户
                                     if (apiPro == null)
                                         continue;
 
@@ -1012,7 +1012,7 @@ namespace NorraTor.RENTETIX.Operate
                             dicCreativeOp[creative.MediaID].Add(acc, new List<OperateInfo>());
                         }
 
-                        RENTETIX apiPro = RENTETIXCache.GetAPIPro(creative.MediaID, acc);
+                        AGAPI apiPro = AGAPICache.GetAPIPro(creative.MediaID, acc);
                         long planId = apiPro.clService.GetPlanIdByName(plan);
                         if (planId <= 0)
                         {
@@ -1072,10 +1072,10 @@ namespace NorraTor.RENTETIX.Operate
                             {
                                 foreach (string acc in dicCreative[mediaId].Keys) //遍历账户
                                 {
-                                    RENTETIX apiPro;
+                                    AGAPI apiPro;
                                     string errPreFix = string.Empty;
 
-                                    apiPro = RENTETIXCache.GetAPIPro(mediaId, acc); //遍历账户
+                                    apiPro = AGAPICache.GetAPIPro(mediaId, acc); //遍历账户
                                     if (apiPro == null)
                                         continue;
 
@@ -1211,10 +1211,10 @@ namespace NorraTor.RENTETIX.Operate
                             {
                                 foreach (string acc in dicCreative[mediaId].Keys) //遍历账户
                                 {
-                                    RENTETIX apiPro;
+                                    AGAPI apiPro;
                                     string errPreFix = string.Empty;
 
-                                    apiPro = RENTETIXCache.GetAPIPro(mediaId, acc); //遍历账户
+                                    apiPro = AGAPICache.GetAPIPro(mediaId, acc); //遍历账户
                                     if (apiPro == null)
                                         continue;
 
@@ -1314,7 +1314,7 @@ namespace NorraTor.RENTETIX.Operate
             string str = string.Empty;
             string errMsg = string.Empty;
 
-            RENTETIX apiPro = RENTETIXCache.GetAPIPro(data.MediaID, data.AccName, ref errMsg);
+            AGAPI apiPro = AGAPICache.GetAPIPro(data.MediaID, data.AccName, ref errMsg);
             if (NorraTor.Common.Function.isContainsSystemError(errMsg))
             {
                 // Add throws if the key is already present. The ContainsKey check above returns
@@ -1379,7 +1379,7 @@ namespace NorraTor.RENTETIX.Operate
             string str = string.Empty;
             string errMsg = string.Empty;
 
-            RENTETIX apiPro = RENTETIXCache.GetAPIPro(data.MediaID, data.AccName, ref errMsg);
+            AGAPI apiPro = AGAPICache.GetAPIPro(data.MediaID, data.AccName, ref errMsg);
             if (NorraTor.Common.Function.isContainsSystemError(errMsg))
             {
                 errData.Add(data.AccName, errMsg);
@@ -1438,7 +1438,7 @@ namespace NorraTor.RENTETIX.Operate
             string str = string.Empty;
             string errMsg = string.Empty;
 
-            RENTETIX apiPro = RENTETIXCache.GetAPIPro(data.MediaID, data.AccName, ref errMsg);
+            AGAPI apiPro = AGAPICache.GetAPIPro(data.MediaID, data.AccName, ref errMsg);
             if (NorraTor.Common.Function.isContainsSystemError(errMsg))
             {
                 errData.Add(data.AccName, errMsg);

@@ -62,7 +62,7 @@ namespace NorraTor.RENTETIX.Operate
                                 operateInfos[_info.MediaID].Add(_info.AccName, new List<OperateInfo>());
                             }
 
-                            var apipro = RENTETIXCache.GetAPIPro(_info.MediaID, _info.AccName);
+                            var apipro = AGAPICache.GetAPIPro(_info.MediaID, _info.AccName);
                             //添加计划
                             if (!newPlans[_info.MediaID][_info.AccName].Contains(_info.PlanName, _info.MediaID))
                             {
@@ -216,7 +216,7 @@ namespace NorraTor.RENTETIX.Operate
                                 foreach (var acc in newPlans[mediaid].Keys)
                                 {
                                     String errPreFix = String.Empty;
-                                    var apiPro = RENTETIXCache.GetAPIPro(mediaid, acc);
+                                    var apiPro = AGAPICache.GetAPIPro(mediaid, acc);
 
                                     // An account with no service client is silently skipped; its
                                     // rows keep whatever result they already have.
@@ -309,7 +309,7 @@ namespace NorraTor.RENTETIX.Operate
                                 operateInfos[_info.MediaID].Add(_info.AccName, new List<OperateInfo>());
                             }
 
-                            var apipro = RENTETIXCache.GetAPIPro(_info.MediaID, _info.AccName);
+                            var apipro = AGAPICache.GetAPIPro(_info.MediaID, _info.AccName);
                             //添加单元
                             if (!newPlans[_info.MediaID][_info.AccName].Contains(_info.PlanName, _info.UnitName, _info.MediaID))
                             {
@@ -461,7 +461,7 @@ namespace NorraTor.RENTETIX.Operate
                                 foreach (var acc in newPlans[mediaid].Keys)
                                 {
                                     String errPreFix = String.Empty;
-                                    var apiPro = RENTETIXCache.GetAPIPro(mediaid, acc);
+                                    var apiPro = AGAPICache.GetAPIPro(mediaid, acc);
 
                                     if (apiPro == null) { continue; }
 
@@ -542,7 +542,7 @@ namespace NorraTor.RENTETIX.Operate
             var sysMsg = String.Empty;
             // The account lookup also reports a system message, which becomes part of the row
             // message when no client is returned.
-            var pro = RENTETIXCache.GetAPIPro(data.MediaID, data.AccName, out sysMsg);
+            var pro = AGAPICache.GetAPIPro(data.MediaID, data.AccName, out sysMsg);
 
             if (NorraTor.Common.Function.isContainsSystemError(sysMsg))
             {

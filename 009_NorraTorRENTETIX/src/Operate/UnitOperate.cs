@@ -84,7 +84,7 @@ namespace NorraTor.RENTETIX.Operate
                 {
                     UnitInfo unit;
                     string accName, planName, unitName, pause;
-                    RENTETIX api;
+                    AGAPI api;
                     long planId;
                     SEUnit obj;
                     double ratio, ratioPc;
@@ -157,7 +157,7 @@ namespace NorraTor.RENTETIX.Operate
 
                         // Rows reaching here passed checkUnit_Add, which rejects rows whose API
                         // lookup returned null.
-                        api = RENTETIXCache.GetAPIPro(unit.MediaID, accName);
+                        api = AGAPICache.GetAPIPro(unit.MediaID, accName);
                         // Any id of 0 or below is treated as "plan does not exist".
                         planId = api.clService.GetPlanIdByName(planName);
 
@@ -376,7 +376,7 @@ namespace NorraTor.RENTETIX.Operate
                 {
                     UnitInfo unit;
                     string accName, planName, unitName, pause;
-                    RENTETIX api;
+                    AGAPI api;
                     long planId;
                     SEUnit obj;
                     double ratio, ratioPc;
@@ -415,7 +415,7 @@ namespace NorraTor.RENTETIX.Operate
                             infoList[unit.MediaID].Add(accName, new List<OperateInfo>());
                         }
 
-                        api = RENTETIXCache.GetAPIPro(unit.MediaID, accName);
+                        api = AGAPICache.GetAPIPro(unit.MediaID, accName);
                         planId = api.clService.GetPlanIdByName(planName);
 
                         if (planId > 0)
@@ -504,7 +504,7 @@ namespace NorraTor.RENTETIX.Operate
                                 foreach (string acc in unitDic[media].Keys)
                                 {
                                     errPreFix = string.Empty;
-                                    api = RENTETIXCache.GetAPIPro(media, acc);
+                                    AGAPI api = AGAPICache.GetAPIPro(media, acc);
 
                                     // A group whose API lookup returns null is skipped. Its rows
                                     // are not sent and get no result from this call.
@@ -584,7 +584,7 @@ namespace NorraTor.RENTETIX.Operate
                 {
                     UnitInfo unit;
                     string accName, planName, unitName;
-                    RENTETIX api;
+                    AGAPI api;
                     long planId;
                     SEUnit obj;
 
@@ -621,7 +621,7 @@ namespace NorraTor.RENTETIX.Operate
                             infoList[unit.MediaID].Add(accName, new List<OperateInfo>());
                         }
 
-                        api = RENTETIXCache.GetAPIPro(unit.MediaID, accName);
+                        api = AGAPICache.GetAPIPro(unit.MediaID, accName);
                         planId = api.clService.GetPlanIdByName(planName);
 
                         if (planId > 0)
@@ -681,7 +681,7 @@ namespace NorraTor.RENTETIX.Operate
                                 foreach (string acc in unitDic[media].Keys)
                                 {
                                     errPreFix = string.Empty;
-                                    api = RENTETIXCache.GetAPIPro(media, acc);
+                                    AGAPI api = AGAPICache.GetAPIPro(media, acc);
 
                                     if (api == null)
                                     {
@@ -780,7 +780,7 @@ namespace NorraTor.RENTETIX.Operate
             string errMsg = string.Empty;
             string message = string.Empty;
 
-            RENTETIX api = RENTETIXCache.GetAPIPro(data.MediaID, data.AccName, ref message);
+            AGAPI api = AGAPICache.GetAPIPro(data.MediaID, data.AccName, ref message);
 
             // A system error is cached for the account. The current row still runs the remaining
             // checks, and later rows of that account stop at the cache check above. Add cannot
@@ -850,7 +850,7 @@ namespace NorraTor.RENTETIX.Operate
             string errMsg = string.Empty;
             string message = string.Empty;
 
-            RENTETIX api = RENTETIXCache.GetAPIPro(data.MediaID, data.AccName, ref message);
+            AGAPI api = AGAPICache.GetAPIPro(data.MediaID, data.AccName, ref message);
 
             if (NorraTor.Common.Function.isContainsSystemError(message))
             {

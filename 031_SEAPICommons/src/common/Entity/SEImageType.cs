@@ -5,5 +5,18 @@ namespace SEAPICommons.common.Entity
     /// </summary>
     public class SEImageType
     {
+        public long id { get; set; }
+
+        public long PlanId { get; set; }
+
+        public long groupId { get; set; }
+
+        public string imgUrl { get; set; }
+
+        public string link { get; set; }
+
+        public bool Pause { get; set; }
+
+        public int Status { get; set; }
     }
 }

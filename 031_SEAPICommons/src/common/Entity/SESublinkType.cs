@@ -5,5 +5,18 @@ namespace SEAPICommons.common.Entity
     /// </summary>
     public class SESublinkType
     {
+        public long SublinkId { get; set; }
+
+        public long PlanId { get; set; }
+
+        public long AdgroupId { get; set; }
+
+        public SESublinkInfo[] SublinkInfos { get; set; }
+
+        public bool Pause { get; set; }
+
+        public bool PauseSpecified { get; set; }
+
+        public int Status { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using SEAPICommons.common.Util;
 using SEAPICommons.common.Entity;
 
 namespace SEAPICommons.common.Entity.baiduV3
