@@ -261,13 +261,13 @@ namespace AGBaseDao.Utils
                     string sql = null;
                     if (!edit && IsTableExistIgnoreCase(sqlite, GetTableName("AD1", accid)) && IsTableExistIgnoreCase(sqlite, GetTableName("AD2", accid)))
                     {
-                        sql = string.Format("select 1, {0}, src1, des1, pause from AD1_{0} union all select 2, src1, src2, des2, pause from AD2_{0}", accid);
+                        sql = string.Format("select 1 as Level, {0} as ParentId, src1 as NodeId, des1 as Des, pause as Pause from AD1_{0} union all select 2, src1, src2, des2, pause from AD2_{0}", accid);
                     }
                     string[] tables = { "AD1", "AD2", "AD1_OpInfo_Add", "AD1_OpInfo_Update", "AD1_OpInfo_Delete", "AD2_OpInfo_Add", "AD2_OpInfo_Update", "AD2_OpInfo_Delete" };
                     if (edit && Array.TrueForAll(tables, t => IsTableExistIgnoreCase(sqlite, GetTableName(t, accid))))
                     {
-                        sql = string.Format("select 1, {0}, p.src1, ifnull((select opValue from AD1_OpInfo_Update_{0} u where u.src1 = p.src1 and u.opColName = 'des1'), p.des1), p.pause,"
-                            + " case when p.src1 in (select src1 from AD1_OpInfo_Delete_{0}) then {3} when p.src1 in (select src1 from AD1_OpInfo_Update_{0}) then {2} else 0 end, {4} from AD1_{0} p"
+                        sql = string.Format("select 1 as Level, {0} as ParentId, p.src1 as NodeId, ifnull((select opValue from AD1_OpInfo_Update_{0} u where u.src1 = p.src1 and u.opColName = 'des1'), p.des1) as Des, p.pause as Pause,"
+                            + " case when p.src1 in (select src1 from AD1_OpInfo_Delete_{0}) then {3} when p.src1 in (select src1 from AD1_OpInfo_Update_{0}) then {2} else 0 end as OPType, {4} as SE from AD1_{0} p"
                             + " union all select 1, {0}, src1, des1, pause, {1}, {4} from AD1_OpInfo_Add_{0}"
                             + " union all select 2, g.src1, g.src2, ifnull((select opValue from AD2_OpInfo_Update_{0} u where u.src1 = g.src1 and u.src2 = g.src2 and u.opColName = 'des2'), g.des2), g.pause,"
                             + " case when exists (select 1 from AD2_OpInfo_Delete_{0} d where d.src1 = g.src1 and d.src2 = g.src2) then {3}"
