@@ -1,4 +1,3 @@
-using AGBaseEntity.Util;
 using NorraTor.Common;
 using NorraTor.Function;
 using log4net;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AGBaiduViewer.Forms.Bid;
 using AGBaseEntity.Entity;
-using AGBaseEntity.Enum;
 using AGBaseViewer.UI;
 using AGBaseViewer.UI.Class;
 using AGBidHelper;

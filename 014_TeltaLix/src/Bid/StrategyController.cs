@@ -1,5 +1,4 @@
 using AGBaseDao.agdata;
-using AGBaseDao.agdata.Entity;
 using AGBaseDao.Utils;
 using AGBaseEntity.Entity;
 using NorraTor.Common;

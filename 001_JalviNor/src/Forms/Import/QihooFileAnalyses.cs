@@ -12,7 +12,6 @@ using AGBaseDao.agdata;
 using NorraTor.Common;
 using System.Data;
 using TeltaLix;
-using AGBaseEntity.Operation;
 using NorraTor.Function;
 using NorraTor.DataController;
 

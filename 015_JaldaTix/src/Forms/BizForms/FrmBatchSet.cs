@@ -16,7 +16,6 @@ using SpreadsheetGear;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Columns;
 using NorraTor.Common;
-using AGBaseDao.Model;
 using AGBaseDao;
 using Controls;
 using GarraVia;

@@ -1,5 +1,4 @@
 using AGBaseEntity.Entity;
-using AGBaseEntity.FRM;
 using AGBidHelper.Entity;
 using TordaRex.Interface;
 using TeltaLix.Common;
