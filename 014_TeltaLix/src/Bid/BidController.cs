@@ -1644,7 +1644,7 @@ namespace TeltaLix.Bid
         private AGBidHelper.Entity.AGEnterpriseAccountInfo GetMonitorData(int accid, long folderId)
         {
             AGBidHelper.Entity.AGEnterpriseAccountInfo result = null;
-            BaseAgbiddingrankdata biddao = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
+            BaseAgbiddingrankdata biddao = new BaseAgbiddingrankdata(Const.DB_AGDATA, Const.DB_PASSWORD); // the monitor folders are stored with the account data
             // folderId is a long, so the condition text contains only digits.
             string condition = "folderId = " + folderId.ToString();
             DataTable ta = biddao.GetMonitor(accid, condition);
