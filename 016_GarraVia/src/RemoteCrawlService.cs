@@ -7,8 +7,6 @@ using System.Web.Services.Protocols;
 using System.Xml;
 
 using GarraVia.Entity;
-using NorraTor.Site.Common;
-using NorraTor.Site.Common.Config;
 using NorraTor.Function;
 using GarraVia.RemoteCrawlTaskService;
 

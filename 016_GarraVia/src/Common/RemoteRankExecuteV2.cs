@@ -6,11 +6,6 @@ using System.Timers;
 using System.Collections.Generic;
 using System.Linq;
 
-using NorraTor.Site.Common;
-using NorraTor.Site.Result;
-using NorraTor.Site.Framework;
-using NorraTor.Site.Common.Config;
-using NorraTor.Site.Framework.Socket;
 using GarraVia.Entity;
 
 using NorraTor.Function;

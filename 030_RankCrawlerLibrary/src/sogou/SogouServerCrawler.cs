@@ -276,7 +276,7 @@ namespace RankCrawlerLibrary.sogou {
             string text = null;
             Dictionary<string, string> headers = GetDefaultHeader();
             try {
-                res = GetHttpWebResponse("https://auth.p4p.sogou.com/login?service=http://xuri.p4p.sogou.com", "GET",
+                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouAuthHost + "/login?service=http://xuri.p4p.sogou.com", "GET",
                    headers, null, null);
                 if (res.Success) {
                     CurrentCookie = GetCookieString(GetCookieFromResHeaders(res.Response.Headers));
@@ -304,7 +304,7 @@ namespace RankCrawlerLibrary.sogou {
                     Directory.CreateDirectory("code");
                 }
                 Dictionary<string, string> headers = GetHeader1();
-                res = GetHttpWebResponse("https://auth.p4p.sogou.com" + parser.Src, "GET", headers, null, null);
+                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouAuthHost + parser.Src, "GET", headers, null, null);
                 if (res.Success) {
                     Bitmap bitmap = null;
                     if (res.Response.ContentEncoding.ToLower().Contains("gzip")) {
@@ -352,7 +352,7 @@ namespace RankCrawlerLibrary.sogou {
                 parms.Add("username", username);
                 parms.Add("password", password);
                 parms.Add("validateCode", code);
-                res = GetHttpWebResponse("https://auth.p4p.sogou.com/login?service=http://xuri.p4p.com", "POST",
+                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouAuthHost + "/login?service=http://xuri.p4p.com", "POST",
                     GetHeader1(), parms, null);
                 if (res.Success) {
                     string text = GetTextFromResponse(res.Response);
@@ -382,7 +382,7 @@ namespace RankCrawlerLibrary.sogou {
             bool isLogined = false;
             HttpResponseResult res = null;
             try {
-                res = GetHttpWebResponse("http://xuri.p4p.sogou.com/index/init.action", "GET", GetHeader1(), null, null);
+                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/index/init.action", "GET", GetHeader1(), null, null);
                 if (res.Success) {
                     string text = GetTextFromResponse(res.Response);
                     SaveFile(text, "init.action.html");
@@ -429,9 +429,9 @@ namespace RankCrawlerLibrary.sogou {
 
                 string url = null;
                 if (device == 0) {
-                    url = "http://xuri.p4p.sogou.com/tool/adlive/previewPage.action?" + param;
+                    url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/tool/adlive/previewPage.action?" + param;
                 } else {
-                    url = "http://xuri.p4p.sogou.com/tool/adlive/previewMobilePage.action?" + param;
+                    url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/tool/adlive/previewMobilePage.action?" + param;
                 }
 
                 res = GetHttpWebResponse(url, "GET", GetHeader1(), null, null);
@@ -458,7 +458,7 @@ namespace RankCrawlerLibrary.sogou {
                             // This is cleared so that a failed follow-up leaves no text to judge.
                             // Success then stays at its default, with only ErrMsg set.
                             sPcontent = null;
-                            result = GetHttpWebResponse("http://www.sogou.com" + m1.Value.Trim('"'), "GET",
+                            result = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouWebHost + m1.Value.Trim('"'), "GET",
                                           GetHeader1(), null, url);
                             if (result.Success) {
                                 using (HttpWebResponse res2 = result.Response) {
@@ -559,7 +559,7 @@ namespace RankCrawlerLibrary.sogou {
                 parms.Add("queryDto.searchInfo", keyword);
                 parms.Add("queryDto.cpcGrpId", src2.ToString());
 
-                string url = "http://xuri.p4p.sogou.com/manage/showkeylist.action";
+                string url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/manage/showkeylist.action";
                 res = GetHttpWebResponse(url, "POST", GetHeader1(), parms,
                     "http://xuri.p4p.sogou.com/cpcadindex/init.action");
                 if (res.Success) {
@@ -594,7 +594,7 @@ namespace RankCrawlerLibrary.sogou {
                 parms.Add("cpcDto.maxPrice", price.ToString());
                 parms.Add("cpcDto.isUseGprPrice", "0");
 
-                string url = "http://xuri.p4p.sogou.com/manage/modikeyprice.action";
+                string url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/manage/modikeyprice.action";
                 res = GetHttpWebResponse(url, "POST", GetHeader1(), parms,
                     "http://xuri.p4p.sogou.com/cpcadindex/init.action");
                 if (res.Success)
@@ -711,7 +711,7 @@ namespace RankCrawlerLibrary.sogou {
             string text = null;
             HttpResponseResult res = null;
             try {
-                string url1 = "http://xuri.p4p.sogou.com/index/p4pAccountManage.action?http_request_head_menu_param=12";
+                string url1 = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/index/p4pAccountManage.action?http_request_head_menu_param=12";
                 res = GetHttpWebResponse(url1, "GET", GetHeader1(), null, "http://p4p.sogou.com/atlasHeader.jsp?http_request_head_menu_param=12", false);
                 if (res.Success) {
                     string url2 = GetField(res.Response, "Location");
