@@ -6,9 +6,9 @@ namespace AGBaseEntity.Entity
     /// </summary>
     public abstract class BaseStrategy
     {
-        protected static readonly string SpecStrategyRoot = "posspecstrategy";
-        protected static readonly string OptimizePriceRoot = "optimizeprice";
-        protected static readonly string nodeCaption_root = "sogoustrategy";
+        public static readonly string SpecStrategyRoot = "posspecstrategy";
+        public static readonly string OptimizePriceRoot = "optimizeprice";
+        public static readonly string nodeCaption_root = "sogoustrategy";
         public static readonly string ElemRegionName = "regioncode";
         public static readonly string ElemDeviceName = "device";
 

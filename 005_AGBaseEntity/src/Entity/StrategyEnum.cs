@@ -74,6 +74,13 @@ namespace AGBaseEntity.Entity
         /// 保持当前位置
         /// </summary>
         KeepPosition = 9,
+
+        /// <summary>
+        /// 特色策略：首页第1名、首页前3名、首页前5名（SmbBidRuleKeywordRecord 按其计算缓出步长）
+        /// </summary>
+        FirstPage1 = 10,
+        FirstPage3 = 11,
+        FirstPage5 = 12,
     }
     /// <summary>
     /// 策略生命周期

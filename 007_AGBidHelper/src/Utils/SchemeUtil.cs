@@ -4,7 +4,11 @@ using System.Linq;
 using AGBaseEntity.Entity;
 using System.Data;
 
+using AGBaseDao.agsetting;
+using AGBaseEntity.agSetting;
+using NorraTor.Common;
 using NorraTor.Function;
+using Newtonsoft.Json;
 
 namespace AGBidHelper.Utils
 {
@@ -45,6 +49,21 @@ namespace AGBidHelper.Utils
         public static bool IsBaiduUtil = true;
 
         public List<SchemeInfo> SchemeList = null;
+
+        /// <summary>
+        /// 用户自定义方案名在设置库中的类型，每个用户一行（itemKey 为用户名）
+        /// </summary>
+        public const string UserSchemeConfigurationType = "UserSchemeConfiguration";
+
+        private int scheme = SchemeId4Tree;
+        /// <summary>
+        /// 当前方案编号；a new instance starts on the account tree.
+        /// </summary>
+        public int Scheme
+        {
+            get { return scheme; }
+            set { scheme = value; }
+        }
 
         #endregion property
 
@@ -259,6 +278,14 @@ namespace AGBidHelper.Utils
             return res;
         }
 
+        /// <summary>
+        /// 当前方案的名称
+        /// </summary>
+        public string GetSchemeName()
+        {
+            return GetSchemeName(scheme);
+        }
+
         public string GetSchemeName(int schemeId)
         {
             string res = string.Empty;
@@ -371,6 +398,14 @@ namespace AGBidHelper.Utils
         /// <summary>
         /// An unknown id is logged and treated as PC.
         /// </summary>
+        /// <summary>
+        /// 当前方案是否为PC方案
+        /// </summary>
+        public bool IsPcDevice()
+        {
+            return IsPcDevice(scheme);
+        }
+
         public bool IsPcDevice(int schemeId)
         {
             List<SchemeInfo> list = this.SchemeList;
@@ -391,6 +426,75 @@ namespace AGBidHelper.Utils
             if (!existScheme)
             {
                 CLLog.Error(string.Format("not exist schemeId:{0}", schemeId));
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// 各用户保存的方案名：用户名 → (方案编号 → 方案名)，of the current customer. An empty
+        /// dictionary when nothing was saved or the settings cannot be read.
+        /// </summary>
+        public Dictionary<string, Dictionary<int, string>> GetUserSchemeConfiguration()
+        {
+            Dictionary<string, Dictionary<int, string>> res = new Dictionary<string, Dictionary<int, string>>();
+            AgSetting dao = null;
+            try
+            {
+                dao = new AgSetting(Const.DB_AGSETTING, Const.DB_PASSWORD);
+                SettingsInfo condition = new SettingsInfo();
+                condition.Cid = UserInfoHelper.GetInstance().Account.UserCID;
+                condition.ItemType = UserSchemeConfigurationType;
+                DataTable dtb = dao.GetSettingInfo(condition);
+                if (dtb != null)
+                {
+                    foreach (DataRow dr in dtb.Rows)
+                    {
+                        res[dr["itemKey"].ToString()] = JsonConvert.DeserializeObject<Dictionary<int, string>>(dr["itemValue"].ToString());
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                if (dao != null) dao.Close();
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// 保存当前用户的方案名（账户树、监控文件夹除外），which replaces the names saved before.
+        /// </summary>
+        public bool SaveUserSchemeConfiguration()
+        {
+            if (SchemeList == null) return false;
+            Dictionary<int, string> dic = new Dictionary<int, string>();
+            foreach (SchemeInfo item in SchemeList)
+            {
+                if (item.CanModified) dic[item.SchemeId] = item.SchemeName;
+            }
+            bool res = false;
+            AgSetting dao = null;
+            try
+            {
+                dao = new AgSetting(Const.DB_AGSETTING, Const.DB_PASSWORD);
+                SettingsInfo info = new SettingsInfo();
+                info.Cid = UserInfoHelper.GetInstance().Account.UserCID;
+                info.ItemType = UserSchemeConfigurationType;
+                info.ItemKey = UserInfoHelper.GetInstance().Account.AuthHeader.UserID;
+                info.ItemName = UserSchemeConfigurationType;
+                info.ItemValue = JsonConvert.SerializeObject(dic);
+                res = dao.SetSettingInfo(info);
+            }
+            catch (Exception e)
+            {
+                CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                if (dao != null) dao.Close();
             }
             return res;
         }

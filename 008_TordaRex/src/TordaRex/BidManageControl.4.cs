@@ -8,7 +8,6 @@ using AGBaseEntity.Entity;
 using AGBaseViewer.UI;
 using AGBaseViewer.UI.Class;
 using AGBidHelper;
-using AGBidHelper.Controller;
 using AGBidHelper.Entity;
 using NorraTor.Common;
 using NorraTor.Entity;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using AGBaseEntity.Entity;
 using AGBidHelper.Entity;
-using AGBidHelper.Table;
 using AGBidHelper.Utils;
 using TordaRex.Controls;
 using NorraTor.Common;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using AGBaseEntity.Entity;
-using AGBidHelper.Bid;
 using AGBidHelper.Entity;
-using AGBidHelper.Http;
 using NorraTor.Common;
 using NorraTor.Function;
 using NorraTor.Login;

@@ -1,8 +1,6 @@
 using System;
 using AGBaseEntity.Entity;
-using AGBidHelper.Bid;
 using AGBidHelper.Entity;
-using AGBidHelper.Http;
 using NorraTor.Common;
 using NorraTor.Function;
 using NorraTor.Login;

@@ -17,7 +17,6 @@ using GarraVia.Crawler.BaiduCrawlerHelp.Model;
 using AGBaseEntity.agbiddingrankdata;
 using AGBaseDao.agbiddingrankdata;
 using AGBaseUtils.Utils;
-using AGBidHelper.config;
 using GarraVia.CustomException;
 using AGBaseEntity;
 using GarraVia.Entity;

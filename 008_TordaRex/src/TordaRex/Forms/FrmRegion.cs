@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors;
-using AGBidHelper.Business;
 
 namespace TordaRex.Forms
 {

@@ -68,10 +68,9 @@ namespace TeltaLix.Bid.Sogou
             matchTypeDic.Add("1", "广泛");
             matchTypeDic.Add("2", "词组");
 
-            AGBidHelper.Utils.RegionConfigReader reader = new AGBidHelper.Utils.RegionConfigReader();
             // The region table is read once, when the singleton is built. Later config changes
             // need RegionMap to be set again.
-            this.RegionMap = reader.ReadSougouRegionConfig();
+            this.RegionMap = NorraTor.Common.Config.RegionConfig.GetInstance().SogouRegionMap_codekey;
             tempAccToRegion = new Dictionary<int, int>();
         }
 

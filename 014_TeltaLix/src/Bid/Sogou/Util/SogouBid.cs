@@ -1,6 +1,5 @@
 using NorraTor.Entity;
 using NorraTor.Common;
-using NorraTor.DB;
 using System;
 using System.Collections.Generic;
 using NorraTor.Function;

@@ -1,5 +1,4 @@
 using AGBaseEntity.Entity;
-using AGBidHelper.BidService.Sogou.Util;
 using ISogouRankCrawler;
 
 namespace TeltaLix.Bid.Sogou.Util

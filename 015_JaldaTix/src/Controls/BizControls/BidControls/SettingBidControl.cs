@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
-using AGBidHelper.BidCore.Entity;
 
 namespace JaldaTix.Controls.BizControls.BidControls
 {
