@@ -282,7 +282,7 @@ namespace NorraTor.DDL.Properties
 
 		[DebuggerNonUserCode]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://crawler.example:9111/CrawTaskService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/secrawl/CrawTaskService.asmx")]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		public string NorraTor_DDL_CrawTaskService_CrawTaskService
 		{
