@@ -115,6 +115,30 @@ namespace NorraTor.RENTETIX
         }
 
         /// <summary>
+        /// 获取AccId：账户名在任一媒体下的账户，如果不存在则返回-1
+        /// </summary>
+        public static int GetAccID(string accName)
+        {
+            return GetAccID(GetMediaIdByAccName(accName), accName);
+        }
+
+        /// <summary>
+        /// The media of the user's account of that name (the first media of MediaList holding
+        /// it), or -1.
+        /// </summary>
+        private static int GetMediaIdByAccName(string accName)
+        {
+            InitAccInfoDic();
+            if (accInfoDic == null || accName == null) return -1;
+            string name = accName.Trim().ToLower();
+            foreach (int seId in MediaList)
+            {
+                if (accInfoDic.ContainsKey(seId) && accInfoDic[seId].ContainsKey(name)) return seId;
+            }
+            return -1;
+        }
+
+        /// <summary>
         /// 清空账户缓存
         /// </summary>
         public static void ClearAPIsCache()
@@ -327,6 +351,15 @@ namespace NorraTor.RENTETIX
             return GetAPIPro(seId, accName, ref msg);
             
             
+        }
+
+        /// <summary>
+        /// 通过账户名获取API实例（账户所在的媒体）
+        /// </summary>
+        public static AGAPI GetAPIPro(string accName)
+        {
+            string msg = string.Empty;
+            return GetAPIPro(GetMediaIdByAccName(accName), accName, ref msg);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using NorraTor.Common;
 using NorraTor.Entity;
 using NorraTor.Function;
-using NorraTor.ThirdParty.RENTETIXInfo;
 using SEAPICommons.common;
 using System;
 using System.Collections.Generic;
@@ -542,7 +541,7 @@ namespace NorraTor.RENTETIX.Operate
             var sysMsg = String.Empty;
             // The account lookup also reports a system message, which becomes part of the row
             // message when no client is returned.
-            var pro = AGAPICache.GetAPIPro(data.MediaID, data.AccName, out sysMsg);
+            var pro = AGAPICache.GetAPIPro(data.MediaID, data.AccName, ref sysMsg);
 
             if (NorraTor.Common.Function.isContainsSystemError(sysMsg))
             {

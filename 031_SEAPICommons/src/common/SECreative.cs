@@ -65,6 +65,27 @@ namespace SEAPICommons.common
     }
 
     /// <summary>
+    /// A creative as the engines return it, with the image fields of network-display creatives
+    /// (Type, the image and its size, the local id of the image).
+    /// </summary>
+    public class SECreativeBaiduV2 : SECreative
+    {
+        public string Description { get; set; }
+
+        public int Type { get; set; }
+
+        public long LocalId { get; set; }
+
+        public byte[] ImageData { get; set; }
+
+        public string ImageUrl { get; set; }
+
+        public int Height { get; set; }
+
+        public int Width { get; set; }
+    }
+
+    /// <summary>
     /// Creatives of one account to send together.
     /// </summary>
     public class SECreativeCollection : List<SECreative>

@@ -51,6 +51,13 @@ namespace SEAPICommons.common
     }
 
     /// <summary>
+    /// A keyword as the engines return it.
+    /// </summary>
+    public class SEKeywordBaiduV2 : SEKeyword
+    {
+    }
+
+    /// <summary>
     /// Keywords of one account to send together.
     /// </summary>
     public class SEKeywordCollection : List<SEKeyword>
