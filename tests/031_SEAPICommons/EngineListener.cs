@@ -44,13 +44,13 @@ namespace Tests.SEAPICommons
         }
 
         /// <summary>Queues the answer of the next call of the operation: its body elements and header status.</summary>
-        public void Answer(string operation, string body, int status = 0, string failures = "", string responseElement = null)
+        public void Answer(string operation, string body, int status = 0, string failures = "", int rquota = 500)
         {
             string envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
                 + "<soap:Header><ResHeader xmlns=\"http://api.baidu.com/sem/common/v2\"><desc xmlns=\"\">" + (status == 0 ? "success" : "failure") + "</desc>" + failures
-                + "<quota xmlns=\"\">1</quota><rquota xmlns=\"\">500</rquota><status xmlns=\"\">" + status + "</status></ResHeader></soap:Header>"
-                + "<soap:Body><" + (responseElement ?? operation + "Response") + " xmlns=\"https://api.baidu.com/sem/sms/v3\">" + body
-                + "</" + (responseElement ?? operation + "Response") + "></soap:Body></soap:Envelope>";
+                + "<quota xmlns=\"\">1</quota><rquota xmlns=\"\">" + rquota + "</rquota><status xmlns=\"\">" + status + "</status></ResHeader></soap:Header>"
+                + "<soap:Body><" + operation + "Response xmlns=\"https://api.baidu.com/sem/sms/v3\">" + body
+                + "</" + operation + "Response></soap:Body></soap:Envelope>";
             lock (answers)
             {
                 if (!answers.ContainsKey(operation)) answers[operation] = new Queue<string>();
