@@ -36,15 +36,33 @@ namespace NorraTor.Entity
             set { _Des = value; }
         }
 
+        private int? _Level;
         /// <summary>
         /// 节点等级
         /// </summary>
         public int Level
         {
-            // Only a ParentId of exactly -1 marks a top-level node (level 0); every other value,
-            // including 0, yields level 1, so a root must be given -1 explicitly.
-            get { return _ParentId == -1 ? 0 : 1; }
+            // The tree views set it (0 account, 1 plan, 2 unit). Until set, only a ParentId of
+            // exactly -1 marks a top-level node (level 0); every other value, including 0, yields
+            // level 1, so a root must be given -1 explicitly.
+            get { return _Level ?? (_ParentId == -1 ? 0 : 1); }
+            set { _Level = value; }
         }
+
+        /// <summary>
+        /// 暂停状态（1 暂停）
+        /// </summary>
+        public int Pause { get; set; }
+
+        /// <summary>
+        /// 本地操作类型（1 新增、2 修改、3 删除；0 未改）
+        /// </summary>
+        public int OPType { get; set; }
+
+        /// <summary>
+        /// 搜索引擎
+        /// </summary>
+        public int SE { get; set; }
 
         private int _Media;
         /// <summary>
