@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using GalbeRo.entitys;
 using AGBaseEntity.Entity;
 using AGBidHelper.Utils;
+using TimingTaskInfo = GalbeRo.entitys.TimingTaskInfo;
 
 namespace GalbeRo.controls
 {

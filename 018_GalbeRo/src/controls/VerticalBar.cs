@@ -264,8 +264,7 @@ namespace GalbeRo.controls
                 {
                     var sc = schemeGridView.GetRow(rowHandle) as SchemeInfo;
 
-                    GalbeRo.forms.FrmRenameSchemeName frs = new GalbeRo.forms.FrmRenameSchemeName();
-                    frs.SchemeName = sc.SchemeName;
+                    TordaRex.Forms.FrmRenameScheme frs = new TordaRex.Forms.FrmRenameScheme(sc.SchemeName, null);
 
                     if (frs.ShowDialog() == DialogResult.OK)
                     {

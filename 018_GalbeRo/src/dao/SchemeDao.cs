@@ -35,12 +35,13 @@ namespace GalbeRo.dao
                 sqlite = new SQLite.SQLite();
                 sqlite.OpenDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
                 // Values are given by position. The first column is null and is followed by the
-                // scheme id, the name and the device flag, so this depends on the table's column
-                // order.
-                string updateSql = string.Format("insert into SchemeInfo values(null,{0},'{1}',{2})",
+                // scheme id, the name, the device flag and the account, so this depends on the
+                // table's column order.
+                string updateSql = string.Format("insert into SchemeInfo values(null,{0},'{1}',{2},{3})",
                                                  scheme.SchemeId,
                                                  SchemeDao.GetSQLStringValue(scheme.SchemeName),
-                                                 isPcDevice);
+                                                 isPcDevice,
+                                                 scheme.Accid);
                 result = sqlite.ExecuteNonQuery(updateSql);
             }
             catch (Exception e)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SQLite;
-using AGBaseEntity.Entity;
 using NorraTor.Common;
 using GalbeRo.entitys;
 using System.Data.SQLite;
