@@ -5,6 +5,20 @@ namespace NorraTor.Entity
     /// </summary>
     public class NodeInfo
     {
+        public NodeInfo()
+        {
+        }
+
+        public NodeInfo(int level, long parentId, long nodeId, string des, int pause, int opType)
+        {
+            _Level = level;
+            _ParentId = parentId;
+            _NodeId = nodeId;
+            _Des = des;
+            Pause = pause;
+            OPType = opType;
+        }
+
         #region 属性
         private long _ParentId;
         /// <summary>
