@@ -60,7 +60,7 @@ namespace GalbeRo
         {
             if (_needUpdate)
             {
-                JaldaTix.Tools.AGMessageBox msgbox = new JaldaTix.Tools.AGMessageBox();
+                JaldaTix.Forms.BizForms.Common.SmbMessageBox msgbox = new JaldaTix.Forms.BizForms.Common.SmbMessageBox();
                 if (msgbox.Show("升级程序时将先关闭当前竞价助手，是否继续？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     this.btnOK.Enabled = false;
