@@ -37,6 +37,7 @@ namespace AGBidHelper.Entity
         private BaseStrategy bidStrategy = null;
         private double currentBid = 0;
         private double lastBid = 0;
+        private double lastBid_Mobile = 0;
         private string currentRankInfo = null;
         private string lastRankInfo = null;
         private string localHtmlPath = null;
@@ -102,14 +103,10 @@ namespace AGBidHelper.Entity
         public double LastBid { get { return lastBid; } set { lastBid = value; } }
         public string LastBidStr { get { return lastBid == 0 ? string.Empty : lastBid.ToString("0.00"); } }
         /// <summary>
-        /// Setting it stores LastBid as the mobile price divided by UnitPriceRatio.
+        /// 竞价前的移动出价，set by whoever reads the bid history with its ratio.
         /// </summary>
-        public double LastBid_Mobile
-        {
-            get { return Math.Round(lastBid * unitPriceRatio, 2, MidpointRounding.AwayFromZero); }
-            set { lastBid = unitPriceRatio == 0 ? 0 : Math.Round(value / unitPriceRatio, 2, MidpointRounding.AwayFromZero); }
-        }
-        public string LastBid_MobileStr { get { return lastBid == 0 ? string.Empty : LastBid_Mobile.ToString("0.00"); } }
+        public double LastBid_Mobile { get { return lastBid_Mobile; } set { lastBid_Mobile = value; } }
+        public string LastBid_MobileStr { get { return lastBid_Mobile == 0 ? string.Empty : lastBid_Mobile.ToString("0.00"); } }
         public string CurrentRankInfo { get { return currentRankInfo; } set { currentRankInfo = value; } }
         public string LastRankInfo { get { return lastRankInfo; } set { lastRankInfo = value; } }
         public string LocalHtmlPath { get { return localHtmlPath; } set { localHtmlPath = value; } }
