@@ -37,7 +37,7 @@ namespace Tests.SEAPICommons
             thread = new Thread(Serve) { IsBackground = true };
             thread.Start();
             object settings = Type.GetType("BaiduAPIV3.Properties.Settings, Parts").GetProperty("Default").GetValue(null, null);
-            foreach (string service in new[] { "BulkJobService", "KeywordService", "CreativeService", "AccountService" })
+            foreach (string service in new[] { "BulkJobService", "KeywordService", "CreativeService", "AccountService", "CampaignService", "AdgroupService" })
             {
                 ((SettingsBase)settings)["BaiduAPIV3_" + service + "V3_" + service] = BaseUrl + "sem/sms/v3/" + service;
             }

@@ -102,7 +102,7 @@ namespace SEAPICommons.common
         /// Saves the file at url as fileName. A gzip file (it begins with the bytes 1F 8B) is
         /// saved unpacked.
         /// </summary>
-        public static void DownloadFile(string url, string fileName)
+        private static void DownloadFile(string url, string fileName)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Timeout = DownloadTimeout;
@@ -259,8 +259,9 @@ namespace SEAPICommons.common
         #region 增删改
 
         /// <summary>
-        /// Sends a change and forgets what was read, so later lookups see it. The objects given
-        /// by name get their ids first.
+        /// Sends a change of the account's structure and forgets what was read, so later lookups
+        /// see it. (A change of keywords or creatives forgets only those.) The objects given by
+        /// name get their ids first.
         /// </summary>
         private OperResult Change(Func<OperResult> call)
         {
@@ -339,7 +340,9 @@ namespace SEAPICommons.common
                     k.UnitId = found.UnitId;
                 }
             }
-            return Change(() => service.UpdateKeyword(keywords));
+            OperResult result = service.UpdateKeyword(keywords);
+            this.keywords.Clear();
+            return result;
         }
 
         public OperResult AddCreative(SECreative[] creatives)
@@ -354,7 +357,9 @@ namespace SEAPICommons.common
         public OperResult UpdateCreative(SECreative[] creatives)
         {
             FillCreativeIds(creatives);
-            return Change(() => service.UpdateCreative(creatives));
+            OperResult result = service.UpdateCreative(creatives);
+            this.creatives.Clear();
+            return result;
         }
 
         public OperResult DeleteCreative(SECreative[] creatives)
@@ -380,7 +385,7 @@ namespace SEAPICommons.common
         /// <summary>Changes the sublinks shown on PC (device 0) or on mobile (device 1).</summary>
         public OperResult UpdateSublink(SESublinkType[] sublinks, int device)
         {
-            return Change(() => service.UpdateSublink(sublinks, device));
+            return service.UpdateSublink(sublinks, device);
         }
 
         public OperResult UpdateSublink(SESublinkType[] sublinks)

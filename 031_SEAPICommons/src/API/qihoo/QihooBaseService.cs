@@ -44,7 +44,7 @@ namespace SEAPICommons.API.qihoo
         }
 
         /// <summary>
-        /// Logs the account in (account/clientLogin, with the agent's API key and secret): on
+        /// Logs the account in (account/clientLogin, with the API key and the agent's secret): on
         /// success the header carries the access token (Token) and the API key (DeveloperToken).
         /// Other engines have no access token and answer false.
         /// </summary>
@@ -56,7 +56,7 @@ namespace SEAPICommons.API.qihoo
             string token = answer != null ? (string)answer["accessToken"] : null;
             if (result.Code != AGSTATUS.SUCCESS || string.IsNullOrEmpty(token)) return false;
             header.Token = token;
-            header.DeveloperToken = header.AgentUserName;
+            header.DeveloperToken = ApiKey(header);
             return true;
         }
 
@@ -70,10 +70,16 @@ namespace SEAPICommons.API.qihoo
             OperResult result = Post(header, "account", "managerLogin", LoginFields(header), null, out answer);
             if (result.Code != AGSTATUS.SUCCESS) return string.IsNullOrEmpty(result.Message) ? "登录失败" : result.Message;
             header.Token = (string)answer["accessToken"];
-            header.DeveloperToken = header.AgentUserName;
+            header.DeveloperToken = ApiKey(header);
             JToken list = answer["clientList"];
             clients = list != null ? list.ToObject<List<ClientInfo>>() : new List<ClientInfo>();
             return string.Empty;
+        }
+
+        /// <summary>The API key: the account's developer token, else the agent's.</summary>
+        private static string ApiKey(SEAuthHeader header)
+        {
+            return string.IsNullOrEmpty(header.DeveloperToken) ? header.AgentUserName : header.DeveloperToken;
         }
 
         private static Dictionary<string, string> LoginFields(SEAuthHeader header)
@@ -118,7 +124,7 @@ namespace SEAPICommons.API.qihoo
                 request.Method = "POST";
                 request.Timeout = Timeout;
                 request.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
-                request.Headers["apiKey"] = header.DeveloperToken ?? string.Empty;
+                request.Headers["apiKey"] = ApiKey(header) ?? string.Empty;
                 request.Headers["accessToken"] = header.Token ?? string.Empty;
                 request.ContentLength = body.Length;
                 using (Stream stream = request.GetRequestStream())
