@@ -17,6 +17,12 @@ namespace SEAPICommons.common
 
         protected SEAuthHeader header = null;
 
+        /// <summary>How long to wait between two questions about an account file being ready.</summary>
+        public static int FileStatePollInterval = 2000;
+
+        /// <summary>How many times to ask before giving up on an account file.</summary>
+        public static int FileStatePollCount = 150;
+
         public BaseService()
         {
         }

@@ -30,12 +30,6 @@ namespace SEAPICommons.API.baiduV3
     /// </summary>
     public class BaiduV3Service : BaiduV3APIInfoService
     {
-        /// <summary>How long to wait between two questions about a bulk file being ready.</summary>
-        public static int FileStatePollInterval = 2000;
-
-        /// <summary>How many times to ask before giving up on a bulk file.</summary>
-        public static int FileStatePollCount = 150;
-
         public BaiduV3Service(SEAuthHeader header)
             : base(header)
         {

@@ -88,8 +88,8 @@ namespace SEAPICommons.API.qihoo
                 int state = (int)answer["isGenerated"];
                 if (state == 3) break;
                 if (state > 3) return Failed("账户文件生成失败");
-                if (i + 1 >= baiduV3.BaiduV3Service.FileStatePollCount) return Failed("账户文件生成超时");
-                Thread.Sleep(baiduV3.BaiduV3Service.FileStatePollInterval);
+                if (i + 1 >= FileStatePollCount) return Failed("账户文件生成超时");
+                Thread.Sleep(FileStatePollInterval);
             }
             result = Post("account", "getFilePath", Field("fileId", fileId), null, out answer);
             if (result.Code != AGSTATUS.SUCCESS) return result;
