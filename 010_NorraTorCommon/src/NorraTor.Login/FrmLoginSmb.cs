@@ -180,7 +180,16 @@ namespace NorraTor.Login
             btnLogin.Enabled = false;
             Refresh();
 
-            LoginStatus loginStatus = new DataReader().AGSmbUserValid(userName, password, SystemID, Function.GetVersion(CurrentSmbVersion));
+            LoginStatus loginStatus = null;
+            try
+            {
+                loginStatus = new DataReader().AGSmbUserValid(userName, password, SystemID, Function.GetVersion(CurrentSmbVersion));
+            }
+            catch (Exception ex)
+            {
+                // An answer without the suite's or all products' status cannot be merged.
+                CLLog.Error(ex.Message, ex);
+            }
             string errorMsg = Function.CheckLoginStatus(loginStatus, CurCid, "AG竞价助手");
             if (errorMsg == null)
             {
