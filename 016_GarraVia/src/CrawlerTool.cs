@@ -101,9 +101,9 @@ namespace GarraVia
                     // thread will freeze during retries.
                     System.Threading.Thread.Sleep(SleepTime);
                     pageRecord = GetPageRecord(keywordRecord, page, monitorType, isSaveDp);
-                    // Stops early once a failure is not retryable. The record from the latest
-                    // attempt is always the one returned.
-                    if (pageRecord.StatusInfo != Entity.PageRecord.Status.Done && !retryAble(pageRecord))
+                    // Stops once a fetch finishes, or fails in a way that is not retryable. The
+                    // record from the latest attempt is always the one returned.
+                    if (!retryAble(pageRecord))
                     {
                         break;
                     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Net;
@@ -16,7 +17,7 @@ using IServerCrawler;
 namespace BaiduServerCrawler
 {
     /// <summary>
-    /// Logs in to the Baidu promotion back office (the setting BaiduHoutaiHost) and previews
+    /// Logs in to the Baidu promotion back office (the app setting BaiduHoutaiHost) and previews
     /// keywords there, keeping the session cookie between calls:
     /// POST /nirvana/login (username, password) answers {"status":0,"message":""};
     /// POST /nirvana/preview (keyword, area, device 0 PC or 1 mobile) answers
@@ -119,7 +120,7 @@ namespace BaiduServerCrawler
             }
             byte[] bytes = Encoding.ASCII.GetBytes(body.ToString());
 
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(GarraVia.Properties.Settings.Default.BaiduHoutaiHost + path);
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create((ConfigurationManager.AppSettings["BaiduHoutaiHost"] ?? "http://127.0.0.1:18090/fengchao.baidu.com") + path);
             req.Method = "POST";
             req.ContentType = "application/x-www-form-urlencoded";
             req.CookieContainer = cookies;

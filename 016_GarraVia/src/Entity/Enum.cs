@@ -3,7 +3,11 @@ namespace GarraVia.Entity
     public enum MonitorType
     {
         RankMonitor = 1,
-        BrandStealMonitor = 2
+        BrandStealMonitor = 2,
+        /// <summary>
+        /// One result page, crawled for a bid (014 BaiduCrawlUtil).
+        /// </summary>
+        Page = 3
     } 
     public enum Agent
     {

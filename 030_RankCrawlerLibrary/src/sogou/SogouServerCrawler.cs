@@ -11,6 +11,7 @@ using System.Drawing;
 using System.Web;
 using System.Text.RegularExpressions;
 using System.Reflection;
+using System.Configuration;
 using log4net;
 using log4net.Config;
 
@@ -28,6 +29,15 @@ namespace RankCrawlerLibrary.sogou {
         private const int MaxReqCnt = 3;
 
         private float version = 1.0f; //版本号
+
+        /// <summary>
+        /// The Sogou hosts requests go to, from the app settings SogouAuthHost (auth.p4p.sogou.com,
+        /// the login), SogouXuriHost (xuri.p4p.sogou.com, the back office) and SogouWebHost
+        /// (www.sogou.com, a preview's result page).
+        /// </summary>
+        private static string SogouAuthHost { get { return ConfigurationManager.AppSettings["SogouAuthHost"] ?? "http://127.0.0.1:18090/auth.p4p.sogou.com"; } }
+        private static string SogouXuriHost { get { return ConfigurationManager.AppSettings["SogouXuriHost"] ?? "http://127.0.0.1:18090/xuri.p4p.sogou.com"; } }
+        private static string SogouWebHost { get { return ConfigurationManager.AppSettings["SogouWebHost"] ?? "http://127.0.0.1:18090/www.sogou.com"; } }
 
         /// <summary>
         /// Cookie header sent by GetHeader1, in "name=value;name=value" form. FirstStep replaces
@@ -276,7 +286,7 @@ namespace RankCrawlerLibrary.sogou {
             string text = null;
             Dictionary<string, string> headers = GetDefaultHeader();
             try {
-                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouAuthHost + "/login?service=http://xuri.p4p.sogou.com", "GET",
+                res = GetHttpWebResponse(SogouAuthHost + "/login?service=http://xuri.p4p.sogou.com", "GET",
                    headers, null, null);
                 if (res.Success) {
                     CurrentCookie = GetCookieString(GetCookieFromResHeaders(res.Response.Headers));
@@ -304,7 +314,7 @@ namespace RankCrawlerLibrary.sogou {
                     Directory.CreateDirectory("code");
                 }
                 Dictionary<string, string> headers = GetHeader1();
-                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouAuthHost + parser.Src, "GET", headers, null, null);
+                res = GetHttpWebResponse(SogouAuthHost + parser.Src, "GET", headers, null, null);
                 if (res.Success) {
                     Bitmap bitmap = null;
                     if (res.Response.ContentEncoding.ToLower().Contains("gzip")) {
@@ -352,7 +362,7 @@ namespace RankCrawlerLibrary.sogou {
                 parms.Add("username", username);
                 parms.Add("password", password);
                 parms.Add("validateCode", code);
-                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouAuthHost + "/login?service=http://xuri.p4p.com", "POST",
+                res = GetHttpWebResponse(SogouAuthHost + "/login?service=http://xuri.p4p.com", "POST",
                     GetHeader1(), parms, null);
                 if (res.Success) {
                     string text = GetTextFromResponse(res.Response);
@@ -382,7 +392,7 @@ namespace RankCrawlerLibrary.sogou {
             bool isLogined = false;
             HttpResponseResult res = null;
             try {
-                res = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/index/init.action", "GET", GetHeader1(), null, null);
+                res = GetHttpWebResponse(SogouXuriHost + "/index/init.action", "GET", GetHeader1(), null, null);
                 if (res.Success) {
                     string text = GetTextFromResponse(res.Response);
                     SaveFile(text, "init.action.html");
@@ -429,9 +439,9 @@ namespace RankCrawlerLibrary.sogou {
 
                 string url = null;
                 if (device == 0) {
-                    url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/tool/adlive/previewPage.action?" + param;
+                    url = SogouXuriHost + "/tool/adlive/previewPage.action?" + param;
                 } else {
-                    url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/tool/adlive/previewMobilePage.action?" + param;
+                    url = SogouXuriHost + "/tool/adlive/previewMobilePage.action?" + param;
                 }
 
                 res = GetHttpWebResponse(url, "GET", GetHeader1(), null, null);
@@ -458,7 +468,7 @@ namespace RankCrawlerLibrary.sogou {
                             // This is cleared so that a failed follow-up leaves no text to judge.
                             // Success then stays at its default, with only ErrMsg set.
                             sPcontent = null;
-                            result = GetHttpWebResponse(RankCrawlerLibrary.Properties.Settings.Default.SogouWebHost + m1.Value.Trim('"'), "GET",
+                            result = GetHttpWebResponse(SogouWebHost + m1.Value.Trim('"'), "GET",
                                           GetHeader1(), null, url);
                             if (result.Success) {
                                 using (HttpWebResponse res2 = result.Response) {
@@ -559,7 +569,7 @@ namespace RankCrawlerLibrary.sogou {
                 parms.Add("queryDto.searchInfo", keyword);
                 parms.Add("queryDto.cpcGrpId", src2.ToString());
 
-                string url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/manage/showkeylist.action";
+                string url = SogouXuriHost + "/manage/showkeylist.action";
                 res = GetHttpWebResponse(url, "POST", GetHeader1(), parms,
                     "http://xuri.p4p.sogou.com/cpcadindex/init.action");
                 if (res.Success) {
@@ -594,7 +604,7 @@ namespace RankCrawlerLibrary.sogou {
                 parms.Add("cpcDto.maxPrice", price.ToString());
                 parms.Add("cpcDto.isUseGprPrice", "0");
 
-                string url = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/manage/modikeyprice.action";
+                string url = SogouXuriHost + "/manage/modikeyprice.action";
                 res = GetHttpWebResponse(url, "POST", GetHeader1(), parms,
                     "http://xuri.p4p.sogou.com/cpcadindex/init.action");
                 if (res.Success)
@@ -711,7 +721,7 @@ namespace RankCrawlerLibrary.sogou {
             string text = null;
             HttpResponseResult res = null;
             try {
-                string url1 = RankCrawlerLibrary.Properties.Settings.Default.SogouXuriHost + "/index/p4pAccountManage.action?http_request_head_menu_param=12";
+                string url1 = SogouXuriHost + "/index/p4pAccountManage.action?http_request_head_menu_param=12";
                 res = GetHttpWebResponse(url1, "GET", GetHeader1(), null, "http://p4p.sogou.com/atlasHeader.jsp?http_request_head_menu_param=12", false);
                 if (res.Success) {
                     string url2 = GetField(res.Response, "Location");

@@ -13,7 +13,7 @@ namespace CrawlerLibrary.Common
     {
         protected override string GetUrl(Keyword kw, int page)
         {
-            return string.Format("{0}/s?wd={1}&pn={2}", GarraVia.Properties.Settings.Default.BaiduSearchHost,
+            return string.Format("{0}/s?wd={1}&pn={2}", AppSetting("BaiduSearchHost", "http://127.0.0.1:18090/www.baidu.com"),
                 HttpUtility.UrlEncode(kw.KwName), (page - 1) * 10);
         }
 

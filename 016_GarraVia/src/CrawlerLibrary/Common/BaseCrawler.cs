@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -33,6 +34,14 @@ namespace CrawlerLibrary.Common
         /// Cookies kept for CrawlWithCookie, for all engines (each cookie keeps to its host).
         /// </summary>
         private static readonly CookieContainer cookies = new CookieContainer();
+
+        /// <summary>
+        /// The app setting named key (the engines' hosts are settings), else byDefault.
+        /// </summary>
+        protected static string AppSetting(string key, string byDefault)
+        {
+            return ConfigurationManager.AppSettings[key] ?? byDefault;
+        }
 
         protected abstract string GetUrl(Keyword kw, int page);
         protected abstract string ResultPageXPath { get; }

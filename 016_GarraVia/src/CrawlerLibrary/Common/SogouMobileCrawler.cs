@@ -15,7 +15,7 @@ namespace CrawlerLibrary.Common
 
         protected override string GetUrl(Keyword kw, int page)
         {
-            return string.Format("{0}/web/searchList.jsp?keyword={1}&p={2}", GarraVia.Properties.Settings.Default.SogouMobileSearchHost,
+            return string.Format("{0}/web/searchList.jsp?keyword={1}&p={2}", AppSetting("SogouMobileSearchHost", "http://127.0.0.1:18090/wap.sogou.com"),
                 HttpUtility.UrlEncode(kw.KwName), page);
         }
 
