@@ -6,7 +6,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Web;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using BaiduServerCrawler.Entity;
@@ -116,7 +115,7 @@ namespace BaiduServerCrawler
             {
                 if (body.Length > 0)
                     body.Append('&');
-                body.Append(parm.Key).Append('=').Append(HttpUtility.UrlEncode(parm.Value ?? ""));
+                body.Append(parm.Key).Append('=').Append(Uri.EscapeDataString(parm.Value ?? ""));
             }
             byte[] bytes = Encoding.ASCII.GetBytes(body.ToString());
 

@@ -1,4 +1,4 @@
-using System.Web;
+using System;
 using CrawlerLibrary.Entity;
 
 namespace CrawlerLibrary.Common
@@ -14,7 +14,7 @@ namespace CrawlerLibrary.Common
         protected override string GetUrl(Keyword kw, int page)
         {
             return string.Format("{0}/s?wd={1}&pn={2}", AppSetting("BaiduSearchHost", "http://127.0.0.1:18090/www.baidu.com"),
-                HttpUtility.UrlEncode(kw.KwName), (page - 1) * 10);
+                Uri.EscapeDataString(kw.KwName), (page - 1) * 10);
         }
 
         protected override string ResultPageXPath

@@ -1,4 +1,4 @@
-using System.Web;
+using System;
 using CrawlerLibrary.Entity;
 
 namespace CrawlerLibrary.Common
@@ -16,7 +16,7 @@ namespace CrawlerLibrary.Common
         protected override string GetUrl(Keyword kw, int page)
         {
             return string.Format("{0}/s?word={1}&pn={2}", AppSetting("BaiduMobileSearchHost", "http://127.0.0.1:18090/m.baidu.com"),
-                HttpUtility.UrlEncode(kw.KwName), (page - 1) * 10);
+                Uri.EscapeDataString(kw.KwName), (page - 1) * 10);
         }
 
         protected override string UserAgent

@@ -1,4 +1,4 @@
-using System.Web;
+using System;
 using CrawlerLibrary.Entity;
 
 namespace CrawlerLibrary.Common
@@ -13,7 +13,7 @@ namespace CrawlerLibrary.Common
         protected override string GetUrl(Keyword kw, int page)
         {
             return string.Format("{0}/web?query={1}&page={2}", AppSetting("SogouSearchHost", "http://127.0.0.1:18090/www.sogou.com"),
-                HttpUtility.UrlEncode(kw.KwName), page);
+                Uri.EscapeDataString(kw.KwName), page);
         }
 
         protected override string ResultPageXPath

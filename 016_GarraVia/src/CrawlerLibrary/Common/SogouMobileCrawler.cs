@@ -1,4 +1,4 @@
-using System.Web;
+using System;
 using CrawlerLibrary.Entity;
 
 namespace CrawlerLibrary.Common
@@ -16,7 +16,7 @@ namespace CrawlerLibrary.Common
         protected override string GetUrl(Keyword kw, int page)
         {
             return string.Format("{0}/web/searchList.jsp?keyword={1}&p={2}", AppSetting("SogouMobileSearchHost", "http://127.0.0.1:18090/wap.sogou.com"),
-                HttpUtility.UrlEncode(kw.KwName), page);
+                Uri.EscapeDataString(kw.KwName), page);
         }
 
         protected override string UserAgent
