@@ -32,7 +32,7 @@ namespace Tests.NorraTorDDL
         {
             using (SoapListener service = new SoapListener())
             {
-                SoapListener.SetAppSetting("UserWebServiceAddr", service.Url);
+                service.Answer("UserWebServiceAddr");
                 service.Bodies["AGSmbUserValid"] =
                     Status("AGSmbUserValidResult", "FAIL", Licence(1, true, 1, 10), Licence(4, true, 2, 25))
                     + Status("loginStatus12", "FAIL", Licence(1, true, 1, 20), Licence(2, false, 1, 5))
@@ -70,7 +70,7 @@ namespace Tests.NorraTorDDL
         {
             using (SoapListener service = new SoapListener())
             {
-                SoapListener.SetAppSetting("UserWebServiceAddr", service.Url);
+                service.Answer("UserWebServiceAddr");
                 service.Bodies["AGSmbUserValid"] = Status("AGSmbUserValidResult", "FAIL")
                     + Status("loginStatus12", "FAIL") + Status("loginStatus13", "FAIL");
                 service.Bodies["AGUserValid"] = Status("AGUserValidResult", "FAIL");

@@ -15,32 +15,39 @@ namespace Tests.NorraTorDDL
         [Fact]
         public void GetPlanSendsTheUsersCredentialsAndMapsThePlans()
         {
-            UserInfoHelper.GetInstance().Account.UserCID = 77;
-            UserInfoHelper.GetInstance().Account.AuthHeader = new AGAuthHeader() { UserID = "agent", ProductID = 12, Token = "tok" };
-            using (SoapListener service = new SoapListener())
+            UserAccount account = UserInfoHelper.GetInstance().Account;
+            UserInfoHelper.GetInstance().Account = new UserAccount() { UserCID = 77, AuthHeader = new AGAuthHeader() { UserID = "agent", ProductID = 12, Token = "tok" } };
+            try
             {
-                SoapListener.SetAppSetting("PlanServiceAddr", service.Url);
-                service.Bodies["GetPlanByAccid"] = "<GetPlanByAccidResult><status>1000</status><value>"
-                    + "<Plan><Accid>5</Accid><Cid>77</Cid><Des1>春季推广</Des1><Pause>1</Pause><SeId>1</SeId><Status>2</Status><UpdateTime>2030-01-02T03:04:05</UpdateTime></Plan>"
-                    + "</value></GetPlanByAccidResult>";
+                using (SoapListener service = new SoapListener())
+                {
+                    service.Answer("PlanServiceAddr");
+                    service.Bodies["GetPlanByAccid"] = "<GetPlanByAccidResult><status>1000</status><value>"
+                        + "<Plan><Accid>5</Accid><Cid>77</Cid><Des1>春季推广</Des1><Pause>1</Pause><SeId>1</SeId><Status>2</Status><UpdateTime>2030-01-02T03:04:05</UpdateTime></Plan>"
+                        + "</value></GetPlanByAccidResult>";
 
-                AGDescription[] plans = new DataReader().GetPlan(5);
+                    AGDescription[] plans = new DataReader().GetPlan(5);
 
-                Assert.Contains("<cid>77</cid>", service.Requests[0]);
-                Assert.Contains("<accid>5</accid>", service.Requests[0]);
-                Assert.Contains("<Token>tok</Token>", service.Requests[0]);
-                AGDescription plan = Assert.Single(plans);
-                Assert.Equal("春季推广", plan.Des3);
-                Assert.Null(plan.Des1);
-                Assert.Equal(5, plan.Accid);
-                Assert.Equal(1, plan.Pause);
-                Assert.Equal("1", plan.Seid);
+                    Assert.Contains("<cid>77</cid>", service.Requests[0]);
+                    Assert.Contains("<accid>5</accid>", service.Requests[0]);
+                    Assert.Contains("<Token>tok</Token>", service.Requests[0]);
+                    AGDescription plan = Assert.Single(plans);
+                    Assert.Equal("春季推广", plan.Des3);
+                    Assert.Null(plan.Des1);
+                    Assert.Equal(5, plan.Accid);
+                    Assert.Equal(1, plan.Pause);
+                    Assert.Equal("1", plan.Seid);
 
-                service.Bodies["GetPlanByAccid"] = "<GetPlanByAccidResult><status>1001</status><errors><WebServiceError><errorCode>9</errorCode><errmsg>no</errmsg></WebServiceError></errors></GetPlanByAccidResult>";
-                Assert.Null(new DataReader().GetPlan(5));
+                    service.Bodies["GetPlanByAccid"] = "<GetPlanByAccidResult><status>1001</status><errors><WebServiceError><errorCode>9</errorCode><errmsg>no</errmsg></WebServiceError></errors></GetPlanByAccidResult>";
+                    Assert.Null(new DataReader().GetPlan(5));
 
-                service.Fault = true;
-                Assert.Null(new DataReader().GetPlan(5));
+                    service.Fault = true;
+                    Assert.Null(new DataReader().GetPlan(5));
+                }
+            }
+            finally
+            {
+                UserInfoHelper.GetInstance().Account = account;
             }
         }
     }

@@ -65,8 +65,26 @@ namespace Tests.NorraTorDDL
             }
         }
 
+        private readonly Dictionary<string, string> replaced = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Points the app setting key at this listener until it is disposed.
+        /// </summary>
+        public void Answer(string key)
+        {
+            if (!replaced.ContainsKey(key))
+            {
+                replaced[key] = ConfigurationManager.AppSettings[key];
+            }
+            SetAppSetting(key, Url);
+        }
+
         public void Dispose()
         {
+            foreach (KeyValuePair<string, string> setting in replaced)
+            {
+                SetAppSetting(setting.Key, setting.Value);
+            }
             listener.Close();
         }
 
@@ -75,7 +93,7 @@ namespace Tests.NorraTorDDL
         /// Mono builds a new AppSettings collection from the loaded configuration on every read, so
         /// the value goes into that configuration; .NET hands out one collection, made writable here.
         /// </summary>
-        public static void SetAppSetting(string key, string value)
+        private static void SetAppSetting(string key, string value)
         {
             NameValueCollection settings = ConfigurationManager.AppSettings;
             PropertyInfo system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static);
@@ -85,11 +103,21 @@ namespace Tests.NorraTorDDL
             if (configuration != null)
             {
                 configuration.AppSettings.Settings.Remove(key);
-                configuration.AppSettings.Settings.Add(key, value);
+                if (value != null)
+                {
+                    configuration.AppSettings.Settings.Add(key, value);
+                }
                 return;
             }
             typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false, null);
-            settings.Set(key, value);
+            if (value == null)
+            {
+                settings.Remove(key);
+            }
+            else
+            {
+                settings.Set(key, value);
+            }
         }
     }
 }
