@@ -14,6 +14,7 @@ namespace NorraTor.Controls
     using System.Globalization;
     using System.IO;
     using System.Windows.Forms;
+    using SortKey = SpreadsheetGear.SortKey;
 
     /// <summary>
     /// Wraps a WorkbookView whose sheets keep row 0 as a header rebuilt from AGCellFormat. Sorting

@@ -86,7 +86,7 @@ namespace NorraTor.Controls
             this.btnOK.Size = new System.Drawing.Size(87, 26);
             this.btnOK.TabIndex = 88;
             this.btnOK.ThisControlSelected = false;
-            this.btnOK.ControlSelected += new ImgButton.ControlSelectedEventHandler(this.btnOK_Click);
+            this.btnOK.ControlSelected += new ControlSelectedEventHandler(this.btnOK_Click);
             // 
             // pnlError
             // 

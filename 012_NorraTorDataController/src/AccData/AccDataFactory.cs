@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using NorraTor.Interface;
-using NorraTor.Controls.AccountTree;
-using NorraTor.Function.DataAccess;
-using NorraTor.Common.ZhisouSE;
 namespace NorraTor.DataController.AccData
 {
     public class AccDataFactory

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using NorraTor.Function;
 using System.Windows.Forms;
 using NorraTor.Common;
-using NorraTor.Controls.Grid;
 using NorraTor.Controls;
 using NorraTor.RENTETIX;
 using NorraTor.DataController;

@@ -1,0 +1,9 @@
+using System;
+
+namespace NorraTor.Controls
+{
+    /// <summary>
+    /// Handler of AGCell.AGCellEidted.
+    /// </summary>
+    public delegate void AGCellEidtedEventHandler(object sender, EventArgs e);
+}
