@@ -32,7 +32,7 @@ namespace NorraTor.DataController
             if (_androidAppCache.ContainsKey(accName)) return _androidAppCache[accName];
             try
             {
-                AGAPI.AGAPI agApi = AGAPICache.GetAPIPro((int)EngineType.APP, accName);
+                AGAPI agApi = AGAPICache.GetAPIPro((int)EngineType.APP, accName);
                 // A null result is cached too, so later calls return it without asking again. A
                 // failed call is not cached.
                 List<AndroidApp> apps = agApi.clService.GetAndroidApps();
@@ -66,7 +66,7 @@ namespace NorraTor.DataController
 
             try
             {
-                AGAPI.AGAPI agApi = AGAPICache.GetAPIPro((int)EngineType.APP, accName);
+                AGAPI agApi = AGAPICache.GetAPIPro((int)EngineType.APP, accName);
                 IosApp app = agApi.clService.GetIosAppByAppId(appId);
 
                 if (_iosAppCache.ContainsKey(appId))

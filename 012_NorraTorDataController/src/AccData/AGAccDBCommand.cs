@@ -9,7 +9,6 @@ using System.Data.SQLite;
 using NorraTor.Function;
 using NorraTor.Common;
 using NorraTor.Common.Config;
-using NorraTor.Common.API.Basic;
 using System.Diagnostics;
 using NorraTor.RENTETIX;
 using NorraTor.Entity;

@@ -7,7 +7,6 @@ using System.Data.SQLite;
 using NorraTor.Common;
 using NorraTor.Function;
 using NorraTor.DDL;
-using AGAPI;
 using NorraTor.Controls;
 using SEAPICommons;
 using SEAPICommons.common;

@@ -194,7 +194,7 @@ namespace NorraTor.DataController.AccData
                     // Indexing [0] assumes the settings table has a row for every report type; a
                     // missing row throws IndexOutOfRangeException, which the catch turns into the
                     // message string.
-                    DataRow drApiReportType = NorraTor.APISetting.APIRptSettings.BaiduRpt.BaiduReportTypeSettings.Select("reportType='" + dr["ReportType"].ToString() + "'")[0];
+                    DataRow drApiReportType = NorraTor.Common.APIRptSettings.BaiduRpt.BaiduReportTypeSettings.Select("reportType='" + dr["ReportType"].ToString() + "'")[0];
                     string reportStatus = drApiReportType["reportStatus"].ToString().ToUpper().Trim();
 
 
@@ -1052,7 +1052,7 @@ namespace NorraTor.DataController.AccData
                 // The stored Balance is the sum of the general, PC and mobile balances, e.g. 100 +
                 // 30 + 20 gives 150.
                 accountinfo.Balance = accountinfo.Balance + accountinfo.PcBalance + accountinfo.MobileBalance;
-                accountinfo.Accid = AGAPI.AGAPICache.GetAccID(SE, accname);
+                accountinfo.Accid = NorraTor.RENTETIX.AGAPICache.GetAccID(SE, accname);
                 accountinfo.Accname = accname;
                 accountinfo.MediaId = SE;
                 this.createDBCommand();

@@ -9,7 +9,6 @@ using NorraTor.Common;
 using SEAPICommons.common;
 using SEAPICommons.API.qihoo;
 using NorraTor.Entity;
-using SEAPICommons.api.exception;
 using NorraTor.Entity.AccData;
 using NorraTor.RES;
 using System.Windows.Forms;
@@ -53,7 +52,7 @@ namespace NorraTor.DataController.AccData
         {
             // errMsg is reset so that only this call's failures are reported.
             errMsg = string.Empty;
-            AGAPI.AGAPI client = AGAPICache.GetAPIPro(SE, curAccname.Trim(), ref errMsg);
+            AGAPI client = AGAPICache.GetAPIPro(SE, curAccname.Trim(), ref errMsg);
             if (client == null)
             {
                 return false;
@@ -80,7 +79,7 @@ namespace NorraTor.DataController.AccData
         public bool DownLoad(ref string[] urls, ref string errMsg, string curAccname, DateTime downDate, long[] planIds)
         {
             errMsg = string.Empty;
-            AGAPI.AGAPI client = AGAPICache.GetAPIPro(SE, curAccname.Trim(), ref errMsg);
+            AGAPI client = AGAPICache.GetAPIPro(SE, curAccname.Trim(), ref errMsg);
             if (client == null)
             { 
                 return false; 
@@ -945,7 +944,7 @@ namespace NorraTor.DataController.AccData
                 string err = null;
                 // The engine ID is fixed here. If no API client is found, the next line throws a
                 // null reference exception, which is logged and nothing is saved.
-                AGAPI.AGAPI api = AGAPICache.GetAPIPro(10, accname.Trim(), ref err);
+                AGAPI api = AGAPICache.GetAPIPro(10, accname.Trim(), ref err);
                 SEAccountInfo accInfo = api.GetAccountInfo();
 
                 Accountinfo accInfoend = Common.Function.GetAccountInfo(accInfo, 10);

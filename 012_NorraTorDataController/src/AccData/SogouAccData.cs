@@ -4,11 +4,8 @@ using System.IO;
 using System.Linq;
 
 using System.Text;
-using NorraTor.Entity.DBModel;
 using NorraTor.Entity.AccData;
-using NorraTor.Entity.QuerySetting;
 using NorraTor.Entity;
-using NorraTor.Entity.Content;
 using NorraTor.RENTETIX;
 using SEAPICommons.API.sogou;
 using SEAPICommons.common;
@@ -716,7 +713,7 @@ namespace NorraTor.DataController.AccData
             try
             {
                 string errMsg = null;
-                AGAPI.AGAPI api = AGAPICache.GetAPIPro(SE, accname.Trim(), ref errMsg);
+                AGAPI api = AGAPICache.GetAPIPro(SE, accname.Trim(), ref errMsg);
                 //获取账户属性
                 SEAccountInfo info = api.GetAccountInfo(); 
                 Accountinfo accInfo = Common.Function.GetAccountInfo(info, SE);

@@ -1,5 +1,5 @@
 using NorraTor.Common;
-using NorraTor.DataController.SogouAjax;
+using RankCrawlerLibrary.sogou;
 using NorraTor.Entity;
 using NorraTor.Function;
 using NorraTor.Interface;
@@ -36,15 +36,16 @@ namespace NorraTor.DataController.AccData
         private int pagesize = 1000;
         /// <summary>
         /// The "@" placeholders are filled by replacing the whole "pageSize=@" and "pageNo=@" text,
-        /// so their order in a URL does not matter. The count URLs take no placeholders.
+        /// so their order in a URL does not matter. The count URLs take no placeholders. The host is
+        /// the back office's (app setting SogouXuriHost).
         /// </summary>
         private Dictionary<string, string> urls = new Dictionary<string, string>() {
-            {"CountOfPlans" , "http://xuri.p4p.sogou.com/manage/getcountofplan.action?t=1"} ,
-            { "CountOfGroups" , "http://xuri.p4p.sogou.com/manage/getcountofgroup.action?t=1"} ,
-            { "CountOfKeys" , "http://xuri.p4p.sogou.com/manage/getcountofkey.action?t=1" } ,
-            { "Plans" , "http://xuri.p4p.sogou.com/manage/showplanlist.action?t=1&pageSize=@&pageNo=@"},
-            { "Groups" , "http://xuri.p4p.sogou.com/manage/showgrouplist.action?pageSize=@&pageNo=@" } ,
-            { "Keys" , "http://xuri.p4p.sogou.com/manage/showkeylist.action?pageSize=@&pageNo=@" }
+            {"CountOfPlans" , SogouServerCrawler.SogouXuriHost + "/manage/getcountofplan.action?t=1"} ,
+            { "CountOfGroups" , SogouServerCrawler.SogouXuriHost + "/manage/getcountofgroup.action?t=1"} ,
+            { "CountOfKeys" , SogouServerCrawler.SogouXuriHost + "/manage/getcountofkey.action?t=1" } ,
+            { "Plans" , SogouServerCrawler.SogouXuriHost + "/manage/showplanlist.action?t=1&pageSize=@&pageNo=@"},
+            { "Groups" , SogouServerCrawler.SogouXuriHost + "/manage/showgrouplist.action?pageSize=@&pageNo=@" } ,
+            { "Keys" , SogouServerCrawler.SogouXuriHost + "/manage/showkeylist.action?pageSize=@&pageNo=@" }
         };
         #endregion 全局变量 end
 

@@ -21,7 +21,7 @@ namespace NorraTor.DataController.Condition
     /// </summary>
     public class AGCheckCondition : ProgressbarMethod
     {
-        AGAPI.AGAPI agAPI = null;
+        AGAPI agAPI = null;
 
         /// <summary>
         /// Keyed by account name plus time text; the inner dictionary is keyed by keyword id plus

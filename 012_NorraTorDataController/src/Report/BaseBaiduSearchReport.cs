@@ -262,7 +262,7 @@ namespace NorraTor.DataController.Report
         }
 
         private DataReader dataReader = null;
-        private AGAPI.AGAPI baidu = null;
+        private AGAPI baidu = null;
 
         /// <summary>
         /// Path ends with a backslash, so file names are appended directly.

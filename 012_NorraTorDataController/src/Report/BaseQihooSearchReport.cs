@@ -135,7 +135,7 @@ namespace NorraTor.DataController.Report
                     ZallaBexInfo account = agTask.AccountList[i];
                     CLLog.Info(string.Format("开始下载{0}的搜索词报告", account.Accname));
 
-                    AGAPI.AGAPI api = AGAPICache.GetAPIPro(account.MediaId, account.Accname);
+                    AGAPI api = AGAPICache.GetAPIPro(account.MediaId, account.Accname);
                     SEAPICommons.API.qihoo.QihooReportService service = (SEAPICommons.API.qihoo.QihooReportService)(api.clService.ReportService);
                     
                     SEAPICommons.common.OperResult result = service.GetQuerywordCount(agTask.StartDate, agTask.EndDate);
@@ -207,7 +207,7 @@ namespace NorraTor.DataController.Report
                     ZallaBexInfo account = agTask.AccountList[i];
                     CLLog.Info(string.Format("开始下载{0}的搜索词报告", account.Accname));
 
-                    AGAPI.AGAPI api = AGAPICache.GetAPIPro(account.MediaId, account.Accname);
+                    AGAPI api = AGAPICache.GetAPIPro(account.MediaId, account.Accname);
                     SEAPICommons.API.qihoo.QihooReportService service = (SEAPICommons.API.qihoo.QihooReportService)(api.clService.ReportService);
 
                     for (DateTime nowt = agTask.StartDate.Date; nowt <= agTask.EndDate.Date; nowt = nowt.AddDays(1))

@@ -26,7 +26,7 @@ namespace NorraTor.DataController.SEMTool
 
 		#region Member
 
-		private AGAPI.AGAPI agAPI;
+		private AGAPI agAPI;
 
 		private List<string> _bannedWords = null;
 

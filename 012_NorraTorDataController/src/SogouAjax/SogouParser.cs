@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.ExceptionServices;
+using RankCrawlerLibrary.sogou;
 
 namespace NorraTor.DataController.SogouAjax
 {

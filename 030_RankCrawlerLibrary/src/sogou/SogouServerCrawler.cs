@@ -36,7 +36,7 @@ namespace RankCrawlerLibrary.sogou {
         /// (www.sogou.com, a preview's result page).
         /// </summary>
         private static string SogouAuthHost { get { return ConfigurationManager.AppSettings["SogouAuthHost"] ?? "http://127.0.0.1:18090/auth.p4p.sogou.com"; } }
-        private static string SogouXuriHost { get { return ConfigurationManager.AppSettings["SogouXuriHost"] ?? "http://127.0.0.1:18090/xuri.p4p.sogou.com"; } }
+        internal static string SogouXuriHost { get { return ConfigurationManager.AppSettings["SogouXuriHost"] ?? "http://127.0.0.1:18090/xuri.p4p.sogou.com"; } }
         private static string SogouWebHost { get { return ConfigurationManager.AppSettings["SogouWebHost"] ?? "http://127.0.0.1:18090/www.sogou.com"; } }
 
         /// <summary>
@@ -65,6 +65,33 @@ namespace RankCrawlerLibrary.sogou {
 
         public SogouServerCrawler() {
             parser = new HtmlParser();
+        }
+
+        private static SogouServerCrawler instance = null;
+
+        /// <summary>
+        /// The crawler (and so the session cookie) that 012 SogouAccDataWeb reads the back office's
+        /// account pages with.
+        /// </summary>
+        public static SogouServerCrawler GetInstance() {
+            if (instance == null) {
+                instance = new SogouServerCrawler();
+            }
+            return instance;
+        }
+
+        /// <summary>
+        /// GETs a back-office page with the session cookie and returns its text (the JSON of the
+        /// account lists); null when the request fails.
+        /// </summary>
+        public string GetJsonStrByURL(string url) {
+            HttpResponseResult res = GetHttpWebResponse(url, "GET", GetHeader1(), null, null);
+            try {
+                return res.Success ? GetTextFromResponse(res.Response) : null;
+            } finally {
+                if (res.Response != null)
+                    res.Response.Close();
+            }
         }
 
         /// <summary>
@@ -694,12 +721,16 @@ namespace RankCrawlerLibrary.sogou {
         /// </summary>
         /// <param name="text"></param>
         /// <param name="file"></param>
-        private void SaveFile(string text, string file) {
-            if (!Directory.Exists(HTMLPath)) {
+        public void SaveFile(string text, string file) {
+            // A rooted path (SogouAccDataWeb's account files, in the account data folder) is
+            // written where it names.
+            bool rooted = Path.IsPathRooted(file);
+            string path = rooted ? file : HTMLPath + @"\" + file;
+            if (!rooted && !Directory.Exists(HTMLPath)) {
                 Directory.CreateDirectory(HTMLPath);
             }
 
-            using (FileStream fileStream = new FileStream(HTMLPath + @"\" + file, FileMode.Create)) {
+            using (FileStream fileStream = new FileStream(path, FileMode.Create)) {
                 using (StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8)) {
                     writer.Write(text);
                 }
