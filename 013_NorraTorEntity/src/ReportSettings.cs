@@ -7,6 +7,25 @@ namespace NorraTor.Entity
     {
         private ColumnCollection columns = new ColumnCollection();
 
+        /// <summary>Where the report comes from ("AG", "客户系统"), its type and its grain.</summary>
+        public string ReportSource { get; set; }
+
+        public string ReportType { get; set; }
+
+        public string GrainName { get; set; }
+
+        /// <summary>The indexes of the clicks, impressions and average rank columns.</summary>
+        public int ClickCol { get; set; }
+
+        public int ImpressCol { get; set; }
+
+        public int AVGRankCol { get; set; }
+
+        /// <summary>The templates of the custom revenue and the tracked-event columns.</summary>
+        public Column CustomColumn { get; set; }
+
+        public Column EidColumn { get; set; }
+
         public ColumnCollection Columns
         {
             get { return columns; }
