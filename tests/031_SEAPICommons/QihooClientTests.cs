@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using System.Web;
 using SEAPICommons.common;
 using SEAPICommons.common.Entity;
 using Xunit;
@@ -35,8 +34,6 @@ namespace Tests.SEAPICommons
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
-            // The client's log reads the configuration when it starts; the address is set after it.
-            new BaseService();
             SetAppSetting("SEAPICommons.QihooApiUrl", "http://127.0.0.1:" + port + "/qihoo/2.0");
         }
 
@@ -52,7 +49,12 @@ namespace Tests.SEAPICommons
                 HttpListenerContext ctx;
                 try { ctx = listener.GetContext(); } catch { return; }
                 string path = ctx.Request.Url.AbsolutePath.Substring("/qihoo/2.0/".Length);
-                NameValueCollection form = HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd());
+                NameValueCollection form = new NameValueCollection();
+                foreach (string pair in new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd().Split('&'))
+                {
+                    string[] kv = pair.Split('=');
+                    if (kv.Length == 2) form[Uri.UnescapeDataString(kv[0])] = Uri.UnescapeDataString(kv[1].Replace('+', ' '));
+                }
                 lock (calls) calls.Add(path + " token=" + ctx.Request.Headers["accessToken"] + " " + form["username"] + form["list"]);
                 string answer;
                 if (!answers.TryGetValue(path, out answer))

@@ -48,7 +48,7 @@ namespace SEAPICommons.common
 
         public bool PcPriceRatioSpecified { get; set; }
 
-        public int[] RegionTarget { get; set; }
+        public string[] RegionTarget { get; set; }
 
         public bool RegionTargetSpecified { get; set; }
 

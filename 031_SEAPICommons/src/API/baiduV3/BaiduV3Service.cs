@@ -260,7 +260,7 @@ namespace SEAPICommons.API.baiduV3
             plan.PlanId = c.campaignId;
             plan.PlanName = c.campaignName;
             plan.Budget = c.budget;
-            plan.RegionTarget = c.regionTarget;
+            plan.RegionTarget = c.regionTarget == null ? null : Array.ConvertAll(c.regionTarget, r => r.ToString());
             plan.NegativeWords = c.negativeWords;
             plan.ExactNegativeWords = c.exactNegativeWords;
             plan.ExcludeIp = c.excludeIp;
@@ -289,7 +289,7 @@ namespace SEAPICommons.API.baiduV3
             if (p.PlanNameSpecified || p.PlanId <= 0) c.campaignName = p.PlanName;
             c.budget = p.Budget;
             c.budgetSpecified = p.BudgetSpecified;
-            if (p.RegionTargetSpecified) c.regionTarget = p.RegionTarget;
+            if (p.RegionTargetSpecified) c.regionTarget = p.RegionTarget == null ? null : Array.ConvertAll(p.RegionTarget, int.Parse);
             if (p.NegativeWordsSpecified) c.negativeWords = p.NegativeWords;
             if (p.ExactNegativeWordsSpecified) c.exactNegativeWords = p.ExactNegativeWords;
             if (p.ExcludeIpSpecified) c.excludeIp = p.ExcludeIp;

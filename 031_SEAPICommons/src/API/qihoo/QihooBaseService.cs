@@ -4,7 +4,6 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SEAPICommons.common;
@@ -116,7 +115,7 @@ namespace SEAPICommons.API.qihoo
                     {
                         if (field.Value == null) continue;
                         if (form.Length > 0) form.Append('&');
-                        form.Append(HttpUtility.UrlEncode(field.Key)).Append('=').Append(HttpUtility.UrlEncode(field.Value, Encoding.UTF8));
+                        form.Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value));
                     }
                 }
                 byte[] body = Encoding.UTF8.GetBytes(form.ToString());

@@ -17,6 +17,14 @@ namespace SEAPICommons.common.Entity
 
         public bool Pause { get; set; }
 
+        public bool PauseSpecified { get; set; }
+
+        public bool IsImgUrlSpecified { get; set; }
+
         public int Status { get; set; }
+
+        public string PlanName { get; set; }
+
+        public string UnitName { get; set; }
     }
 }

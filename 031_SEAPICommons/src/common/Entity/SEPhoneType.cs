@@ -20,5 +20,9 @@ namespace SEAPICommons.common.Entity
         public bool PauseSpecified { get; set; }
 
         public int Status { get; set; }
+
+        public string PlanName { get; set; }
+
+        public string UnitName { get; set; }
     }
 }
