@@ -1,5 +1,6 @@
 using System;
 using NorraTor.Controls;
+using ProgressBar = NorraTor.Controls.SuperProgressBar;
 
 namespace NorraTor.DataController
 {

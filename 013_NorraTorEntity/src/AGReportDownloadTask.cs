@@ -19,5 +19,24 @@ namespace NorraTor.Entity
         public bool HaveRouteData { get; set; }
         public int Device { get; set; }
         public int NoCache { get; set; }
+        // The task as the report download grid (012 Report) shows and keeps it.
+        public string ReportType { get; set; }
+        public string ReportGrainCN { get; set; }
+        public string AccNames { get; set; }
+        public string ReportTimeRange { get; set; }
+        public string MailBoxName { get; set; }
+        public string NewBuiltDate { get; set; }
+        public string IsTemplate { get; set; }
+        public List<NameValuePair> SelectedDataItems { get; set; }
+        public List<NameValuePair> SelectedTransItems { get; set; }
+        public string DownloadStatus { get; set; }
+        public string DownloadProgress { get; set; }
+        public string DownloadTimeConsum { get; set; }
+        public string FinishedTime { get; set; }
+        public string FileSize { get; set; }
+        public string ErrorMsg { get; set; }
+        public string OpenFileLinkText { get; set; }
+        public string SaveAsFileLinkText { get; set; }
+        public bool DeletedFromTaskGrid { get; set; }
     }
 }

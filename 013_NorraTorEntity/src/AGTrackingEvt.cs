@@ -23,5 +23,28 @@ namespace NorraTor.Entity
         public string Des4 { get; set; }
         public string Des5 { get; set; }
         public string Uname { get; set; }
+        // The event's own columns as the transaction report files carry them (012 Report).
+        public int Cid { get; set; }
+        public int Accid { get; set; }
+        public int Uid { get; set; }
+        public string Tid { get; set; }
+        public string UserId { get; set; }
+        public string UserIp { get; set; }
+        public string Media { get; set; }
+        public string Channel { get; set; }
+        public string Des1 { get; set; }
+        public string Src3 { get; set; }
+        public int MatchType { get; set; }
+        public string SearchWord { get; set; }
+        public string InURL { get; set; }
+        public string RefURL { get; set; }
+        public string RefWebsite { get; set; }
+        public string Param { get; set; }
+        public int Region1 { get; set; }
+        public int Region2 { get; set; }
+        public int Region3 { get; set; }
+        public double Orev { get; set; }
+        public double[] REV { get; set; }
+        public List<ClickLevel> ClickLevelList { get; set; }
     }
 }

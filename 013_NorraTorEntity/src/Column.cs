@@ -49,5 +49,16 @@ namespace NorraTor.Entity
 
         /// <summary>The template of the tracked-event columns.</summary>
         public bool IsEidCol { get; set; }
+
+        /// <summary>The revenue item (AGRevDef.RevIndex) an event column shows.</summary>
+        public int RevIndex { get; set; }
+
+        /// <summary>The user's custom column (Custom.CustomCols) a custom column shows.</summary>
+        public int CustomColIndex { get; set; }
+
+        public Column Clone()
+        {
+            return (Column)MemberwiseClone();
+        }
     }
 }

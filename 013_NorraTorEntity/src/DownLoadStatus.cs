@@ -15,6 +15,13 @@ namespace NorraTor.Entity
         Queue = 6,
         Complete = 7,
         Error = 8,
-        NotExist = 9
+        NotExist = 9,
+        // The names 012 Report uses for these job states.
+        COMPLETE = Complete,
+        Waiting = Pending,
+        FAILED = Error,
+        Fail = Error,
+        NOTFOUND = NotExist,
+        NoData = NotExist
     }
 }

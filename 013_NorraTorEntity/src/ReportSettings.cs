@@ -32,6 +32,40 @@ namespace NorraTor.Entity
         }
 
         /// <summary>The columns that are not hidden, in their order.</summary>
+        /// <summary>The user's custom columns of the report (set from Custom.CustomCols).</summary>
+        public ColumnCollection CustomColumns { get; set; }
+
+        /// <summary>Visible columns whose value is the same in every row of a group.</summary>
+        public ColumnCollection ConstColumns
+        {
+            get { return VisibleWhere(c => c.Const); }
+        }
+
+        /// <summary>Visible columns summed in a group: CalculateFormula SUM or AVG.</summary>
+        public ColumnCollection SumColumns
+        {
+            get { return VisibleWhere(c => c.CalculateFormula == "SUM" || c.CalculateFormula == "AVG"); }
+        }
+
+        /// <summary>Visible columns averaged over a group: CalculateFormula AVG.</summary>
+        public ColumnCollection AVGColumns
+        {
+            get { return VisibleWhere(c => c.CalculateFormula == "AVG"); }
+        }
+
+        /// <summary>Visible columns computed from two others: CalculateFormula "NAME/NAME".</summary>
+        public ColumnCollection FormulaColumns
+        {
+            get { return VisibleWhere(c => c.CalculateFormula != null && c.CalculateFormula.Contains("/")); }
+        }
+
+        private ColumnCollection VisibleWhere(System.Predicate<Column> match)
+        {
+            ColumnCollection result = new ColumnCollection();
+            result.AddRange(VisibleColumns.FindAll(match));
+            return result;
+        }
+
         public ColumnCollection VisibleColumns
         {
             get

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using NorraTor.Entity;
 using System.Data;
-using SEAPICommons.baidu.api.entity;
 using NorraTor.Common;
 using SEAPICommons.common;
 using NorraTor.RENTETIX;

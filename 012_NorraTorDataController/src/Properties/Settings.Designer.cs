@@ -16,5 +16,33 @@ namespace NorraTor.DataController.Properties
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// The task file server's download page (TaskConfigWithXml, FileZipAndUnzip): the local
+        /// stand-in server.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:18090/fileserver/DownLoad.aspx")]
+        public string TaskFileServerURL
+        {
+            get
+            {
+                return ((string)(this["TaskFileServerURL"]));
+            }
+        }
+
+        /// <summary>
+        /// The keyword segmentation service (BaseSEMKeywordGroup, POST /baidusplit): the local
+        /// stand-in server.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:18090/wordsplit")]
+        public string WordSplitServerURL
+        {
+            get
+            {
+                return ((string)(this["WordSplitServerURL"]));
+            }
+        }
     }
 }

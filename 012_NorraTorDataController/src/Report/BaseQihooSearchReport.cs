@@ -10,7 +10,6 @@ using NorraTor.Function;
 using NorraTor.RENTETIX;
 using NorraTor.DataController.BackGroundPro;
 using NorraTor.DataController.Report;
-using SEAPICommons.API.rev;
 
 namespace NorraTor.DataController.Report
 {

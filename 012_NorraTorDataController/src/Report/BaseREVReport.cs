@@ -67,7 +67,7 @@ namespace NorraTor.DataController.Report
 
                 Dictionary<string, List<string>> historyInfoDic = null;
 
-                bool flag = ReportDownloadFile.ReportDownloadFileManager.GetInstance().DoDownLoadReportFile(agTask, dataSourceList, out historyInfoDic, out msg);
+                bool flag = ReportDownloadFile.ReportDownloadFileManager.GetInstance().DoDownLoadReportFile(agTask, dataSourceList, ref historyInfoDic, ref msg);
 
                 if (!flag)
                     return false;
@@ -453,7 +453,7 @@ namespace NorraTor.DataController.Report
                         if (failJobList.Count > 0)
                             break;
 
-                        if (CheckJobStatus(key, jobXmlDic[key], failJobList, out msg))
+                        if (CheckJobStatus(key, jobXmlDic[key], failJobList, ref msg))
                         {
                             ArrayList paraList = new ArrayList();
                             paraList.Add(key);
@@ -472,7 +472,7 @@ namespace NorraTor.DataController.Report
 
                             // historyInfoDic is replaced after each finished job, so callers see
                             // the state after the last job.
-                            AdjustHistoryInfo(jobXmlDic[key], downloadInfoDic, out historyInfoDic);
+                            AdjustHistoryInfo(jobXmlDic[key], downloadInfoDic, ref historyInfoDic);
                             doneJobList.Add(key);
                             count++;
 
@@ -524,7 +524,7 @@ namespace NorraTor.DataController.Report
 
             Dictionary<ZallaBexInfo, List<AGDownLoadInfo>> downloadDic = new Dictionary<ZallaBexInfo, List<AGDownLoadInfo>>();    
 
-            downloadDic = GetNeededDownloadInfo(curDownloadTask, out downloadInfoDic, out historyInfoDic, out delInfoDic, out needSaveDBInfoDic);
+            downloadDic = GetNeededDownloadInfo(curDownloadTask, ref downloadInfoDic, ref historyInfoDic, ref delInfoDic, ref needSaveDBInfoDic);
             List< DateTime > datelist = null;
             Dictionary<DateTime, DateTime> dateDic = null;
 
@@ -537,7 +537,7 @@ namespace NorraTor.DataController.Report
                 dateDic = getDownloadDate(datelist);
                 foreach (DateTime s_date in dateDic.Keys)
                 {
-                    jobId = SubmitReportTaskToServer(curDownloadTask, accInfo, s_date, dateDic[s_date], failJobList, out runJob, out msg);
+                    jobId = SubmitReportTaskToServer(curDownloadTask, accInfo, s_date, dateDic[s_date], failJobList, ref runJob, ref msg);
 
                     // Only positive job ids are kept, and a job id returned twice is kept once.
                     if (jobId>0&&!tasksDic.ContainsKey(jobId))

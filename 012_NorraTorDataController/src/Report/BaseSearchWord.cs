@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NorraTor.Common;
 using NorraTor.Controls;
+using ProgressBar = NorraTor.Controls.SuperProgressBar;
 using NorraTor.Entity;
 using NorraTor.DDL;
 using SEAPICommons.common;
@@ -166,7 +167,7 @@ namespace NorraTor.DataController.Report
 
             if (ac == null || null == ac.CurUserAccountInfo) return null;
 
-            return ac.CurUserAccountInfo.Where(accInfo => accInfo.Accid == accid).Select(accInfo => Function.GetMediaCHText(accInfo.MediaId)).FirstOrDefault();
+            return ac.CurUserAccountInfo.Where(accInfo => accInfo.Accid == accid).Select(accInfo => NorraTor.Common.Function.GetMediaCHText(accInfo.MediaId)).FirstOrDefault();
         }
 
         private string GetMatchTypeCn(int accid, int matchtype)

@@ -8,7 +8,6 @@ namespace NorraTor.DataController.Report
     using NorraTor.Function;
     using ICSharpCode.SharpZipLib.GZip;
     using ICSharpCode.SharpZipLib.Zip;
-    using SQLite;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -663,7 +662,7 @@ namespace NorraTor.DataController.Report
                 Dictionary<string, AGDownLoadInfo> existDownloadInfoDic = new Dictionary<string, AGDownLoadInfo>();
                 // NoCache skips the local records completely, so every day in the range counts as
                 // needing a download.
-                if (!curDownloadTask.NoCache)
+                if (curDownloadTask.NoCache == 0)
                 {
                     existDownloadInfoDic = this.GetExistDownloadInfoFromDB();
                 }

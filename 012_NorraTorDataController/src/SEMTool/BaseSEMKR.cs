@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using NorraTor.RENTETIX;
 using NorraTor.Controls;
+using ProgressBar = NorraTor.Controls.SuperProgressBar;
 using NorraTor.DataController.SEMTool.KeywordRecommend;
 using NorraTor.DDL;
 using NorraTor.Entity;

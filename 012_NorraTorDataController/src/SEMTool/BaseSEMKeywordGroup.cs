@@ -581,7 +581,7 @@ namespace NorraTor.DataController.SEMTool
             // contains only ASCII and can be encoded as such on the next line.
             string source = "keyword=" + HttpUtility.UrlEncode(text, encoding) + "&submit=OK&type=" + segType + "";
             byte[] sourceBytes = Encoding.ASCII.GetBytes(source);
-            HttpWebRequest request = WebRequest.Create("http://203.0.113.10:8100/baidusplit") as HttpWebRequest;
+            HttpWebRequest request = WebRequest.Create(Properties.Settings.Default.WordSplitServerURL + "/baidusplit") as HttpWebRequest;
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded;charset=utf8";
             request.ContentLength = sourceBytes.Length;

@@ -10,6 +10,7 @@ using NorraTor.Common;
 using System.Web;
 using System.Windows.Forms;
 using NorraTor.DDL;
+using NorraTor.Controls;
 
 namespace NorraTor.DataController.TaskManager
 {
@@ -394,8 +395,9 @@ namespace NorraTor.DataController.TaskManager
         private static void EnsureEntriesInsideDirectory(ZipFile zipFile, string targetDirectory)
         {
             // The trailing separator makes "C:\a" reject entries that resolve into a sibling
-            // folder such as "C:\ab". The comparison ignores case, as Windows paths do.
-            string basePath = Path.GetFullPath(targetDirectory).TrimEnd('\\', '/') + "\\";
+            // folder such as "C:\ab". The comparison ignores case, as Windows paths do. The
+            // system's separator is used, as GetFullPath writes it (Mono maps "\" to "/").
+            string basePath = Path.GetFullPath(targetDirectory).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             foreach (ZipEntry entry in zipFile)
             {
                 string entryPath = Path.GetFullPath(Path.Combine(basePath, entry.FileName));
@@ -470,7 +472,7 @@ namespace NorraTor.DataController.TaskManager
         /// read CustomerCID again instead.
         /// </summary>
         private int cid = UserInfoHelper.GetInstance().Account.UserCID;
-        private string downloadFileServerURL = "http://203.0.113.10:2093/DownLoad.aspx/";
+        private string downloadFileServerURL = Properties.Settings.Default.TaskFileServerURL + "/";
         #endregion
       
     }

@@ -5,14 +5,13 @@ using System.IO;
 using System.Xml;
 using NorraTor.Entity.TaskManager;
 using NorraTor.Common;
-using NorraTor.DataController.BLL;
 
 namespace NorraTor.DataController.TaskManager
 {
     public class TaskConfigWithXml
     {
         private static System.Xml.XmlDocument taskXml = null;
-        private static string downloadFileServerURL = "http://203.0.113.10:2093/DownLoad.aspx";
+        private static string downloadFileServerURL = Properties.Settings.Default.TaskFileServerURL;
         //使用xml方式生成要发送的任务request数据
         /// 保存控制台树信息到指定的XML文件，用于发送在线任务
         /// </summary>

@@ -28,5 +28,10 @@ namespace NorraTor.Entity.TaskManager
         public scheduleType CronType { get; set; }
         public string Cronexp { get; set; }
         public AGTaskSchedule TaskSchedule { get; set; }
+        /// <summary>Whether the task's result is mailed to EmailAddress (012 TaskConfigWithXml).</summary>
+        public bool SendEmail { get; set; }
+        public string EmailAddress { get; set; }
+        /// <summary>What the task works on, as written to and read from the scope file.</summary>
+        public System.Collections.Generic.List<AGTaskScope> TaskScope { get; set; }
     }
 }

@@ -9,6 +9,12 @@ namespace NorraTor.Entity.TaskManager
         PLAN = 2,
         UNIT = 3,
         KEYWORD = 4,
-        IDEA = 5
+        IDEA = 5,
+        // The names 012 TaskManager.TaskConfigWithXml uses.
+        Account = ACCOUNT,
+        Plan = PLAN,
+        Unit = UNIT,
+        Keyword = KEYWORD,
+        CreativeIdea = IDEA
     }
 }

@@ -8,6 +8,11 @@ namespace NorraTor.Entity.TaskManager
         ONCE = 1,
         DAILY = 2,
         WEEKLY = 3,
-        MONTHLY = 4
+        MONTHLY = 4,
+        // The names 012 TaskManager.CronAndUncron uses.
+        Once = ONCE,
+        Daily = DAILY,
+        Weekly = WEEKLY,
+        Monthly = MONTHLY
     }
 }

@@ -6,6 +6,7 @@ using System.Data;
 using NorraTor.DDL;
 using NorraTor.Entity;
 using NorraTor.Controls;
+using ProgressBar = NorraTor.Controls.SuperProgressBar;
 
 namespace NorraTor.DataController.SEMTool.KeywordRecommend
 {

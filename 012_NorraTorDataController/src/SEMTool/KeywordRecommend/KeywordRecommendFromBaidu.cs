@@ -6,6 +6,7 @@ using NorraTor.RENTETIX;
 using NorraTor.Interface;
 using NorraTor.Function;
 using NorraTor.Controls;
+using ProgressBar = NorraTor.Controls.SuperProgressBar;
 using SEAPICommons.common;
 
 

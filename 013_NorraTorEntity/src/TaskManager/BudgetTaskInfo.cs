@@ -1,0 +1,11 @@
+namespace NorraTor.Entity.TaskManager
+{
+    /// <summary>
+    /// A budget update task of a customer, uploaded to the task file server as JSON
+    /// (012 FileZipAndUnzip.UploadInputFile).
+    /// </summary>
+    public class BudgetTaskInfo
+    {
+        public int Cid { get; set; }
+    }
+}
