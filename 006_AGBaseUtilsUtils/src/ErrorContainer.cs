@@ -108,5 +108,24 @@ namespace AGBaseUtils.Utils
         public readonly string ExceptionAbort = "abort";
 
         public readonly string CantFetchPosError = "无法获取排名";
+
+        /// <summary>
+        /// Crawl and login outcomes the bid tools compare against: a failed preview, an exhausted
+        /// preview quota, a captcha demanded at login, a wrong backend password, the services' own
+        /// server faults, and a failed backend crawl.
+        /// </summary>
+        public readonly string TryAgainLater = "获取排名失败，请稍后重试。";
+
+        public readonly string QuotaUsedUp = "今日排名查询配额已用完。";
+
+        public readonly string TextValidMsg = "登录百度推广需要输入验证码。";
+
+        public readonly string UserPasswordError_baidu = "百度推广账户的用户名或密码错误。";
+
+        public readonly string ServerInternalError = "百度服务器内部错误，请稍后重试。";
+
+        public readonly string ServerException = "排名服务异常。";
+
+        public readonly string FetchPageError1 = "从百度推广后台获取排名失败。";
     }
 }

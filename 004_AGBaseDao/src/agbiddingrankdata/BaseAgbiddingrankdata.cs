@@ -155,6 +155,15 @@ namespace AGBaseDao.agbiddingrankdata
             return DeleteBidStrategy(accid, strategyList);
         }
 
+        /// <summary>
+        /// 清除方案中各关键词记下的出价历史ID
+        /// </summary>
+        public bool ResetBidHistId(int accid, int schemeId)
+        {
+            return Run(new string[] { string.Format("update BidStrategy_{0} set bidHistoryId = null where schemeId = @schemeId", accid) },
+                new SQLiteParameter[][] { new SQLiteParameter[] { new SQLiteParameter("schemeId", schemeId) } });
+        }
+
         #endregion
 
         #region 最新排名
@@ -189,6 +198,41 @@ namespace AGBaseDao.agbiddingrankdata
                 parList.Add(GetRankParameters(info));
             }
             return Run(sqlList.ToArray(), parList.ToArray());
+        }
+
+        /// <summary>
+        /// 删除关键词的最新排名；rankList为null时删除账户的全部最新排名
+        /// </summary>
+        public bool DeleteLatestRankInfo(int accid, List<LatestRankInfo> rankList)
+        {
+            if (rankList == null)
+                return Run(new string[] { string.Format("delete from LatestRank_{0}", accid) }, null);
+            List<string> sqlList = new List<string>();
+            List<SQLiteParameter[]> parList = new List<SQLiteParameter[]>();
+            foreach (LatestRankInfo info in rankList)
+            {
+                sqlList.Add(string.Format("delete from LatestRank_{0} where src1 = @src1 and src2 = @src2 and src3 = @src3 and device = @device", accid));
+                parList.Add(GetRankParameters(info));
+            }
+            return Run(sqlList.ToArray(), parList.ToArray());
+        }
+
+        /// <summary>
+        /// 竞价前的价格（搜狗竞价还原用），表PriceBeforeBid_{accid}
+        /// </summary>
+        public bool InsertPriceBeforeBid(LatestPriceBeforeBid bid)
+        {
+            return Run(new string[] { string.Format("insert into PriceBeforeBid_{0} (accid, src1, src2, src3, pricebeforebid) values (@accid, @src1, @src2, @src3, @price)", bid.Accid) },
+                new SQLiteParameter[][] { new SQLiteParameter[] { new SQLiteParameter("accid", bid.Accid), new SQLiteParameter("src1", bid.Src1),
+                    new SQLiteParameter("src2", bid.Src2), new SQLiteParameter("src3", bid.Src3), new SQLiteParameter("price", bid.Price) } });
+        }
+
+        /// <summary>
+        /// 账户各关键词竞价前的价格（列accid、src1、src2、src3、pricebeforebid），按写入顺序
+        /// </summary>
+        public DataTable GetLastPrice(int accid)
+        {
+            return Query(string.Format("select accid, src1, src2, src3, pricebeforebid from PriceBeforeBid_{0} order by id", accid));
         }
 
         private SQLiteParameter[] GetRankParameters(LatestRankInfo info)

@@ -50,6 +50,11 @@ namespace AGBaseEntity.Entity
         public double KeywordPrice = 0;
 
         /// <summary>
+        /// 我方域名（竞价前由关键词记录填入）
+        /// </summary>
+        public string OurDomain = null;
+
+        /// <summary>
         /// 存入数据库的策略类型代码
         /// </summary>
         public int Code

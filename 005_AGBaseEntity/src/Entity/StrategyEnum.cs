@@ -81,6 +81,13 @@ namespace AGBaseEntity.Entity
         FirstPage1 = 10,
         FirstPage3 = 11,
         FirstPage5 = 12,
+
+        /// <summary>
+        /// 最高排名、最多点击、最接近：另一版本中不抓取排名的策略（014 BidTool 按其跳过抓取与排名记录），本版本无策略报告它们
+        /// </summary>
+        MaxPosSpec = 13,
+        MaxClickSpec = 14,
+        MaxCloseSpec = 15,
     }
     /// <summary>
     /// 策略生命周期

@@ -64,6 +64,17 @@ namespace AGBidHelper.Utils
                     }
                     result = strategy;
                 }
+                else if (root.Name == LocRivalStrategy.LocRivalRoot)
+                {
+                    LocRivalStrategy strategy = new LocRivalStrategy();
+                    foreach (XmlNode node in root.ChildNodes)
+                    {
+                        if (node.Name != LocRivalStrategy.StrSurpass && node.Name != LocRivalStrategy.StrFollow) continue;
+                        strategy.Option = node.Name == LocRivalStrategy.StrFollow ? LocRivalStrategy.LocOption.Follow : LocRivalStrategy.LocOption.Surpass;
+                        strategy.RivalDomain = node.InnerText;
+                    }
+                    result = strategy;
+                }
                 else if (root.Name == BaseStrategy.nodeCaption_root)
                 {
                     SogouStrategy strategy = new SogouStrategy();

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using NorraTor.Entity;
-using TeltaLix.LocalBid;
 using TeltaLix.Bid;
 using NorraTor.DataController;
 using NorraTor.Function;

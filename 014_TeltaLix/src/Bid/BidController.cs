@@ -373,13 +373,10 @@ namespace TeltaLix.Bid
         /// <param name="scheme">默认方案</param>
         public bool DelectBidStrategy(string accname, int scheme)
         {
-            // Deletes by scheme only. Src1–Src3 stay at their defaults, so the DAO gets a
-            // scheme-wide filter for the account.
+            // Deletes every strategy of the scheme in the account.
             int accid = AGAPICache.GetAccID(1, accname);
             BaseAgbiddingrankdata bd = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            BidStrategyInfo bidkwdinfo = new BidStrategyInfo();
-            bidkwdinfo.SchemeId = scheme;
-            bool result = bd.DeleteBidStrategy(accid, new List<BidStrategyInfo> { bidkwdinfo });
+            bool result = bd.DeleteBidStrategy(accid, scheme);
             return result;
         }
 
@@ -393,9 +390,7 @@ namespace TeltaLix.Bid
             // Same scheme-wide delete as DelectBidStrategy, but it takes the account id directly
             // instead of resolving a name.
             BaseAgbiddingrankdata bd = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            BidStrategyInfo bidkwdinfo = new BidStrategyInfo();
-            bidkwdinfo.SchemeId = scheme;
-            bool result = bd.DeleteBidStrategy(accid, new List<BidStrategyInfo> { bidkwdinfo });
+            bool result = bd.DeleteBidStrategy(accid, scheme);
             return result;
         }
 
@@ -883,37 +878,32 @@ namespace TeltaLix.Bid
         }
 
         /// <summary>
-        /// 策略里对应关键词出价地域是否在出价对象里，不满足返回false，否则返回true
+        /// 出价地域是否在关键词所属计划的推广地域里，不满足返回false，否则返回true
         /// <para>地域如果跨层级设置，会被过滤掉，同级地域扩大，会默认通过检查</para>
         /// </summary>
-        public bool CheckIsInRegion(int accid, IList<AGEnterpriseKeywordInfo> keywordList,
-            out List<AGEnterpriseKeywordInfo> des1List, out Dictionary<long, List<int>> planRegionDic)
+        public bool CheckIsInRegion(int accid, int regionId, IList<AGEnterpriseKeywordInfo> keywordList,
+            ref List<AGEnterpriseKeywordInfo> des1List)
         {
-            // Returns false if any keyword's strategy region falls outside its plan's regions, and
-            // lists those keywords in des1List. planRegionDic gives callers the regions read for
-            // each plan.
+            // Returns false if the bid region (an API region code) falls outside any keyword's
+            // plan regions, and lists those keywords in des1List.
             bool result = true;
 
             Dictionary<long, bool> accountPlanRegionDic = new Dictionary<long, bool>();//根据账户，计划层级查看
             Dictionary<long, AGEnterpriseKeywordInfo> isExitKeywordDic = new Dictionary<long, AGEnterpriseKeywordInfo>();//判断keyword是否已经加入List
             des1List = new List<AGEnterpriseKeywordInfo>();
 
-            planRegionDic = new Dictionary<long, List<int>>();
+            Dictionary<long, List<int>> planRegionDic = new Dictionary<long, List<int>>();
             if (keywordList != null)
             {
                 foreach (AGEnterpriseKeywordInfo keyword in keywordList)
                 {
-                    AGBaseEntity.Entity.BaseStrategy bs = keyword.BidStrategy;
                     long src1 = keyword.PlanId;
                     // Regions are read once per plan id and reused for every keyword in that plan.
                     if (!planRegionDic.ContainsKey(src1))
                     {
                         planRegionDic.Add(src1, GetRegionTarget(accid, src1));
                     }
-                    // The keyword must have a BidStrategy, and its RegionCode must be a key of
-                    // AreaCodeMap. Otherwise the indexer throws, and this method does not catch
-                    // it.
-                    bool isInRegion = IsInRegion(planRegionDic[src1], BaseAppSetting.GetInstance().AreaCodeMap[bs.RegionCode]);
+                    bool isInRegion = IsInRegion(planRegionDic[src1], regionId);
                     if (!isInRegion)
                     {
                         result = false;
@@ -976,6 +966,43 @@ namespace TeltaLix.Bid
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// 竞价页的计划/单元/关键词字典：every keyword of the account from the local store, marked with
+        /// the scheme shown; the scheme's strategies are laid on by InitBidStrategy.
+        /// </summary>
+        public Dictionary<long, AGBidHelper.Entity.AGEnterprisePlanInfo> GetInnerDic(string accName, int scheme)
+        {
+            AGBidHelper.Entity.AGEnterpriseAccountInfo accInfo = new AGBidHelper.Entity.AGEnterpriseAccountInfo();
+            accInfo.Accid = AGAPICache.GetAccID(1, accName);
+            accInfo.AccName = accName;
+            Dictionary<long, AGBidHelper.Entity.AGEnterprisePlanInfo> innerDic = GetKeywordData(accInfo);
+            if (innerDic != null)
+            {
+                foreach (AGBidHelper.Entity.AGEnterprisePlanInfo plan in innerDic.Values)
+                {
+                    if (plan.UnitDic == null) continue;
+                    foreach (AGBidHelper.Entity.AGEnterpriseUnitInfo unit in plan.UnitDic.Values)
+                    {
+                        if (unit.KeywordDic == null) continue;
+                        foreach (AGBidHelper.Entity.AGEnterpriseKeywordInfo keyword in unit.KeywordDic.Values)
+                        {
+                            keyword.ScheamId = scheme;
+                        }
+                    }
+                }
+            }
+            return innerDic;
+        }
+
+        /// <summary>
+        /// 初始化方案策略：lays the scheme's stored strategies and last bid results on the keywords of
+        /// the dictionary that GetInnerDic built.
+        /// </summary>
+        public void InitBidStrategy(Dictionary<long, AGBidHelper.Entity.AGEnterprisePlanInfo> innerDic, string accName, int scheme)
+        {
+            InitStrategy(innerDic, GetSchemeData(AGAPICache.GetAccID(1, accName), scheme));
         }
 
         /// <summary>

@@ -174,7 +174,7 @@ namespace TeltaLix.Bid
 
                     switch (strategy.SpecificType)
                     {
-                        case SpecificStrategyType.Follow:
+                        case SpecificStrategyType.FollowRivals:
                             this.Cnt_Finish_Follow++;
                             // Values: 0 means the rival target was met, above 0 means ahead of it,
                             // below 0 means missed. Only the first two are counted.
@@ -188,7 +188,7 @@ namespace TeltaLix.Bid
                                 this.Cnt_Opt_Follow++;
                             }
                             break;
-                        case SpecificStrategyType.Guarantee1s:
+                        case SpecificStrategyType.Fwd1stPage:
                             this.Cnt_Finish_1st++;
                             // A non-negative value means the position target is met. Otherwise the
                             // keyword still counts as optimised if its ad moved up since the
@@ -202,7 +202,7 @@ namespace TeltaLix.Bid
                                 if (this.ComparePageRecord(curPageRecord, oriPageRecord, ourDomain, zhDomain, mobile) > 0) this.Cnt_Opt_1st++;//poschange
                             }
                             break;
-                        case SpecificStrategyType.Left:
+                        case SpecificStrategyType.FwdLeft:
                             this.Cnt_Finish_left++;
                             if (comparePosSpec(bidRecord) >= 0)
                             {
@@ -213,20 +213,20 @@ namespace TeltaLix.Bid
                                 if (this.ComparePageRecord(curPageRecord, oriPageRecord, ourDomain, zhDomain, mobile) > 0) this.Cnt_Opt_left++;//poschange
                             }
                             break;
-                        case SpecificStrategyType.Keep:
+                        case SpecificStrategyType.KeepPosition:
                             this.Cnt_Finish_Keep++;
                             // Rounding to cents avoids counting floating-point noise as a change.
                             // Only a lowered bid counts as optimised, for example 1.504 to 1.49
                             // gives 1.50 > 1.49.
                             if (Math.Round(((BidKeywordRecord)bidRecord).OriginalBid, 2) > Math.Round(((BidKeywordRecord)bidRecord).CurrentBid, 2)) this.Cnt_Opt_Keep++;
                             break;
-                        case SpecificStrategyType.NoGuarantee:    //percent
+                        case SpecificStrategyType.MultiplyPercent:    //percent
                             this.Cnt_Finish_percent++;
                             // For this type and for Pricespec, success only means the bid moved by
                             // at least a cent in either direction.
                             if (Math.Round(((BidKeywordRecord)bidRecord).OriginalBid, 2) != Math.Round(((BidKeywordRecord)bidRecord).CurrentBid, 2)) this.Cnt_Suc_percent++;
                             break;
-                        case SpecificStrategyType.Posspec:
+                        case SpecificStrategyType.RankPos:
                             this.Cnt_Finish_Posspec++;
                             if (comparePosSpec(bidRecord) >= 0)
                             {
@@ -241,11 +241,11 @@ namespace TeltaLix.Bid
                             this.Cnt_Finish_searchvalid++;
                             if (comparePosSpec(bidRecord) >= 0) this.Cnt_Suc_searchvalid++;
                             break;
-                        case SpecificStrategyType.Pricespec:
+                        case SpecificStrategyType.SpecifyPrice:
                             this.Cnt_Finish_pricespec++;
                             if (Math.Round(((BidKeywordRecord)bidRecord).OriginalBid, 2) != Math.Round(((BidKeywordRecord)bidRecord).CurrentBid, 2)) this.Cnt_Suc_pricespec++;
                             break;
-                        case SpecificStrategyType.Surpass:
+                        case SpecificStrategyType.SurpassRivals:
                             this.Cnt_Finish_surpass++;
                             if (compareLocSpec(bidRecord) == 0) this.Cnt_Suc_surpass++;
                             break;
@@ -274,8 +274,8 @@ namespace TeltaLix.Bid
             int poschange = 0;
             try
             {
-                RecordItem curRecord = BaiduCrawlUtil.Get1stSemDomainRecordItem(domain, zhDomain, curPageRecord, mobile);
-                RecordItem oriRecord = BaiduCrawlUtil.Get1stSemDomainRecordItem(domain, zhDomain, oriPageRecord, mobile);
+                RecordItem curRecord = CrawlUtil.Get1stSemDomainRecordItem(domain, zhDomain, curPageRecord, mobile);
+                RecordItem oriRecord = CrawlUtil.Get1stSemDomainRecordItem(domain, zhDomain, oriPageRecord, mobile);
 
                 if (curRecord == null || oriRecord == null)
                 {
@@ -318,12 +318,12 @@ namespace TeltaLix.Bid
 
             // The device test here uses a different helper from ComputeStatistics, which derives
             // mobile from SchemeUtil.
-            bool mobile = BaiduCrawlUtil.GetInstance().IsMobile(keywordRecord.SchemeId);
-            RecordItem curSemRecord = BaiduCrawlUtil.Get1stSemDomainRecordItem(ourDomain, zhDomain, pageRecord, mobile);
+            bool mobile = CrawlUtil.GetInstance().IsMobile(keywordRecord.SchemeId);
+            RecordItem curSemRecord = CrawlUtil.Get1stSemDomainRecordItem(ourDomain, zhDomain, pageRecord, mobile);
 
             switch (specOption)
             {
-                case PosSpecStrategy.SpecOption.SecondpageFront:
+                case PosSpecStrategy.SpecOption.PosSpec:
                     if (curSemRecord == null) result = -1;
                     else
                     {
@@ -373,7 +373,7 @@ namespace TeltaLix.Bid
 
                     }
                     break;
-                case PosSpecStrategy.SpecOption.Left:
+                case PosSpecStrategy.SpecOption.LeftFwd:
                     if (curSemRecord == null) result = -1;
                     else
                     {
@@ -382,7 +382,7 @@ namespace TeltaLix.Bid
                     }
                     break;
                 // Any option not listed keeps 0, which is treated as met.
-                case PosSpecStrategy.SpecOption.FirstpageFront:
+                case PosSpecStrategy.SpecOption.In1stPage:
                     if (curSemRecord == null) result = -1;
                     break;
             }
@@ -409,9 +409,9 @@ namespace TeltaLix.Bid
             if (((PageRecord)bidRecord.CurrentPageRecord).RecordItems != null)
             {
                 List<RecordItem> rivals = getRivals(bidRecord.CurrentPageRecord, strategy.RivalDomain);
-                RecordItem curSemRecord = BaiduCrawlUtil.Get1stSemDomainRecordItem(ourDomain, zhDomain, bidRecord.CurrentPageRecord, mobile);
+                RecordItem curSemRecord = CrawlUtil.Get1stSemDomainRecordItem(ourDomain, zhDomain, bidRecord.CurrentPageRecord, mobile);
 
-                if (strategy.Option == LocRivalStrategy.LocOption.Surpass1Step)
+                if (strategy.Option == LocRivalStrategy.LocOption.Follow)
                 {
                     if (curSemRecord == null) result = -1;
                     else

@@ -13,11 +13,9 @@ using AGBidHelper.Log;
 using System.Diagnostics;
 using TeltaLix.Bid.Baidu;
 using GarraVia;
-using GarraVia.Crawler.BaiduCrawlerHelp.Model;
 using AGBaseEntity.agbiddingrankdata;
 using AGBaseDao.agbiddingrankdata;
 using AGBaseUtils.Utils;
-using GarraVia.CustomException;
 using AGBaseEntity;
 using GarraVia.Entity;
 using AGBaseEntity.Entity;
@@ -298,14 +296,14 @@ namespace TeltaLix.Bid
             int iRet = -1;
             switch (bidStrategy.SpecificType)
             {
-                case SpecificStrategyType.LocSpec:
+                case SpecificStrategyType.SurpassRivals:
                     iRet = 1;
                     compareLocSpec(keywordRecord);
                     break;
-                case SpecificStrategyType.PosPriceSpec:
+                case SpecificStrategyType.SearchValid:
                     iRet = comparePosSpec(keywordRecord);
                     break;
-                case SpecificStrategyType.PosSpec:
+                case SpecificStrategyType.RankPos:
                     iRet = comparePosSpec(keywordRecord);
                     break;
                 case SpecificStrategyType.MaxCloseSpec:
@@ -314,13 +312,13 @@ namespace TeltaLix.Bid
                 case SpecificStrategyType.MaxClickSpec:
                     iRet = 1;
                     break;
-                case SpecificStrategyType.TOP3Spec:
+                case SpecificStrategyType.Fwd1stPage:
                     iRet = comparePosSpec(keywordRecord);
                     break;
                 case SpecificStrategyType.MaxPosSpec:
                     iRet = 1;
                     break;
-                case SpecificStrategyType.LocPriceSpec:
+                case SpecificStrategyType.FollowRivals:
                     iRet = -1;
                     break;
             }
@@ -365,13 +363,13 @@ namespace TeltaLix.Bid
             {
                 switch (bidRuleKeywordRecord.BidStragegy.Type)
                 {
-                    case StrategyType.PosSecStrategy:
+                    case StrategyType.PositionSpec:
                         bidByPosSecStrategy(bidRuleKeywordRecord);
                         break;
-                    case StrategyType.LocRivalStrategy:
+                    case StrategyType.LocateRivals:
                         bidByLocateRivalStrategy(bidRuleKeywordRecord);
                         break;
-                    case StrategyType.OptimizePriceStrategy:
+                    case StrategyType.OptimizePrice:
                         bidByOptimizePriceStratey(bidRuleKeywordRecord);
                         break;
                 }
@@ -389,7 +387,7 @@ namespace TeltaLix.Bid
         private void bidByOptimizePriceStratey(SmbBidRuleKeywordRecord bidRuleKeywordRecord)
         {
             OptimizePriceStrategy strategy = bidRuleKeywordRecord.BidStragegy as OptimizePriceStrategy;
-            if (strategy.Option == OptimizePriceStrategy.OptPriceOption.KeepPos)
+            if (strategy.Option == OptimizePriceStrategy.OptPriceOption.KeepPosition)
                 BidByKeepPosStrategy(bidRuleKeywordRecord);
             else
                 bidByPriceSpecStrategy(bidRuleKeywordRecord);
@@ -418,19 +416,19 @@ namespace TeltaLix.Bid
                 List<RecordItem> rivals = getRivals(bidRecord.CurrentPageRecord, strategy.RivalDomain);
                 if (rivals.Count == 0)
                 {
-                    if (strategy.Option == LocRivalStrategy.LocOption.AllFront)
+                    if (strategy.Option == LocRivalStrategy.LocOption.Follow)
                     {
                         bidRecord.ErrMsg = ErrorContainer.GetInstance().RivalNotExistMsg;
                         return;
                     }
                 }
 
-                // The rival strategy is swapped out for a temporary BeyondPrice position strategy
+                // The rival strategy is swapped out for a temporary SearchValid position strategy
                 // with the same MaxBid. This first raises the bid until the keyword is searchable,
                 // then the original strategy is restored with its result and messages cleared.
                 BaseStrategy specStrategy = bidRecord.BidStragegy;
                 PosSpecStrategy posStrategy = new PosSpecStrategy();
-                posStrategy.Option = PosSpecStrategy.SpecOption.BeyondPrice;
+                posStrategy.Option = PosSpecStrategy.SpecOption.SearchValid;
                 bidRecord.BidStragegy = posStrategy;
                 bidRecord.BidStragegy.MaxBid = specStrategy.MaxBid;
                 bidByPosSecStrategy(bidRecord);
@@ -516,7 +514,7 @@ namespace TeltaLix.Bid
                     compareValue = compareLocSpec(bidRecord);
                     if (!CheckPageValid(bidRecord.CurrentPageRecord))
                     {
-                        if (BaiduCrawlUtil.IsServerInternalError(bidRecord.CurrentPageRecord.ErrorCode))
+                        if (CrawlUtil.IsServerInternalError(bidRecord.CurrentPageRecord.ErrorCode))
                         {
                             bidRecord.ErrMsg = bidRecord.ErrMsg1 = ErrorContainer.GetInstance().ServerInternalError;
                         }
@@ -602,7 +600,7 @@ namespace TeltaLix.Bid
         /// <returns></returns>
         private double getAddedPrice(SmbBidRuleKeywordRecord bidRecord)
         {
-            // Without a first-page result, BeyondPrice climbs by SlowStepLength and other
+            // Without a first-page result, SearchValid climbs by SlowStepLength and other
             // strategies by FastStepLength. On page 1, only a rival strategy whose own ad is
             // absent still uses the fast step.
             double nextBid = 0;
@@ -615,7 +613,7 @@ namespace TeltaLix.Bid
                 if (bidRecord.BidStragegy is PosSpecStrategy)
                 {
                     PosSpecStrategy strategy = bidRecord.BidStragegy as PosSpecStrategy;
-                    if (strategy.Option == PosSpecStrategy.SpecOption.BeyondPrice)
+                    if (strategy.Option == PosSpecStrategy.SpecOption.SearchValid)
                     {
                         nextBid = bidRecord.CurrentBid + bidRecord.SlowStepLength;
                     }
@@ -629,7 +627,7 @@ namespace TeltaLix.Bid
             {
                 if (bidRecord.BidStragegy is LocRivalStrategy)
                 {
-                    RecordItem ri = BaiduCrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, pageRecord, mobile);
+                    RecordItem ri = CrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, pageRecord, mobile);
                     if (ri == null)
                         nextBid = bidRecord.CurrentBid + bidRecord.FastStepLength;
                     else
@@ -658,11 +656,11 @@ namespace TeltaLix.Bid
             if (bidRecord.CurrentPageRecord.RecordItems != null)
             {
                 List<RecordItem> rivalItems = getRivals(bidRecord.CurrentPageRecord, strategy.RivalDomain);
-                RecordItem selfItem = BaiduCrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, bidRecord.CurrentPageRecord, mobile);
-                // Under AllFront, sitting up to 2 places below the topmost rival still counts as
+                RecordItem selfItem = CrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, bidRecord.CurrentPageRecord, mobile);
+                // Under Follow, sitting up to 2 places below the topmost rival still counts as
                 // on target. For example, self at 5 and rival at 3 gives 0, while self at 6 gives
                 // -1. With no rival on the page the result is 1.
-                if (strategy.Option == LocRivalStrategy.LocOption.AllFront)
+                if (strategy.Option == LocRivalStrategy.LocOption.Follow)
                 {
                     if (selfItem == null)
                         compareValue = -1;
@@ -801,9 +799,9 @@ namespace TeltaLix.Bid
                 // A ratio of zero or below is treated as 1 to avoid dividing by zero.
                 double ratio = bidRecord.Ratio <= 0 ? 1 : bidRecord.Ratio;
                 bool mobile = !SchemeUtil.GetInstance().IsPcDevice(schemeId);
-                // AddInputPrice raises the current bid by Percent, so 2.00 with 0.1 gives 2.20.
+                // MultiplyPercent raises the current bid by Percent, so 2.00 with 0.1 gives 2.20.
                 // The other options use the fixed Price, converted for mobile.
-                double price = strategy.Option == OptimizePriceStrategy.OptPriceOption.AddInputPrice ? Get2pValue(bidRecord.CurrentBid * (1 + strategy.Percent)) : (mobile) ? getComputePrice(bidRecord.CurrentBid, strategy.Price, ratio) : strategy.Price;
+                double price = strategy.Option == OptimizePriceStrategy.OptPriceOption.MultiplyPercent ? Get2pValue(bidRecord.CurrentBid * (1 + strategy.Percent)) : (mobile) ? getComputePrice(bidRecord.CurrentBid, strategy.Price, ratio) : strategy.Price;
                 // The same price is sent at most twice. After a second failure the strategy
                 // reports SpecPriceError.
                 bid = setCurrentBidToServer(bidRecord, price);
@@ -867,7 +865,7 @@ namespace TeltaLix.Bid
                     setCurrentBidToServer(bidRecord, middle);
                     if (IsSearchValid(bidRecord))
                     {
-                        BaiduCrawlUtil crawlUtil = BaiduCrawlUtil.GetInstance();
+                        CrawlUtil crawlUtil = CrawlUtil.GetInstance();
                         BidLogger.Error(string.Format("抓取{0}，apiQueue={1},houtaiQueue={2}", bidRecord.Keyword, crawlUtil.CountOfAPIQueue, crawlUtil.CountOfHoutaiQueue));
                         _sleep(sleepTime);
                     }
@@ -952,7 +950,7 @@ namespace TeltaLix.Bid
             {
                 b = false;
             }
-            if (pr != null && BaiduCrawlUtil.IsServerInternalError(pr.ErrorCode))
+            if (pr != null && CrawlUtil.IsServerInternalError(pr.ErrorCode))
             {
                 b = false;
             }
@@ -1038,7 +1036,7 @@ namespace TeltaLix.Bid
                     compareValue = comparePosSpec(bidRecord);
                     if (!CheckPageValid(bidRecord.CurrentPageRecord))
                     {
-                        if (BaiduCrawlUtil.IsServerInternalError(bidRecord.CurrentPageRecord.ErrorCode))
+                        if (CrawlUtil.IsServerInternalError(bidRecord.CurrentPageRecord.ErrorCode))
                         {
                             bidRecord.ErrMsg = bidRecord.ErrMsg1 = ErrorContainer.GetInstance().ServerInternalError;
                         }
@@ -1048,7 +1046,7 @@ namespace TeltaLix.Bid
                         }
                         break;
                     }
-                    if (!CheckSemExist(bidRecord)&&strategy.Option!=PosSpecStrategy.SpecOption.BeyondPrice)
+                    if (!CheckSemExist(bidRecord)&&strategy.Option!=PosSpecStrategy.SpecOption.SearchValid)
                     {
                         bidRecord.ErrMsg = ErrorContainer.GetInstance().TryAgainLater;
                         break;
@@ -1063,16 +1061,16 @@ namespace TeltaLix.Bid
                     }
                     // The loop stops when any of these holds: the target is already met on the
                     // first pass, BidCnt has reached limitBidCnt, the price is at or above
-                    // maxPrice while still behind, or BeyondPrice has become valid.
+                    // maxPrice while still behind, or SearchValid has become valid.
                     if (!(!(cnt == 0 && compareValue >= 0) && bidRecord.BidCnt < limitBidCnt && !(bidRecord.CurrentBid >= maxPrice && compareValue < 0)
-                        && !(compareValue >= 0 && strategy.Option == PosSpecStrategy.SpecOption.BeyondPrice)))
+                        && !(compareValue >= 0 && strategy.Option == PosSpecStrategy.SpecOption.SearchValid)))
                     {
                         // 截至目前的出价次数达到上限则不再竞价,再者，当前价格已达到或超过限定价格，再者，如果目前该关键词的搜索状态已无效也不会再竞价
                         break;
                     }
                     cnt++;
                     if (isBreakAll) throw new Exception(ErrorContainer.GetInstance().ExceptionAbort);
-                    if (strategy.Option != PosSpecStrategy.SpecOption.BeyondPrice)
+                    if (strategy.Option != PosSpecStrategy.SpecOption.SearchValid)
                     {
                         // The price must stay inside the current bracket. A read-back outside it,
                         // for example after the server clamped or rejected the bid, ends the
@@ -1113,13 +1111,13 @@ namespace TeltaLix.Bid
                     {
                         bidStage = BidStage.SECOND;
                     }
-                    // BeyondPrice does not crawl inside the loop. It waits one second and relies
+                    // SearchValid does not crawl inside the loop. It waits one second and relies
                     // on the KeywordStatus read back in setCurrentBidToServer.
-                    if (strategy.Option != PosSpecStrategy.SpecOption.BeyondPrice)
+                    if (strategy.Option != PosSpecStrategy.SpecOption.SearchValid)
                     {
                         if (IsSearchValid(bidRecord))
                         {
-                            BaiduCrawlUtil crawlUtil = BaiduCrawlUtil.GetInstance();
+                            CrawlUtil crawlUtil = CrawlUtil.GetInstance();
                             BidLogger.Error(string.Format("抓取{0}，apiQueue={1},houtaiQueue={2}", bidRecord.Keyword, crawlUtil.CountOfAPIQueue, crawlUtil.CountOfHoutaiQueue));
                             _sleep(sleepTime);
                         }
@@ -1143,15 +1141,15 @@ namespace TeltaLix.Bid
                 if (compareValue >= 0 && bidRecord.ErrMsg != ErrorContainer.GetInstance().TryAgainLater)
                 {
                     bidRecord.BidSuccessYn = true;
-                    // For BeyondPrice, one crawl is made after success so the recorded page
+                    // For SearchValid, one crawl is made after success so the recorded page
                     // reflects the final price. It is skipped when no bid was changed.
-                    if (strategy.Option == PosSpecStrategy.SpecOption.BeyondPrice && bidRecord.BidCnt > 0)
+                    if (strategy.Option == PosSpecStrategy.SpecOption.SearchValid && bidRecord.BidCnt > 0)
                     {
                         _sleep(sleepTime);
                         bidRecord.PrePageRecord = bidRecord.CurrentPageRecord;
                         bidRecord.CurrentPageRecord = getPageRecord(bidRecord, ref isBreakAll);
                     }
-                    else if (strategy.Option != PosSpecStrategy.SpecOption.BeyondPrice && cnt == 0)
+                    else if (strategy.Option != PosSpecStrategy.SpecOption.SearchValid && cnt == 0)
                     {
                         BidByKeepPosStrategy(bidRecord);
                     }
@@ -1266,7 +1264,7 @@ namespace TeltaLix.Bid
                     // 由于出价次数限制导致出价不成功的消息提示
                     if (compareValue > 0)
                     {
-                        if (bidRecord.BidStragegy.SpecificType == SpecificStrategyType.LocSpec)
+                        if (bidRecord.BidStragegy.SpecificType == SpecificStrategyType.SurpassRivals)
                         {
                             bidRecord.ErrMsg = ErrorContainer.GetInstance().HigherThanRivalMsg;
                         }
@@ -1329,7 +1327,7 @@ namespace TeltaLix.Bid
                 }
                 else
                 {
-                    if (bidRecord.BidStragegy.Type == StrategyType.PosSecStrategy)
+                    if (bidRecord.BidStragegy.Type == StrategyType.PositionSpec)
                     {
                         if (comparePosSpec(bidRecord) >= 0)
                         {
@@ -1370,7 +1368,7 @@ namespace TeltaLix.Bid
                 processRow["status".ToLower()] = bidRuleKeywordRecord.KeywordStatus;
                 // The rival column is filled only for rival strategies. It lists every matched
                 // rival URL with its SemPos.
-                if (bidRuleKeywordRecord.BidStragegy.SpecificType == SpecificStrategyType.LocSpec || bidRuleKeywordRecord.BidStragegy.SpecificType == SpecificStrategyType.LocPriceSpec)
+                if (bidRuleKeywordRecord.BidStragegy.SpecificType == SpecificStrategyType.SurpassRivals || bidRuleKeywordRecord.BidStragegy.SpecificType == SpecificStrategyType.FollowRivals)
                 {
                     List<RecordItem> rivals = getRivals(afterwardPageRecord, (bidRuleKeywordRecord.BidStragegy as LocRivalStrategy).RivalDomain);
                     if (rivals.Count > 0)
@@ -1413,11 +1411,11 @@ namespace TeltaLix.Bid
             PageRecord pageRecord = keywordRecord.CurrentPageRecord;
             PosSpecStrategy strategy = keywordRecord.BidStragegy as PosSpecStrategy;
             PosSpecStrategy.SpecOption option = strategy.Option;
-            bool mobile = BaiduCrawlUtil.GetInstance().IsMobile(keywordRecord.SchemeId);
-            RecordItem domainItem = BaiduCrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, pageRecord, mobile);
+            bool mobile = CrawlUtil.GetInstance().IsMobile(keywordRecord.SchemeId);
+            RecordItem domainItem = CrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, pageRecord, mobile);
             switch (option)
             {
-                case PosSpecStrategy.SpecOption.TopPos:
+                case PosSpecStrategy.SpecOption.PosSpec:
                     if (domainItem == null)
                         compareValue = -1;
                     else
@@ -1441,9 +1439,9 @@ namespace TeltaLix.Bid
                         }
                     }
                     break;
-                // BeyondPrice has no rank target. It only fails while the keyword is invalid for
+                // SearchValid has no rank target. It only fails while the keyword is invalid for
                 // this device.
-                case PosSpecStrategy.SpecOption.BeyondPrice:
+                case PosSpecStrategy.SpecOption.SearchValid:
                     if (mobile)
                     {
                         if (keywordRecord.KeywordStatus == CAP_SearchInvalid || keywordRecord.KeywordStatus == CAP_SearchInvalid_Mobile)
@@ -1455,18 +1453,18 @@ namespace TeltaLix.Bid
                             compareValue = -1;
                     }
                     break;
-                case PosSpecStrategy.SpecOption.LeftSite:
+                case PosSpecStrategy.SpecOption.LeftFwd:
                     if (domainItem == null)
                         compareValue = -1;
                     else
                     {
                         // On mobile there is no left or right column, so any appearance meets
-                        // LeftSite.
+                        // LeftFwd.
                         if (!domainItem.IsLeft && !mobile)
                             compareValue = -1;
                     }
                     break;
-                case PosSpecStrategy.SpecOption.Top3:
+                case PosSpecStrategy.SpecOption.In1stPage:
                     if (domainItem == null)
                         compareValue = -1;
                     break;
@@ -1804,7 +1802,7 @@ namespace TeltaLix.Bid
                             // set a price rather than chase a rank.
                             if ((Get2pValue(bidKeyword.CurrentBid) >= Get2pValue(maxBid)) && (Compare(bidKeyword) < 0))
                             {
-                                if (!(bidKeyword.BidStragegy is OptimizePriceStrategy) && !(bidKeyword.BidStragegy.SpecificType == SpecificStrategyType.PriceSpec && bidKeyword.KeywordStatus == "有效"))
+                                if (!(bidKeyword.BidStragegy is OptimizePriceStrategy) && !(bidKeyword.BidStragegy.SpecificType == SpecificStrategyType.SpecifyPrice && bidKeyword.KeywordStatus == "有效"))
                                 {
                                     b = false;
                                     msg = errorContainer.MaxBidLowerThanCurrentBidMsg;
@@ -1864,7 +1862,7 @@ namespace TeltaLix.Bid
             SmbPageRecord pageRecord = null;
             string statusDes = keywordRecord.KeywordStatus;
             BaseStrategy strategy = keywordRecord.BidStragegy;
-            bool isLocRival = strategy.SpecificType == SpecificStrategyType.LocSpec || strategy.SpecificType == SpecificStrategyType.LocPriceSpec;
+            bool isLocRival = strategy.SpecificType == SpecificStrategyType.SurpassRivals || strategy.SpecificType == SpecificStrategyType.FollowRivals;
            
             if (!IsSearchValid(keywordRecord) && (!isLocRival))
             {
@@ -1880,7 +1878,7 @@ namespace TeltaLix.Bid
             }
             else
             {
-                BaiduCrawlUtil crawlUtil = BaiduCrawlUtil.GetInstance();
+                CrawlUtil crawlUtil = CrawlUtil.GetInstance();
                 // Put queues the request, and GetResult blocks until the result arrives. isBreak
                 // is passed by reference so an abort can end the wait.
                 crawlUtil.Put(keywordRecord);
@@ -2172,7 +2170,7 @@ namespace TeltaLix.Bid
                     AfterSetPrice(keywordRecord);
                 double newBidd = 0;
                 // The price and KeywordStatus are re-read from the server after each set. The
-                // position checks, especially BeyondPrice, use this refreshed status to judge
+                // position checks, especially SearchValid, use this refreshed status to judge
                 // whether a raise worked.
                 agApi.GetKeywordBid(keywordRecord.Plan, keywordRecord.Unit, keywordRecord.Keyword, out newBidd, out keywordRecord.KeywordStatus);
                 keywordRecord.CurrentBid = Get2pValue(newBidd);
@@ -2227,7 +2225,7 @@ namespace TeltaLix.Bid
             {
                 int pageNo = pageRecord.PageNo;
                 int leftSemCnt = RankAnalysisTool.GetLeftSemCnt(pageRecord);
-                RecordItem ri = BaiduCrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, pageRecord, isMobile);
+                RecordItem ri = CrawlUtil.Get1stSemDomainRecordItem(ourDomain, rankDomain, pageRecord, isMobile);
                 if (ri != null)
                 {
                     if (!isMobile)

@@ -9,6 +9,7 @@ using TeltaLix.Bid.Sogou;
 using AGBidHelper.Entity;
 using TeltaLix.Bid.Sogou.Util;
 using AGBidHelper.Utils;
+using AGBaseUtils.Utils;
 using GarraVia.Entity;
 using GarraVia;
 using AGBaseEntity.sogou;
@@ -202,21 +203,21 @@ namespace TeltaLix.Bid
                     bidRecord.ErrMsg = "移动出价比例为0";
                     bidRecord.BidSuccessYn = false;
                 }
-                if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.ADDEND)
+                if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.AddSubtract)
                 {
                     if (mobile)
                         price = Math.Round(bidRecord.CurrentBid * ratio + opStrategy.Addend, 2);
                     else
                         price = Math.Round(bidRecord.CurrentBid + opStrategy.Addend, 2);
                 }
-                else if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.PERCENT)
+                else if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.MultiplyPercent)
                 {
                     if (mobile)
                         price = Math.Round(bidRecord.CurrentBid * ratio * (1 + opStrategy.Percent), 2);
                     else
                         price = Math.Round(bidRecord.CurrentBid * (1 + opStrategy.Percent), 2);
                 }
-                else if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.DIRECTVALUE)
+                else if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.SpecPrice)
                 {
                     if (mobile)
                     {
@@ -779,8 +780,8 @@ namespace TeltaLix.Bid
             option.LeftFirst = SogouGlobalData.GetInstance().PriorToLeft == 1 ? true : false;
             // 初始化的排名高于目标排名，行为是否竞价
             option.InitRankTallerAct = SogouGlobalData.GetInstance().BidWhileHigherThanTarget == 0
-                ? ActionInitRankTaller.NO_BID
-                : ActionInitRankTaller.BID;
+                ? ActionInitRankTaller.OMIT
+                : ActionInitRankTaller.CONTINUE;
             // 设置初始的竞价价格和原始价格
             option.CurPrice = bidRecord.CurrentBid;
             option.OrigPrice = bidRecord.CurrentBid;

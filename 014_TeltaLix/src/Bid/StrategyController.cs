@@ -26,7 +26,7 @@ namespace TeltaLix.Bid
         public StrategyController()
         {
             agData = new BaseAgdata(Const.DB_AGDATA, Const.DB_PASSWORD);
-            baiduInfo = AppCommonSettingsHelper.GetInstance().GetInfoService((int)SearchEngine.BaiDu);
+            baiduInfo = AppCommonSettingsHelper.GetInstance().GetInfoService((int)SEAPICommons.common.SearchEngine.Baidu);
         }
 
         /// <summary>
@@ -369,6 +369,22 @@ namespace TeltaLix.Bid
             return targetList;
         }
         #region 判断是否表存在
+        /// <summary>
+        /// 保存方案地域：BaseAppSetting.RegionMapping as "scheme:region" pairs joined by '|', the form
+        /// SettingController.InitSettings reads back.
+        /// </summary>
+        public void SetRegionMappingToSettingDB()
+        {
+            List<string> pairs = new List<string>();
+            foreach (KeyValuePair<int, int> pair in BaseAppSetting.GetInstance().RegionMapping)
+            {
+                pairs.Add(pair.Key + ":" + pair.Value);
+            }
+            AGBaseDao.agsetting.AgSetting agSetting = new AGBaseDao.agsetting.AgSetting(Const.DB_AGSETTING, Const.DB_PASSWORD);
+            agSetting.SetSettingInfo(new TeltaLix.Common.SettingController().GetSettingsInfo("RegionMapping", string.Join("|", pairs.ToArray())));
+            agSetting.Close();
+        }
+
         public void CreateDes3Index(int accid)
         {
             CommonDaoUtil.GetInstance().CreateDesIndex(accid);

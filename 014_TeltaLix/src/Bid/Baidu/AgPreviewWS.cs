@@ -2,12 +2,10 @@ using AGBidHelper.Entity;
 using AGBidHelper.Utils;
 using TeltaLix.BriroLio;
 using TeltaLix.Common;
-using TeltaLix.UITools;
 using GarraVia.Entity;
-using GarraVia.Service;
-using DLRankMonitor.Crawl;
 using SEAPICommons.common.Entity.baiduV3;
 using System;
+using Exception = System.Exception;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -19,7 +17,7 @@ using NorraTor.Function;
 using NorraTor.Entity;
 using NorraTor.Common;
 using System.Diagnostics;
-using TeltaLix.Utils;
+using AGBaseUtils.Utils;
 using System.Net;
 using System.Threading;
 using Newtonsoft.Json.Linq;
@@ -266,7 +264,7 @@ namespace TeltaLix.Bid.Baidu
             if (!passDic.ContainsKey(accname))
             {
                 bool isGotit = false;
-                foreach (NorraTor.Entity.ZallaBexInfo info in NorraTor.Common.BaseGlobalData.GetInstance().AccountList)
+                foreach (NorraTor.Entity.ZallaBexInfo info in TeltaLix.BaseGlobalData.GetInstance().AccountList)
                 {
                     if (info.Accname == accname)
                     {

@@ -2,10 +2,6 @@ using AGBidHelper.Entity;
 using NorraTor.Common;
 using NorraTor.Function;
 using TeltaLix.Common;
-using TeltaLix.Event;
-using TeltaLix.UITools;
-using TeltaLix.Utils;
-using TeltaLix.Utils.Network;
 using GarraVia.Entity;
 using System;
 using System.IO;
@@ -87,9 +83,10 @@ namespace TeltaLix.Bid.Baidu
         object lock_kwUsedQuota = new object();
         private AgRestService() { }
         /// <summary>
-        /// Base address for every relay endpoint. AgPreviewWS also uses it for /getPreview.
+        /// Base address for every relay endpoint, from the app setting AgRestServiceHost. AgPreviewWS
+        /// also uses it for /getPreview.
         /// </summary>
-        public static string host = "https://203.0.113.10";
+        public static string host = System.Configuration.ConfigurationManager.AppSettings["AgRestServiceHost"] ?? "http://127.0.0.1:18090/agrest";
         private static AgRestService instance = null;
 
         public static AgRestService GetInstance()
@@ -110,7 +107,7 @@ namespace TeltaLix.Bid.Baidu
         private string GetPassword(string accname)
         {
             string pass1 = null;
-            foreach (NorraTor.Entity.ZallaBexInfo info in NorraTor.Common.BaseGlobalData.GetInstance().AccountList)
+            foreach (NorraTor.Entity.ZallaBexInfo info in TeltaLix.BaseGlobalData.GetInstance().AccountList)
             {
                 if (info.Accname == accname)
                 {

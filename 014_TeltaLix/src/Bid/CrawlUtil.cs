@@ -13,6 +13,7 @@ using AGBaseEntity.Entity;
 using AGBidHelper.Entity;
 using AGBidHelper.Log;
 using AGBidHelper.Utils;
+using AGBaseUtils.Utils;
 using NorraTor.Common;
 using NorraTor.Entity;
 using NorraTor.Function;
@@ -35,18 +36,18 @@ namespace TeltaLix.Bid
     /// until GetResult collects it. Only the ExecuteCrawlV2 thread is started by Start; the other
     /// worker loops stay idle unless their Start methods are called.
     /// </summary>
-    public class BaiduCrawlUtil : ICrawlUtil
+    public class CrawlUtil : ICrawlUtil
     {
         #region 单例
 
         private static object _lock = new object();
-        private static BaiduCrawlUtil _crawlUtil = null;
+        private static CrawlUtil _crawlUtil = null;
       
         /// <summary>
         /// The constructor reads the per-account sleep intervals from the config file through
         /// InitTime, so sleepDic is filled before any call uses SleepTime.
         /// </summary>
-        private BaiduCrawlUtil()
+        private CrawlUtil()
         {
             previewWS = new AgPreviewWS();
             waitAPIQueue = new Queue<SmbBidRuleKeywordRecord>();
@@ -70,14 +71,14 @@ namespace TeltaLix.Bid
         /// Double-checked lock. The outer null test skips the lock once the instance exists, and
         /// the inner test stops two threads that both saw null from building two instances.
         /// </summary>
-        public static BaiduCrawlUtil GetInstance()
+        public static CrawlUtil GetInstance()
         {
             if (_crawlUtil == null)
             {
                 lock (_lock)
                 {
                     if (_crawlUtil == null)
-                        _crawlUtil = new BaiduCrawlUtil();
+                        _crawlUtil = new CrawlUtil();
                 }
             }
             return _crawlUtil;
@@ -216,7 +217,7 @@ namespace TeltaLix.Bid
                                 // the user cancels.
                                 breakLoop = false;
 
-                                if(result.Channel==CrawlChannel.baiducloud)
+                                if(result.Channel==CrawlChannel.BaiduCloud)
                                     retryCntOfCloud ++;
                                 else
                                     retryCntOfWebservice++;
@@ -230,7 +231,7 @@ namespace TeltaLix.Bid
                                 // keyword to the web service through
                                 // InvokeBaiduCloudAndWebservice. Any other error breaks out and
                                 // goes back to the caller.
-                                if (result.Channel == CrawlChannel.baiducloud && !state.IsBaiduCloudAccessible)//如果是百度云错误
+                                if (result.Channel == CrawlChannel.BaiduCloud && !state.IsBaiduCloudAccessible)//如果是百度云错误
                                 {
                                     breakLoop = false;
                                 }
@@ -243,7 +244,7 @@ namespace TeltaLix.Bid
 
                             if (!result.IsSemExist)
                             {
-                                if (result.Channel == CrawlChannel.baiducloud)
+                                if (result.Channel == CrawlChannel.BaiduCloud)
                                     retryCntOfCloud++;
                                 else
                                     retryCntOfWebservice++;
@@ -253,7 +254,7 @@ namespace TeltaLix.Bid
                                         "{0} not exists any sem in api.[retryCntOfCloud={1}][retryCntOfWebservice={2}]",
                                         keywordRecord.Keyword, retryCntOfCloud, retryCntOfWebservice));
                                 breakLoop = false;
-                                if (result.Channel == CrawlChannel.baiducloud)
+                                if (result.Channel == CrawlChannel.BaiduCloud)
                                 {
                                     // The equality test depends on the counter moving up by
                                     // exactly one per pass. The break leaves the while loop
@@ -603,6 +604,14 @@ namespace TeltaLix.Bid
         BaiduServerCrawler.Interface.IBaiduServerCrawler sc = new BaiduServerCrawler.BaiduServerCrawler();
 
         /// <summary>
+        /// The backend crawler that logs in and crawls, seen as its web client.
+        /// </summary>
+        public IServerCrawler.IWebClient GetWebClient()
+        {
+            return (IServerCrawler.IWebClient)sc;
+        }
+
+        /// <summary>
         /// Logs in with the password of the first stored account that matches accname and has SE ==
         /// 1. If more than one matches, the last match wins. Codes 0, -8, -2 and -9 each set their
         /// own message. Any other code leaves loginBaiduMessage null, so the generic failure text
@@ -678,7 +687,7 @@ namespace TeltaLix.Bid
         /// Tries the accounts with SE == 1 in list order, and stops at the first one whose login
         /// ends in 0, -8 or -2. Other codes move on to the next account.
         /// </summary>
-        private bool LoginBaiduHoutai()
+        public bool LoginBaiduHoutai()
         {
             bool loginSuccess = false; //登录百度失败标识
             loginBaiduMessage = null;
@@ -781,7 +790,7 @@ namespace TeltaLix.Bid
         /// 启动 抓取
         /// </summary>
         /// <param name="window"></param>
-        public void Start(IWin32Window window)
+        public void Start(IWin32Window window = null)
         {
             SwitchOn = true;
             this.window = window;
@@ -1170,7 +1179,7 @@ namespace TeltaLix.Bid
 
                 if (failDic != null)
                 {
-                    HandleFailsResult(failDic, dic,result.Keys.ToList(), CrawlChannel.baiducloud);
+                    HandleFailsResult(failDic, dic,result.Keys.ToList(), CrawlChannel.BaiduCloud);
                 }
             }
             catch (Exception e)
@@ -1225,7 +1234,7 @@ namespace TeltaLix.Bid
                 
                 if(failDic!=null)
                 {
-                    HandleFailsResult(failDic, dic, result.Keys.ToList(),CrawlChannel.webservice);
+                    HandleFailsResult(failDic, dic, result.Keys.ToList(),CrawlChannel.AgWebservice);
                     //从出现用户异常开始，之后的必须seperator下，不然就误判连续调用次数了
                     AfterHandleFailsResult(failDic);
                 }
@@ -1459,7 +1468,7 @@ namespace TeltaLix.Bid
                             }
 
                             smbPageRecord.IsSemExist = isSEMExist(smbPageRecord); //是否抓取到SEM
-                            smbPageRecord.Channel = CrawlChannel.baiducloud;
+                            smbPageRecord.Channel = CrawlChannel.BaiduCloud;
                             smbPageRecord.Description = null;
                             LogPageRecord(smbPageRecord, kr, true);
                             lock (resultSet)
@@ -1516,7 +1525,7 @@ namespace TeltaLix.Bid
                                 smbPageRecord = SmbPageRecord.GetInstance(GarraVia.CrawlerTool.GetPageRecord(kr, 1, result[keyword], 0, true));
                             }
 
-                            smbPageRecord.Channel = CrawlChannel.webservice;
+                            smbPageRecord.Channel = CrawlChannel.AgWebservice;
                             smbPageRecord.IsSemExist = isSEMExist(smbPageRecord); //是否抓取到SEM
                             smbPageRecord.Description =null;
                             // An empty item array makes sure RecordItems is never null for
@@ -1733,7 +1742,7 @@ namespace TeltaLix.Bid
                     pageRecordAPI.Description = ErrorContainer.GetInstance().FetchPageError1;
                     if (pageRecordAPI.ErrorCodeOfHoutai == -4)
                     {
-                        _sleep(BaiduCrawlUtil.Level9_SleepTime, ref breakOut);
+                        _sleep(CrawlUtil.Level9_SleepTime, ref breakOut);
                     }
                 }
 
