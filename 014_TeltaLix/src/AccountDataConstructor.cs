@@ -1,4 +1,3 @@
-using AGCommon.Util;
 using TeltaLix;
 using System;
 using System.Collections.Generic;

@@ -25,6 +25,14 @@ namespace TeltaLix
         public double Budget_account = 0;
         public double MinPrice = 0.01;
         public string ZHDomain = null;
+        /// <summary>
+        /// 推广网址：the company's own site, saved as the OurDomain setting.
+        /// </summary>
+        public string Domain = null;
+        /// <summary>
+        /// 方案地域：scheme number to the region id its bids run in (0 when none is chosen yet).
+        /// </summary>
+        public Dictionary<int, int> RegionMapping = new Dictionary<int, int>();
         public List<RemoteRegion> RemoteRegionList;
         public List<string> RivalList;
         public int DailyCloudUsedCnt = 0;
@@ -68,6 +76,26 @@ namespace TeltaLix
             set
             {
                 areaDic_keyofapi = value;
+            }
+        }
+
+        /// <summary>
+        /// Region name to API region code, from AreaDic_keyofapi; the first code of a name wins.
+        /// </summary>
+        public Dictionary<string, int> AreaCodeMap_keyofname_api
+        {
+            get
+            {
+                Dictionary<string, int> map = new Dictionary<string, int>();
+                if (areaDic_keyofapi != null)
+                {
+                    foreach (KeyValuePair<int, string> pair in areaDic_keyofapi)
+                    {
+                        if (!map.ContainsKey(pair.Value))
+                            map.Add(pair.Value, pair.Key);
+                    }
+                }
+                return map;
             }
         }
 

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using CALNOLIO;
 using DevExpress.XtraTreeList.Nodes;
-using NorraTor.Entity.BidEntity;
-using NorraTor.BLL.Interface;
-using NorraTor.BLL;
 using System.Windows.Forms;
 using NorraTor.Entity;
 using NorraTor.Function;
 using System.Data;
 using TeltaLix.Interface;
-using AppCommons;
 using NorraTor.Common;
 
 namespace TeltaLix
@@ -59,8 +55,8 @@ namespace TeltaLix
        public readonly string LatestRankDB = "LATEST_RANK";
 
 
-        public readonly string TestUrl = "http://203.0.113.10/View/LoginToPage.aspx";
-        public readonly string HostUrl = "http://c.vendor.example/View/LoginToPage.aspx";
+        public readonly string TestUrl = System.Configuration.ConfigurationManager.AppSettings["TestUrl"] ?? "http://127.0.0.1:18090/View/LoginToPage.aspx";
+        public readonly string HostUrl = System.Configuration.ConfigurationManager.AppSettings["HostUrl"] ?? "http://127.0.0.1:18090/View/LoginToPage.aspx";
 
         public readonly int Level_Plan = 1;
         public readonly int Level_Group = 2;

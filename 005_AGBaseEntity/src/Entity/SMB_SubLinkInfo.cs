@@ -32,6 +32,11 @@ namespace AGBaseEntity.Entity
             set { device = value; }
         }
 
+        /// <summary>
+        /// 行号：the sublink's line in the local file, which failures are matched by
+        /// </summary>
+        public int LineNo { get; set; }
+
         string[] urls = null;
         string[] urls_Mobile = null;
         int device = 0;

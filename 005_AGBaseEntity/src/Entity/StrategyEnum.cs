@@ -110,5 +110,12 @@ namespace AGBaseEntity.Entity
         /// 完成
         /// </summary>
         Finished = 3,
+        /// <summary>
+        /// 暂停
+        /// </summary>
+        Pause = 4,
+        // The names 015's tracking-code dialog and its account rows use for the same states.
+        None = NotBegin, Waiting = NotBegin, ReadyToTracking = Runing,
+        TrackingComplete = Finished, TrackingCancle = Cancle, Failed = Cancle
     }
 }

@@ -10,7 +10,7 @@ namespace TeltaLix.Common
     /// </summary>
     public class LogonHistUtils
     {
-        private const string LogonHistServiceAddr = "http://api.logonhist.example:8030";
+        private static readonly string LogonHistServiceAddr = System.Configuration.ConfigurationManager.AppSettings["LogonHistServiceAddr"] ?? "http://127.0.0.1:18090";
 
         public static string Add(string prodName, string prodVer, string userName, string custName, string accName, string media, DateTime time)
         {
@@ -33,10 +33,9 @@ namespace TeltaLix.Common
                 // write json body
                 var encoding = new System.Text.UTF8Encoding();
                 // Values are inserted without JSON escaping, so a quote or backslash in any
-                // argument breaks the body. The time uses 12-hour "hh" with no AM/PM, so 14:05 and
-                // 02:05 give the same text.
+                // argument breaks the body.
                 var body = encoding.GetBytes("{" + string.Format("\"prodname\":\"{0}\",\"prodver\":\"{1}\",\"username\":\"{2}\",\"custname\":\"{3}\",\"accname\":\"{4}\",\"media\":\"{5}\",\"time\":\"{6}\"",
-                                                              prodName, prodVer, userName, custName, accName, media, time.ToString("yyyy-MM-dd hh:mm:ss.ff")) + "}");
+                                                              prodName, prodVer, userName, custName, accName, media, time.ToString("yyyy-MM-dd HH:mm:ss.ff")) + "}");
                 // ContentLength must equal the UTF-8 byte count, not the string length, since
                 // non-ASCII names take several bytes each.
                 httpWebReqest.ContentLength = body.Length;

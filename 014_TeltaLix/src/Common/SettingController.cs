@@ -37,6 +37,7 @@ namespace TeltaLix.Common
         private string Str_DefaultMaxPrice = "default_budget";
         protected string Str_TempRegionCode = "tempRegionCode";
         private string Str_ZhDomain = "zhDomain";
+        private string Str_RegionMapping = "RegionMapping";
 
         public SettingController()
         {
@@ -53,6 +54,7 @@ namespace TeltaLix.Common
             itemDesDic.Add(Str_DefaultMaxPrice, "默认推广单元出价");
             itemDesDic.Add(Str_TempRegionCode, "默认地域ID");
             itemDesDic.Add(Str_ZhDomain, "中文域名");   
+            itemDesDic.Add(Str_RegionMapping, "方案地域");
         } 
 
         /// <summary>
@@ -86,6 +88,7 @@ namespace TeltaLix.Common
                 AgSetting baseSetting = new AgSetting(Const.DB_AGSETTING, Const.DB_PASSWORD);
                 BaseAppSetting baseAppSetting = BaseAppSetting.GetInstance();
                 baseSetting.SetSettingInfo(GetSettingsInfo(Str_ZhDomain, baseAppSetting.ZHDomain));
+                baseSetting.SetSettingInfo(GetSettingsInfo(Str_OurDomain, baseAppSetting.Domain));
                 baseSetting.SetSettingInfo(GetSettingsInfo(Str_KeepHistroyFileLimitedTime, baseAppSetting.KeepHistroyFileLimitedTime));
                 baseSetting.SetSettingInfo(GetSettingsInfo(Str_IsUrlCaseSensitive, baseAppSetting.IsUrlCaseSensitive.ToString() ));
                 baseSetting.SetSettingInfo(GetSettingsInfo(Str_DefaultMaxPrice, baseAppSetting.DefaultMaxPrice.ToString()));
@@ -165,6 +168,20 @@ namespace TeltaLix.Common
                 // Set without an empty check, so a missing row sets ZHDomain to null.
                 baseAppSetting.ZHDomain = GetItemValue(Str_ZhDomain);
                 #endregion
+                value = GetItemValue(Str_OurDomain);
+                if (!String.IsNullOrEmpty(value)) baseAppSetting.Domain = value;
+                // Stored as "scheme:region" pairs joined by '|'.
+                value = GetItemValue(Str_RegionMapping);
+                if (!String.IsNullOrEmpty(value))
+                {
+                    foreach (string pair in value.Split('|'))
+                    {
+                        string[] items = pair.Split(':');
+                        int scheme, region;
+                        if (items.Length == 2 && int.TryParse(items[0], out scheme) && int.TryParse(items[1], out region))
+                            baseAppSetting.RegionMapping[scheme] = region;
+                    }
+                }
                 baseSetting.Close();
             }
             catch (Exception exp)

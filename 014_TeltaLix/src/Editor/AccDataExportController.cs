@@ -9,13 +9,11 @@ using SpreadsheetGear.Windows.Forms;
 using SpreadsheetGear.Data;
 using NorraTor.Entity;
 using NorraTor.Function;
-using DevExpress.XtraSplashScreen;
 using AGBidHelper;
 using System.IO;
 
 namespace TeltaLix.Editor
 {
-    public delegate void ExportCompletedDelegate();
 
     public class AccDataExportController
     {

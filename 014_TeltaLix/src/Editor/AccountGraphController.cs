@@ -7,7 +7,6 @@ using AGBaseDao.agdata;
 using NorraTor.Common;
 using NorraTor.Entity;
 using NorraTor.Function;
-using NorraTor.Common.Setting;
 using SEAPICommons.common;
 using NorraTor.RENTETIX;
 using SEAPICommons.common.Entity.baiduV3;

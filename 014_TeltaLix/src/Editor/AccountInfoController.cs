@@ -5,6 +5,7 @@ using NorraTor.Entity;
 using NorraTor.Function;
 using NorraTor.Common;
 using NorraTor.DDL;
+using AGBaseUtils.Utils;
 
 namespace TeltaLix.Editor
 {
@@ -30,9 +31,9 @@ namespace TeltaLix.Editor
 
         public void SetAccountInfoToVaribles()
         {
-            str_balance = Function.GetAccountBalance(BaseGlobalData.GetInstance().CurrentAccountInfo);
+            str_balance = CommonFunc.GetInstance().GetAccountBalance(BaseGlobalData.GetInstance().CurrentAccountInfo);
 
-            string budgetValue = Function.GetAccountBudget(BaseGlobalData.GetInstance().CurrentAccountInfo);
+            string budgetValue = CommonFunc.GetInstance().GetAccountBudget(BaseGlobalData.GetInstance().CurrentAccountInfo);
             CLLog.Error(string.Format("budgetValue={0}", budgetValue));
             // Budget text is expected as "type|amount". Input without a '|' makes tmpStr[1] throw
             // IndexOutOfRange, while a non-numeric type leaves budgetType at 0.
@@ -40,8 +41,8 @@ namespace TeltaLix.Editor
             str_dailyBudget = tmpStr[1];
             int.TryParse(tmpStr[0], out budgetType);
 
-            ips       = Function.GetAccountExcludeIP(BaseGlobalData.GetInstance().CurrentAccountInfo);
-            regionTarget = Function.GetAccountRegions(BaseGlobalData.GetInstance().CurrentAccountInfo);
+            ips       = CommonFunc.GetInstance().GetAccountExcludeIP(BaseGlobalData.GetInstance().CurrentAccountInfo);
+            regionTarget = CommonFunc.GetInstance().GetAccountRegions(BaseGlobalData.GetInstance().CurrentAccountInfo);
 
             var agdata = new AGBaseDao.agdata.BaseAgdata(Const.DB_AGDATA, Const.DB_PASSWORD);
             // Sync info is keyed by account id; the dictionary may lack the current account.

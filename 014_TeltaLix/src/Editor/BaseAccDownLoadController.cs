@@ -14,6 +14,7 @@ using SEAPICommons.common;
 using NorraTor.RENTETIX;
 using NorraTor.DataController;
 using NorraTor.DataController.AccData;
+using DownLoadStatus = AGBaseEntity.Entity.DownLoadStatus;
 
 namespace TeltaLix.Editor
 {
@@ -25,7 +26,7 @@ namespace TeltaLix.Editor
     public class BaseAccDownLoadController
     {
 
-        protected DownLoadStatus status = DownLoadStatus.Origin;
+        protected DownLoadStatus status = DownLoadStatus.NOTBEGINING;
         protected ZallaBexInfo _accInfo = null;
         protected string mediaName = string.Empty;
         /// <summary>
@@ -39,11 +40,11 @@ namespace TeltaLix.Editor
         AGBaseDao.agdata.BaseAgdata agData = null;
         public event RefreshInterFaceEventHandler DownLoadRefreshInterFace;
         public event CancleEventHandler DownLoadCancleEventHandler;
-        public event BaseController.CommonHandler.TrackingFinishedEventHandler DownLoadFinished;
+        public event TrackingFinishedEventHandler DownLoadFinished;
         /// <summary>
         /// 下载完毕
         /// </summary>
-        public event BaseController.CommonHandler.TrackingFinishedEventHandler Finished;
+        public event TrackingFinishedEventHandler Finished;
 
         /// <summary>
         /// 构造器
@@ -152,7 +153,7 @@ namespace TeltaLix.Editor
             if (IsUserCancel()) return;
             try
             {
-                status = DownLoadStatus.SavingData;
+                status = DownLoadStatus.BEGINDATATODB;
                 // accTreeData_PC is not used after this. The steps below go through the static
                 // AccTreeData.
                 var accTreeData_PC = AccDataFactory.GetInstance().CreateAccountTreeData(_accInfo.MediaId);//取媒体 PC 账户树数据管理器
@@ -224,7 +225,7 @@ namespace TeltaLix.Editor
         {
             // Once the download is cancelled or finished, no further failure or cancel message is
             // recorded or shown.
-            if (status != AGBaseEntity.Entity.DownLoadStatus.Canceld && status != DownLoadStatus.Downloaded)
+            if (status != DownLoadStatus.CANCELDOWNLOAD && status != DownLoadStatus.COMPLETE)
             {
                 // Result code 1 stores the message for an error picture. Any other picture is
                 // stored as code 2, with no message.
@@ -238,7 +239,7 @@ namespace TeltaLix.Editor
                 }
                 SetStatus(msg, picName);
                 // Partly saved rows are deleted only when the failure happens during saving.
-                if (status == DownLoadStatus.SavingData)
+                if (status == DownLoadStatus.BEGINDATATODB)
                 {
                     DeleteAccountData();
                 }
@@ -288,7 +289,7 @@ namespace TeltaLix.Editor
         {
 
             // Canceld is set from outside through the Status setter, and every step polls it.
-            return status == DownLoadStatus.Canceld;
+            return status == DownLoadStatus.CANCELDOWNLOAD;
         }
         protected bool DownLoadAccFromMedia(ref string[] urls, ref string errMsg, string accName, DateTime downDate, int media)
         {

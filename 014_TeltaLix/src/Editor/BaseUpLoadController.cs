@@ -12,6 +12,8 @@ using SEAPICommons.common;
 using SEAPICommons.common.Entity;
 using AGBaseEntity;
 using AGBaseEntity.Entity;
+using PlanInfo = AGBaseEntity.PlanInfo;
+using UnitInfo = AGBaseEntity.UnitInfo;
 namespace TeltaLix.Editor
 {
     /// <summary>
@@ -59,7 +61,7 @@ namespace TeltaLix.Editor
         protected UpLoadOperateInfo oprInfo = new UpLoadOperateInfo();
 
         // 操作状态
-        protected UpLoadStatus status = UpLoadStatus.Start;
+        protected UpLoadStatus status = UpLoadStatus.INITIALVALUE;
 
         // 是否存在成功操作
         protected bool isSuccessUpLoad = false;
@@ -726,12 +728,27 @@ namespace TeltaLix.Editor
         }
 
         /// <summary>
-        /// Hooks for the engine-specific formats. The base returns null, so callers see null fields
-        /// unless a subclass overrides them.
+        /// Hooks for the formats of the local data. A schedule is stored as (weekday, start hour,
+        /// end hour) triples, e.g. "1**8**20||2**8**20"; an empty one adds with the engine's default
+        /// and clears the schedule on a modify. Lists (negative words, IPs) are '|'-separated and
+        /// regions are codes separated by any non-digit. The reverse hooks return null.
         /// </summary>
         protected virtual Schedule[] GetSchedule(string schedule, int oprType)
         {
-            return null;
+            List<Schedule> list = new List<Schedule>();
+            string[] numbers = System.Text.RegularExpressions.Regex.Split(schedule ?? string.Empty, "[^0-9]+");
+            List<long> values = new List<long>();
+            long value;
+            foreach (string number in numbers)
+            {
+                if (long.TryParse(number, out value)) values.Add(value);
+            }
+            for (int i = 0; i + 2 < values.Count; i += 3)
+            {
+                list.Add(new Schedule { WeekDay = values[i], StartHour = values[i + 1], EndHour = values[i + 2] });
+            }
+            if (list.Count == 0 && oprType == BaseGlobalData.GetInstance().OpType_Add) return null;
+            return list.ToArray();
         }
 
         protected virtual string GetSchedule(Schedule[] schedule)
@@ -741,7 +758,12 @@ namespace TeltaLix.Editor
 
         protected virtual string[] GetArray(string str)
         {
-            return null;
+            List<string> items = new List<string>();
+            foreach (string item in (str ?? string.Empty).Split('|'))
+            {
+                if (item.Trim().Length > 0) items.Add(item.Trim());
+            }
+            return items.ToArray();
         }
 
         protected virtual string TransArrayToStr(string[] array)
@@ -751,7 +773,12 @@ namespace TeltaLix.Editor
 
         protected virtual string[] GetRegion(string region)
         {
-            return null;
+            List<string> codes = new List<string>();
+            foreach (string code in System.Text.RegularExpressions.Regex.Split(region ?? string.Empty, "[^0-9]+"))
+            {
+                if (code.Length > 0) codes.Add(code);
+            }
+            return codes.ToArray();
         }
 
         protected virtual string GetRegion(string[] region)
@@ -804,7 +831,7 @@ namespace TeltaLix.Editor
 
         protected virtual void WriteUnitDataToFile(SEUnit unit, string resultMsg, OperateResult result)
         {
-            return;
+            WriteResultLine("推广组", unit.PlanName + "/" + unit.UnitName, resultMsg, result);
         }
 
         /// <summary>
@@ -1506,71 +1533,360 @@ namespace TeltaLix.Editor
                 // A stop returns early from the try block, so the result is recorded here.
                 // AddResultInfo resets isSuccessUpLoad, which keeps this from writing a second
                 // record after a normal finish.
-                if (this.status == UpLoadStatus.Stop)
+                if (this.status == UpLoadStatus.CANCEL)
                 {
                     AddResultInfo();
                 }
+                CloseTextWriter();
+            }
+        }
+
+        /// <summary>
+        /// How many rows one engine call carries.
+        /// </summary>
+        protected int PageSize = 100;
+
+        // Why no engine client could be had for the account (AGAPICache's message).
+        private string clServiceMsg = null;
+
+        /// <summary>
+        /// Sends the rows to the engine page by page. A row the engine names no failure for, in a
+        /// call that succeeded in whole or in part, is done; the other rows keep their local
+        /// pending rows and get the engine's message. Returns how many rows were done.
+        /// </summary>
+        private int Send<T>(List<T> rows, Func<T[], OperResult> call, Action<T, OperResult> done, Action<T, string> failed) where T : class
+        {
+            int doneCount = 0;
+            if (rows == null) return 0;
+            for (int start = 0; start < rows.Count; start += PageSize)
+            {
+                if (IsUserCancel()) break;
+                T[] page = rows.GetRange(start, Math.Min(PageSize, rows.Count - start)).ToArray();
+                OperResult result = null;
+                try
+                {
+                    if (clService != null) result = call(page);
+                }
+                catch (Exception ex)
+                {
+                    CLLog.Error(ex.Message, ex);
+                }
+                foreach (T row in page)
+                {
+                    OperFailure failure = result == null ? null : result.FailureCollection.Find(f => f.FailureObj == row);
+                    if (result == null)
+                    {
+                        failed(row, string.IsNullOrEmpty(clServiceMsg) ? "无法连接服务器" : clServiceMsg);
+                    }
+                    else if (failure != null)
+                    {
+                        failed(row, failure.FailureMessage);
+                    }
+                    else if (result.Code == AGSTATUS.SUCCESS || result.Code == AGSTATUS.FAILURE_PART)
+                    {
+                        done(row, result);
+                        doneCount++;
+                    }
+                    else
+                    {
+                        failed(row, result.Message);
+                    }
+                }
+            }
+            if (doneCount > 0) isSuccessUpLoad = true;
+            return doneCount;
+        }
+
+        /// <summary>
+        /// The first object the engine answered with that matches.
+        /// </summary>
+        private static T FindAnswered<T>(OperResult result, Predicate<T> match) where T : class
+        {
+            T[] answered = result.Obj as T[];
+            return answered == null ? null : Array.Find(answered, item => item != null && match(item));
+        }
+
+        /// <summary>
+        /// Reports one finished step to the progress bar and the result grid (rowLine is the
+        /// level, 1 plan to 4 creative; image 0 when every row was done, 1 otherwise).
+        /// </summary>
+        private void StepDone(int level, string operation, int doneCount, int failCount)
+        {
+            SetProgress(8);
+            if (doneCount + failCount > 0)
+            {
+                SetDataTable(level, failCount == 0 ? 0 : 1, operation + "Image", doneCount, operation);
             }
         }
 
         protected virtual void AddPlan()
         {
-            return;
+            List<EditorPlan> ignoreList, validList;
+            CheckPlanData(GetAddPlanData(), out ignoreList, out validList);
+            foreach (EditorPlan plan in ignoreList) WritePlanDataToFile(plan, plan.OpMsg, OperateResult.FAIL);
+            // The engine gives the new plans their ids; the local ones are kept as PrePlanId.
+            foreach (EditorPlan plan in validList)
+            {
+                plan.PrePlanId = plan.PlanId;
+                plan.PlanId = 0;
+            }
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.AddPlan(page), (plan, result) =>
+            {
+                SEPlan added = FindAnswered<SEPlan>(result, p => p.PlanName == plan.PlanName && p.PlanId > 0);
+                plan.PlanId = added != null ? added.PlanId : clService.GetPlanIdByName(plan.PlanName);
+                // Units, keywords and creatives added later in this run take the new id from here.
+                if (plan.PlanId > 0 && allAddPlanDataDic.ContainsKey(plan.PrePlanId))
+                {
+                    allAddPlanDataDic[plan.PrePlanId].Value = plan.PlanId;
+                }
+                agData.DeletePlanA(accInfo.Accid, new List<PlanInfo> { new PlanInfo { Src1 = plan.PrePlanId } });
+                WritePlanDataToFile(plan, null, OperateResult.SUCCESS);
+            }, (plan, msg) =>
+            {
+                failCount++;
+                WritePlanDataToFile(plan, msg, OperateResult.FAIL);
+            });
+            oprInfo.PlanC_Add += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Plan, "Add", doneCount, failCount);
         }
 
         protected virtual void DelPlan()
         {
-            return;
+            List<EditorPlan> planList = GetDelPlanData();
+            if (planList != null)
+            {
+                foreach (EditorPlan plan in planList) plan.PlanName = GetPlanName(plan.PlanId);
+            }
+            int failCount = 0;
+            int doneCount = Send(planList, page => clService.DeletePlan(page), (plan, result) =>
+            {
+                allDeletePlanIdList.Add(plan.PlanId);
+                agData.DeletePlanD(accInfo.Accid, new List<PlanInfo> { new PlanInfo { Src1 = plan.PlanId } });
+                WritePlanDataToFile(plan, null, OperateResult.SUCCESS);
+            }, (plan, msg) =>
+            {
+                failCount++;
+                WritePlanDataToFile(plan, msg, OperateResult.FAIL);
+            });
+            oprInfo.PlanC_Del += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Plan, "Del", doneCount, failCount);
         }
 
         protected virtual void UpdatePlan()
         {
-            return;
+            List<EditorPlan> ignoreList, validList;
+            CheckPlanData(GetUpdatePlanData(), out ignoreList, out validList);
+            foreach (EditorPlan plan in ignoreList) WritePlanDataToFile(plan, plan.OpMsg, OperateResult.FAIL);
+            foreach (EditorPlan plan in validList) SetPlan(plan, validList);
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.UpdatePlan(page), (plan, result) =>
+            {
+                agData.DeletePlanM(accInfo.Accid, new List<PlanInfo> { new PlanInfo { Src1 = plan.PlanId } });
+                WritePlanDataToFile(plan, null, OperateResult.SUCCESS);
+            }, (plan, msg) =>
+            {
+                failCount++;
+                WritePlanDataToFile(plan, msg, OperateResult.FAIL);
+            });
+            oprInfo.PlanC_Modify += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Plan, "Modify", doneCount, failCount);
         }
 
         protected virtual void AddUnit()
         {
-            return;
+            List<EditorUnit> ignoreList, validList;
+            CheckUnitData(GetAddUnitData(), out ignoreList, out validList);
+            foreach (EditorUnit unit in ignoreList) WriteUnitDataToFile(unit, unit.OpMsg, OperateResult.FAIL);
+            foreach (EditorUnit unit in validList)
+            {
+                unit.PreUnitId = unit.UnitId;
+                unit.UnitId = 0;
+            }
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.AddUnit(page), (unit, result) =>
+            {
+                SEUnit added = FindAnswered<SEUnit>(result, u => u.UnitName == unit.UnitName && u.UnitId > 0);
+                unit.UnitId = added != null ? added.UnitId : clService.GetUnitIdByName(unit.PlanName, unit.UnitName);
+                if (unit.UnitId > 0 && allAddUnitDataDic.ContainsKey(unit.PrePlanId) && allAddUnitDataDic[unit.PrePlanId].ContainsKey(unit.PreUnitId))
+                {
+                    allAddUnitDataDic[unit.PrePlanId][unit.PreUnitId].Value = unit.UnitId;
+                }
+                agData.DeleteUnitA(accInfo.Accid, new List<UnitInfo> { new UnitInfo { Src1 = unit.PrePlanId, Src2 = unit.PreUnitId } });
+                WriteUnitDataToFile(unit, null, OperateResult.SUCCESS);
+            }, (unit, msg) =>
+            {
+                failCount++;
+                WriteUnitDataToFile(unit, msg, OperateResult.FAIL);
+            });
+            oprInfo.GroupC_Add += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Group, "Add", doneCount, failCount);
         }
 
         protected virtual void DelUnit()
         {
-            return;
+            List<EditorUnit> unitList = GetDelUnitData();
+            if (unitList != null)
+            {
+                foreach (EditorUnit unit in unitList)
+                {
+                    unit.PlanName = GetPlanName(unit.PlanId);
+                    unit.UnitName = GetUnitName(unit.PlanId, unit.UnitId);
+                }
+            }
+            int failCount = 0;
+            int doneCount = Send(unitList, page => clService.DeleteUnit(page), (unit, result) =>
+            {
+                if (!allDeleteUnitIdDic.ContainsKey(unit.PlanId)) allDeleteUnitIdDic.Add(unit.PlanId, new List<long>());
+                allDeleteUnitIdDic[unit.PlanId].Add(unit.UnitId);
+                agData.DeleteUnitD(accInfo.Accid, new List<UnitInfo> { new UnitInfo { Src1 = unit.PlanId, Src2 = unit.UnitId } });
+                WriteUnitDataToFile(unit, null, OperateResult.SUCCESS);
+            }, (unit, msg) =>
+            {
+                failCount++;
+                WriteUnitDataToFile(unit, msg, OperateResult.FAIL);
+            });
+            oprInfo.GroupC_Del += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Group, "Del", doneCount, failCount);
         }
 
         protected virtual void UpdateUnit()
         {
-            return;
+            List<EditorUnit> ignoreList, validList;
+            CheckUnitData(GetUpdateUnitData(), out ignoreList, out validList);
+            foreach (EditorUnit unit in ignoreList) WriteUnitDataToFile(unit, unit.OpMsg, OperateResult.FAIL);
+            foreach (EditorUnit unit in validList) SetUnit(unit, validList);
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.UpdateUnit(page), (unit, result) =>
+            {
+                agData.DeleteUnitM(accInfo.Accid, new List<UnitInfo> { new UnitInfo { Src1 = unit.PlanId, Src2 = unit.UnitId } });
+                WriteUnitDataToFile(unit, null, OperateResult.SUCCESS);
+            }, (unit, msg) =>
+            {
+                failCount++;
+                WriteUnitDataToFile(unit, msg, OperateResult.FAIL);
+            });
+            oprInfo.GroupC_Modify += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Group, "Modify", doneCount, failCount);
         }
 
         protected virtual void AddKeyword()
         {
-            return;
+            List<EditorKeyword> ignoreList, validList;
+            CheckKeywordData(GetAddKeywordData(), out ignoreList, out validList);
+            foreach (EditorKeyword keyword in ignoreList) WriteKeywordDataToFile(keyword, keyword.OpMsg, OperateResult.FAIL);
+            foreach (EditorKeyword keyword in validList) keyword.KeywordId = 0;
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.AddKeyword(page), (keyword, result) =>
+            {
+                agData.DeleteKeywordA(accInfo.Accid, new List<KeywordInfo> { new KeywordInfo { Src1 = keyword.PrePlanId, Src2 = keyword.PreUnitId, Src3 = keyword.PreKeywordId } });
+                WriteKeywordDataToFile(keyword, null, OperateResult.SUCCESS);
+            }, (keyword, msg) =>
+            {
+                failCount++;
+                WriteKeywordDataToFile(keyword, msg, OperateResult.FAIL);
+            });
+            oprInfo.KWC_Add += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Keyword, "Add", doneCount, failCount);
         }
 
         protected virtual void DelKeyword()
         {
-            return;
+            List<EditorKeyword> keywordList = GetDelKeywordData();
+            SetSEKeyword(keywordList);
+            int failCount = 0;
+            int doneCount = Send(keywordList, page => clService.DeleteKeyword(page), (keyword, result) =>
+            {
+                agData.DeleteKeywordD(accInfo.Accid, new List<KeywordInfo> { new KeywordInfo { Src1 = keyword.PlanId, Src2 = keyword.UnitId, Src3 = keyword.KeywordId } });
+                WriteKeywordDataToFile(keyword, null, OperateResult.SUCCESS);
+            }, (keyword, msg) =>
+            {
+                failCount++;
+                WriteKeywordDataToFile(keyword, msg, OperateResult.FAIL);
+            });
+            oprInfo.KWC_Del += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Keyword, "Del", doneCount, failCount);
         }
 
         protected virtual void UpdateKeyword()
         {
-            return;
+            List<EditorKeyword> ignoreList, validList;
+            CheckKeywordData(GetUpdateKeywordData(), out ignoreList, out validList);
+            foreach (EditorKeyword keyword in ignoreList) WriteKeywordDataToFile(keyword, keyword.OpMsg, OperateResult.FAIL);
+            foreach (EditorKeyword keyword in validList) SetKeyword(keyword, validList);
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.UpdateKeyword(page), (keyword, result) =>
+            {
+                agData.DeleteKeywordM(accInfo.Accid, new List<KeywordInfo> { new KeywordInfo { Src1 = keyword.PlanId, Src2 = keyword.UnitId, Src3 = keyword.KeywordId } });
+                WriteKeywordDataToFile(keyword, null, OperateResult.SUCCESS);
+            }, (keyword, msg) =>
+            {
+                failCount++;
+                WriteKeywordDataToFile(keyword, msg, OperateResult.FAIL);
+            });
+            oprInfo.KWC_Modify += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Keyword, "Modify", doneCount, failCount);
         }
 
         protected virtual void AddCreative()
         {
-            return;
+            List<EditorCreative> ignoreList, validList;
+            CheckCreativeData(GetAddCreativeData(), out ignoreList, out validList);
+            foreach (EditorCreative creative in ignoreList) WriteCreativeDataToFile(creative, creative.OpMsg, OperateResult.FAIL);
+            foreach (EditorCreative creative in validList) creative.CreativeId = 0;
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.AddCreative(page), (creative, result) =>
+            {
+                agData.DeleteIdeaA(accInfo.Accid, new List<IdeaInfo> { new IdeaInfo { Src1 = creative.PrePlanId, Src2 = creative.PreUnitId, Src3 = creative.PreCreativeId } });
+                WriteCreativeDataToFile(creative, null, OperateResult.SUCCESS);
+            }, (creative, msg) =>
+            {
+                failCount++;
+                WriteCreativeDataToFile(creative, msg, OperateResult.FAIL);
+            });
+            oprInfo.IdeaC_Add += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Idea, "Add", doneCount, failCount);
         }
 
         protected virtual void DelCreative()
         {
-            return;
+            List<EditorCreative> creativeList = GetDelCreativeData();
+            int failCount = 0;
+            int doneCount = Send(creativeList, page => clService.DeleteCreative(page), (creative, result) =>
+            {
+                agData.DeleteIdeaD(accInfo.Accid, new List<IdeaInfo> { new IdeaInfo { Src1 = creative.PlanId, Src2 = creative.AdgroupId, Src3 = creative.CreativeId } });
+                WriteCreativeDataToFile(creative, null, OperateResult.SUCCESS);
+            }, (creative, msg) =>
+            {
+                failCount++;
+                WriteCreativeDataToFile(creative, msg, OperateResult.FAIL);
+            });
+            oprInfo.IdeaC_Del += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Idea, "Del", doneCount, failCount);
         }
 
         protected virtual void UpdateCreative()
         {
-            return;
+            List<EditorCreative> ignoreList, validList;
+            CheckCreativeData(GetUpdateCreativeData(), out ignoreList, out validList);
+            foreach (EditorCreative creative in ignoreList) WriteCreativeDataToFile(creative, creative.OpMsg, OperateResult.FAIL);
+            foreach (EditorCreative creative in validList)
+            {
+                SetCreative(creative, validList);
+                SetCreative(creative);
+            }
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.UpdateCreative(page), (creative, result) =>
+            {
+                agData.DeleteIdeaM(accInfo.Accid, new List<IdeaInfo> { new IdeaInfo { Src1 = creative.PlanId, Src2 = creative.AdgroupId, Src3 = creative.CreativeId } });
+                WriteCreativeDataToFile(creative, null, OperateResult.SUCCESS);
+            }, (creative, msg) =>
+            {
+                failCount++;
+                WriteCreativeDataToFile(creative, msg, OperateResult.FAIL);
+            });
+            oprInfo.IdeaC_Modify += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Idea, "Modify", doneCount, failCount);
         }
 
         protected virtual void AddSublink()
@@ -1659,7 +1975,7 @@ namespace TeltaLix.Editor
             // The record status is 5 for a user stop, 3 for success and 4 for failure. The stop
             // check comes first, so a stopped run is recorded as stopped even if some operations
             // succeeded.
-            if (status == UpLoadStatus.Stop)
+            if (status == UpLoadStatus.CANCEL)
             {
                 accountInfo.Status = 5;
                 accountInfo.Msg = "用户终止";
@@ -1695,7 +2011,7 @@ namespace TeltaLix.Editor
         protected bool IsUserCancel()
         {
             // This is true only after Status was set to Stop.
-            return status == UpLoadStatus.Stop;
+            return status == UpLoadStatus.CANCEL;
         }
 
         /// <summary>
@@ -1713,9 +2029,15 @@ namespace TeltaLix.Editor
             }
         }
 
+        /// <summary>
+        /// The engine client of the account, from AGAPICache (which the run has just cleared).
+        /// </summary>
         protected virtual void InitCLService()
         {
-            return;
+            string msg = string.Empty;
+            agAPI = NorraTor.RENTETIX.AGAPICache.GetAPIPro(accInfo.MediaId, accInfo.Accname, ref msg);
+            clService = agAPI == null ? null : agAPI.clService;
+            clServiceMsg = msg;
         }
         #region 1.初始化相关数据操作 initial*/
         /// <summary>
@@ -1814,7 +2136,22 @@ namespace TeltaLix.Editor
 
         protected virtual void WritePlanDataToFile(SEPlan plan, string resultMsg, OperateResult result)
         {
-            return;
+            WriteResultLine("计划", plan.PlanName, resultMsg, result);
+        }
+
+        /// <summary>
+        /// One tab-separated line per row in the run's result file (Hist\cid\accid\time.result):
+        /// time, level, name, 成功/失败 and the message.
+        /// </summary>
+        private void WriteResultLine(string level, string name, string resultMsg, OperateResult result)
+        {
+            if (tw == null)
+            {
+                tw = new StreamWriter(Path.Combine(filePath, nowTime.ToString("yyyyMMddHHmmss") + fileSuffix), true, System.Text.Encoding.UTF8);
+            }
+            tw.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}\t{4}", nowTime.ToString("yyyy-MM-dd HH:mm"), level, name,
+                result == OperateResult.SUCCESS ? "成功" : "失败", resultMsg));
+            tw.Flush();
         }
 
 
@@ -1824,7 +2161,7 @@ namespace TeltaLix.Editor
 
         protected virtual void WriteKeywordDataToFile(SEKeyword keyword, string resultMsg, OperateResult result)
         {
-            return;
+            WriteResultLine("关键词", keyword.PlanName + "/" + keyword.UnitName + "/" + keyword.Keyword, resultMsg, result);
         }
 
         /// <summary>
@@ -2471,7 +2808,37 @@ namespace TeltaLix.Editor
         /// <returns></returns>
         protected virtual List<EditorCreative> GetUpdateCreativeData()
         {
-            return null;
+            long pID = 0, uID = 0, cID = 0;
+            int cLine = 1;
+            List<EditorCreative> creativeList = null;
+            Dictionary<string, EditorCreative> creativeDic = null;
+
+            // Each row is one changed column, so one creative can appear in several rows.
+            DataTable creativeDT = agData.GetIdeaU(accInfo.Accid, null);
+            if (creativeDT != null && creativeDT.Rows.Count > 0)
+            {
+                creativeList = new List<EditorCreative>();
+                creativeDic = new Dictionary<string, EditorCreative>();
+                foreach (DataRow dRow in creativeDT.Rows)
+                {
+                    long.TryParse(dRow["src1"].ToString(), out pID);
+                    long.TryParse(dRow["src2"].ToString(), out uID);
+                    long.TryParse(dRow["src3"].ToString(), out cID);
+                    string key = pID + "_" + uID + "_" + cID;
+                    if (!creativeDic.ContainsKey(key))
+                    {
+                        EditorCreative creative = new EditorCreative();
+                        creative.PlanId = pID;
+                        creative.AdgroupId = uID;
+                        creative.CreativeId = cID;
+                        creative.Creativeline = cLine++;
+                        creativeDic.Add(key, creative);
+                        creativeList.Add(creative);
+                    }
+                    TransCreative(creativeDic[key], dRow["opColName"].ToString(), dRow["opValue"].ToString());
+                }
+            }
+            return creativeList;
         }
 
         /// <summary>
@@ -2602,7 +2969,7 @@ namespace TeltaLix.Editor
 
         protected virtual void WriteCreativeDataToFile(SECreative creative, string resultMsg, OperateResult result)
         {
-            return;
+            WriteResultLine("创意", creative.PlanName + "/" + creative.AdgroupName + "/" + creative.Title, resultMsg, result);
         }
 
         /// <summary>

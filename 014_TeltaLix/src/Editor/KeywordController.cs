@@ -7,7 +7,6 @@ using AGBaseDao.agdata;
 using NorraTor.Common;
 using NorraTor.RENTETIX;
 using NorraTor.DataController;
-using NorraTor.Function.Editor;
 
 namespace TeltaLix.Editor
 {

@@ -9,8 +9,9 @@ using NorraTor.Function;
 using System.Data.SqlClient;
 using NorraTor.Common;
 using AGBaseDao.Utils;
-using NorraTor.Entity.API.SogouSEM.V3;
 using AGBaseEntity.Entity;
+using PlanInfo = AGBaseEntity.PlanInfo;
+using UnitInfo = AGBaseEntity.UnitInfo;
 namespace TeltaLix.Editor
 {
     /// <summary>

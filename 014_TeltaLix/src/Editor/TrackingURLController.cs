@@ -27,7 +27,7 @@ namespace TeltaLix.Editor
         public event TrackingFinishedEventHandler TrackingFinished;
         public event RefreshInterFaceEventHandler TrackingRefreshInterFace;
         //追踪状态
-        private TrackingStatus status = TrackingStatus.UnTracking;
+        private TrackingStatus status = TrackingStatus.NotBegin;
         // 百度凭次服务
         private CLService clService = null;
 
@@ -125,7 +125,7 @@ namespace TeltaLix.Editor
                 CLLog.Error("UpdateKw()", ex);
                 // A cancelled run reports nothing. Otherwise the user gets a generic error and the
                 // finished event.
-                if (status != TrackingStatus.CancelTracking)
+                if (status != TrackingStatus.Cancle)
                 {
                     SetCancleDownLoadMsg("更新出错，未知原因", "DownLoadError.png");
                 }
@@ -139,7 +139,7 @@ namespace TeltaLix.Editor
         /// </summary>
         private void SetCancleDownLoadMsg(string msg, string picName)
         {
-            if (status != TrackingStatus.CancelTracking && status != TrackingStatus.PauseTracking)
+            if (status != TrackingStatus.Cancle && status != TrackingStatus.Pause)
             {
                 SetInfo(msg, picName);
                 //更新操作完成
@@ -265,7 +265,7 @@ namespace TeltaLix.Editor
             catch (Exception ex)
             {
                 CLLog.Error("UpdateKeyword()  keyWordList : " + keyWordList.Count, ex);
-                if (status != TrackingStatus.CancelTracking)
+                if (status != TrackingStatus.Cancle)
                 {
                     string exMsg = null;
                     // The socket-aborted message is replaced with a connection-reset message for
@@ -782,7 +782,7 @@ namespace TeltaLix.Editor
             catch (Exception ex)
             {
                 CLLog.Error("GetAllKeyword()", ex);
-                if (status != TrackingStatus.CancelTracking)
+                if (status != TrackingStatus.Cancle)
                 {
                     SetCancleDownLoadMsg("预处理数据时出错", "DownLoadError.png");
                 }
@@ -942,7 +942,7 @@ namespace TeltaLix.Editor
         /// <returns></returns>
         private bool IsUserCancel()
         {
-            return status == TrackingStatus.CancelTracking;
+            return status == TrackingStatus.Cancle;
         }
 
         /// <summary>

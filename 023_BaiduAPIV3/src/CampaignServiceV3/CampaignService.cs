@@ -1,4 +1,4 @@
-// SOAP proxy of the Baidu v3 CampaignService: reads, adds and changes plans (campaigns).
+// SOAP proxy of the Baidu v3 CampaignService: reads, adds, changes and deletes plans (campaigns).
 #pragma warning disable 1591
 
 namespace BaiduAPIV3.CampaignServiceV3 {
@@ -61,6 +61,15 @@ namespace BaiduAPIV3.CampaignServiceV3 {
         public void updateCampaign([XmlElement("campaignTypes", Form=XmlSchemaForm.Unqualified)] ref CampaignType[] campaignTypes) {
             object[] results = this.Invoke("updateCampaign", new object[] { campaignTypes });
             campaignTypes = ((CampaignType[])(results[0]));
+        }
+
+        [SoapHeader("ResHeaderValue", Direction=SoapHeaderDirection.Out)]
+        [SoapHeader("AuthHeaderValue")]
+        [SoapDocumentMethod("https://api.baidu.com/sem/sms/v3/CampaignService/deleteCampaign", RequestElementName="deleteCampaignRequest", RequestNamespace="https://api.baidu.com/sem/sms/v3", ResponseNamespace="https://api.baidu.com/sem/sms/v3", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        [return: XmlElement("result", Form=XmlSchemaForm.Unqualified)]
+        public int deleteCampaign([XmlElement("campaignIds", Form=XmlSchemaForm.Unqualified)] long[] campaignIds) {
+            object[] results = this.Invoke("deleteCampaign", new object[] { campaignIds });
+            return ((int)(results[0]));
         }
     }
 

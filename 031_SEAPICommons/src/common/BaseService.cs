@@ -214,6 +214,8 @@ namespace SEAPICommons.common
 
         public virtual OperResult UpdatePlan(SEPlan[] plans) { return Unsupported("UpdatePlan"); }
 
+        public virtual OperResult DeletePlan(SEPlan[] plans) { return Unsupported("DeletePlan"); }
+
         public virtual SEUnit[] GetUnitByPlanId(long planId) { return null; }
 
         public virtual OperResult AddUnit(SEUnit[] units) { return Unsupported("AddUnit"); }
@@ -229,6 +231,8 @@ namespace SEAPICommons.common
         public virtual OperResult AddKeyword(SEKeyword[] keywords) { return Unsupported("AddKeyword"); }
 
         public virtual OperResult UpdateKeyword(SEKeyword[] keywords) { return Unsupported("UpdateKeyword"); }
+
+        public virtual OperResult DeleteKeyword(SEKeyword[] keywords) { return Unsupported("DeleteKeyword"); }
 
         public virtual SECreative[] GetCreativeByUnitId(long unitId) { return null; }
 

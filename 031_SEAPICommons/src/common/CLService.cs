@@ -284,6 +284,15 @@ namespace SEAPICommons.common
             return Change(() => service.UpdatePlan(plans));
         }
 
+        public OperResult DeletePlan(SEPlan[] plans)
+        {
+            foreach (SEPlan p in plans)
+            {
+                if (p.PlanId <= 0) p.PlanId = GetPlanIdByName(p.PlanName);
+            }
+            return Change(() => service.DeletePlan(plans));
+        }
+
         public OperResult AddUnit(SEUnit[] units)
         {
             foreach (SEUnit u in units)
@@ -343,6 +352,11 @@ namespace SEAPICommons.common
             OperResult result = service.UpdateKeyword(keywords);
             this.keywords.Clear();
             return result;
+        }
+
+        public OperResult DeleteKeyword(SEKeyword[] keywords)
+        {
+            return Change(() => service.DeleteKeyword(keywords));
         }
 
         public OperResult AddCreative(SECreative[] creatives)

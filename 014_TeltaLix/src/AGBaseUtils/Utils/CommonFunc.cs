@@ -108,7 +108,7 @@ namespace AGBaseUtils.Utils {
         {
           foreach (string fullFellName in downLoadFiles)
           {
-            if (!Function.IsCurAccNameReportFile(fullFellName, filePath, itemAccname)) continue;
+            if (!NorraTor.Common.Function.IsCurAccNameReportFile(fullFellName, filePath, itemAccname)) continue;
             upTime = NorraTor.DataController.AccTreeData.GetDownDateTime(fullFellName);
             if (upTime > dic1[itemAccname]) dic1[itemAccname] = upTime;
           }
@@ -146,7 +146,7 @@ namespace AGBaseUtils.Utils {
 					}          
 					foreach (string fullFileName in files)
           {
-            if (Function.IsCurAccNameReportFile(fullFileName, filePath, accNameList[i].Accname))
+            if (NorraTor.Common.Function.IsCurAccNameReportFile(fullFileName, filePath, accNameList[i].Accname))
             {
               if (!fileNames.Contains(fullFileName))
               {
@@ -423,7 +423,7 @@ namespace AGBaseUtils.Utils {
         if (Directory.Exists(dataPath))
           Directory.Delete(dataPath, true);
 
-        TeltaLix.Bid.BaiduCrawlUtil.GetInstance().DeleteHtmls(2);
+        TeltaLix.Bid.CrawlUtil.GetInstance().DeleteHtmls(2);
 
         AGBaseDao.agbiddingrankdata.BaseAgbiddingrankdata baseAgbiddingrankdata = new AGBaseDao.agbiddingrankdata.BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
         //获取删除最近startTime的历史文件与编辑历史文件
@@ -1053,7 +1053,7 @@ namespace AGBaseUtils.Utils {
           case "PosSpec":
             PosSpecStrategy p1 = new PosSpecStrategy()
             {
-              Option = PosSpecStrategy.SpecOption.First_PPC,
+              Option = PosSpecStrategy.SpecOption.PosSpec,
               Position = position,
               MaxBid = price
             };
@@ -1065,7 +1065,7 @@ namespace AGBaseUtils.Utils {
           case "LeftFwd":
             PosSpecStrategy p2 = new PosSpecStrategy()
             {
-              Option = PosSpecStrategy.SpecOption.First_Forward,
+              Option = PosSpecStrategy.SpecOption.LeftFwd,
               MaxBid = price
             };
             strategy = p2;
@@ -1074,7 +1074,7 @@ namespace AGBaseUtils.Utils {
           case "In1stPage":
             PosSpecStrategy p3 = new PosSpecStrategy()
             {
-              Option = PosSpecStrategy.SpecOption.First_Pages,
+              Option = PosSpecStrategy.SpecOption.In1stPage,
               MaxBid = price
             };
             strategy = p3;
@@ -1083,7 +1083,7 @@ namespace AGBaseUtils.Utils {
           case "SearchValid":
             PosSpecStrategy p4 = new PosSpecStrategy()
             {
-              Option = PosSpecStrategy.SpecOption.Adjust,
+              Option = PosSpecStrategy.SpecOption.SearchValid,
               MaxBid = price
             };
             strategy = p4;
@@ -1092,7 +1092,7 @@ namespace AGBaseUtils.Utils {
           case "Surpass":
             LocRivalStrategy l1 = new LocRivalStrategy()
             {
-              Option = LocRivalStrategy.LocOption.Lift,
+              Option = LocRivalStrategy.LocOption.Surpass,
               RivalDomain = par,//here is difference
               MaxBid = price
             };
@@ -1104,7 +1104,7 @@ namespace AGBaseUtils.Utils {
           case "Follow":
             LocRivalStrategy l2 = new LocRivalStrategy()
             {
-              Option = LocRivalStrategy.LocOption.Lift_ppc,
+              Option = LocRivalStrategy.LocOption.Follow,
               RivalDomain = par,//here is difference
               MaxBid = price
             };
@@ -1114,7 +1114,7 @@ namespace AGBaseUtils.Utils {
           case "SpecPrice":
             OptimizePriceStrategy p6 = new OptimizePriceStrategy()
             {
-              Option = OptimizePriceStrategy.OptPriceOption.Spec,
+              Option = OptimizePriceStrategy.OptPriceOption.SpecPrice,
               Price = Math.Round(price, 2)
             };
             strategy = p6;
@@ -1123,7 +1123,7 @@ namespace AGBaseUtils.Utils {
           case "MultiplyPercent":
             OptimizePriceStrategy p7 = new OptimizePriceStrategy()
             {
-              Option = OptimizePriceStrategy.OptPriceOption.Percent,
+              Option = OptimizePriceStrategy.OptPriceOption.MultiplyPercent,
               Percent = Math.Round(price/100, 2)
             };
             strategy = p7;
@@ -1134,7 +1134,7 @@ namespace AGBaseUtils.Utils {
           case "KeepPosition":
             OptimizePriceStrategy p8 = new OptimizePriceStrategy()
             {
-              Option = OptimizePriceStrategy.OptPriceOption.Original
+              Option = OptimizePriceStrategy.OptPriceOption.KeepPosition
             };
             strategy = p8;
             result = true;

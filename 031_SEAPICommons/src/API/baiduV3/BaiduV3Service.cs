@@ -254,6 +254,13 @@ namespace SEAPICommons.API.baiduV3
             return result;
         }
 
+        public override OperResult DeletePlan(SEPlan[] plans)
+        {
+            long[] ids = Array.ConvertAll(plans, p => p.PlanId);
+            CampaignService proxy = Proxy<CampaignService>();
+            return Run("DeleteCampaign", proxy, () => proxy.deleteCampaign(ids), plans);
+        }
+
         private static SEPlan ToPlan(CampaignType c)
         {
             SEPlanBaiduV2 plan = new SEPlanBaiduV2();
@@ -442,6 +449,13 @@ namespace SEAPICommons.API.baiduV3
             OperResult result = Run("UpdateKeyword", proxy, () => proxy.updateKeyword(ref types, 0, false), keywords);
             result.Obj = ToArray<KeywordType, SEKeyword>(types, ToKeyword);
             return result;
+        }
+
+        public override OperResult DeleteKeyword(SEKeyword[] keywords)
+        {
+            long[] ids = Array.ConvertAll(keywords, k => k.KeywordId);
+            KeywordService proxy = Proxy<KeywordService>();
+            return Run("DeleteKeyword", proxy, () => proxy.deleteKeyword(ids), keywords);
         }
 
         private SEKeyword ToKeyword(KeywordType k)

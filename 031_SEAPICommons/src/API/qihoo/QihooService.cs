@@ -108,6 +108,8 @@ namespace SEAPICommons.API.qihoo
 
         public override OperResult UpdatePlan(SEPlan[] plans) { return Change("campaign", "update", plans); }
 
+        public override OperResult DeletePlan(SEPlan[] plans) { return Change("campaign", "delete", plans); }
+
         public override SEUnit[] GetUnitByPlanId(long planId)
         {
             return Read<SEUnit>("group", "getByCampaignId", Field("campaignId", planId.ToString()));
@@ -132,6 +134,8 @@ namespace SEAPICommons.API.qihoo
         public override OperResult AddKeyword(SEKeyword[] keywords) { return Change("keyword", "add", keywords); }
 
         public override OperResult UpdateKeyword(SEKeyword[] keywords) { return Change("keyword", "update", keywords); }
+
+        public override OperResult DeleteKeyword(SEKeyword[] keywords) { return Change("keyword", "delete", keywords); }
 
         public override SECreative[] GetCreativeByUnitId(long unitId)
         {
