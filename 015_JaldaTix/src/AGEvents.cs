@@ -74,7 +74,7 @@ namespace JaldaTix
     /// <summary>
     /// 描述：用于向编辑界面传递信息，让编辑界面灵活改变 例如当关键词点选时 传入数据包含后期优化 排名状况等 以在编辑界面进行展示
     /// </summary>
-    public class AGEvents
+    namespace AGEvents
     {
         /// <summary>
         /// 左边树形节点被鼠标点击触发委托
@@ -152,10 +152,6 @@ namespace JaldaTix
         /// <param name="dataList"></param>
         public delegate void OnInfoChangedEventHandler(List<InfoChangedEventArgs> dataList);
 
-        /// <summary>
-        /// 左边树形节点被鼠标点击触发
-        /// </summary>
-        public event AccTreeNodeClickEventHandler AccTewwNodeClicked;
     }
     /// <summary>
     /// 描述：进行关键词搜索推荐 后用户进行选词后触发事件

@@ -17,7 +17,14 @@ namespace AGBaseEntity.Entity
         COMPLETE = 3,
         COSTREPORTDOWNLOADING = 4,
         NOTBEGINING = 5,
-        BEGINDATATODB=6
+        BEGINDATATODB=6,
+        // The names 015's download dialog and its account and cost-report rows use for the same states.
+        WAITING = NOTBEGINING, InQueue = NOTBEGINING, Ready = NOTBEGINING,
+        INIT = DOWNLOADING,
+        Running = COSTREPORTDOWNLOADING, DownLoading = COSTREPORTDOWNLOADING,
+        INITCOMPLETE = DOWNLOADFINISH, DownLoaded = DOWNLOADFINISH,
+        EXPORTDBCOMPLETE = COMPLETE, Finished = COMPLETE, Completed = COMPLETE,
+        CANCEL = CANCELDOWNLOAD, Cancel = CANCELDOWNLOAD, Error = CANCELDOWNLOAD
     }
     public enum UpLoadStatus
     {

@@ -13,8 +13,10 @@ using JaldaTix.Controls;
 using NorraTor.Function;
 using NorraTor.RENTETIX;
 using AGBaseEntity.Entity;
-using AGEvents;
+using DownLoadStatus = AGBaseEntity.Entity.DownLoadStatus;
+using JaldaTix.AGEvents;
 using JaldaTix.Tools;
+using JaldaTix.Forms.BizForms.Common;
 using AGBaseUtils.Utils;
 using AGBaseDao.Utils;
 using BralaRio;
@@ -473,7 +475,7 @@ namespace JaldaTix.BizForms
             try
             {
                 string strConfirm = "您确定要取消所有正在进行的下载任务吗？";
-                AGMessageBox cms = new AGMessageBox();
+                SmbMessageBox cms = new SmbMessageBox();
                 if (cms.Show(strConfirm, "下载账户", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
                     isOK = true;

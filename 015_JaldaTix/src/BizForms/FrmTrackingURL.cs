@@ -12,6 +12,7 @@ using AGBaseUtils.Utils;
 using JaldaTix.Controls;
 using NorraTor.Entity;
 using JaldaTix.Tools;
+using JaldaTix.Forms.BizForms.Common;
 using AGBaseEntity.Entity;
 using JaldaTix.Forms.BizForms;
 using NorraTor.Function;
@@ -248,7 +249,7 @@ namespace JaldaTix.BizForms
             try
             {
                 string msg = "您确定要取消上传追踪代码吗？";
-                AGMessageBox agmessageBox = new AGMessageBox();
+                SmbMessageBox agmessageBox = new SmbMessageBox();
                 DialogResult dr = agmessageBox.Show(msg, "添加追踪", MessageBoxButtons.OKCancel);
                 if (dr == DialogResult.OK)
                 {

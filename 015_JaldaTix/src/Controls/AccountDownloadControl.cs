@@ -2,9 +2,11 @@ using System;
 using System.Windows.Forms;
 using TeltaLix.Editor;
 using AGBaseEntity.Entity;
+using DownLoadStatus = AGBaseEntity.Entity.DownLoadStatus;
 using System.Threading;
 using NorraTor.Entity;
 using JaldaTix.Tools;
+using JaldaTix.Forms.BizForms.Common;
 using NorraTor.Function;
 using System.Drawing;
 namespace JaldaTix.Controls
@@ -316,7 +318,7 @@ namespace JaldaTix.Controls
         private void llblCancel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string msg = "您确定取消下载" + "“" + accName + "”账户吗？";
-            AGMessageBox amb = new AGMessageBox();
+            SmbMessageBox amb = new SmbMessageBox();
             DialogResult result = amb.Show(msg, "下载账户", MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
             {

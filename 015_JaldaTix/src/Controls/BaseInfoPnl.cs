@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using DevExpress.Data.Filtering;
 
 using TeltaLix;
 using NorraTor.Function;

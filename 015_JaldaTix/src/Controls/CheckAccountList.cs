@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using NorraTor.Entity;
 
-using AGEvents;
+using JaldaTix.AGEvents;
 
 namespace JaldaTix.Controls
 {

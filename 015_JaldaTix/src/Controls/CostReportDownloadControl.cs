@@ -209,7 +209,7 @@ namespace JaldaTix.Controls
             // Runs on the UI thread while the download may still be running elsewhere.
             // IsUserCancel only asks the downloader to stop.
             string message = "您确定取消下载“" + _accName + "”账户的消费数据吗？";
-            JaldaTix.Tools.AGMessageBox aagMsgBox = new JaldaTix.Tools.AGMessageBox();
+            JaldaTix.Forms.BizForms.Common.SmbMessageBox aagMsgBox = new JaldaTix.Forms.BizForms.Common.SmbMessageBox();
             if (aagMsgBox.Show(message, "下载消费数据",
                              MessageBoxButtons.OKCancel) == DialogResult.OK)
             {

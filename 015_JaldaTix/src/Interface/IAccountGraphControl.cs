@@ -1,9 +1,7 @@
 using System;
-using NorraTor.Common.Entity;
 using NorraTor.Entity;
 using DevExpress.XtraEditors;
 using NorraTor.RENTETIX;
-using NorraTor.Function.Add;
 
 namespace JaldaTix.Interface
 {

@@ -15,6 +15,9 @@ namespace SpreadsheetGear
 
         /// <summary>Text and UnicodeText write the active sheet as tab-separated lines; the others every sheet.</summary>
         void SaveAs(string fileName, FileFormat fileFormat);
+
+        /// <summary>Ends work with the workbook (a file's workbook is read whole, so no file stays open).</summary>
+        void Close();
     }
 
     public interface IWorksheets

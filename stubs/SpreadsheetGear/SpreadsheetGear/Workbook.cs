@@ -40,6 +40,10 @@ namespace SpreadsheetGear
             WorkbookFile.Save(this, fileName, fileFormat);
         }
 
+        public void Close()
+        {
+        }
+
         internal Worksheet AddSheet(string name)
         {
             Worksheet sheet = new Worksheet(this, name);

@@ -9,24 +9,18 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraScheduler;
-using DevExpress.XtraGrid.Views.BandedGrid.Handler;
 
 using TeltaLix;
 using TeltaLix.Bid;
 using NorraTor.Function;
 using NorraTor.Common;
-using NorraTor.Process;
 using AGBidHelper.Entity;
 using NorraTor.Entity;
 using AGBaseEntity;
 using AGBaseEntity.Entity;
-using JaldaTix.Controls.SpreadSheet;
 using JaldaTix.Controls.BaseControls;
 using JaldaTix.Controls.BizControls;
-using GarraVia.RankMonitorBiz;
-using JaldaTix.Forms.BaseForms;
 using JaldaTix.Controls.BizControls.EditorControls;
 
 namespace JaldaTix.Forms.BizForms
@@ -40,7 +34,9 @@ namespace JaldaTix.Forms.BizForms
             Editor,
             Bid,
             Tracking,
-            Account
+            Account,
+            // The names the ribbons and the bid list open the dialog with.
+            BidHistory = Bid, TabBid = Bid, OperateHistory = Editor
         }
 
         private DevExpress.XtraWaitForm.ProgressPanel progressPanel;
@@ -78,7 +74,7 @@ namespace JaldaTix.Forms.BizForms
         /// Leaves initTab at Editor, the enum's first value. It creates no caches, no RecordBiz and
         /// no event handlers.
         /// </summary>
-        private FrmAppRecord()
+        public FrmAppRecord()
         {
             InitializeComponent();
         }

@@ -9,15 +9,11 @@ using NorraTor.RENTETIX;
 using NorraTor.Function;
 using SEAPICommons;
 using NorraTor.Common;
-using NorraTor.DDL.Common;
 using BralaRio;
 using NorraTor.Login;
 using NorraTor.Entity;
 using NorraTor.Controls;
 using TeltaLix.Editor;
-using NorraTor.DDL.Querier;
-using NorraTor.DDL.Updater;
-using NorraTor.DDL.Finisher;
 
 namespace JaldaTix.Forms.BizForms
 {

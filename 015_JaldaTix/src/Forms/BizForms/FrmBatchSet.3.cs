@@ -7,10 +7,6 @@ using AGBaseEntity;
 using NorraTor.Entity;
 using TeltaLix;
 using TeltaLix.Editor;
-using JaldaTix.ServiceComm;
-using JaldaTix.ViewerController.BizController;
-using JaldaTix.ViewerController.Common;
-using JaldaTix.Vo;
 using DevExpress.XtraEditors;
 using ICSharpCode.SharpZipLib.Zip;
 using SpreadsheetGear;
@@ -25,21 +21,6 @@ namespace JaldaTix.Forms.BizForms
     public partial class FrmBatchSet : XtraForm
     {
         /// <summary>
-        /// Each value maps one-to-one onto a Level in GetDataStructor; a new member needs a case
-        /// there or it gets a null constructor.
-        /// </summary>
-        private enum SetLevel
-        {
-            Plan,
-            Group,
-            Keyword,
-            Idea,
-            Sublink,
-            Phone,
-            Img,
-        }
-
-        /// <summary>
         /// Returns null for any level without a case below.
         /// </summary>
         private TeltaLix.AccountDataConstructor GetDataStructor(ZallaBexInfo account, SetLevel level)
@@ -48,25 +29,25 @@ namespace JaldaTix.Forms.BizForms
             switch (level)
             {
                 case SetLevel.Plan:
-                    c = AccountDataConstructor.GetInstance_DPK(account, Level.PLAN);
+                    c = AccountDataConstructor.GetInstance_DPK(account, Level.Plan);
                     break;
                 case SetLevel.Group:
-                    c = AccountDataConstructor.GetInstance_DPK(account, Level.GROUP);
+                    c = AccountDataConstructor.GetInstance_DPK(account, Level.Unit);
                     break;
                 case SetLevel.Keyword:
-                    c = AccountDataConstructor.GetInstance_DPK(account, Level.KEYWORD);
+                    c = AccountDataConstructor.GetInstance_DPK(account, Level.Keyword);
                     break;
                 case SetLevel.Idea:
-                    c = AccountDataConstructor.GetInstance_DPK(account, Level.CREATIVE);
+                    c = AccountDataConstructor.GetInstance_DPK(account, Level.Idea);
                     break;
                 case SetLevel.Sublink:
-                    c = AccountDataConstructor.GetInstance_DPK(account, Level.SUBLINK);
+                    c = AccountDataConstructor.GetInstance_DPK(account, Level.Sublink);
                     break;
                 case SetLevel.Phone:
-                    c = AccountDataConstructor.GetInstance_DPK(account, Level.PHONE);
+                    c = AccountDataConstructor.GetInstance_DPK(account, Level.Phone);
                     break;
                 case SetLevel.Img:
-                    c = AccountDataConstructor.GetInstance_DPK(account, Level.IMAGE);
+                    c = AccountDataConstructor.GetInstance_DPK(account, Level.Image);
                     break;
             }
             return c;

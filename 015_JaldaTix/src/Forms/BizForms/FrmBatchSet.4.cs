@@ -1,7 +1,6 @@
 namespace JaldaTix.Forms.BizForms
 {
     using NorraTor.Common;
-    using NorraTor.Common.DataStructures;
     using NorraTor.DDL;
     using NorraTor.Entity;
     using NorraTor.Login;
@@ -9,9 +8,6 @@ namespace JaldaTix.Forms.BizForms
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraTreeList;
-    using SEAPICommons.Common.Global;
-    using SEAPICommons.Common.ResultContent;
-    using SEAPICommons.Common.Utility;
     using System.Windows.Forms;
 
     public partial class FrmBatchSet : XtraForm
@@ -97,7 +93,9 @@ namespace JaldaTix.Forms.BizForms
         public enum OptType
         {
             AddUpdate,
-            Delete
+            Delete,
+            // The names the ribbons open the dialog with.
+            Add = AddUpdate, Del = Delete
         }
 
         /// <summary>
@@ -112,7 +110,9 @@ namespace JaldaTix.Forms.BizForms
             Plan,
             Sublink,
             Phone,
-            Img
+            Img,
+            // The names the ribbons open the dialog with (Append: the sublinks, 附加创意).
+            Creative = Idea, Unit = Group, Image = Img, Append = Sublink
         }
     }
 

@@ -10,31 +10,271 @@ using System.IO;
 using System.Threading;
 using TeltaLix;
 using ICSharpCode.SharpZipLib.Zip;
-using TeltaLix.BasicData;
 using TeltaLix.Editor;
 using SpreadsheetGear;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Columns;
 using NorraTor.Common;
 using AGBaseDao;
-using Controls;
 using GarraVia;
-using BidHelper;
 using AGBidHelper;
-using TeltaLix.DBProvider;
-using TeltaLix.ImageHelper;
 using NorraTor.Function;
-using SEWebRequestorV2.Requestor;
-using CalnoLio;
 using BralaRio;
 using System.Diagnostics;
 using NorraTor.Controls;
-using NorraTor.Function.ToolBox;
 
 namespace JaldaTix.Forms.BizForms
 {
     public partial class FrmBatchSet : XtraForm
     {
+        private const int SE_BAIDU = 1;
+        private const int SE_360 = 10;
+
+        #region 表格的列（与各层级读取数据的列一一对应）
+        private string[] planHeaders = new string[] { "推广计划", "启用/暂停", "每日预算" };
+        private double[] planWidths = new double[] { 20, 12, 12 };
+        private string[] planHeaders_360 = new string[] { "推广计划", "启用/暂停", "每日预算", "移动出价比例" };
+        private double[] planWidths_360 = new double[] { 20, 12, 12, 14 };
+        private string[] unitHeaders = new string[] { "推广计划", "推广单元", "出价", "启用/暂停" };
+        private double[] unitWidths = new double[] { 20, 20, 10, 12 };
+        private string[] keywordHeaders_360 = new string[] { "推广计划", "推广单元", "关键词", "匹配方式", "出价", "访问URL", "移动访问URL", "启用/暂停" };
+        private double[] keywordWidths_360 = new double[] { 20, 20, 20, 12, 10, 30, 30, 12 };
+        private string[] keywordHeaders_Des = new string[] { "推广计划", "推广单元", "关键词" };
+        private double[] keywordWidths_Des = new double[] { 20, 20, 20 };
+        private string[] keywordHeadersId_360 = new string[] { "关键词ID", "关键词", "匹配方式", "出价", "访问URL", "移动访问URL", "启用/暂停" };
+        private double[] keywordWidthsId_360 = new double[] { 16, 20, 12, 10, 30, 30, 12 };
+        private string[] keywordHeadersId_Des = new string[] { "关键词ID", "关键词" };
+        private double[] keywordWidthsId_Des = new double[] { 16, 20 };
+        private string[] ideaHeaders = new string[] { "推广计划", "推广单元", "创意标题", "创意描述1", "创意描述2", "访问URL", "显示URL", "移动访问URL", "移动显示URL", "启用/暂停" };
+        private double[] ideaWidths = new double[] { 20, 20, 20, 30, 30, 30, 30, 30, 30, 12 };
+        private string[] ideaHeaders_360 = new string[] { "推广计划", "推广单元", "创意标题", "创意描述1", "创意描述2", "显示URL", "访问URL", "移动显示URL", "移动访问URL", "启用/暂停" };
+        private double[] ideaWidths_360 = new double[] { 20, 20, 20, 30, 30, 30, 30, 30, 30, 12 };
+        private string[] ideaHeaders_Des_360 = new string[] { "推广计划", "推广单元", "创意标题", "创意描述1", "创意描述2" };
+        private double[] ideaWidths_Des_360 = new double[] { 20, 20, 20, 30, 30 };
+        private string[] ideaHeadersId_360 = new string[] { "创意ID", "创意标题", "创意描述1", "创意描述2", "显示URL", "访问URL", "移动显示URL", "移动访问URL", "启用/暂停" };
+        private double[] ideaWidthsId_360 = new double[] { 16, 20, 30, 30, 30, 30, 30, 30, 12 };
+        private string[] ideaHeadersId_Des_360 = new string[] { "创意ID", "创意标题", "创意描述1", "创意描述2" };
+        private double[] ideaWidthsId_Des_360 = new double[] { 16, 20, 30, 30 };
+        private string[] sublinkHeaders_addupdate_360 = new string[] { "推广计划", "推广单元", "子链文字", "子链URL", "投放设备", "启用/暂停" };
+        private double[] sublinkWidths_addupdate_360 = new double[] { 20, 20, 20, 30, 12, 12 };
+        private string[] sublinkHeaders_del_360 = new string[] { "推广计划", "推广单元", "子链文字", "投放设备" };
+        private double[] sublinkWidths_del_360 = new double[] { 20, 20, 20, 12 };
+        private string[] sublinkHeadersId_addupdate_360 = new string[] { "子链ID", "子链文字", "子链URL", "投放设备", "启用/暂停" };
+        private double[] sublinkWidthsId_addupdate_360 = new double[] { 16, 20, 30, 12, 12 };
+        private string[] sublinkHeadersId_del_360 = new string[] { "子链ID", "子链文字", "投放设备", "子链URL" };
+        private double[] sublinkWidthsId_del_360 = new double[] { 16, 20, 12, 30 };
+        private string[] phoneHeaders = new string[] { "推广计划", "推广单元", "电话号码", "启用/暂停" };
+        private double[] phoneWidths = new double[] { 20, 20, 20, 12 };
+        private string[] imageHeaders = new string[] { "推广计划", "推广单元", "链接URL", "启用/暂停" };
+        private double[] imageWidths = new double[] { 20, 20, 30, 12 };
+        #endregion
+
+        #region UI文本定义
+        private string label_firstline = "请输入{0}信息（每行一个），您也可直接从Excel复制并粘贴，或直接导入Excel文件";
+        private string label_secondeLine_info = "将自动添加缺少的{0}，若列表中出现重复的{1}，将以最后一条{1}内容为准";
+        private string label_secondeLine_info1 = "将自动添加缺少的{0}，{2}若列表中出现重复的{1}，将以最后一条{1}内容为准";
+        private string label_secondeLine_info2 = "若列表中出现重复的{0}，将以最后一条{0}内容为准";
+        private string lb_delMsg_format = "已完成{0}个，成功{1}个，失败{2}个";
+        #endregion
+
+        private SetLevel setLevel;
+        private OptType type;
+        private BaseGlobalData globalData = null;
+        private LocalBatch localBatch = null;
+        private TeltaLix.Interface.IInfo _infoservice = null;
+        private int currentSe = 0;
+        private string selectedAccName = null;
+        private ZallaBexInfo selectedAccountInfo = null;
+        private IWorkbook _workbook = null;
+        private Thread workThread = null;
+        private bool isImportFile = false;
+        private bool isBatching = false;
+        private bool batched = false;
+        private bool endTransaction = false;
+        private string localImgPath = null;
+
+        private DataTable planTable, unitTable, keywordTable, creativeTable, sublinkTable, phoneTable, imgTable;
+        private List<DataRow> prList, urList, krList, crList, sublinkList, phoneList, imgList;
+        private HashSet<string> repeatPlanCache = null;
+        private Dictionary<string, HashSet<string>> repeatUnitCache = null;
+        private Dictionary<string, Dictionary<string, HashSet<string>>> repeatKeywordCache = null;
+
+        /// <summary>
+        /// Opens on the current account; choosing it in the account box lays out the sheet for
+        /// the level, the operation and the account's engine.
+        /// </summary>
+        public FrmBatchSet(SetLevel level, OptType type)
+        {
+            InitializeComponent();
+            this.setLevel = level;
+            this.type = type;
+            globalData = BaseGlobalData.GetInstance();
+            localBatch = new LocalBatch();
+            // Each processed row refreshes the counts and moves the bar, on the UI thread.
+            localBatch.ProgressChanged += value => this.Invoke(new MethodInvoker(new ProgressRefresher { form = this, value = value }.Refresh));
+            foreach (ZallaBexInfo acc in globalData.AccountList)
+            {
+                cmb_download_account.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(acc.Accname, acc.Accid, -1));
+            }
+            if (globalData.CurrentAccountInfo != null)
+                cmb_download_account.EditValue = globalData.CurrentAccountInfo.Accid;
+        }
+
+        private void initUI(SetLevel level, OptType type, int se)
+        {
+            switch (level)
+            {
+                case SetLevel.Keyword:
+                    initKeywordUI(type);
+                    break;
+                case SetLevel.Idea:
+                    initIdeaUI(type);
+                    break;
+                case SetLevel.Group:
+                    initGroupUI(type);
+                    break;
+                case SetLevel.Plan:
+                    initPlanUI(type);
+                    break;
+                case SetLevel.Sublink:
+                    InitSublinkUI(type);
+                    break;
+                case SetLevel.Phone:
+                    initPhoneImageUI(type, "电话");
+                    break;
+                case SetLevel.Img:
+                    initPhoneImageUI(type, "图片");
+                    if (type == OptType.AddUpdate) SetImageButtonVisible();
+                    break;
+            }
+            setHeaderFormat(level, type, se);
+        }
+
+        /// <summary>
+        /// Phones and images are added under existing units only, so rows 3 and 4 stay hidden.
+        /// </summary>
+        private void initPhoneImageUI(OptType type, string name)
+        {
+            labelControl7.Visible = false;
+            labelControl6.Visible = false;
+            lb_firstline.Text = string.Format(label_firstline, name);
+            if (type == OptType.AddUpdate)
+            {
+                lb_OptType.Text = "添加/更新" + name + "：";
+                txt_cell10.Text = "新增" + name;
+                txt_cell20.Text = "修改" + name;
+                lb_secondline.Text = string.Format(label_secondeLine_info2, name);
+                setRow3Visible(false);
+                setRow4Visible(false);
+            }
+            else
+            {
+                lb_OptType.Text = "删除" + name + "：";
+                txt_cell10.Text = "删除" + name;
+                lb_secondline.Visible = false;
+                setRow2Visible(false);
+                setRow3Visible(false);
+                setRow4Visible(false);
+            }
+        }
+
+        /// <summary>
+        /// Writes the header row of the level's layout; keywords, ideas and sublinks take the id
+        /// layout while checkEdit1 is checked.
+        /// </summary>
+        private void setHeaderFormat(SetLevel level, OptType type, int se)
+        {
+            bool add = type == OptType.AddUpdate;
+            switch (level)
+            {
+                case SetLevel.Plan:
+                    Text = add ? "批量添加/更新推广计划" : "批量删除推广计划";
+                    if (!add) initWorkbookFormat(new string[] { "推广计划" }, new double[] { 20 });
+                    else if (se == SE_360) initWorkbookFormat(planHeaders_360, planWidths_360);
+                    else initWorkbookFormat(planHeaders, planWidths);
+                    break;
+                case SetLevel.Group:
+                    Text = add ? "批量添加/更新推广单元" : "批量删除推广单元";
+                    if (add) initWorkbookFormat(unitHeaders, unitWidths);
+                    else initWorkbookFormat(new string[] { "推广计划", "推广单元" }, new double[] { 20, 20 });
+                    break;
+                case SetLevel.Keyword:
+                    Text = add ? "批量添加/更新关键词" : "批量删除关键词";
+                    checkEdit1_CheckedChanged(this, EventArgs.Empty);
+                    break;
+                case SetLevel.Idea:
+                    Text = add ? "批量添加/更新创意" : "批量删除创意";
+                    // The Baidu reader takes the URLs in another order than the 360 one.
+                    if (add && se == SE_BAIDU && !checkEdit1.Checked) initWorkbookFormat(ideaHeaders, ideaWidths);
+                    else checkEdit1_CheckedChanged(this, EventArgs.Empty);
+                    break;
+                case SetLevel.Sublink:
+                    Text = add ? "批量添加/更新子链" : "批量删除子链";
+                    checkEdit1_CheckedChanged(this, EventArgs.Empty);
+                    break;
+                case SetLevel.Phone:
+                    Text = add ? "批量添加/更新电话" : "批量删除电话";
+                    if (add) initWorkbookFormat(phoneHeaders, phoneWidths);
+                    else initWorkbookFormat(new string[] { "推广计划", "推广单元", "电话号码" }, new double[] { 20, 20, 20 });
+                    break;
+                case SetLevel.Img:
+                    Text = add ? "批量添加/更新图片" : "批量删除图片";
+                    if (add) initWorkbookFormat(imageHeaders, imageWidths);
+                    else initWorkbookFormat(new string[] { "推广计划", "推广单元", "投放设备" }, new double[] { 20, 20, 12 });
+                    break;
+            }
+        }
+
+        private void initWorkbookFormat(string[] format, double[] formatWidth)
+        {
+            agCell1.InitWorkbookFormat(format, formatWidth);
+        }
+
+        /// <summary>
+        /// Returns null when no account of the list has this name.
+        /// </summary>
+        private ZallaBexInfo GetAccountInfoByName(string accName)
+        {
+            foreach (ZallaBexInfo acc in globalData.AccountList)
+            {
+                if (acc.Accname == accName) return acc;
+            }
+            return null;
+        }
+
+        private void RefreshaddupdatePhoneCnt()
+        {
+            BatchStatistics _data = BatchStatistics.GetInstance();
+            txt_cell11.Text = _data.NewPhoneCnt.ToString();
+            txt_cell21.Text = _data.UpdatePhoneCnt.ToString();
+            txt_cell12.Text = _data.SuccessNewPhoneCnt.ToString();
+            txt_cell22.Text = _data.SuccessUpdatePhoneCnt.ToString();
+            txt_cell13.Text = (_data.NewPhoneCnt - _data.SuccessNewPhoneCnt).ToString();
+            txt_cell23.Text = (_data.UpdatePhoneCnt - _data.SuccessUpdatePhoneCnt).ToString();
+        }
+
+        private void RefreshAddUpdateImageCnt()
+        {
+            BatchStatistics _data = BatchStatistics.GetInstance();
+            txt_cell11.Text = _data.NewImageCnt.ToString();
+            txt_cell21.Text = _data.UpdateImageCnt.ToString();
+            txt_cell12.Text = _data.SuccessNewImageCnt.ToString();
+            txt_cell22.Text = _data.SuccessUpdateImageCnt.ToString();
+            txt_cell13.Text = (_data.NewImageCnt - _data.SuccessNewImageCnt).ToString();
+            txt_cell23.Text = (_data.UpdateImageCnt - _data.SuccessUpdateImageCnt).ToString();
+        }
+
+        private void RefreshDelPhoneCnt()
+        {
+            BatchStatistics statistics = BatchStatistics.GetInstance();
+            lb_delMsg.Text = string.Format(lb_delMsg_format, statistics.DeletePhoneCnt, statistics.SuccessDeletePhoneCnt, statistics.DeletePhoneCnt - statistics.SuccessDeletePhoneCnt);
+        }
+
+        private void RefreshDelImageCnt()
+        {
+            BatchStatistics statistics = BatchStatistics.GetInstance();
+            lb_delMsg.Text = string.Format(lb_delMsg_format, statistics.DeleteImageCnt, statistics.SuccessDeleteImageCnt, statistics.DeleteImageCnt - statistics.SuccessDeleteImageCnt);
+        }
 
         /// <summary>
         /// Sublink, keyword and idea screens share one layout. Add/update uses four rows (new,

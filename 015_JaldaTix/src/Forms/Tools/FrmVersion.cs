@@ -1,10 +1,12 @@
 using NorraTor.Function;
 using NorraTor.Login;
 using TeltaLix;
+using Function = NorraTor.Login.Function;
 using DevExpress.XtraEditors;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -97,10 +99,10 @@ namespace JaldaTix.Forms.Tools
             string host = null;
             if (!BaseGlobalData.GetInstance().IsTestHost)
             {
-                host = "http://api.vendor.example:18000/EnterpriseVersion.aspx";
+                host = ConfigurationManager.AppSettings["VersionServiceAddr"];
             }
             else {
-                host = "http://203.0.113.24:18000/EnterpriseVersion.aspx";
+                host = ConfigurationManager.AppSettings["VersionServiceTestAddr"];
             }
             try
             {

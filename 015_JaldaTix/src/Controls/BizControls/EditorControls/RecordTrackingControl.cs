@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using SEAPICommons.Baidu;
 using NorraTor.Entity;
 using DevExpress.XtraEditors;
 using NorraTor.Login;

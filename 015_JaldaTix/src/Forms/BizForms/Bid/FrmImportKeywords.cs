@@ -286,7 +286,7 @@ namespace JaldaTix.Forms.BizForms.Bid {
                             // The keyword table is only requested for a known account. For an
                             // unknown account name it stays null and isTableBreak stays false, so
                             // the rows fall through to the name-only branch below.
-                            System.Data.DataTable keywordInfoTable = tAccountInfo != null ? accountInfoController.GetCustomKeywordTable(tAccountInfo.Accid, ref isTableBreak) : null;
+                            System.Data.DataTable keywordInfoTable = tAccountInfo != null ? accountInfoController.GetCustomKeywordTable(tAccountInfo.Accid, out isTableBreak) : null;
                             // When the account's stored keywords can't be keyed (reported by the
                             // controller as a table break), the account is skipped. The progress
                             // bar is still advanced once per imported row so that it can reach its

@@ -20,16 +20,8 @@ using NorraTor.DDL;
 using NorraTor.Entity;
 using NorraTor.Login;
 using JaldaTix.Forms;
-using JaldaTix.Forms.BizForms.Budget;
-using JaldaTix.Forms.BizForms.RankMonitor;
-using JaldaTix.Forms.CommonForms;
-using JaldaTix.Forms.CommonForms.Search;
-using JaldaTix.Forms.MessageForms;
-using JaldaTix.Properties;
 using GarraVia;
-using GarraVia.Definition;
 using GarraVia.Entity;
-using GarraVia.RankEntity;
 using BralaRio;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -207,7 +199,7 @@ namespace JaldaTix.Forms.BizForms.Bid
                             costTable.PrimaryKey = new System.Data.DataColumn[] { costTable.Columns["src1"], costTable.Columns["src2"], costTable.Columns["src3"] };
                         }
                         bool existDuplicate = false;
-                        DataTable keyworTable=controller.GetCustomKeywordTable(accountInfo.Accid, ref existDuplicate);
+                        DataTable keyworTable=controller.GetCustomKeywordTable(accountInfo.Accid, out existDuplicate);
                         // The duplicate warning only informs the user; the account's rows are
                         // still searched below.
                         if (existDuplicate)

@@ -20,7 +20,9 @@ namespace JaldaTix.Forms.BizForms.Common
         public enum Option
         {
             Bid,
-            Edit
+            Edit,
+            // The names the edit page's settings button and the rival link open the dialog with.
+            MethubPro = Edit, BidRival = Bid
         }
 
         /// <summary>
