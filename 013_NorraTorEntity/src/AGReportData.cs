@@ -10,6 +10,8 @@ namespace NorraTor.Entity
     {
         public int Cid { get; set; }
         public int Accid { get; set; }
+        /// <summary>The engine of the account (012 BaseAnalyseGraph names the match type by it).</summary>
+        public int MediaId { get; set; }
         public string AccName { get; set; }
         public int Uid { get; set; }
         public string Uname { get; set; }

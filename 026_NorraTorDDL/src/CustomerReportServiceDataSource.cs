@@ -121,6 +121,7 @@ namespace NorraTor.DDL
                     {
                         data = new AGReportData();
                         data.Accid = nr.accid;
+                        data.MediaId = nr.medialid;
                         data.Cid = nr.cid;
                         data.AccName = nr.accname;
                         // This mapping never fills the revenue-level detail list.

@@ -5,20 +5,12 @@ using System.Linq;
 using NorraTor.Entity;
 using NorraTor.Function;
 using NorraTor.DDL;
-using NorraTor.DDL.setting;
-using BralaRio.Entity.Timeline;
 using NorraTor.DDL.customerReportService;
 using NorraTor.Interface;
 using NorraTor.Common;
-using Crainiate.ERM4;
 using NorraTor.DataController.Report;
 using FennoRix.Entity;
 using NorraTor.RENTETIX;
-using NorraTor.APISetting;
-using NorraTor.DDL.Setting;
-using NorraTor.DDL.SqlServerDBHelper;
-using NorraTor.DDL.Generated.DataAccess.SqlServer;
-using NorraTor.DDL.Generated.EntityObject.SqlServer;
 namespace NorraTor.DataController.Graph
 {
 	/// <summary>
@@ -34,7 +26,7 @@ namespace NorraTor.DataController.Graph
         /// other key leaves "ID" unset. grainIDs maps each row ID to its first row index in dt, and
         /// the rows are appended to the same table that is returned.
         /// </summary>
-        public DataTable GetCostAndRev(DataTable dt,string key, int[] accids, DateTime startDate, DateTime endDate,customerReportService.TIME_LEVEL timeLevel, int device, out Dictionary<string, int> grainIDs)
+        public DataTable GetCostAndRev(DataTable dt,string key, int[] accids, DateTime startDate, DateTime endDate,NorraTor.DDL.customerReportService.TIME_LEVEL timeLevel, int device, out Dictionary<string, int> grainIDs)
         {
             // Keyword totals come from the locally stored revenue report, not from the reader, so
             // they take a separate path.

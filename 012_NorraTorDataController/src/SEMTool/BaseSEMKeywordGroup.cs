@@ -10,9 +10,9 @@ using NorraTor.Function;
 using NorraTor.Common;
 using System.Net;
 using System.Web;
-using Database_SDK.Interface;
 using NorraTor.RENTETIX;
 using System.Windows.Forms;
+using NorraTor.Controls;
 
 namespace NorraTor.DataController.SEMTool
 {
@@ -391,9 +391,10 @@ namespace NorraTor.DataController.SEMTool
             string val = string.Empty;
             string val1 = string.Empty;
             string val2 = string.Empty;
-            int accID = RENTETIXCache.GetAccID(accName);
+            int accID = AGAPICache.GetAccID(accName);
+            int mediaId = AGAPICache.GetMediaIDByAccid(accID);
             //1.获取所有计划ID对应的名称
-            DataTable dtPlansDES1DATA = AccTreeData.DBToPlanIDAndName(accName);
+            DataTable dtPlansDES1DATA = AccTreeData.DBToPlanIDAndName(mediaId, accName);
             if (dtPlansDES1DATA != null)
             {
                 foreach (DataRow r in dtPlansDES1DATA.Rows)
@@ -405,7 +406,7 @@ namespace NorraTor.DataController.SEMTool
                 }
             }
             //2.获取所有单元ID对应的名称
-            DataTable dtunitsDES2Data = AccTreeData.DBToUnitIDAndNameByAccount(accName);
+            DataTable dtunitsDES2Data = AccTreeData.DBToUnitIDAndNameByAccount(mediaId, accName);
             if (dtunitsDES2Data != null)
             {
                 foreach (DataRow r in dtunitsDES2Data.Rows)
@@ -417,7 +418,7 @@ namespace NorraTor.DataController.SEMTool
                 }
             }
             //3.获取所有关键词ID 计划ID 单元ID
-            DataTable dtKWDES123PDATA = AccTreeData.DBToKeywordNameByAccount(accName);
+            DataTable dtKWDES123PDATA = AccTreeData.DBToKeywordNameByAccount(mediaId, accName);
             if (dtKWDES123PDATA != null)
             {
                 foreach (DataRow r in dtKWDES123PDATA.Rows)

@@ -4,7 +4,6 @@ namespace NorraTor.DataController.SEMTool
     using System.Collections;
     using System.Collections.Generic;
     using System.Data;
-    using Crainiate.ERM4;
 
     using NorraTor.DataController;
     using NorraTor.Interface;
