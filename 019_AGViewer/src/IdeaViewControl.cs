@@ -174,7 +174,7 @@ namespace AGViewer
             }
         }
 
-        private void Find(string text)
+        public void Find(string text)
         {
             ideaGridView.FindFilterText = text;
 

@@ -307,7 +307,7 @@ namespace AGViewer
                     dr = imageGridView.GetDataRow(index);
                     // Rows already marked as deleted are not sent again and are not touched in the
                     // grid.
-                    if (dr.IsInfoDeleted())
+                    if (TeltaLix.Function.IsInfoDeleted(dr))
                         continue;
 
                     long pid;
@@ -546,7 +546,7 @@ namespace AGViewer
 
                 for (int i = 0; i < imageList.Count; i++)
                 {
-                    if (imageList[i].Row.IsInfoDeleted())
+                    if (TeltaLix.Function.IsInfoDeleted(imageList[i].Row))
                         continue;
 
                     long pid;
@@ -663,7 +663,7 @@ namespace AGViewer
                         var dr = imageGridView.GetRow(selIndex[i]) as DataRowView;
                         // Rows that are not DataRowView are still added to the list as null
                         // entries.
-                        if (dr != null && (!isChanged && !dr.Row.IsInfoDeleted()))
+                        if (dr != null && (!isChanged && !TeltaLix.Function.IsInfoDeleted(dr.Row)))
                             isChanged = true;
                         list.Add(dr);
                     }

@@ -167,7 +167,7 @@ namespace AGViewer
         /// 快速查找某行数据
         /// </summary>
         /// <param name="text"></param>
-        private void Find(string text)
+        public void Find(string text)
         {
             // The find text filters only the phonenum column, which is set in MediaChanged.
             this.phoneGridView.FindFilterText = text;
@@ -311,7 +311,7 @@ namespace AGViewer
             this.phoneGridView.FocusedRowHandle = this.phoneGridView.LocateByValue("phoneId", newId);
             this.phoneGridView.SelectRow(this.phoneGridView.FocusedRowHandle);
             this.phoneGridView.EndSelection();
-            OnInfoChanged();
+            OnInfoChanged(null);
             //利用业务线程，批量新增数据
             this._controller.AddPhone(global.CurrentAccountInfo.MediaId, global.CurrentAccountInfo.Accname,
                 this._controller.TransEntity(planID, grpID, newId, new Dictionary<string, string>() { { "pause", "0" } }));
@@ -360,7 +360,7 @@ namespace AGViewer
                     long.TryParse(dr["src1"].ToString(), out src1);
                     long.TryParse(dr["src2"].ToString(), out src2);
                     long.TryParse(dr["phoneId"].ToString(), out phoneId);
-                    infos.Add(this._controller.TransEntity(src1, src2, phoneId));
+                    infos.Add(this._controller.TransEntity(src1, src2, phoneId, null));
                     delRows.Add(selRow);
                     // The service takes at most 2000 entries per call. Full batches are sent here
                     // and the rest after the loop; for example, 4500 rows go out as 2000, 2000 and
@@ -385,7 +385,7 @@ namespace AGViewer
                 this.phoneGridView.SelectRow(this.phoneGridView.FocusedRowHandle);
                 this.phoneGridView.EndSelection();
                 RefreshPhoneInfoControl();
-                OnInfoChanged();
+                OnInfoChanged(null);
             }
             this.OnControlLoading(false);
         }
@@ -508,7 +508,7 @@ namespace AGViewer
                     long.TryParse(dr["src1"].ToString(), out src1);
                     long.TryParse(dr["src2"].ToString(), out src2);
                     long.TryParse(dr["phoneId"].ToString(), out phoneId);
-                    phoneInfos.Add(this._controller.TransEntity(src1, src2, phoneId));
+                    phoneInfos.Add(this._controller.TransEntity(src1, src2, phoneId, null));
                     restoreRows.Add(selRow);
                     if (phoneInfos.Count >= 2000)
                     {
@@ -531,7 +531,7 @@ namespace AGViewer
                 this.phoneGridView.SelectRow(this.phoneGridView.FocusedRowHandle);
                 this.phoneGridView.EndSelection();
                 RefreshPhoneInfoControl();
-                OnInfoChanged();
+                OnInfoChanged(null);
             }
             this.OnControlLoading(false);
         }
@@ -613,7 +613,7 @@ namespace AGViewer
                     this._controller.UpdatePhone(this.CurMediaId, this.CurAccname, infos);
                     infos.Clear();
                 }
-                base.OnInfoChanged();
+                base.OnInfoChanged(null);
             }
             this.OnControlLoading(false);
         }
@@ -876,7 +876,7 @@ namespace AGViewer
                 this.searchButtonEdit.Properties.Buttons[1].Visible = true;
             }
             this.Find(text);
-            this.OnInfoChanged();
+            this.OnInfoChanged(null);
             Cursor.Current = Cursors.Default;
         }
         #endregion

@@ -764,7 +764,7 @@ namespace AGViewer
         /// Applies the find text. It keeps the first row selected and refreshes the panel. The Add
         /// button is enabled only when the tree is at account level.
         /// </summary>
-        private void Find(string text)
+        public void Find(string text)
         {
             planGridView.FindFilterText = text;
             if (0 == DataCount())

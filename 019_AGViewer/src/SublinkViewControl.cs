@@ -157,7 +157,7 @@ namespace AGViewer
             #endregion
         }
 
-        private void Find(string text)
+        public void Find(string text)
         {
             #region
             sublinkGridView.FindFilterText = text;
@@ -335,7 +335,7 @@ namespace AGViewer
                     Int64.TryParse(dr["src1"].ToString(), out src1);
                     Int64.TryParse(dr["src2"].ToString(), out src2);
                     Int64.TryParse(dr["sublinkId"].ToString(), out sublinkId);
-                    info.Add(_controller.TransEntity(src1, src2, sublinkId));
+                    info.Add(_controller.TransEntity(src1, src2, sublinkId, null));
 
                     idList.Add(selRow);
 
@@ -483,7 +483,7 @@ namespace AGViewer
                     Int64.TryParse(dr["src1"].ToString(), out src1);
                     Int64.TryParse(dr["src2"].ToString(), out src2);
                     Int64.TryParse(dr["sublinkId"].ToString(), out sublinkId);
-                    info.Add(_controller.TransEntity(src1, src2, sublinkId));
+                    info.Add(_controller.TransEntity(src1, src2, sublinkId, null));
 
                     rh.Add(selRow);
 
@@ -1098,7 +1098,7 @@ namespace AGViewer
         private void BtnSetTracking_Sublink_Click(object sender, EventArgs e)
         {
             //360流量 监测
-            var frmTracking = new JaldaTix.Forms.BizForms.Account.Frm360Tracking(JaldaTix.Forms.BizForms.Account.TrackType.SubLink);
+            var frmTracking = new JaldaTix.Forms.BizForms.Account.Frm360Tracking(JaldaTix.Forms.BizForms.Account.TrackType.Sublink);
             frmTracking.ShowDialog();
 
             // The editor is told to reload only when the tracking dialog reports it refreshed

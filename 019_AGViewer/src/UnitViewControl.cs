@@ -444,7 +444,7 @@ namespace AGViewer
         /// 通过输入的内容
         /// </summary>
         /// <param name="text"></param>
-        private void Find(string text)
+        public void Find(string text)
         {
             // Same selection handling as in Filter, applied after setting the find text.
             unitGridView.FindFilterText = text;

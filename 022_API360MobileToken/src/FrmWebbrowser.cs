@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -19,6 +20,13 @@ namespace API360MobileToken
         private string sessionToken = string.Empty;
 
         private int count = 3;
+
+        /// <summary>
+        /// The 360 open platform's login pages and its API (app settings Open360Host and Api360Host;
+        /// the local stand-in server by default).
+        /// </summary>
+        internal static string Open360Host { get { return ConfigurationManager.AppSettings["Open360Host"] ?? "http://127.0.0.1:18090/open.e.360.cn"; } }
+        internal static string Api360Host { get { return ConfigurationManager.AppSettings["Api360Host"] ?? "http://127.0.0.1:18090/api.e.360.cn"; } }
 
         public FrmWebbrowser()
         {
@@ -72,7 +80,7 @@ namespace API360MobileToken
 
         private void FrmWebbrowser_Load(object sender, EventArgs e)
         {
-            string url = "http://open.e.360.cn/auth/login.html?type=1";
+            string url = Open360Host + "/auth/login.html?type=1";
             webBrowser1.Navigate(url);
             webBrowser1.DocumentCompleted += webBrowser1_DocumentCompleted;
         }
@@ -196,7 +204,7 @@ namespace API360MobileToken
 
         public Dictionary<string, string> GetAccessToken()
         {
-            string url = "https://api.e.360.cn/account/sessionLogin?format=json&apiKey=null";
+            string url = Api360Host + "/account/sessionLogin?format=json&apiKey=null";
             HttpBase http = new HttpBase();
             string t = http.GetWebResponse(url);
             

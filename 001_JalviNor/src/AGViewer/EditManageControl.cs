@@ -390,6 +390,31 @@ namespace AGViewer
         }
 
         /// <summary>
+        /// 搜索：runs the text as the quick find of every tab that has one (all but the image
+        /// tab), then refreshes the tabs' counts and error icons.
+        /// </summary>
+        public void DataFind(string text)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.DataFind(text);
+                }));
+
+                return;
+            }
+
+            this.planViewControl.Find(text);
+            this.unitViewControl.Find(text);
+            this.keywordViewControl.Find(text);
+            this.creativeViewControl.Find(text);
+            this.sublinkViewControl.Find(text);
+            this.phoneViewControl.Find(text);
+            this.RefreshAllTabsDataCount();
+        }
+
+        /// <summary>
         /// An unknown or null materialsType adds no condition and the node filter is passed through
         /// unchanged.
         /// </summary>

@@ -167,7 +167,7 @@ namespace AG360Viewer
            
             Cursor.Current = Cursors.WaitCursor;
             string newURL = txt_connectURL.Text.Trim().ToLower();
-            if (Function.IsURL(newURL))
+            if (TeltaLix.Function.IsURL(newURL))
                 if (!newURL.StartsWith("http://") && !newURL.StartsWith("https://"))
                     txt_connectURL.Text = string.Format("http://{0}", newURL);
             bool bRefreshDisplayURL = IsNeedUpdateDisplayURL(txt_displayURL.Text.Trim().ToLower());
@@ -203,7 +203,7 @@ namespace AG360Viewer
         {
             Cursor.Current = Cursors.WaitCursor;
             string newURL = txt_connectURL_Mobile.Text.Trim().ToLower();
-            if (Function.IsURL(newURL))
+            if (TeltaLix.Function.IsURL(newURL))
                 if (!newURL.StartsWith("http://") && !newURL.StartsWith("https://"))
                     txt_connectURL_Mobile.Text = string.Format("http://{0}", newURL);
             bool bRefreshDisplayURL = IsNeedUpdateDisplayURL(txt_displayURL_Mobile.Text.Trim().ToLower());
@@ -404,7 +404,7 @@ namespace AG360Viewer
         {
             if (string.IsNullOrEmpty(url)) return true;
 
-            if (Function.IsURL(url)) return false;
+            if (TeltaLix.Function.IsURL(url)) return false;
             return true;
         }
 

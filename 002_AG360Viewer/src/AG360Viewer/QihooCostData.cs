@@ -542,7 +542,7 @@ namespace AG360Viewer
         private int DownloadKeywordCostData(SQLite.SQLite sqlite, DateTime startDate, Dictionary<string, Dictionary<string, AGDownLoadInfo>> dicDownloadInfo)
         {
             int nResult = 1;
-            SEAuthHeader header = Function.InitHeader(_accInfo);
+            SEAuthHeader header = TeltaLix.Function.InitHeader(_accInfo);
             if (header == null)
             {
                 nResult = 2;
@@ -609,7 +609,7 @@ namespace AG360Viewer
         private int DownloadCreativeCostData(SQLite.SQLite sqlite, DateTime startDate, Dictionary<string, Dictionary<string, AGDownLoadInfo>> dicDownloadInfo)
         {
             int nResult = 1;
-            SEAuthHeader header = Function.InitHeader(_accInfo);
+            SEAuthHeader header = TeltaLix.Function.InitHeader(_accInfo);
             if (header == null)
             {
                 nResult = 2;
@@ -671,7 +671,7 @@ namespace AG360Viewer
         {
             int nResult = 1;
 
-            SEAuthHeader header = Function.InitHeader(_accInfo);
+            SEAuthHeader header = TeltaLix.Function.InitHeader(_accInfo);
             if (header == null)
             {
                 nResult = 2;
@@ -736,7 +736,7 @@ namespace AG360Viewer
         private int DownloadRegionCostData(SQLite.SQLite sqlite, DateTime startDate, Dictionary<string, Dictionary<string, AGDownLoadInfo>> dicDownloadInfo)
         {
             int nResult = 1;
-            SEAuthHeader header = Function.InitHeader(_accInfo);
+            SEAuthHeader header = TeltaLix.Function.InitHeader(_accInfo);
             if (header == null)
             {
                 nResult = 2;

@@ -9,10 +9,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Data;
 
-using NorraTor.ClientUtility;
-using NorraTor.FunUtility;
-using NorraTor.ClientEntity;
-using JaldaTix.BaseListView;
 using TeltaLix;
 using TeltaLix.Interface;
 using NorraTor.RENTETIX;

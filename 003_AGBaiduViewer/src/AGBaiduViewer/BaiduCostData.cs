@@ -1184,6 +1184,17 @@ namespace AGBaiduViewer
         }
 
         /// <summary>
+        /// 子链层级的datatable增加消费数据列：Baidu's cost reports have no sub-link level, so the
+        /// sub-link rows get the (empty) cost columns only.
+        /// </summary>
+        /// <param name="dt">子链层级的datatable</param>
+        public void SublinkDataTableAddCostData(DataTable dt)
+        {
+            DataTableAddCostColumns_PC(dt);
+            DataTableAddCostColumns_Mobile(dt);
+        }
+
+        /// <summary>
         /// 关键词或者创意层级的datatable增加消费数据列
         /// </summary>
         /// <param name="dt">关键词或者创意层级的datatable</param>

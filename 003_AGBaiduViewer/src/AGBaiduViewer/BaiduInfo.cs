@@ -82,6 +82,23 @@ namespace AGBaiduViewer
             return string.IsNullOrEmpty(errMsg);
         }
 
+        // 输入验证：计划移动出价比例
+        public bool CheckInputInfo_PlanPriceRatio(string priceRatio, ref string errMsg)
+        {
+            errMsg = string.Empty;
+
+            // An empty ratio is accepted, as an empty budget is; the ratio runs from 0.1 to 10.
+            if (!string.IsNullOrEmpty(priceRatio))
+            {
+                double temp = -1;
+                double.TryParse(priceRatio, out temp);
+                if (temp < 0.1 || temp > 10)
+                    errMsg = "移动出价比例的值应为0.1～10之间数字";
+            }
+
+            return string.IsNullOrEmpty(errMsg);
+        }
+
         // 输入验证：计划时间
         public bool CheckInputInfo_PlanTime(string startTime, string endTime, ref string errMsg)
         {
@@ -163,6 +180,22 @@ namespace AGBaiduViewer
                     if (drs.Length >= 2)
                         errMsg = "关键词名称已存在";
                 }
+            }
+
+            return string.IsNullOrEmpty(errMsg);
+        }
+
+        // 输入验证：关键词名称（以名称字典查重，键为 src1_src2_关键词）
+        public bool CheckInputInfo_KeywordName(string keyword, string src1, string src2, Dictionary<string, string> nameDic, ref string errMsg)
+        {
+            errMsg = string.Empty;
+
+            if (CheckInputInfo_KeywordName(keyword, ref errMsg))
+            {
+                // The dictionary holds the other keywords only, so any entry with the same key is
+                // a duplicate.
+                if (nameDic != null && nameDic.ContainsKey(src1 + "_" + src2 + "_" + keyword))
+                    errMsg = "关键词名称已存在";
             }
 
             return string.IsNullOrEmpty(errMsg);
@@ -357,6 +390,95 @@ namespace AGBaiduViewer
         {
             return true;
         }        
+
+        // 输入验证：子链URL
+        public bool CheckInputInfo_SublinkUrl(string sublink, ref string errMsg)
+        {
+            errMsg = string.Empty;
+
+            if (!CheckURL(sublink, 1024, ref errMsg))
+                errMsg = "子链" + errMsg;
+
+            return string.IsNullOrEmpty(errMsg);
+        }
+
+        // 输入验证：子链描述
+        public bool CheckInputInfo_SublinkDes(string words, int device, ref string errMsg)
+        {
+            errMsg = string.Empty;
+
+            if (string.IsNullOrEmpty(words))
+                errMsg = "子链描述不能为空";
+            else if (!CheckInputWordlen(words, 16))
+                errMsg = "子链描述超过最大字数限制";
+
+            return string.IsNullOrEmpty(errMsg);
+        }
+
+        // 输入验证：子链设备，0：PC 1：移动
+        public bool CheckInputInfo_SublinkDevice(int device, ref string errMsg)
+        {
+            errMsg = string.Empty;
+
+            if (device != 0 && device != 1)
+                errMsg = "子链对应的推广设备不合法";
+
+            return string.IsNullOrEmpty(errMsg);
+        }
+
+        // 输入验证：电话号码，5～19位，只含数字和“-”
+        public bool CheckInputInfo_PhoneNum(string phoneNum, ref string errMsg)
+        {
+            errMsg = string.Empty;
+
+            if (string.IsNullOrEmpty(phoneNum))
+                errMsg = "电话号码不能为空";
+            else if (!System.Text.RegularExpressions.Regex.IsMatch(phoneNum, @"^[0-9-]{5,19}$"))
+                errMsg = "号码格式不对（5-19位，只能含0-9、\"-\"字符）";
+
+            return string.IsNullOrEmpty(errMsg);
+        }
+
+        // 输入验证：图片链接URL
+        public bool CheckInputInfo_ImageLink(string link, ref string msg)
+        {
+            msg = string.Empty;
+
+            if (!CheckURL(link, 1024, ref msg))
+                msg = "推广图片链接" + msg;
+
+            return string.IsNullOrEmpty(msg);
+        }
+
+        // 输入验证：图片文件，须为存在的JPG/JPEG/PNG文件
+        public bool CheckInputInfo_ImageUrl(string imgUrl, int device, ref string msg)
+        {
+            msg = string.Empty;
+
+            if (string.IsNullOrEmpty(imgUrl) || !System.IO.File.Exists(imgUrl))
+                msg = "图片文件不存在";
+            else if (!imgUrl.ToLower().EndsWith(".jpg") && !imgUrl.ToLower().EndsWith(".jpeg") && !imgUrl.ToLower().EndsWith(".png"))
+                msg = "图片文件格式不对，格式必须为JPG/JPEG/PNG";
+
+            return string.IsNullOrEmpty(msg);
+        }
+
+        // 输入验证：图片设备，0：PC 1：移动
+        public bool CheckInputInfo_ImageDevice(int device, ref string msg)
+        {
+            msg = string.Empty;
+
+            if (device != 0 && device != 1)
+                msg = "图片对应的推广设备不合法";
+
+            return string.IsNullOrEmpty(msg);
+        }
+
+        // 是否是系统类型接口错误
+        public bool IsSystemError(string str)
+        {
+            return false;
+        }
 
         // API匹配模式转换:API编码转换成中文
         public string TransMatchToCHS(string agMatchType)
