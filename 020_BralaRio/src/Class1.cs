@@ -546,7 +546,7 @@ namespace BralaRio
         /// </summary>
         private static string UploadServletUrl()
         {
-            return System.Configuration.ConfigurationManager.AppSettings["LogUploadServiceAddr"] ?? "http://upload.logs.example:80/LogWeb/UploadServlet/";
+            return System.Configuration.ConfigurationManager.AppSettings["LogUploadServiceAddr"] ?? "http://127.0.0.1:18090/LogWeb/UploadServlet/";
         }
 
         /// <summary>

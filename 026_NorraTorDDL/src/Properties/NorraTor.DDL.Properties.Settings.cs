@@ -25,7 +25,7 @@ namespace NorraTor.DDL.Properties
         [ApplicationScopedSetting]
 		[DebuggerNonUserCode]
         [SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]        
-		[DefaultSettingValue("http://api.service.example:8012/KeywordService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/KeywordService.asmx")]
 		public string NorraTor_DDL_keywordService_KeywordService
 		{
 			get
@@ -37,7 +37,7 @@ namespace NorraTor.DDL.Properties
 		
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://api.service.example:8012/OptService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/OptService.asmx")]
 		[DebuggerNonUserCode]
 		public string NorraTor_DDL_optSettingService_OptService
 		{
@@ -49,7 +49,7 @@ namespace NorraTor.DDL.Properties
 		}
 		
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://uc.service.example:8015/UserWebService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/UserWebService.asmx")]
 		[DebuggerNonUserCode]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		public string NorraTor_DDL_agUserWebService_UserWebService
@@ -63,7 +63,7 @@ namespace NorraTor.DDL.Properties
 		
 		[ApplicationScopedSetting]
 		[DebuggerNonUserCode]
-		[DefaultSettingValue("http://api.service.example:8012/IdeaService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/IdeaService.asmx")]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		public string NorraTor_DDL_ideaService_IdeaService
 		{
@@ -76,7 +76,7 @@ namespace NorraTor.DDL.Properties
 		
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://api.service.example:8012/PlanService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/PlanService.asmx")]
 		[DebuggerNonUserCode]
 		public string NorraTor_DDL_planService_PlanService
 		{
@@ -90,7 +90,7 @@ namespace NorraTor.DDL.Properties
 		[ApplicationScopedSetting]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[DebuggerNonUserCode]
-		[DefaultSettingValue("http://api.service.example:8098/AGRuleService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/AGRuleService.asmx")]
 		public string NorraTor_DDL_agRuleService_AGRuleService
 		{
 			get
@@ -103,7 +103,7 @@ namespace NorraTor.DDL.Properties
 		[ApplicationScopedSetting]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[DebuggerNonUserCode]
-		[DefaultSettingValue("http://api.service.example:8012/AccountService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/AccountService.asmx")]
 		public string NorraTor_DDL_zallaBexService_AccountService
 		{
 			get
@@ -116,7 +116,7 @@ namespace NorraTor.DDL.Properties
 		[DebuggerNonUserCode]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://api.service.example:8012/UnitService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/UnitService.asmx")]
 		public string NorraTor_DDL_unitService_UnitService
 		{
 			get
@@ -127,7 +127,7 @@ namespace NorraTor.DDL.Properties
 		}
 
 		[DebuggerNonUserCode]
-		[DefaultSettingValue("http://sched.service.example:9099/JobGroupApp.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/JobGroupApp.asmx")]
 		[ApplicationScopedSetting]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		public string NorraTor_DDL_JobGroupApp_JobGroupApp
@@ -141,7 +141,7 @@ namespace NorraTor.DDL.Properties
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
 		[DebuggerNonUserCode]
-		[DefaultSettingValue("http://sched.service.example:9099/Task.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/Task.asmx")]
 		public string NorraTor_DDL_Task_Task
 		{
 			get
@@ -153,7 +153,7 @@ namespace NorraTor.DDL.Properties
 		
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://sched.service.example:9099/TaskConfAndTrigger.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/TaskConfAndTrigger.asmx")]
 		[DebuggerNonUserCode]
 		public string NorraTor_DDL_TaskConfAndTrigger_TaskConfAndTrigger
 		{
@@ -165,7 +165,7 @@ namespace NorraTor.DDL.Properties
 		
 		[ApplicationScopedSetting]
 		[SpecialSetting(SpecialSetting.WebServiceUrl)]
-		[DefaultSettingValue("http://api.service.example:8098/AGTaskService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/AGTaskService.asmx")]
 		[DebuggerNonUserCode]
 		public string NorraTor_DDL_taskService_AGTaskService
 		{
@@ -181,7 +181,7 @@ namespace NorraTor.DDL.Properties
 
 		[DebuggerNonUserCode]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://api.service.example:8092/AsyncJobWebServiceV2.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/AsyncJobWebServiceV2.asmx")]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		public string NorraTor_DDL_asyncJobWebService_AsyncJobWebServiceV2
 		{
@@ -194,7 +194,7 @@ namespace NorraTor.DDL.Properties
 		
 		[ApplicationScopedSetting]
 		[DebuggerNonUserCode]
-		[DefaultSettingValue("http://se.service.example:8210/ReportDownloadWebServiceV2.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/ReportDownloadWebServiceV2.asmx")]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		public string NorraTor_DDL_AGReportDownloadWebService_ReportDownloadWebServiceV2
 		{
@@ -208,7 +208,7 @@ namespace NorraTor.DDL.Properties
 		[SpecialSetting(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
 		[DebuggerNonUserCode]
-		[DefaultSettingValue("https://kwsugg.service.example:8021/WordsegmentationWebservice.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/WordsegmentationWebservice.asmx")]
 		public string NorraTor_DDL_Wordsegmentationservice_WordsegmentationWebservice
 		{
 			get
@@ -223,7 +223,7 @@ namespace NorraTor.DDL.Properties
 		[ApplicationScopedSetting]
 		[DebuggerNonUserCode]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
-		[DefaultSettingValue("http://dev.service.example:8015/UserMgrWebService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/UserMgrWebService.asmx")]
 		public string NorraTor_DDL_userMgrWebService_UserMgrWebService
 		{
 			get
@@ -234,7 +234,7 @@ namespace NorraTor.DDL.Properties
 		
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://dev.service.example:8015/CustomerMgrWebService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/CustomerMgrWebService.asmx")]
 		[DebuggerNonUserCode]
 		public string NorraTor_DDL_customerMgrWebService_CustomerMgrWebService
 		{
@@ -246,7 +246,7 @@ namespace NorraTor.DDL.Properties
 
 		[ApplicationScopedSetting]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
-		[DefaultSettingValue("http://api.service.example:8098/AGQuotaService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/AGQuotaService.asmx")]
 		[DebuggerNonUserCode]
 		public string NorraTor_DDL_agQuotaService_AGQuotaService
 		{
@@ -258,7 +258,7 @@ namespace NorraTor.DDL.Properties
 		
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://api.service.example:8012/RevWebService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/RevWebService.asmx")]
 		[DebuggerNonUserCode]
 		public string NorraTor_DDL_revService_RevWebService
 		{
@@ -270,7 +270,7 @@ namespace NorraTor.DDL.Properties
 		
 		[DebuggerNonUserCode]
 		[ApplicationScopedSetting]
-		[DefaultSettingValue("http://api.service.example:8012/CustomerReportService.asmx")]
+		[DefaultSettingValue("http://127.0.0.1:18090/CustomerReportService.asmx")]
 		[SpecialSettingAttribute(SpecialSetting.WebServiceUrl)]
 		public string NorraTor_DDL_customerReportService_CustomerReportService
 		{
