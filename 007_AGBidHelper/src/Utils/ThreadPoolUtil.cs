@@ -17,6 +17,11 @@ namespace AGBidHelper.Utils
         public event event_noArgs ThreadsBeforeStart = null;
         public event event_noArgs ThreadsAfterEnd = null;
         public event event_returnBool_noArgs CheckExecutable = null;
+        /// <summary>
+        /// A finished item's BidResult asks the whole run to stop (BreakAll, e.g. the search page
+        /// asked for a verification code); handlers get the items still in flight.
+        /// </summary>
+        public event event_args1 NeedStopped = null;
         #endregion events
 
         #region private members
@@ -267,6 +272,10 @@ namespace AGBidHelper.Utils
                             if (result.IsNeedRetry)
                             {
                                 argsStack.Push(result.Arg);
+                            }
+                            if (result.BreakAll && NeedStopped != null)
+                            {
+                                NeedStopped(workItemList);
                             }
                         }
                         catch (Exception e)

@@ -7,7 +7,6 @@ using AGBaseEntity.agbiddingrankdata;
 using TordaRex.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
-using AGEditor.Controls;
 using DevExpress.XtraGrid.Columns;
 using NorraTor.Function;
 using NorraTor.Entity;
@@ -19,17 +18,12 @@ using TeltaLix;
 using DevExpress.XtraTreeList.Nodes;
 using JaldaTix.Forms.BizForms.Common;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraGrid.Demos;
-using JaldaTix.ServiceReferenceMetaSearch;
 using JaldaTix;
 using DevExpress.XtraGrid;
 using TordaRex.Controls;
 using log4net;
 using JaldaTix.Forms.BizForms;
-using JaldaTix.Controls.KeywordSpy;
-using JaldaTix.Controls.Enterprise.AdGroupDetail;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using JaldaTix.Controls.SchemeManage;
 
 namespace TordaRex
 {
@@ -794,7 +788,7 @@ namespace TordaRex
             {
                 foreach (ZallaBexInfo acc in accountInfo)
                 {
-                    MyControler.DelectBidStrategy(acc.Accid, scheme);
+                    MyControler.DeleteBidStrategy(acc.Accid, scheme);
                 }
             }
         }

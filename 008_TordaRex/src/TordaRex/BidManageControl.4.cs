@@ -5,19 +5,15 @@ using System.Linq;
 using System.Windows.Forms;
 using AGBaiduViewer.Forms.Bid;
 using AGBaseEntity.Entity;
-using AGBaseViewer.UI;
-using AGBaseViewer.UI.Class;
 using AGBidHelper;
 using AGBidHelper.Entity;
 using NorraTor.Common;
 using NorraTor.Entity;
 using NorraTor.Function;
-using NorraTor.Function.Action;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList.Nodes;
 using log4net;
-using Member = NorraTor.Function.Member;
 
 #endregion
 
@@ -49,6 +45,20 @@ namespace TordaRex
                 new FormHiddenUtil().HiddenForm = frmBid;
                 frmBid.Show(this);
             }));
+        }
+
+        /// <summary>
+        /// 执行竞价任务: 4 is a run of the timing plan (TimerAction). It holds off other timing
+        /// runs and the bid buttons until FrmBid_BidCompleteEvent.
+        /// </summary>
+        private void ExecBidTask(int bidType)
+        {
+            if (bidType == 4)
+            {
+                TeltaLix.TimingTaskManager.GetInstance().BlockTimingTaskBegin("定时竞价");
+                this.InBid = true;
+                OpenTimingBid(TeltaLix.TimingTaskManager.GetInstance().TimingTaskInfo);
+            }
         }
 
         public void SetRenameLinkVisible(bool canBeRenamed)
@@ -95,6 +105,15 @@ namespace TordaRex
                     strategyControl.KeywordList = null;
                 }
             }));
+        }
+
+        /// <summary>
+        /// The filter box's one filter, 仅显示有策略的词 (filterText), keeps the keywords that hold a
+        /// strategy.
+        /// </summary>
+        private List<AGEnterpriseKeywordInfo> StrategyFilter(List<AGEnterpriseKeywordInfo> keywordList, string filterText)
+        {
+            return keywordList.FindAll(keyword => keyword.BidStrategy != null);
         }
 
         public void StrategyFilterByUnitName(string text)

@@ -122,6 +122,8 @@ namespace TordaRex {
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand bandState;
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand bandCost;
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand bandDevice;
+        // Shown again when the "strategy only" filter is turned off; the designer places no such button.
+        private DevExpress.XtraEditors.SimpleButton btnIgnoreInvalid = new DevExpress.XtraEditors.SimpleButton();
 
         private event OnLockedEventHandler lockedHandler;
         public event OnLockedEventHandler Loading {

@@ -136,15 +136,15 @@ namespace TordaRex.Controls
                 {
                     keyInfo = list[i];
 
-                    if (keyInfo.BidStrategy.Type == StrategyType.RankSpecified)
+                    if (keyInfo.BidStrategy.Type == StrategyType.PositionSpec)
                     {
                         rankCnt++;
                     }
-                    else if (keyInfo.BidStrategy.Type == StrategyType.SurpassSpecified)
+                    else if (keyInfo.BidStrategy.Type == StrategyType.LocateRivals)
                     {
                         surpassCnt++;
                     }
-                    else if (keyInfo.BidStrategy.Type == StrategyType.Optimization)
+                    else if (keyInfo.BidStrategy.Type == StrategyType.OptimizePrice)
                     {
                         optCnt++;
                     }

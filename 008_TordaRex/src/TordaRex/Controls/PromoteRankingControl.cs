@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TeltaLix;
 using JaldaTix.Forms.BizForms.Common;
 using DevExpress.XtraEditors;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace TordaRex.Controls

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using TeltaLix;
-using AGBidBaseEntity;
 using JaldaTix;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList;

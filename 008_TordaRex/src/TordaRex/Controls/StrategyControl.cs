@@ -329,14 +329,14 @@ namespace TordaRex.Controls
                     keywordListStaticsInfo.maxBid = GetMaxBidFromKeywordInfo(keywordList[0]);
                     // Only a position strategy carries a position. Every other strategy shows
                     // position 1.
-                    keywordListStaticsInfo.specPos = keywordList[0].BidStrategy.SpecificType == SpecificStrategyType.PosSpec ? (keywordList[0].BidStrategy as PosSpecStrategy).Position : 1;
-                    if (keywordList[0].BidStrategy.SpecificType == SpecificStrategyType.SpecPrice)
+                    keywordListStaticsInfo.specPos = keywordList[0].BidStrategy.SpecificType == SpecificStrategyType.RankPos ? (keywordList[0].BidStrategy as PosSpecStrategy).Position : 1;
+                    if (keywordList[0].BidStrategy.SpecificType == SpecificStrategyType.SpecifyPrice)
                         keywordListStaticsInfo.specPrice = (keywordList[0].BidStrategy as OptimizePriceStrategy).Price;
                     else
                         keywordListStaticsInfo.specPrice = keywordList[0].Price;
                     // A stored fixed price is used as it stands. Only a price derived from the
                     // keyword price is scaled for mobile.
-                    if (deviceType == 1 && keywordList[0].BidStrategy.SpecificType != SpecificStrategyType.SpecPrice)
+                    if (deviceType == 1 && keywordList[0].BidStrategy.SpecificType != SpecificStrategyType.SpecifyPrice)
                         keywordListStaticsInfo.specPrice = keywordListStaticsInfo.specPrice * keywordListStaticsInfo.priceRatio;
                     if (keywordList[0].BidStrategy.SpecificType == SpecificStrategyType.MultiplyPercent)
                         keywordListStaticsInfo.percent = (keywordList[0].BidStrategy as OptimizePriceStrategy).Percent;
@@ -552,25 +552,25 @@ namespace TordaRex.Controls
                     {
                         switch (bs.SpecificType)
                         {
-                            case SpecificStrategyType.PosSpec:
+                            case SpecificStrategyType.RankPos:
                                 AddElementToStrategyDic(strategyKind, bs, "PosSpec");
                                 break;
-                            case SpecificStrategyType.LeftFwd:
+                            case SpecificStrategyType.FwdLeft:
                                 AddElementToStrategyDic(strategyKind, bs, "LeftFwd");
                                 break;
-                            case SpecificStrategyType.In1stPage:
+                            case SpecificStrategyType.Fwd1stPage:
                                 AddElementToStrategyDic(strategyKind, bs, "In1stPage");
                                 break;
                             case SpecificStrategyType.SearchValid:
                                 AddElementToStrategyDic(strategyKind, bs, "SearchValid");
                                 break;
-                            case SpecificStrategyType.Surpass:
+                            case SpecificStrategyType.SurpassRivals:
                                 AddElementToStrategyDic(strategyKind, bs, "Surpass");
                                 break;
-                            case SpecificStrategyType.Follow:
+                            case SpecificStrategyType.FollowRivals:
                                 AddElementToStrategyDic(strategyKind, bs, "Follow");
                                 break;
-                            case SpecificStrategyType.SpecPrice:
+                            case SpecificStrategyType.SpecifyPrice:
                                 AddElementToStrategyDic(strategyKind, bs, "SpecPrice");
                                 break;
                             case SpecificStrategyType.MultiplyPercent:
@@ -1046,7 +1046,7 @@ namespace TordaRex.Controls
                 case "posspec":
                     bs = new PosSpecStrategy();
 
-                    ((PosSpecStrategy)bs).Option = PosSpecStrategy.SpecOption.Ranking;
+                    ((PosSpecStrategy)bs).Option = PosSpecStrategy.SpecOption.PosSpec;
                     ((PosSpecStrategy)bs).Position = posBidControlPosSpec.Ranking;
                     bs.MaxBid = posBidControlPosSpec.Bid;
                     if (straUnits[1].cacheParms.isOnlyOneKindStrategy && straUnits[1].cacheParms.straName == tmpCurName.ToLower())
@@ -1205,7 +1205,7 @@ namespace TordaRex.Controls
                 case "specprice":
                     bs = new OptimizePriceStrategy();
 
-                    ((OptimizePriceStrategy)bs).Option = OptimizePriceStrategy.OptPriceOption.Price;
+                    ((OptimizePriceStrategy)bs).Option = OptimizePriceStrategy.OptPriceOption.SpecPrice;
                     ((OptimizePriceStrategy)bs).Price = specifyBidControlSpecprice.Bid;
 
                     if (straUnits[7].cacheParms.isOnlyOneKindStrategy && straUnits[7].cacheParms.straName == tmpCurName.ToLower())
@@ -1237,7 +1237,7 @@ namespace TordaRex.Controls
                 case "multiplypercent":
                     bs = new OptimizePriceStrategy();
 
-                    ((OptimizePriceStrategy)bs).Option = OptimizePriceStrategy.OptPriceOption.Percent;
+                    ((OptimizePriceStrategy)bs).Option = OptimizePriceStrategy.OptPriceOption.MultiplyPercent;
                     ((OptimizePriceStrategy)bs).Percent = specifyBidPercentageControlMultiplyPercent.PriceRange;
 
                     if (straUnits[8].cacheParms.isOnlyOneKindStrategy && straUnits[8].cacheParms.straName == tmpCurName.ToLower())
@@ -1330,7 +1330,7 @@ namespace TordaRex.Controls
         /// </summary>
         private double GetSpecPriceFromKeywordInfo(AGEnterpriseKeywordInfo keyword)
         {
-            if (keyword.BidStrategy != null && keyword.BidStrategy.SpecificType == SpecificStrategyType.SpecPrice)
+            if (keyword.BidStrategy != null && keyword.BidStrategy.SpecificType == SpecificStrategyType.SpecifyPrice)
                 return (keyword.BidStrategy as OptimizePriceStrategy).Price;
             else
             {
@@ -1347,7 +1347,7 @@ namespace TordaRex.Controls
         /// </summary>
         private int GetSpecPosFromKeywordInfo(AGEnterpriseKeywordInfo keyword)
         {
-            if (keyword.BidStrategy != null && keyword.BidStrategy.SpecificType == SpecificStrategyType.PosSpec)
+            if (keyword.BidStrategy != null && keyword.BidStrategy.SpecificType == SpecificStrategyType.RankPos)
                 return (keyword.BidStrategy as PosSpecStrategy).Position;
             else
                 return 1;

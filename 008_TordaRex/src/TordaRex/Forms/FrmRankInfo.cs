@@ -13,20 +13,15 @@ using AGBidHelper.Entity;
 using Amib.Threading;
 using NorraTor.RENTETIX;
 using NorraTor.Function;
-using JaldaTix.Common;
-using JaldaTix.Init;
-using JaldaTix.Forms.PublicForm;
 using JaldaTix.Forms.BizForms.Common;
 using System.Threading;
 using TeltaLix.Bid;
 using AGBaseEntity.Entity;
 using TeltaLix;
-using JaldaTix.Forms.BizForms.ViewListener;
 using JaldaTix.Forms.BizForms;
 using AGBaseEntity;
 using AGBidHelper.Utils;
 using BralaRio;
-using JaldaTix.Init.RankMonitorView;
 using IServerCrawler;
 
 namespace TordaRex.Forms {
@@ -91,7 +86,7 @@ namespace TordaRex.Forms {
             if (!this.breakAll) {
                 if (!wc.isServerLogined()) {
                     CLLog.Error("FrmRankInfo:wc.isServerLogined()==false");
-                    CrawlUtil.GetInstance().LoginBaiduServer();
+                    CrawlUtil.GetInstance().LoginBaiduHoutai();
                 } else {
                     CLLog.Error("FrmRankInfo:wc.isServerLogined()==true");
                 }
@@ -267,6 +262,38 @@ namespace TordaRex.Forms {
             return result;
         }
 
+        /// <summary>
+        /// One work item of the pool: crawls the keyword's result page in the scheme's region and
+        /// writes our domain's rank into CurrentRankInfo, or the crawl's error text when the page
+        /// could not be read. A cancel leaves the keyword as it was. The progress bar moves either
+        /// way.
+        /// </summary>
+        private object fetchKeywordRank(object arg) {
+            BidResult result = new BidResult();
+            result.Arg = arg;
+            AGEnterpriseKeywordInfo keyword = arg as AGEnterpriseKeywordInfo;
+            try {
+                if (!breakAll && keyword != null) {
+                    SmbBidRuleKeywordRecord keywordRecord = getKeywordRecord(keyword);
+                    bool isBreak = false;
+                    string errMsg = null;
+                    SmbPageRecord pageRecord = getPageRecord(keywordRecord, ref isBreak, ref errMsg);
+                    if (!isBreak && !breakAll) {
+                        bool mobile = !SchemeUtil.GetInstance().IsPcDevice(keywordRecord.SchemeId);
+                        keyword.CurrentRankInfo = errMsg ?? getDomainRankInfo(pageRecord, mobile);
+                        if (pageRecord != null)
+                            keyword.LocalHtmlPath = pageRecord.LocalFilePath;
+                    }
+                }
+            } catch (Exception exp) {
+                CLLog.Error(exp.Message, exp);
+            }
+            lock (progressLock) {
+                this.Invoke(new MethodInvoker(bx));
+            }
+            return result;
+        }
+
         KeywordInfo GetBaseKeywordInfo(AGEnterpriseKeywordInfo enKeywordInfo) {
             return new KeywordInfo() {
                 Src1 = enKeywordInfo.PlanId,
@@ -290,7 +317,7 @@ namespace TordaRex.Forms {
             if (!this.breakAll) {
                 if (!wc.isServerLogined()) {
                     CLLog.Error("FrmRankInfo:wc.isServerLogined()==false");
-                    CrawlUtil.GetInstance().LoginBaiduServer();
+                    CrawlUtil.GetInstance().LoginBaiduHoutai();
                 } else {
                     CLLog.Error("FrmRankInfo:wc.isServerLogined()==true");
                 }

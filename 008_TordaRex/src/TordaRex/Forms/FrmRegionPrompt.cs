@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using AGBidHelper.Entity;
 using TordaRex.Forms;
-using TordaRex.DataProvider;
 
 namespace TordaRex.Forms
 {

@@ -13,17 +13,13 @@ using NorraTor.Function;
 using TordaRex.Forms;
 using System.Threading;
 using AGBidHelper.Utils;
-using TordaRex.Controls.CommonControl;
 using JaldaTix.Forms.BizForms;
 using AGBaseEntity.Entity;
-using TeltaLix.Report;
 using AGBaiduViewer.Forms;
 using JaldaTix.Forms.BizForms.Common;
 using DevExpress.XtraGrid.Columns;
-using JaldaTix.Classes;
 using System.Collections.Concurrent;
 using IServerCrawler;
-using TeltaLix.Bid.AppAutoBid;
 using GarraVia.Entity;
 
 namespace AGBaiduViewer.Forms.Bid

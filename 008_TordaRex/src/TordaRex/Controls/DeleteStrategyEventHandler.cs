@@ -1,0 +1,7 @@
+namespace TordaRex.Controls
+{
+    /// <summary>
+    /// The strategy editor's delete button was pressed.
+    /// </summary>
+    public delegate void DeleteStrategyEventHandler();
+}

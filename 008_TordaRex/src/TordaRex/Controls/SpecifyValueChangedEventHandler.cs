@@ -1,0 +1,7 @@
+namespace TordaRex.Controls
+{
+    /// <summary>
+    /// The specified price of SpecifyBidControl changed.
+    /// </summary>
+    public delegate void SpecifyValueChangedEventHandler();
+}
