@@ -1,8 +1,8 @@
 // Stand-in for the remote services (see Program.cs): the Baidu SEM API v3 as the 023 proxies call it
 // (POST /sem/sms/v3/<Service>, SOAP with AuthHeader in, ResHeader out), on the data's Baidu accounts
 // (se 1): account, plans, units, keywords and creatives read and changed, the account's bulk files and
-// cost reports made from the data, monitor folders, and the live result pages of keywords. Not the
-// API's code.
+// cost reports made from the data, monitor folders, keyword recommendations and the live result pages
+// of keywords. Not the API's code.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -138,11 +138,34 @@ namespace ServiceStandIn
                     bool mobile = call.Arg("device") == "1";
                     return call.Args("keyWords").Select(k => (object)new XElement("previewInfos", new XElement("keyword", k.Value),
                         new XElement("data", Convert.ToBase64String(Gzip(Encoding.UTF8.GetBytes(SearchPages.BaiduPage(store, k.Value, mobile))))))).ToArray();
+                case "getKRbySeedWord":
+                    return Recommend(call.Arg("seedWord") ?? "").ToArray();
             }
             return null;
         }
 
         #region answers
+
+        /// <summary>
+        /// The keywords recommended for a seed word: the keyword texts of the data (accounts' and
+        /// rivals') that hold the seed or that it holds, with their daily searches from the
+        /// keywords' Stat (exact: that text; phrase and broad: the texts holding it) and the
+        /// competition from the number of ads bidding on it.
+        /// </summary>
+        private IEnumerable<object> Recommend(string seed)
+        {
+            List<XElement> keywords = store.Root.Descendants("Keyword").ToList();
+            IEnumerable<string> words = keywords.Select(k => Store.Attr(k, "keyword")).Concat(store.Root.Elements("Rival").Select(r => Store.Attr(r, "keyword")))
+                .Where(w => w.Length > 0 && (w.Contains(seed) || seed.Contains(w))).Distinct();
+            foreach (string word in words)
+            {
+                long exact = (long)keywords.Where(k => Store.Attr(k, "keyword") == word).Elements("Stat").Sum(st => Store.Num(st, "impression"));
+                long phrase = (long)keywords.Where(k => Store.Attr(k, "keyword").Contains(word)).Elements("Stat").Sum(st => Store.Num(st, "impression"));
+                yield return new XElement("krResult", new XElement("word", word), new XElement("exactPV", exact), new XElement("phrasePV", phrase), new XElement("broadPV", phrase),
+                    new XElement("competition", Math.Min(100, store.Ads(word, 1, false).Count * 20)), new XElement("hotMonth", 0), new XElement("hotMonthPV", 0),
+                    new XElement("group", seed), new XElement("flag1", 0), new XElement("flag2", 0));
+            }
+        }
 
         private static XElement AccountInfo(XElement account)
         {

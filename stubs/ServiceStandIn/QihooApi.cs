@@ -2,7 +2,7 @@
 // (031 QihooBaseService: POST /qihoo/2.0/<service>/<method>, form fields, JSON answers with failures),
 // on the data's 360 accounts (se 10): sign-in for an access token, account, plans, units, keywords and
 // creatives read and changed, the account file (GB2312 CSV, gzip) and keyword and creative reports made
-// from the data. Not the API's code.
+// from the data; and the open platform's sign-in by mobile number, which always refuses. Not 360's code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,6 +51,7 @@ namespace ServiceStandIn
 
         public bool Handle(Exchange x)
         {
+            if (x.Path.StartsWith("/open.e.360.cn/") || x.Path.StartsWith("/api.e.360.cn/")) return WebLogin(x);
             if (!x.Path.StartsWith(Prefix)) return false;
             string call = x.Path.Substring(Prefix.Length);
             Dictionary<string, string> form = x.Form();
@@ -83,6 +84,26 @@ namespace ServiceStandIn
             }
             if (failures.Count > 0) answer["failures"] = failures;
             x.Text(answer.ToString(), "application/json; charset=utf-8");
+            return true;
+        }
+
+        /// <summary>
+        /// The 360 open platform's sign-in by mobile number (022 FrmWebbrowser): the page (error
+        /// paragraph, send-code link, number, code, submit) and the session API. A sign-in
+        /// service: no code is sent and every sign-in is refused.
+        /// </summary>
+        private static bool WebLogin(Exchange x)
+        {
+            if (x.Path == "/api.e.360.cn/account/sessionLogin")
+            {
+                x.Text("{\"failures\":[{\"code\":\"1\",\"message\":\"未登录\"}]}", "application/json; charset=utf-8");
+                return true;
+            }
+            if (x.Path != "/open.e.360.cn/auth/login.html") return false;
+            string error = x.Method == "POST" ? "本机的服务替身不提供手机登录。" : "";
+            x.Text("<html><head><meta charset=\"utf-8\"><title>360点睛登录</title></head><body><form method=\"post\" action=\"/open.e.360.cn/auth/login.html?type=1\">"
+                + "<p>" + error + "</p><a href=\"/open.e.360.cn/auth/login.html?type=1\">获取验证码</a><input type=\"text\" name=\"mobile\"/><input type=\"text\" name=\"code\"/>"
+                + "<input type=\"hidden\" name=\"type\" value=\"1\"/><input type=\"submit\" value=\"登录\"/></form></body></html>");
             return true;
         }
 
@@ -169,13 +190,13 @@ namespace ServiceStandIn
             return level == "Campaign" ? "campaignId" : level == "Adgroup" ? "adgroupId" : level == "Keyword" ? "keywordId" : "creativeId";
         }
 
-        /// <summary>An object of the data as the client's object: its fields, named as the client names them.</summary>
+        /// <summary>An object of the data as the client's object: its fields that have a value, named as the client names them.</summary>
         private static JObject ToJson(XElement e)
         {
             Dictionary<string, string> names = Names[e.Name.LocalName];
             JObject o = new JObject();
             if (e.Parent != null && e.Parent.Name.LocalName == "Adgroup") o["PlanId"] = Store.Attr(e.Parent.Parent, "campaignId");
-            foreach (XAttribute a in e.Attributes())
+            foreach (XAttribute a in e.Attributes().Where(a => a.Value.Length > 0))
             {
                 string field = a.Name.LocalName;
                 string name = names.ContainsKey(field) ? names[field] : char.ToUpper(field[0]) + field.Substring(1);
@@ -214,7 +235,7 @@ namespace ServiceStandIn
                         failures.Add(Failure(901, "所属的推广对象不存在", position));
                         continue;
                     }
-                    XElement e = new XElement(level, new XAttribute(idField, store.NewId()), new XAttribute("pause", "false"), new XAttribute("status", "启用"));
+                    XElement e = new XElement(level, new XAttribute(idField, store.NewId()), new XAttribute("pause", "false"), new XAttribute("systemStatus", "有效"));
                     if (level != "Campaign") e.SetAttributeValue(parentField, Store.Attr(parent, parentField));
                     Apply(e, item, level, true);
                     parent.Add(e);
@@ -288,7 +309,7 @@ namespace ServiceStandIn
             {
                 Row(csv, Store.Attr(c, "campaignId"), c, null, new Dictionary<string, string>
                 {
-                    { "推广计划每日预算", Store.Attr(c, "budget") }, { "推广计划状态", State(c) }, { "推广计划系统状态", Store.Attr(c, "status") },
+                    { "推广计划每日预算", Store.Attr(c, "budget") }, { "推广计划状态", State(c) }, { "推广计划系统状态", Store.Attr(c, "systemStatus") },
                     { "推广计划推广地域", Store.Attr(c, "regionTarget", "全国") }, { "推广计划推广时段", Store.Attr(c, "schedule") },
                     { "推广计划开始时间", Store.Attr(c, "startDate") }, { "推广计划结束时间", Store.Attr(c, "endDate") },
                     { "移动搜索出价比例", (Store.Num(c, "priceRatio") * 100).ToString() },
@@ -296,12 +317,12 @@ namespace ServiceStandIn
                 foreach (XElement a in c.Elements("Adgroup"))
                 {
                     Row(csv, Store.Attr(a, "adgroupId"), c, a, new Dictionary<string, string>
-                        { { "推广组出价", Store.Attr(a, "maxPrice") }, { "推广组状态", State(a) }, { "推广组系统状态", Store.Attr(a, "status") } });
+                        { { "推广组出价", Store.Attr(a, "maxPrice") }, { "推广组状态", State(a) }, { "推广组系统状态", Store.Attr(a, "systemStatus") } });
                     foreach (XElement k in a.Elements("Keyword"))
                         Row(csv, Store.Attr(k, "keywordId"), c, a, new Dictionary<string, string>
                         {
                             { "关键词", Store.Attr(k, "keyword") }, { "关键词出价", Store.Attr(k, "price") }, { "关键词匹配模式", Store.Attr(k, "matchType") },
-                            { "关键词状态", State(k) }, { "关键词系统状态", Store.Attr(k, "status") }, { "链接网址", Store.Attr(k, "pcDestinationUrl") },
+                            { "关键词状态", State(k) }, { "关键词系统状态", Store.Attr(k, "systemStatus") }, { "链接网址", Store.Attr(k, "pcDestinationUrl") },
                             { "关键词移动链接网址", Store.Attr(k, "mobileDestinationUrl") }, { "关键词质量度", Store.Attr(k, "quality", "0") }, { "移动质量度", Store.Attr(k, "mobileQuality", "0") },
                         });
                     foreach (XElement r in a.Elements("Creative"))
@@ -309,7 +330,7 @@ namespace ServiceStandIn
                         {
                             { "创意标题", Store.Attr(r, "title") }, { "创意描述1", Store.Attr(r, "description1") }, { "创意描述2", Store.Attr(r, "description2") },
                             { "显示网址", Store.Attr(r, "pcDisplayUrl") }, { "链接网址", Store.Attr(r, "pcDestinationUrl") }, { "创意移动链接网址", Store.Attr(r, "mobileDestinationUrl") },
-                            { "创意移动显示网址", Store.Attr(r, "mobileDisplayUrl") }, { "创意状态", State(r) }, { "创意系统状态", Store.Attr(r, "status") },
+                            { "创意移动显示网址", Store.Attr(r, "mobileDisplayUrl") }, { "创意状态", State(r) }, { "创意系统状态", Store.Attr(r, "systemStatus") },
                         });
                 }
             }

@@ -164,7 +164,7 @@ namespace ServiceStandIn
                 case "/tool/adlive/previewMobilePage.action":
                     string keyword = x.Query.TryGetValue("adKey", out value) ? value : "";
                     x.Text("<html><head><meta charset=\"utf-8\"><title>推广实况</title><script>document.cookie=\"SNUID=" + Guid.NewGuid().ToString("N").Substring(0, 16)
-                        + ";\";location.href=\"/web?query=" + Uri.EscapeDataString(keyword) + "&page=1\";</script></head><body></body></html>");
+                        + "; path=/\"; location.href=\"/web?query=" + Uri.EscapeDataString(keyword) + "&page=1\";</script></head><body></body></html>");
                     return true;
                 case "/manage/showkeylist.action":
                     string text = form.TryGetValue("queryDto.searchInfo", out value) ? value : "";

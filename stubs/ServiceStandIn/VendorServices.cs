@@ -1,8 +1,8 @@
 // Stand-in for the remote services (see Program.cs): the vendor's own services. The user service's
 // sign-ins always refuse (they are the licence check); the crawl task services answer from the result
-// pages of the data; the update check tells the data's published version; log uploads, sign-in records
-// and usage logs are taken and dropped; the files made by the other services are served. Not the
-// vendor's code.
+// pages of the data; the update check tells the data's published version; the word segmentation cuts
+// texts into the data's words; log uploads, sign-in records and usage logs are taken and dropped; the
+// files made by the other services are served. Not the vendor's code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,12 +58,38 @@ namespace ServiceStandIn
                 x.Text(x.Path.EndsWith("/Add") ? "{\"AddResult\":true}" : "OK", x.Path.EndsWith("/Add") ? "application/json" : "text/plain");
                 return true;
             }
+            if (x.Path == "/wordsplit/baidusplit")
+            {
+                string text;
+                x.Form().TryGetValue("keyword", out text);
+                lock (store.Lock) x.Text(string.Join("\t", (text ?? "").Split('\t').Select(Segment)), "text/plain; charset=utf-8");
+                return true;
+            }
             if (x.Path == "/View/LoginToPage.aspx")
             {
                 x.Text("<html><head><meta charset=\"utf-8\"><title>AG</title></head><body>本机的服务替身没有门户网站。</body></html>");
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The word segmentation (012 keyword grouping): a text cut into the words the data knows
+        /// (keywords, units, plans), the longest first, other characters one by one; comma-separated.
+        /// </summary>
+        private string Segment(string text)
+        {
+            HashSet<string> words = new HashSet<string>(store.Root.Descendants().SelectMany(e => new[] { Store.Attr(e, "keyword"), Store.Attr(e, "adgroupName") })
+                .Concat(store.Root.Descendants("Campaign").SelectMany(c => Store.Attr(c, "campaignName").Split('-'))).Where(w => w.Length > 1));
+            List<string> parts = new List<string>();
+            for (int i = 0; i < text.Length;)
+            {
+                int length = Enumerable.Range(2, Math.Max(0, text.Length - i - 1)).Reverse().FirstOrDefault(n => words.Contains(text.Substring(i, n)));
+                if (length == 0) length = 1;
+                if (text.Substring(i, length).Trim().Length > 0) parts.Add(text.Substring(i, length));
+                i += length;
+            }
+            return string.Join(",", parts);
         }
 
         /// <summary>
@@ -147,7 +173,7 @@ namespace ServiceStandIn
             List<Ad> sites = seId == 2 || (page != "1" && page != "0") ? new List<Ad>() : store.Sites(keyword);
             XElement set = new XElement("RankInfoSet", new XAttribute("seId", seId), new XAttribute("totalResults", ads.Count + sites.Count),
                 new XAttribute("totalPages", 1), new XAttribute("createTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
-                new XAttribute("agentId", SoapCall.Value(request, "Agent") ?? "0"), new XAttribute("pageNo", page),
+                new XAttribute("agentId", AgentId(SoapCall.Value(request, "Agent"))), new XAttribute("pageNo", page),
                 new XAttribute("snapshotUrl", x.BaseUrl + (seId == 3 ? "/www.sogou.com/web?query=" : "/www.baidu.com/s?wd=") + Uri.EscapeDataString(keyword)));
             int top = 3, position = 0;
             for (int i = 0; i < ads.Count && i < top; i++)
@@ -157,6 +183,13 @@ namespace ServiceStandIn
             for (int i = top; i < ads.Count; i++)
                 set.Add(RankInfo(ads[i], ++position, -1, i + 1, ads.Count, false, keyword));
             return new XElement("CrawlResult", new XElement("Status", "Done"), new XElement("KeyWord", keyword), set).ToString(SaveOptions.DisableFormatting);
+        }
+
+        /// <summary>The request's agent as a number: V2 sends the region id, V1 a name (OTHER, BEIJING, SHANGHAI, GUANGZHOU).</summary>
+        private static int AgentId(string agent)
+        {
+            int id;
+            return int.TryParse(agent, out id) ? id : Math.Max(0, Array.IndexOf(new[] { "OTHER", "BEIJING", "SHANGHAI", "GUANGZHOU" }, agent));
         }
 
         private static XElement RankInfo(Ad ad, int position, int seoPos, int semPos, int semNum, bool left, string keyword)
