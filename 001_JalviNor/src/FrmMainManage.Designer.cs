@@ -53,7 +53,7 @@ namespace JalviNor
             this.batchRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.othersRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.ribbonStatusBar = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
-            this.mainManageControl = new MainManageControl();
+            this.mainManageControl = new WelleTro.MainManageControl();
             this.progressPanel = new DevExpress.XtraWaitForm.ProgressPanel();
             ((System.ComponentModel.ISupportInitialize)(this.ribbon)).BeginInit();
             this.SuspendLayout();
@@ -649,6 +649,7 @@ namespace JalviNor
             this.mainManageControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mainManageControl.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.mainManageControl.Location = new System.Drawing.Point(0, 125);
+            this.mainManageControl.Mode = "edit";
             this.mainManageControl.Name = "mainManageControl";
             this.mainManageControl.Size = new System.Drawing.Size(1215, 561);
             this.mainManageControl.TabIndex = 4;
@@ -724,7 +725,7 @@ namespace JalviNor
         private DevExpress.XtraBars.BarButtonItem batchDelCreativeBtn;
         private DevExpress.XtraBars.BarButtonItem batchDelUnitBtn;
         private DevExpress.XtraBars.BarButtonItem batchDelPlanBtn;
-        private MainManageControl mainManageControl;
+        private WelleTro.MainManageControl mainManageControl;
         private DevExpress.XtraWaitForm.ProgressPanel progressPanel;
         private DevExpress.XtraBars.BarButtonItem helpBtn;
         private DevExpress.XtraBars.BarButtonItem bugReportBtn;

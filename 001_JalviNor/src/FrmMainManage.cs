@@ -3,9 +3,10 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using JalviNor.Common;
+using JalviNor.Utils.Commons;
+using FrmAccountManage = JalviNor.Views.Forms.FrmAccountManage;
 using JaldaTix.Forms.BizForms;
 using JaldaTix.Forms.BizForms.Account;
-using JaldaTix.Forms.SEntityForms.Account;
 using TeltaLix;
 using TeltaLix.Common;
 using NorraTor.Login;
@@ -50,7 +51,7 @@ namespace JalviNor
             if (DoLoginSuccess())
             {
                 StringBuilder title = new StringBuilder();
-                title.Append("AG360营销助手 v").Append(Function.GetVersion(BaseGlobalData.GetInstance().Version_360Editor));
+                title.Append("AG360营销助手 v").Append(NorraTor.Login.Function.GetVersion(BaseGlobalData.GetInstance().Version_360Editor));
 
                 Text = title.ToString();
 
@@ -102,6 +103,8 @@ namespace JalviNor
             {
                 FrmDownAccount frmDownAccount = new FrmDownAccount();
                 frmDownAccount.ShowDialog();
+                _startDate = frmDownAccount.StartDate;
+                _endDate = frmDownAccount.EndDate;
                 CLLog.Debug("startDate:" + _startDate.ToString("yyyy-MM-dd") + " endDate:" + _endDate.ToString("yyyy-MM-dd"));
             }
             //=================================================================
@@ -407,6 +410,8 @@ namespace JalviNor
             FrmDownAccount frmDownAccount = new FrmDownAccount();
             // Shown modally, so the reload below starts only after the download dialog closes.
             frmDownAccount.ShowDialog();
+            _startDate = frmDownAccount.StartDate;
+            _endDate = frmDownAccount.EndDate;
             //===============================================================
 
             new Thread(mainManageControl.Init).Start(

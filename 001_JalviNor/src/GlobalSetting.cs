@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using JalviNor.Dao;
+using AGBaseDao.Utils;
 using NorraTor.Entity;
 using NorraTor.Function;
 using SEAPICommons.common;
@@ -13,10 +13,14 @@ namespace JalviNor
         /// One shared instance, created on first GetInstance call.
         /// </summary>
         public static float CurVersion = 0.9f;
+        /// <summary>
+        /// The product name the 360 API login sends as its client id (with ".v" and the version).
+        /// </summary>
+        public static string ApplicationName = "AG360营销助手";
         #region 变量
         private static GlobalSetting uniqueGlobalSetting = null;
-        private ZallaBexInfo welnodorAccount = null;
-        private string welnodorAccName = null;
+        private ZallaBexInfo qihooAccount = null;
+        private string qihooAccName = null;
         private SEAuthHeader header = null;
         public readonly int Level_Plan = 1;
         public readonly int Level_Group = 2;
@@ -65,35 +69,35 @@ namespace JalviNor
         /// 获取客户端登录用户的账户名称
         /// 陪版器中为了使用该账户下的userid，因此改成这样
         /// </summary>
-        public string WelnodorAccName
+        public string QihooAccName
         {
             set
             {
-                welnodorAccName = value;
+                qihooAccName = value;
             }
             get
             {
-                // Falls back to the account's Accname, so WelnodorAccount must be set when no name
+                // Falls back to the account's Accname, so QihooAccount must be set when no name
                 // was given.
-                if (string.IsNullOrEmpty(welnodorAccName))
-                    return welnodorAccount.Accname;
+                if (string.IsNullOrEmpty(qihooAccName))
+                    return qihooAccount.Accname;
                 else
-                    return welnodorAccName;
+                    return qihooAccName;
             }
         }
 
         /// <summary>
         /// 获取客户端登录用户的账户类
         /// </summary>
-        public ZallaBexInfo WelnodorAccount
+        public ZallaBexInfo QihooAccount
         {
             set
             {
-                welnodorAccount = value;
+                qihooAccount = value;
             }
             get
             {
-                return welnodorAccount;
+                return qihooAccount;
             }
         }
 

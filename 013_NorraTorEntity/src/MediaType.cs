@@ -7,7 +7,9 @@ namespace NorraTor.Entity
     public enum MediaType
     {
         淘宝 = 4,
-        网易 = 8
+        网易 = 8,
+        // The 360 accounts of the JalviNor program (AG360Utility).
+        Qihoo = 10
     }
 
     /// <summary>Channel ids of NetEase (网易) accounts.</summary>

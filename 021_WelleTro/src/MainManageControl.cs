@@ -42,6 +42,9 @@ namespace WelleTro
             object[] objs = o as object[];
             string accname = (string)objs[0];
             bool treeRefresh = (bool)objs[1];
+            // The JalviNor window passes the cost period too (MinValue: the view's own choice).
+            DateTime fromDate = objs.Length > 3 ? (DateTime)objs[2] : DateTime.MinValue;
+            DateTime toDate = objs.Length > 3 ? (DateTime)objs[3] : DateTime.MinValue;
             
             // One-time setup: one data table per account ID, and the statistic list.
             // CreateDataTable expects AccountList to be non-null.
@@ -63,7 +66,7 @@ namespace WelleTro
             // back, so the statistic combo reflects the range the view actually uses.
             if (string.Equals(_mode, "edit", StringComparison.OrdinalIgnoreCase))
             {
-                editManageControl.Init(DateTime.MinValue, DateTime.MinValue);
+                editManageControl.Init(fromDate, toDate);
                 _fromDate = editManageControl.FromDate;
                 _toDate = editManageControl.ToDate;
                 
@@ -238,6 +241,41 @@ namespace WelleTro
         public string Mode
         {
             get { return _mode; }
+            // The JalviNor window (the 360 editor) has only the edit view: its designer sets "edit".
+            set
+            {
+                _mode = value;
+                foreach (Control control in toolPanel.Controls)
+                    if (!string.IsNullOrEmpty(control.Tag.ToString()))
+                        control.Visible = (control.Tag.ToString() == value);
+                // As in ActiveControlChanged: the edit view's filter controls need the wider panel.
+                toolPanel.Size = new System.Drawing.Size(string.Equals(value, "edit", StringComparison.OrdinalIgnoreCase) ? 614 : 446, toolPanel.Height);
+                bidManageControl.Visible = (bidManageControl.Tag.ToString() == value);
+                editManageControl.Visible = (editManageControl.Tag.ToString() == value);
+            }
+        }
+
+        /// <summary>
+        /// False makes the next Init set up the data tables and the statistic list again (the
+        /// JalviNor window clears it before loading another account).
+        /// </summary>
+        public bool _Init
+        {
+            get { return _init; }
+            set { _init = value; }
+        }
+
+        /// <summary>
+        /// The cost period the view shows.
+        /// </summary>
+        public DateTime FromDate
+        {
+            get { return _fromDate; }
+        }
+
+        public DateTime ToDate
+        {
+            get { return _toDate; }
         }
 
         /// <summary>
@@ -842,7 +880,9 @@ namespace WelleTro
                 statisticalComboBoxEdit.SelectedIndex = 0;
 
                 // Attached after the initial selection so filling the list does not load cost
-                // data. Init calls this only once, so the handler is attached once.
+                // data. Init calls this again after _Init is cleared, so the handler is detached
+                // first and stays attached once.
+                statisticalComboBoxEdit.SelectedIndexChanged -= StatisticalComboBoxEdit_SelectedIndexChanged;
                 statisticalComboBoxEdit.SelectedIndexChanged += StatisticalComboBoxEdit_SelectedIndexChanged;
             }
         }

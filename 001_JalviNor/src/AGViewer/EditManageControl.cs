@@ -11,6 +11,7 @@ using AGBaseEntity;
 using JaldaTix;
 using AGBaseDao.Utils;
 using JaldaTix.AGEvents;
+using AGEvents = JaldaTix.AGEvents;
 
 namespace AGViewer
 {

@@ -7,7 +7,7 @@ using NorraTor.Common;
 using NorraTor.Entity;
 using NorraTor.Function;
 using NorraTor.RENTETIX;
-using JalviNor.Views.Forms;
+using JaldaTix.Forms.BizForms;
 
 namespace JalviNor.dao
 {

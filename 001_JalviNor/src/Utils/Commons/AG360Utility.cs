@@ -9,7 +9,6 @@ using NorraTor.DataController;
 using System.Data;
 using DevExpress.XtraGrid.Views.Grid;
 using NorraTor.Entity;
-using NorraTor.Common.Output;
 using JalviNor.Entity;
 using NorraTor.Common.Config;
 using SEAPICommons.API.qihoo;
@@ -1113,6 +1112,7 @@ namespace JalviNor.Utils.Commons
                 userID = GetLatestUserID() + 1;
                 managerLogin.AddClientInfoToDB(clientInfo, userID);
             }
+            managerLogin.CloseDataBase();
 
             UserInfoHelper.GetInstance().Account.LoginStatus = new NorraTor.Entity.LoginStatus();
             UserInfoHelper.GetInstance().Account.LoginStatus.UserId = userID;
@@ -1123,6 +1123,14 @@ namespace JalviNor.Utils.Commons
             InitAccountData();
             GetInstance().ResetSettings();
             return _initedAccDataType;
+        }
+        /// <summary>
+        /// The mobile login (LoginType "2"): the 360 web login has put the account's access token
+        /// into the Header, and the account named by the mobile number is set up as a client's.
+        /// </summary>
+        public int InitMobileAccountData(SEAPICommons.common.Entity.ClientInfo clientInfo)
+        {
+            return InitClientInfoData(clientInfo);
         }
         /// <summary>
         /// Does nothing unless IsServiceLogin is set.
@@ -1148,6 +1156,8 @@ namespace JalviNor.Utils.Commons
             AGAPICache.ClearAPIsCache();
             AccTreeData.ResetAccData();
             GlobalSetting.GetInstance().QihooAccount = UserInfoHelper.GetInstance().Account.CurUserAccountInfo[0];
+            // The main window (FrmMainManage) works on the current account of BaseGlobalData.
+            TeltaLix.BaseGlobalData.GetInstance().CurrentAccountInfo = GlobalSetting.GetInstance().QihooAccount;
             AccTreeData.AccountTreeData = AccTreeData.AccountTreeData;
             if (!AccTreeData.IsNotNullValue)
             {

@@ -7,6 +7,7 @@ using System.Data;
 using System.Reflection;
 
 using JalviNor.Entity;
+using AGBaseEntity.Entity;
 using NorraTor.Entity;
 using NorraTor.DataController;
 using NorraTor.Function;

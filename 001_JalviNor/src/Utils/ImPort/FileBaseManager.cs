@@ -7,6 +7,7 @@ using NorraTor.Entity;
 using JalviNor.dao;
 using System.Windows.Forms;
 using JalviNor.Entity;
+using AGBaseEntity.Entity;
 
 namespace JalviNor.Utils.ImPort
 {
@@ -97,6 +98,15 @@ namespace JalviNor.Utils.ImPort
         public virtual bool ChkFileTitle()
         {
             return true;
+        }
+
+        /// <summary>
+        /// The header check of the analyses that report why a header is refused (the 360 file's);
+        /// the others answer through ChkFileTitle().
+        /// </summary>
+        public virtual bool ChkFileTitle(ref string msg)
+        {
+            return ChkFileTitle();
         }
 
         public virtual void GetDataLevelCountToFile()

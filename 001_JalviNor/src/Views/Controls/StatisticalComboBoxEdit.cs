@@ -81,7 +81,7 @@ namespace JalviNor.Views.Controls
             else if (statisticalComboBoxEdit.SelectedIndex == 3)
             {
                 //自定义时间
-                Forms.FrmCustomDuration dialog = new Forms.FrmCustomDuration();
+                JaldaTix.Tools.FrmCustomDuration dialog = new JaldaTix.Tools.FrmCustomDuration();
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     _startDate = dialog.FromDate;

@@ -7,7 +7,6 @@ using System.Data.SQLite;
 
 using JalviNor.dao;
 using System.Threading;
-using Localization;
 
 namespace JalviNor.Views.Forms
 {
