@@ -149,7 +149,8 @@ namespace Tests.DataController
                 "关键词", "关键词匹配模式", "关键词出价", "链接网址", "关键词状态", "关键词系统状态", "关键词质量度", "关键词移动链接网址", "移动质量度",
                 "创意标题", "创意描述1", "创意描述2", "显示网址", "创意状态", "创意系统状态", "创意移动链接网址", "创意移动显示网址" };
             Func<Dictionary<string, string>, string> row = values => string.Join(",", header.Select(h => values.ContainsKey(h) ? values[h] : ""));
-            WriteAccountFile("u5_Qh1_Qihoo_" + downDate.ToString("yyyyMMddHHmmss") + ".csv",
+            // Named as the 360 download (014 QihooAccDownLoadController) saves it.
+            WriteAccountFile("Qh1_Qihoo_" + downDate.ToString("yyyyMMddHHmmss") + ".csv",
                 string.Join(",", header),
                 row(new Dictionary<string, string> { { "ID", "101" }, { "推广计划名称", "鲜花" }, { "推广计划每日预算", "80" }, { "推广计划状态", "启用" }, { "推广计划推广地域", "北京;上海市" }, { "推广计划系统状态", "有效" }, { "移动搜索出价比例", "120" } }),
                 row(new Dictionary<string, string> { { "ID", "201" }, { "推广计划名称", "鲜花" }, { "推广组名称", "玫瑰" }, { "推广组状态", "暂停" }, { "推广组出价", "1.5" }, { "推广组系统状态", "有效" } }),

@@ -214,13 +214,13 @@ namespace NorraTor.DataController.AccData
         /// <param name="curAccname"></param>
         private void GetAccountData(DateTime downDate, string curAccname, string filepath)
         {
-            // The file name must match the one the report was saved under: account name,
-            // "_Qihoo_", the time to the second, and ".csv", prefixed by the logged-in user's ID.
+            // The file name must match the one the report was saved under (the download
+            // controller's): account name, "_Qihoo_", the time to the second, and ".csv".
             // filepath must already end with a directory separator. If the file is missing, the
             // method returns without logging anything.
             string downDateStr = downDate.ToString("yyyyMMddHHmmss");
             string csvName = curAccname.Trim() + "_Qihoo_" + downDateStr.Trim() + ".csv";
-            string csvPath = filepath + UserInfoHelper.GetInstance().Account.AuthHeader.UserID + "_" + csvName;
+            string csvPath = filepath + csvName;
 
             if (!File.Exists(csvPath))
                 return;
