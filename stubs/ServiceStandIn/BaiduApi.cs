@@ -30,6 +30,8 @@ namespace ServiceStandIn
         private static readonly Level Adgroup = new Level { Element = "Adgroup", Id = "adgroupId", ParentId = "campaignId", Name = "adgroupName", Wire = "adgroupTypes", Status = 31 };
         private static readonly Level Keyword = new Level { Element = "Keyword", Id = "keywordId", ParentId = "adgroupId", Name = "keyword", Wire = "keywordTypes", Status = 41 };
         private static readonly Level Creative = new Level { Element = "Creative", Id = "creativeId", ParentId = "adgroupId", Name = "title", Wire = "creativeTypes", Status = 51 };
+        private static readonly Level Sublink = new Level { Element = "Sublink", Id = "sublinkId", ParentId = "adgroupId", Wire = "sublinkTypes" };
+        private static readonly Level MobileSublink = new Level { Element = "MobileSublink", Id = "mobileSublinkId", ParentId = "adgroupId", Wire = "mobileSublinkTypes" };
 
         private readonly Store store;
 
@@ -84,6 +86,8 @@ namespace ServiceStandIn
                     return Add(account, Campaign, call, failures);
                 case "updateCampaign":
                     return Update(account, Campaign, call, failures);
+                case "deleteCampaign":
+                    return new object[] { new XElement("result", Delete(account, Campaign, call.Args("campaignIds"), failures)) };
                 case "getAdgroupByCampaignId":
                     return Grouped(account, call.Args("campaignIds"), Campaign, Adgroup, "campaignAdgroups");
                 case "getAdgroupByAdgroupId":
@@ -114,6 +118,10 @@ namespace ServiceStandIn
                     return Update(account, Creative, call, failures);
                 case "deleteCreative":
                     return new object[] { new XElement("result", Delete(account, Creative, call.Args("creativeIds"), failures)) };
+                case "UpdateSublink":
+                    return Update(account, Sublink, call, failures);
+                case "UpdateMobileSublink":
+                    return Update(account, MobileSublink, call, failures);
                 case "getAllObjects":
                     return new object[] { new XElement("fileId", AccountFiles(account, call.Args("campaignIds").Select(e => e.Value).ToList())) };
                 case "getFileState":
@@ -220,8 +228,7 @@ namespace ServiceStandIn
 
         private static IEnumerable<XElement> All(XElement account, Level level)
         {
-            return level == Campaign ? Store.Campaigns(account) : level == Adgroup ? Store.Adgroups(account)
-                : level == Keyword ? Store.Keywords(account) : Store.Creatives(account);
+            return level == Campaign ? Store.Campaigns(account) : Store.Adgroups(account).SelectMany(a => level == Adgroup ? new[] { a } : a.Elements(level.Element));
         }
 
         /// <summary>

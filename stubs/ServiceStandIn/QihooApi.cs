@@ -147,17 +147,23 @@ namespace ServiceStandIn
                 case "creative/getByIdList":
                     answer["list"] = List(Store.Creatives(account).Where(c => Ids(form, "idList").Contains(Store.Attr(c, "creativeId"))));
                     return true;
-                case "report/keywordCount":
-                case "report/creativeCount":
-                    int count = ReportRows(account, call.Contains("keyword"), form).Count;
-                    answer["totalNumber"] = count;
-                    answer["totalPage"] = (count + PageSize - 1) / PageSize;
-                    return true;
-                case "report/keyword":
-                case "report/creative":
-                    int page = int.Parse(Field(form, "page") ?? "1");
-                    answer["list"] = new JArray(ReportRows(account, call.Contains("keyword"), form).Skip((page - 1) * PageSize).Take(PageSize));
-                    return true;
+            }
+            if (call.StartsWith("report/"))
+            {
+                string type = call.Substring("report/".Length);
+                bool counting = type.EndsWith("Count");
+                if (counting) type = type.Substring(0, type.Length - "Count".Length);
+                List<JObject> rows = ReportRows(account, type, form);
+                if (counting)
+                {
+                    answer["totalNumber"] = rows.Count;
+                    answer["totalPage"] = (rows.Count + PageSize - 1) / PageSize;
+                }
+                else
+                {
+                    answer["list"] = new JArray(rows.Skip((int.Parse(Field(form, "page") ?? "1") - 1) * PageSize).Take(PageSize));
+                }
+                return true;
             }
             string[] parts = call.Split('/');
             string level = parts[0] == "campaign" ? "Campaign" : parts[0] == "group" ? "Adgroup" : parts[0] == "keyword" ? "Keyword" : parts[0] == "creative" ? "Creative" : null;
@@ -355,9 +361,14 @@ namespace ServiceStandIn
             csv.Append(string.Join(",", Columns.Select(c => values.ContainsKey(c) ? "\"" + values[c].Replace("\"", "\"\"") + "\"" : ""))).Append("\r\n");
         }
 
-        /// <summary>One row per keyword (or creative) and day of the range, from its daily Stat (both devices).</summary>
-        private static List<JObject> ReportRows(XElement account, bool keywords, Dictionary<string, string> form)
+        /// <summary>
+        /// One row per keyword (keyword, queryword: the keyword searched for) or creative and day of the
+        /// range, from its daily Stat (both devices); the data holds no sublink or region figures.
+        /// </summary>
+        private static List<JObject> ReportRows(XElement account, string type, Dictionary<string, string> form)
         {
+            bool keywords = type == "keyword" || type == "queryword";
+            if (!keywords && type != "creative") return new List<JObject>();
             DateTime start = DateTime.Parse(Field(form, "startDate")), end = DateTime.Parse(Field(form, "endDate"));
             List<JObject> rows = new List<JObject>();
             for (DateTime day = start; day <= end; day = day.AddDays(1))
@@ -373,7 +384,7 @@ namespace ServiceStandIn
                         ["Views"] = (long)e.Elements("Stat").Sum(s => Store.Num(s, "impression")), ["Clicks"] = (long)e.Elements("Stat").Sum(s => Store.Num(s, "click")),
                         ["TotalCost"] = Math.Round(e.Elements("Stat").Sum(s => Store.Num(s, "cost")), 2),
                     };
-                    if (keywords) row["Keyword"] = Store.Attr(e, "keyword");
+                    if (keywords) row[type == "queryword" ? "Queryword" : "Keyword"] = Store.Attr(e, "keyword");
                     else { row["CreativeId"] = Store.Attr(e, "creativeId"); row["CreativeName"] = Store.Attr(e, "title"); }
                     rows.Add(row);
                 }
