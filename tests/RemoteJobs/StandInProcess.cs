@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Threading;
 using System.Xml.Linq;
 using Tests.NorraTorCommon;
@@ -38,20 +37,11 @@ namespace Tests.RemoteJobs
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             process = Process.Start(start);
-            process.OutputDataReceived += (s, e) => { };
+            // It says where it listens once it does (and ends at once when the port is taken).
+            ManualResetEvent listening = new ManualResetEvent(false);
+            process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("ServiceStandIn:")) listening.Set(); };
             process.BeginOutputReadLine();
-            for (int i = 0; ; i++)
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", port)) break;
-                }
-                catch (SocketException)
-                {
-                    Assert.True(i < 100 && !process.HasExited, "the stand-in did not start");
-                    Thread.Sleep(100);
-                }
-            }
+            Assert.True(listening.WaitOne(20000) && !process.HasExited, "the stand-in did not start on port " + port);
             // The Baidu API's addresses, as the shipped settings give them (other tests point them elsewhere).
             SettingsBase baidu = (SettingsBase)Type.GetType("BaiduAPIV3.Properties.Settings, Parts").GetProperty("Default").GetValue(null, null);
             foreach (string service in new[] { "BulkJobService", "KeywordService", "CreativeService", "AccountService", "CampaignService", "AdgroupService", "ReportService", "FolderService", "RankService" })
