@@ -1,8 +1,9 @@
 // Stand-in for the remote services (see Program.cs): the vendor's own services. The user service's
-// sign-ins always refuse (they are the licence check); the crawl task services answer from the result
-// pages of the data; the update check tells the data's published version; the word segmentation cuts
-// texts into the data's words; log uploads, sign-in records and usage logs are taken and dropped; the
-// files made by the other services are served. Not the vendor's code.
+// sign-ins always refuse (they are the licence check), so the services that act for a signed-in user
+// refuse too; the crawl task services answer from the result pages of the data; the update check tells
+// the data's published version; the word segmentation cuts texts into the data's words; log uploads,
+// sign-in records and usage logs are taken and dropped; the files made by the other services are
+// served. Not the vendor's code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,7 +36,9 @@ namespace ServiceStandIn
                 if (call == null) return false;
                 if (x.Path.EndsWith("/UserWebService.asmx")) UserService(x, call);
                 else if (x.Path.EndsWith("/CrawTaskService.asmx")) CrawlService(x, call);
-                else SoapCall.Fault(x, "The stand-in does not provide " + x.Path + " " + call.Name);
+                // The vendor's other services act for a signed-in user (the token of MySoapHeader);
+                // the user service gives no token, so they refuse.
+                else SoapCall.Fault(x, "未登录：令牌无效");
                 return true;
             }
             if (x.Path.EndsWith("Version.aspx"))
