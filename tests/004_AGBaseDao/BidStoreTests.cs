@@ -53,12 +53,12 @@ namespace Tests.AGBaseDao
         }
 
         [Fact]
-        public void MobileRecordsKeepNoRatioAndRecordsAreReadByTimeAndDroppedWithTheirDay()
+        public void PcRecordsKeepNoRatioAndRecordsAreReadByTimeAndDroppedWithTheirDay()
         {
             BidRecordInfo old = new BidRecordInfo { BidHistoryId = "a", Src3 = 1, Ratio = 1.5, ExecuteTime = new DateTime(2020, 1, 1) };
             BidRecordInfo recent = new BidRecordInfo { BidHistoryId = "b", Src3 = 1, Ratio = 1.5, ExecuteTime = new DateTime(2020, 2, 1) };
-            bidDao.SetBidRecordV2(accid, "day1", new List<BidRecordInfo> { old }, false);
-            bidDao.SetBidRecordV2(accid, "day2", new List<BidRecordInfo> { recent }, true);
+            bidDao.SetBidRecordV2(accid, "day1", new List<BidRecordInfo> { old }, true);
+            bidDao.SetBidRecordV2(accid, "day2", new List<BidRecordInfo> { recent }, false);
             bidDao.AddExecuteTimeInfo("day1", new DateTime(2020, 1, 1));
 
             DataTable january = bidDao.GetBidRecordV2(accid, new DateTime(2020, 1, 1), new DateTime(2020, 1, 31));

@@ -247,10 +247,10 @@ namespace AGBaseDao.agbiddingrankdata
         #region 出价记录
 
         /// <summary>
-        /// 写入出价记录，ckey为当天执行的标识。mobileRatioOff为true时比例记为0（移动方案），
-        /// 否则记录关键词的移动出价比例（PC方案）；读回时按比例区分设备。
+        /// 写入出价记录，ckey为当天执行的标识。keepRatio为true时（移动方案）记录关键词的移动出价比例，
+        /// 否则（PC方案）比例记为0；读回时按比例区分设备（BidController.GetSchemeData）。
         /// </summary>
-        public bool SetBidRecordV2(int accid, string ckey, List<BidRecordInfo> recordList, bool mobileRatioOff)
+        public bool SetBidRecordV2(int accid, string ckey, List<BidRecordInfo> recordList, bool keepRatio)
         {
             List<string> sqlList = new List<string>();
             List<SQLiteParameter[]> parList = new List<SQLiteParameter[]>();
@@ -268,15 +268,15 @@ namespace AGBaseDao.agbiddingrankdata
                     new SQLiteParameter("strategyInfo", info.StrategyInfo), new SQLiteParameter("originalBid", info.OriginalBid), new SQLiteParameter("afterwardBid", info.AfterwardBid),
                     new SQLiteParameter("resultHtmlFilePath", info.ResultHtmlFilePath), new SQLiteParameter("originalRank", info.OriginalRank),
                     new SQLiteParameter("afterwardRank", info.AfterwardRank), new SQLiteParameter("bidSuccessYn", info.BidSuccessYn ? 1 : 0),
-                    new SQLiteParameter("region", info.Region), new SQLiteParameter("msg", info.Msg), new SQLiteParameter("ratio", mobileRatioOff ? 0 : info.Ratio),
+                    new SQLiteParameter("region", info.Region), new SQLiteParameter("msg", info.Msg), new SQLiteParameter("ratio", keepRatio ? info.Ratio : 0),
                     new SQLiteParameter("device", info.Device), new SQLiteParameter("des1", info.Des1), new SQLiteParameter("des2", info.Des2), new SQLiteParameter("des3", info.Des3) });
             }
             return Run(sqlList.ToArray(), parList.ToArray());
         }
 
-        public bool SetBidRecord(int accid, string ckey, List<BidRecordInfo> recordList, bool mobileRatioOff)
+        public bool SetBidRecord(int accid, string ckey, List<BidRecordInfo> recordList, bool keepRatio)
         {
-            return SetBidRecordV2(accid, ckey, recordList, mobileRatioOff);
+            return SetBidRecordV2(accid, ckey, recordList, keepRatio);
         }
 
         /// <summary>

@@ -1669,11 +1669,11 @@ namespace TeltaLix.Bid
             int mobileQuality = bidKeyword.QualityOfMobile;
             if (mobile)
             {
-                pass = pcQuality > 1;
+                pass = mobileQuality > 1;
             }
             else
             {
-                pass = mobileQuality > 1;
+                pass = pcQuality > 1;
             }
             return pass;
         }

@@ -1998,7 +1998,7 @@ namespace TeltaLix.Bid
             {
                 if (!Directory.Exists("Config"))
                 {
-                    Directory.CreateDirectory("config");
+                    Directory.CreateDirectory("Config");
                 }
 
                 if (!File.Exists(RelativePath))
