@@ -411,6 +411,27 @@ namespace AGBaseDao.Utils
                     }
                 }
             }
+            // The lower-cased names the account tables and the batch look plans and units up by.
+            if (type == DaoDt.DtType.Plan)
+            {
+                daoDt.PlanCache = new Dictionary<string, string>();
+                foreach (DataRow row in daoDt.ResultTable.Rows)
+                {
+                    string name = row["des1"].ToString();
+                    if (!daoDt.PlanCache.ContainsKey(name.ToLower())) daoDt.PlanCache.Add(name.ToLower(), name);
+                }
+            }
+            else if (type == DaoDt.DtType.Unit)
+            {
+                daoDt.UnitCache = new Dictionary<string, Dictionary<string, string>>();
+                foreach (DataRow row in daoDt.ResultTable.Rows)
+                {
+                    string plan = row["des1"].ToString().ToLower();
+                    string name = row["des2"].ToString();
+                    if (!daoDt.UnitCache.ContainsKey(plan)) daoDt.UnitCache.Add(plan, new Dictionary<string, string>());
+                    if (!daoDt.UnitCache[plan].ContainsKey(name.ToLower())) daoDt.UnitCache[plan].Add(name.ToLower(), name);
+                }
+            }
             return daoDt;
         }
 

@@ -872,6 +872,14 @@ namespace TeltaLix.Editor
         /// The first data row holds the Chinese headers. CopyFromDataTable also writes the column
         /// names above it, and that extra row is deleted after the copy.
         /// </summary>
+        /// <summary>
+        /// Hooks for cost columns beside a level's columns: the first adds them (with their titles
+        /// in the header row), the second copies a row's values; the Baidu export has none.
+        /// </summary>
+        protected virtual void AddCostColumns(DataTable table) { }
+
+        protected virtual void SetCostData(DataRow source, DataRow target) { }
+
         private DataTable getPlanTable()
         {
             DataTable dt = new DataTable();
@@ -946,6 +954,7 @@ namespace TeltaLix.Editor
             string status = "";
 
             DataTable planDataTable = getPlanTable();
+            AddCostColumns(planDataTable);
             DataRow newRow = null;
 
             foreach (System.Data.DataRow dr in planDataView.Table.Rows)
@@ -994,6 +1003,7 @@ namespace TeltaLix.Editor
 
                 newRow["status"] = status;
 
+                SetCostData(dr, newRow);
                 planDataTable.Rows.Add(newRow);
             }
 
@@ -1061,6 +1071,7 @@ namespace TeltaLix.Editor
             string unitStatus = "";
 
             DataTable dt = getUnitTable();
+            AddCostColumns(dt);
             DataRow newRow = null;
 
             WorkbookView wv = new WorkbookView();
@@ -1094,6 +1105,7 @@ namespace TeltaLix.Editor
                 newRow["exactNegativeWordsCount"] = unitExactNegativeWordsCount; //精确否定关键词数量
                 newRow["status"] = unitStatus; //状态
 
+                SetCostData(dr, newRow);
                 dt.Rows.Add(newRow);
             }
 
@@ -1218,6 +1230,7 @@ namespace TeltaLix.Editor
             firstRow["pause"] = "启用/暂停";
             firstRow["status"] = "状态";
             dt.Rows.Add(firstRow);
+            AddCostColumns(dt);
             wv.GetLock();
             wv.ActiveWorkbook.Worksheets[0].Name = "创意";
             // NoColumnHeaders is used because the header row is added as a data row, so no extra
@@ -1262,6 +1275,7 @@ namespace TeltaLix.Editor
                 newRow["mobileDisplayUrl"] = ideaMobileDisplayUrl;
                 newRow["pause"] = ideaPause;
                 newRow["status"] = ideaStatus;
+                SetCostData(dr, newRow);
                 dt.Rows.Add(newRow);
                 rowCount++;
 
@@ -1347,6 +1361,7 @@ namespace TeltaLix.Editor
             firstRow["mobilequality"] = "质量度-移动端";
             firstRow["status"] = "状态";
             dt.Rows.Add(firstRow);
+            AddCostColumns(dt);
 
             wv.GetLock();
             wv.ActiveWorkbook.Worksheets[0].Name = "关键词";
@@ -1392,6 +1407,7 @@ namespace TeltaLix.Editor
                 newRow["mobilequality"] = kwMobileQuality;
                 newRow["status"] = kwStatus;
                 //添加行到表格
+                SetCostData(dr, newRow);
                 dt.Rows.Add(newRow);
                 rowCount++;
 

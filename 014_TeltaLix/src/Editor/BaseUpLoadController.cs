@@ -2140,14 +2140,16 @@ namespace TeltaLix.Editor
         }
 
         /// <summary>
-        /// One tab-separated line per row in the run's result file (Hist\cid\accid\time.result):
-        /// time, level, name, 成功/失败 and the message.
+        /// One tab-separated line per row in the run's result file, Hist\cid\accid\cid_accid_time.result
+        /// (CommonFunc.DeleteEditRecord keeps or deletes it by the date in its third part): time,
+        /// level, name, 成功/失败 and the message.
         /// </summary>
         private void WriteResultLine(string level, string name, string resultMsg, OperateResult result)
         {
             if (tw == null)
             {
-                tw = new StreamWriter(Path.Combine(filePath, nowTime.ToString("yyyyMMddHHmmss") + fileSuffix), true, System.Text.Encoding.UTF8);
+                string fileName = string.Format("{0}_{1}_{2}{3}", BaseGlobalData.GetInstance().CurrentAccountInfo.Cid, accInfo.Accid, nowTime.ToString("yyyyMMddHHmmss"), fileSuffix);
+                tw = new StreamWriter(Path.Combine(filePath, fileName), true, System.Text.Encoding.UTF8);
             }
             tw.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}\t{4}", nowTime.ToString("yyyy-MM-dd HH:mm"), level, name,
                 result == OperateResult.SUCCESS ? "成功" : "失败", resultMsg));
