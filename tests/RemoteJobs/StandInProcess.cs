@@ -32,10 +32,12 @@ namespace Tests.RemoteJobs
             Directory.CreateDirectory(dir);
             DataFile = Path.Combine(dir, "standin-data.xml");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.xml"), DataFile);
-            string args = port + " \"" + DataFile + "\"";
+            // It ends with its input: when this process ends, however it ends, it does too.
+            string args = port + " \"" + DataFile + "\" --stop-with-input";
             ProcessStartInfo start = Type.GetType("Mono.Runtime") != null ? new ProcessStartInfo("mono", "\"" + exe + "\" " + args) : new ProcessStartInfo(exe, args);
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
+            start.RedirectStandardInput = true;
             process = Process.Start(start);
             // It says where it listens once it does (and ends at once when the port is taken).
             ManualResetEvent listening = new ManualResetEvent(false);
@@ -58,7 +60,8 @@ namespace Tests.RemoteJobs
 
         public void Dispose()
         {
-            if (!process.HasExited) process.Kill();
+            process.StandardInput.Close();
+            if (!process.WaitForExit(10000)) process.Kill();
             process.WaitForExit();
             Directory.Delete(dir, true);
         }
