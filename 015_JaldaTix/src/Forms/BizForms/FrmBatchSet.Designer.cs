@@ -192,6 +192,7 @@ namespace JaldaTix.Forms.BizForms
                 this.tabPage_21.Controls.Add(header);
                 for (int r = 0; r < 4; r++)
                 {
+                    cells[r, c].Name = "txt_cell" + (r + 1) + c;
                     cells[r, c].Location = new System.Drawing.Point(20 + c * 150 + (c > 0 ? 40 : 0), 40 + r * 30);
                     cells[r, c].Size = new System.Drawing.Size(c == 0 ? 180 : 140, 22);
                     cells[r, c].Properties.ReadOnly = true;
