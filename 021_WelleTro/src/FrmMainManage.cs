@@ -26,7 +26,6 @@ using JaldaTix.BizForms;
 using JaldaTix.Forms.BizForms;
 using JaldaTix.Forms.BizForms.Common;
 using JaldaTix.Forms.Tools;
-using TeltaLix.Forms.Tools;
 
 namespace WelleTro {
     /// <summary>
@@ -77,7 +76,7 @@ namespace WelleTro {
             if (DoLoginSuccess()) {
                 StringBuilder title = new StringBuilder();
                 title.Append("AG竞价助手 v");
-                title.Append(Function.GetVersion(TeltaLix.BaseGlobalData.GetInstance().Version_BaiduEditor));
+                title.Append(NorraTor.Login.Function.GetVersion(TeltaLix.BaseGlobalData.GetInstance().Version_BaiduEditor));
                 if (TeltaLix.BaseGlobalData.GetInstance().IsTestHost) title.Append("（内测）");
                 Text = title.ToString();
                 // The splash screen is closed only after login succeeds and the title is built. On

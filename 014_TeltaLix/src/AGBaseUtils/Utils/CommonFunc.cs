@@ -1005,6 +1005,12 @@ namespace AGBaseUtils.Utils {
     }
     public void SetControlEnabled(Control c, bool enabled)
     {
+      // Mono has no user32: there the control's own Enabled sets the same window state.
+      if (Type.GetType("Mono.Runtime") != null)
+      {
+        c.Enabled = enabled;
+        return;
+      }
       if (enabled)
       {
         // Clears only the WS_DISABLED bit and keeps every other window style bit.
