@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using AGBaseDao.agdata;
+using NorraTor.Common;
+using TeltaLix;
+using TeltaLix.Editor;
+using Xunit;
+
+namespace Tests.TeltaLix
+{
+    /// <summary>
+    /// 批量添加/更新 计划: the batch dialog's rows go into the local store through LocalBatch, on
+    /// the tables and name cache the dialog builds for the account (AccountDataConstructor).
+    /// </summary>
+    public class LocalBatchTests : System.IDisposable
+    {
+        private readonly LocalStore store = new LocalStore();
+
+        public void Dispose()
+        {
+            store.Dispose();
+        }
+
+        private static DataRow Row(DataTable table, string name, double? budget)
+        {
+            DataRow row = table.NewRow();
+            row["des1"] = name;
+            if (budget.HasValue) row["budget"] = budget.Value;
+            return row;
+        }
+
+        [Fact]
+        public void BatchRows_AddNewPlansLocally_AndQueueChangesOfKnownOnes()
+        {
+            store.Exec("insert into AD1_7 (cid, accid, src1, des1, budget, pause, priceRatio, showProb) values (5, 7, 11, '老计划', 100, 0, 1, 1)");
+            BaseGlobalData.GetInstance().CurLowestID = -4;
+            BatchStatistics.GetInstance().ResetAllCnts();
+            AccountDataConstructor tables = AccountDataConstructor.GetInstance_DPK(store.Account, Level.Plan);
+            LocalBatch batch = new LocalBatch();
+            batch.AccName = store.Account.Accname;
+            batch.SE = 1;
+            batch.PlanTable = tables.Plandt;
+            batch.PlanCache = tables.PlanDaoDt.PlanCache;
+
+            batch.SetPlanList(7, new List<DataRow> { Row(tables.Plandt, "新计划", 30), Row(tables.Plandt, "老计划", 80), Row(tables.Plandt, "", 5) });
+
+            BaseAgdata agdata = new BaseAgdata(Const.DB_AGDATA, Const.DB_PASSWORD);
+            DataRow added = agdata.GetPlanA(7, null).Rows.Cast<DataRow>().Single();
+            Assert.Equal("新计划", added["des1"]);
+            // A new plan takes the next local id, below every id in use.
+            Assert.Equal(-5L, System.Convert.ToInt64(added["src1"]));
+            Assert.Equal(30.0, System.Convert.ToDouble(added["budget"]));
+            DataRow[] changes = agdata.GetPlanM(7, null).Rows.Cast<DataRow>().ToArray();
+            Assert.Contains(changes, c => c["src1"].ToString() == "11" && c["opColName"].ToString() == "budget" && c["opValue"].ToString() == "80");
+            // A row without a name is counted but not written.
+            Assert.Equal(2, BatchStatistics.GetInstance().NewPlanCnt);
+            Assert.Equal(1, BatchStatistics.GetInstance().SuccessNewPlanCnt);
+            Assert.Equal(1, BatchStatistics.GetInstance().SuccessUpdatePlanCnt);
+        }
+    }
+}
