@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AGBaseDao.agdata;
+using AGBaseDao.Utils;
+using AGBaseEntity;
+using DevExpress.XtraEditors;
+using JaldaTix.Forms.BizForms;
+using NorraTor.Common;
+using ZallaBexInfo = NorraTor.Entity.ZallaBexInfo;
+using SpreadsheetGear;
+using TeltaLix;
+using Xunit;
+
+namespace Tests.JaldaTix
+{
+    /// <summary>
+    /// 导出账户 as the ribbon opens it: the chosen account's units, with the local edits, written
+    /// to the Excel file named in the save dialog.
+    /// </summary>
+    public class ExportTests
+    {
+        [Fact]
+        public void TheUnitLevelOfAnotherAccountIsWrittenToTheChosenFile()
+        {
+            using (JaldaTixStore store = new JaldaTixStore())
+            {
+                ZallaBexInfo cakes = new ZallaBexInfo { Accid = 16, Accname = "蛋糕账户", MediaId = 1, Cid = 15 };
+                BaseGlobalData.GetInstance().AccountList.Add(cakes);
+                CommonDaoUtil.GetInstance().CreateDataTable(cakes.Accid);
+                BaseAgdata agdata = new BaseAgdata(Const.DB_AGDATA, Const.DB_PASSWORD);
+                agdata.AddPlanA(cakes.Accid, new List<PlanInfo> { new PlanInfo { Src1 = -1, Des1 = "生日蛋糕", Budget = 80 } });
+                agdata.AddUnitA(cakes.Accid, new List<UnitInfo> { new UnitInfo { Src1 = -1, Src2 = -2, Des2 = "水果蛋糕", MaxPrice = 2.5 } });
+                string file = Path.Combine(store.Dir, "units.xlsx");
+
+                using (FrmExport form = new FrmExport())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    JaldaTixStore.Find<ImageComboBoxEdit>(form, "accountListImgCbe").EditValue = cakes.Accid;
+                    JaldaTixStore.Find<RadioButton>(form, "rdoUnit").Checked = true;
+                    // The save dialog is modal: a timer answers it with the file's full name.
+                    Timer answer = new Timer { Interval = 200 };
+                    answer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is FrmExport));
+                        if (dialog == null) return;
+                        answer.Stop();
+                        Control[] all = All(dialog).ToArray();
+                        all.OfType<ComboBox>().First(c => c.Text.StartsWith("蛋糕账户_")).Text = file;
+                        all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                    };
+                    answer.Start();
+                    JaldaTixStore.Call(form, "btnExport_Click", form, EventArgs.Empty);
+                    JaldaTixStore.PumpUntil(() => !form.Visible);
+                }
+
+                IWorkbook book = Factory.GetWorkbook(file, System.Globalization.CultureInfo.CurrentCulture);
+                IRange cells = book.Worksheets[0].Cells;
+                int unitRow = Enumerable.Range(0, book.Worksheets[0].UsedRange.RowCount).Single(r => cells[r, 1].Text == "水果蛋糕");
+                Assert.Equal("生日蛋糕", cells[unitRow, 0].Text);
+                Assert.Equal("2.5", cells[unitRow, 2].Text);
+            }
+        }
+
+        private static IEnumerable<Control> All(Control owner)
+        {
+            foreach (Control c in owner.Controls)
+            {
+                yield return c;
+                foreach (Control inner in All(c)) yield return inner;
+            }
+        }
+    }
+}
