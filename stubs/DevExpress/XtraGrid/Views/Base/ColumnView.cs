@@ -367,7 +367,8 @@ namespace DevExpress.XtraGrid.Views.Base
             return h >= 0 ? h : GridControl.InvalidRowHandle;
         }
 
-        public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? list[rows[rowHandle]] : null; }
+        // A row the source has lost since the rows were worked out (its table emptied by another thread) is none.
+        public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) && rows[rowHandle] < list.Count ? list[rows[rowHandle]] : null; }
 
         public DataRow GetDataRow(int rowHandle)
         {
@@ -837,6 +838,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.RowHeadersVisible = OptionsView.ShowIndicator;
                 grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
                 grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+                // Columns that fill the width need no horizontal bar (under Mono its coming and going
+                // with the vertical one repaints a low grid without end).
+                grid.ScrollBars = OptionsView.ColumnAutoWidth ? ScrollBars.Vertical : ScrollBars.Both;
                 grid.MultiSelect = OptionsSelection.MultiSelect;
                 grid.CellBorderStyle = OptionsView.ShowVerticalLines == DefaultBoolean.False
                     ? (OptionsView.ShowHorizontalLines == DefaultBoolean.False ? DataGridViewCellBorderStyle.None : DataGridViewCellBorderStyle.SingleHorizontal)
