@@ -14,7 +14,6 @@ using NorraTor.Common;
 using DevExpress.XtraBars;
 using NorraTor.Function;
 using AGBaseDao.agdata;
-using AGBugReportLibrary.Form;
 using System.Threading;
 using AGBaseUtils.Utils;
 using JalviNor.Forms;

@@ -48,6 +48,7 @@ namespace WelleTro
             
             // One-time setup: one data table per account ID, and the statistic list.
             // CreateDataTable expects AccountList to be non-null.
+            bool firstInit = !_init;
             if (!_init)
             {
                 CreateDataTable();
@@ -59,7 +60,9 @@ namespace WelleTro
             GarbageCollection();
 
             bool accChanged = SwitchAccountByName(accname);
-            if (accChanged)
+            // The JalviNor window's login sets the current account before the first Init, so the
+            // first Init (or one after _Init is cleared) builds the media's views too.
+            if (accChanged || firstInit)
                 editManageControl.MediaChanged();
 
             // The edit view is started with MinValue dates and the dates it settles on are read

@@ -1,11 +1,16 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using API360MobileToken;
+using JalviNor;
 using JalviNor.Utils.Commons;
+using Microsoft.VisualBasic;
 using NorraTor.Common;
 using NorraTor.DDL;
 using NorraTor.Entity;
 using NorraTor.Function;
+using SEAPICommons.common;
+using SEAPICommons.common.Entity;
 using TeltaLix;
 
 namespace NorraTor.Login
@@ -15,7 +20,8 @@ namespace NorraTor.Login
     /// licence (AGUserValid); a refusal is shown in the dialog, which stays open until the user
     /// tries again or cancels. After that the 360 account is checked (AG360Utility.ValidUser):
     /// a service provider's login (LoginType "1") keeps the provider's clients for the main
-    /// window, a direct login (LoginType "0") sets up the account's data here (InitedAccDataType).
+    /// window, a direct login (LoginType "0") sets up the account's data here (InitedAccDataType),
+    /// a mobile login (LoginType "2", the 360 web login by check code) leaves it to the main window.
     /// </summary>
     public class FrmLogin : XtraForm
     {
@@ -35,6 +41,7 @@ namespace NorraTor.Login
         private TextEdit txtPassword;
         private CheckEdit chkSavePassword;
         private CheckEdit chkServiceLogin;
+        private CheckEdit chkMobileLogin;
         private LabelControl lblMessage;
         private SimpleButton btnLogin;
         private SimpleButton btnCancel;
@@ -150,6 +157,10 @@ namespace NorraTor.Login
             }
 
             AG360Utility utility = AG360Utility.GetInstance();
+            if (chkMobileLogin.Checked)
+            {
+                return MobileLogin(utility);
+            }
             utility.IsServiceLogin = chkServiceLogin.Checked;
             utility.LoginType = utility.IsServiceLogin ? "1" : "0";
             errorMsg = string.Empty;
@@ -170,6 +181,32 @@ namespace NorraTor.Login
             return null;
         }
 
+        /// <summary>
+        /// 手机登录: the 360 web login (FrmWebbrowser) sends a check code to the account's mobile
+        /// number, then logs in with the code and hands on the account's access token.
+        /// </summary>
+        private string MobileLogin(AG360Utility utility)
+        {
+            FrmWebbrowser browser = new FrmWebbrowser();
+            browser.Mobile = Interaction.InputBox("请输入360账户绑定的手机号：", Text, "", -1, -1).Trim();
+            if (browser.Mobile.Length == 0 || browser.ShowDialog() != DialogResult.OK)
+            {
+                return "获取验证码失败。" + browser.Msg;
+            }
+            string mobile = browser.Mobile;
+            browser = new FrmWebbrowser();
+            browser.Mobile = mobile;
+            browser.CheckCode = Interaction.InputBox("请输入手机收到的验证码：", Text, "", -1, -1).Trim();
+            if (browser.ShowDialog() != DialogResult.OK)
+            {
+                return "手机登录失败。" + browser.Msg;
+            }
+            GlobalSetting.GetInstance().Header = new SEAuthHeader { User = mobile, Token = browser.AccessToken, Se = (int)SearchEngine.Qihoo };
+            utility.LoginType = "2";
+            utility.ClientInfo = new ClientInfo { Username = mobile };
+            return null;
+        }
+
         private void InitializeComponent()
         {
             this.lblTitle = new LabelControl();
@@ -179,6 +216,7 @@ namespace NorraTor.Login
             this.txtPassword = new TextEdit();
             this.chkSavePassword = new CheckEdit();
             this.chkServiceLogin = new CheckEdit();
+            this.chkMobileLogin = new CheckEdit();
             this.lblMessage = new LabelControl();
             this.btnLogin = new SimpleButton();
             this.btnCancel = new SimpleButton();
@@ -235,16 +273,24 @@ namespace NorraTor.Login
             this.chkServiceLogin.TabIndex = 3;
             this.chkServiceLogin.Text = "服务商登录";
             // 
+            // chkMobileLogin
+            // 
+            this.chkMobileLogin.Location = new System.Drawing.Point(94, 150);
+            this.chkMobileLogin.Name = "chkMobileLogin";
+            this.chkMobileLogin.Size = new System.Drawing.Size(100, 19);
+            this.chkMobileLogin.TabIndex = 6;
+            this.chkMobileLogin.Text = "手机登录";
+            // 
             // lblMessage
             // 
             this.lblMessage.Appearance.ForeColor = System.Drawing.Color.Red;
-            this.lblMessage.Location = new System.Drawing.Point(30, 158);
+            this.lblMessage.Location = new System.Drawing.Point(30, 176);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Text = "";
             // 
             // btnLogin
             // 
-            this.btnLogin.Location = new System.Drawing.Point(124, 184);
+            this.btnLogin.Location = new System.Drawing.Point(124, 198);
             this.btnLogin.Name = "btnLogin";
             this.btnLogin.Size = new System.Drawing.Size(80, 26);
             this.btnLogin.TabIndex = 4;
@@ -253,7 +299,7 @@ namespace NorraTor.Login
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(216, 184);
+            this.btnCancel.Location = new System.Drawing.Point(216, 198);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(80, 26);
             this.btnCancel.TabIndex = 5;
@@ -264,7 +310,7 @@ namespace NorraTor.Login
             // 
             this.AcceptButton = this.btnLogin;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(330, 228);
+            this.ClientSize = new System.Drawing.Size(330, 242);
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.lblUserName);
             this.Controls.Add(this.cmbUserName);
@@ -272,6 +318,7 @@ namespace NorraTor.Login
             this.Controls.Add(this.txtPassword);
             this.Controls.Add(this.chkSavePassword);
             this.Controls.Add(this.chkServiceLogin);
+            this.Controls.Add(this.chkMobileLogin);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.btnLogin);
             this.Controls.Add(this.btnCancel);
