@@ -618,10 +618,10 @@ namespace TeltaLix
             Dictionary<int, string> dic = null;
             string[] asArray = null;
 
-            // The area list is read from a resource embedded in AGBaiduViewer.dll in the current
-            // working directory, not the startup folder. If the working directory changes, this
-            // load fails.
-            System.Reflection.Assembly ab = System.Reflection.Assembly.LoadFrom(System.Environment.CurrentDirectory + "\\AGBaiduViewer.dll");
+            // The area list is read from a resource embedded in the parts' assembly (AGBaiduViewer's
+            // part, 003) in the current working directory, not the startup folder. If the working
+            // directory changes, this load fails.
+            System.Reflection.Assembly ab = System.Reflection.Assembly.LoadFrom(System.Environment.CurrentDirectory + "\\Parts.dll");
             System.IO.Stream stream = ab.GetManifestResourceStream("AGBaiduViewer.Config.BaiduAreaFile.txt");
             // The reader and stream are never closed here. If the resource name is not found, the
             // stream is null and the StreamReader constructor throws.

@@ -300,7 +300,7 @@ namespace AGBaseDao.Utils
 
         #region 各级数据（下载的数据，不含本地编辑）
 
-        private const string PlanColumns = "src1,des1,pause,budget,regionTarget,schedule,beginTime,endTime,priceRatio,negativeWords,exactNegativeWords,negativeWordsCount,exactNegativeWordsCount,showProb,device,searchIntention,extendAdType,excludeIp";
+        private const string PlanColumns = "src1,des1,pause,budget,regionTarget,schedule,beginTime,endTime,priceRatio,negativeWords,exactNegativeWords,negativeWordsCount,exactNegativeWordsCount,showProb,device,searchIntention,extendAdType,excludeIp,status";
         private const string UnitSql = "select g.src1,g.src2,p.des1,g.des2,g.pause,g.status,g.maxPrice,g.negativeWords,g.negativeWordsCount,g.exactNegativeWords,g.exactNegativeWordsCount,p.device from AD2_{0} g left join AD1_{0} p on g.src1 = p.src1";
         private const string KeywordSql = "select k.src1,k.src2,k.src3,p.des1,g.des2,k.des3,k.matchType,k.status,k.pause,k.price,k.quality,p.device,k.mobilequality,k.trackingUrl,k.mobileDestinationUrl,k.mobileStatus from AD3_{0} k left join AD2_{0} g on k.src1 = g.src1 and k.src2 = g.src2 left join AD1_{0} p on k.src1 = p.src1";
         private const string IdeaSql = "select c.src1,c.src2,c.src3,p.des1,g.des2,c.des3,c.des4,c.des5,c.url,c.displayUrl,c.pause,p.device,c.status,c.mobileDestinationUrl,c.mobileDisplayUrl,c.mobileStatus from Idea_{0} c left join AD2_{0} g on c.src1 = g.src1 and c.src2 = g.src2 left join AD1_{0} p on c.src1 = p.src1";
