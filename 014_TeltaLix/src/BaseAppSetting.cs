@@ -359,8 +359,8 @@ namespace TeltaLix
 
         /// <summary>
         /// Rebuilds the account-to-domain map for SE 1 accounts only. The first account with a
-        /// given name wins. Names with no stored domain map to an empty string. A null account list
-        /// gives an empty map.
+        /// given name wins. Names with no stored domain of their own bid for the main domain (推广网址,
+        /// Domain). A null account list gives an empty map.
         /// </summary>
         public void InitDomainMapping()
         {
@@ -380,7 +380,7 @@ namespace TeltaLix
                             if (dbSet.ContainsKey(account.Accname))
                                 dicTemp.Add(account.Accname, dbSet[account.Accname]);
                             else
-                                dicTemp.Add(account.Accname, "");
+                                dicTemp.Add(account.Accname, Domain);
                         }
                     }
                 }

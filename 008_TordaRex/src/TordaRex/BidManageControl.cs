@@ -397,6 +397,11 @@ namespace TordaRex {
             TimingTaskManager.GetInstance().InitTimer(callback);
 
             TimingTaskInfo timingTaskInfo = MyControler.GetTimingTaskInfo();
+            // The plan's row keeps no region (its area is -1): a timing run bids in the region
+            // chosen for its scheme.
+            int regionId;
+            if (BaseAppSetting.GetInstance().RegionMapping.TryGetValue(timingTaskInfo.SchemeId, out regionId))
+                timingTaskInfo.RegionId = regionId;
             // The next run time is computed before the info is handed to the manager.
             timingTaskInfo.RunningTime = timingTaskInfo.GetRunTime();
             TimingTaskManager.GetInstance().InitTimingTaskInfo(timingTaskInfo);

@@ -516,7 +516,31 @@ namespace TeltaLix.Bid
             return topestItem;
         }
 
+        #region 竞价窗口的统计（FrmBid）：排名类、对手类、价格类
+        /// <summary>
+        /// 排名类（指定排名、左侧、首页、搜索有效）finished and planned; ascended counts those that
+        /// met their target or moved up.
+        /// </summary>
+        public int Cnt_Done_OptPos { get { return Cnt_Finish_Posspec + Cnt_Finish_left + Cnt_Finish_1st + Cnt_Finish_searchvalid; } }
+        public int Cnt_Total_OptPos { get { return Cnt_Total_Posspec + Cnt_Total_left + Cnt_Total_1st + Cnt_Total_SearchValid; } }
+        public int Cnt_ascend_OptPos { get { return Cnt_Suc_Posspec + Cnt_Opt_Posspec + Cnt_Suc_left + Cnt_Opt_left + Cnt_Suc_1st + Cnt_Opt_1st + Cnt_Suc_searchvalid + Cnt_Opt_searchvalid; } }
 
+        /// <summary>
+        /// 对手类（超越、跟随）
+        /// </summary>
+        public int Cnt_Done_LocRivlas { get { return Cnt_Finish_surpass + Cnt_Finish_Follow; } }
+        public int Cnt_Total_LocRivals { get { return Cnt_Total_Surpass + Cnt_Total_Follow; } }
+        public int Cnt_Surpass { get { return Cnt_Suc_surpass + Cnt_Opt_surpass; } }
+        public int Cnt_Surpass_PosUnchange { get { return Cnt_Finish_surpass - Cnt_Surpass; } }
+        public int Cnt_Follow { get { return Cnt_Suc_Follow + Cnt_Opt_Follow; } }
+        public int Cnt_Follow_PosUnchange { get { return Cnt_Finish_Follow - Cnt_Follow; } }
 
+        /// <summary>
+        /// 价格类（指定出价、按比例、保持排名）; changed counts those whose bid moved.
+        /// </summary>
+        public int Cnt_Done_OptPrice { get { return Cnt_Finish_pricespec + Cnt_Finish_percent + Cnt_Finish_Keep; } }
+        public int Cnt_Total_OptPrice { get { return Cnt_Total_Pricespec + Cnt_Total_Percent + Cnt_Total_Keep; } }
+        public int Cnt_OptPrice_changed { get { return Cnt_Suc_pricespec + Cnt_Suc_percent + Cnt_Opt_Keep; } }
+        #endregion
     }
 }

@@ -7,9 +7,11 @@ using AGBaseEntity.Entity;
 using AGBidHelper.Entity;
 using AGBidHelper.Utils;
 using GarraVia.Entity;
+using NorraTor.Entity;
 using NorraTor.Function;
 using TeltaLix;
 using TeltaLix.Bid;
+using TeltaLix.Bid.Baidu;
 using TordaRex;
 using TordaRex.Controls;
 
@@ -109,6 +111,9 @@ namespace AGBaiduViewer.Forms.Bid
             };
             bidTool.AfterBid += delegate(AGEnterpriseKeywordInfo keywordInfo, BidResult result)
             {
+                // A rank read through the cloud preview uses the account's quota.
+                if (result.CalledBaiduCloud)
+                    AgRestService.GetInstance().PostAfterBid(keywordInfo);
                 this.Invoke(new MethodInvoker(() =>
                 {
                     CallBack_onBidSingleWordsCompleted(keywordInfo, result);
@@ -249,6 +254,8 @@ namespace AGBaiduViewer.Forms.Bid
                 this.Invoke(new MethodInvoker(() =>
                 {
                     lbSchemeCap2.Text = SchemeUtil.GetInstance().GetSchemeName(scheme);
+                    // The region check before a run reads the first page's region control.
+                    bidRegionControl1.Scheme = scheme;
                     bidRegionControl2.Scheme = scheme;
                     BtnCycleExecuteEnabled = keywordList.Count > 0;
                     xtraTabControl1.SelectedTabPage = tabPage_cycle;
@@ -427,6 +434,12 @@ namespace AGBaiduViewer.Forms.Bid
                 BtnExecuteEnabled = false;
                 BtnCycleExecuteEnabled = false;
             }));
+            // The accounts' rank-query quota left today, which each keyword's bid needs.
+            foreach (ZallaBexInfo account in BaseGlobalData.GetInstance().AccountList)
+            {
+                if (strategyDic.ContainsKey(account.Accname))
+                    AgRestService.GetInstance().GetRemainedQuota(account.Accname, account.Accpass);
+            }
             CrawlUtil.GetInstance().Start(null);
             CrawlUtil.GetInstance().GetWebClient().SetBiddingState(true);
         }
