@@ -23,6 +23,7 @@ using NorraTor.Interface;
 using NorraTor.RENTETIX;
 using TeltaLix;
 using TeltaLix.Bid;
+using TordaRex.Forms;
 using Tests.AGBaseDao;
 using Tests.NorraTorCommon;
 using Tests.NorraTorControls;
@@ -304,6 +305,20 @@ namespace Tests.TordaRex
                 foreach (KeyValuePair<int, string> name in shipped)
                     costData[name.Key].AssemblyName = name.Value;
             }
+        }
+
+        [Fact]
+        public void LatestRank_ReadsTheKeywordsRankFromThePreview()
+        {
+            // As the bid page's 获取当前排名 opens it, for the selected keywords of its scheme.
+            SchemeUtil.GetInstance().Scheme = scheme;
+            AGEnterpriseKeywordInfo keyword = Keyword(3101, 2.0);
+            FrmRankInfo form = new FrmRankInfo();
+            form.KeywordList = new List<AGEnterpriseKeywordInfo> { keyword };
+            form.ShowDialog();
+
+            // 跑步鞋 at 1.80 stands behind a rival's 2.10.
+            Assert.Equal("首页左2 综合排名2", keyword.CurrentRankInfo);
         }
     }
 }
