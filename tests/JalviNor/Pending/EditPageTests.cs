@@ -1,0 +1,153 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using NorraTor.Entity;
+using TeltaLix;
+using Tests.NorraTorControls;
+using Xunit;
+
+namespace Tests.JalviNor
+{
+    /// <summary>
+    /// The edit page of the main window (MainManageControl with the 360 EditManageControl): the
+    /// account tree, the materials filter, the search, the cost period and the grids' edits, each
+    /// from the control the user works to what the tabs and the local store show.
+    /// </summary>
+    public class EditPageTests
+    {
+        /// <summary>The seeded account, a second plan (户外) and a second keyword (男士跑步鞋).</summary>
+        private static JalviNorSession Open(params string[] more)
+        {
+            JalviNorSession session = new JalviNorSession();
+            session.Seed();
+            session.Exec(more);
+            session.Exec("insert into AD1_10 (cid, accid, src1, des1, budget, pause) values (0, 10, 1202, '户外', 50, 0)",
+                "insert into AD2_10 (cid, accid, src1, src2, des2, maxPrice, pause) values (0, 10, 1202, 2202, '登山鞋', 1.5, 0)",
+                "insert into AD3_10 (cid, accid, src1, src2, src3, des3, matchType, price, pause) values (0, 10, 1202, 2202, 3202, '登山鞋', '精确', 1.5, 0)",
+                "insert into AD3_10 (cid, accid, src1, src2, src3, des3, matchType, price, pause) values (0, 10, 1201, 2201, 3203, '男士跑步鞋', '短语', 1.2, 0)");
+            session.Open();
+            return session;
+        }
+
+        [Fact]
+        public void APlanChosenInTheTreeLimitsTheTabsToIt()
+        {
+            using (JalviNorSession session = Open())
+            {
+                Assert.Equal("关键词(3)", session.Tab("keywordTabPage"));
+                TreeList tree = session.EditPage<TreeList>("accTreeList");
+                tree.FocusedNode = tree.FindNodeByFieldValue("NodeId", 1202L);
+                Application.DoEvents();
+
+                Assert.Equal("关键词(1)", session.Tab("keywordTabPage"));
+                Assert.Equal("推广计划(1)", session.Tab("planTabPage"));
+                Assert.Same(tree.FocusedNode, BaseGlobalData.GetInstance().CurTreeListNode);
+            }
+        }
+
+        [Fact]
+        public void TheFilterOfEditsNotUploadedShowsOnlyThem()
+        {
+            // A keyword added here and not uploaded yet.
+            using (JalviNorSession session = Open("insert into AD3_OpInfo_Add_10 (src1, src2, src3, des3, matchType, price, pause) values (1201, 2201, -5, '跑鞋特价', 'EXACT', 1, 0)"))
+            {
+                Assert.Equal("关键词(4)", session.Tab("keywordTabPage"));
+                session.EditPage<ImageComboBoxEdit>("filterICBE").SelectedIndex = 2;
+                Application.DoEvents();
+
+                Assert.Equal("关键词(1)", session.Tab("keywordTabPage"));
+                Assert.Equal("推广计划(0)", session.Tab("planTabPage"));
+            }
+        }
+
+        [Fact]
+        public void TheSearchShowsTheRowsWithTheWord()
+        {
+            using (JalviNorSession session = Open())
+            {
+                session.EditPage<ButtonEdit>("searchButtonEdit").EditValue = "男士";
+                Application.DoEvents();
+
+                Assert.Equal("关键词(1)", session.Tab("keywordTabPage"));
+                Assert.Equal("创意(0)", session.Tab("creativeTabPage"));
+            }
+        }
+
+        [Fact]
+        public void APeriodWithoutCostDataIsToldAndItsCostCleared()
+        {
+            using (JalviNorSession session = Open())
+            {
+                string message = null;
+                using (new Dialogs(form => { message = JalviNorSession.Texts(form); form.Close(); }))
+                {
+                    session.EditPage<ComboBoxEdit>("statisticalComboBoxEdit").SelectedIndex = 1;
+                }
+
+                Assert.Contains("不存在该时段的消费数据", message);
+                Assert.All(BaseGlobalData.GetInstance().KeywordTable.Rows.Cast<DataRow>(), row => Assert.Equal(0.0, Convert.ToDouble(row["totalcost_pc"])));
+            }
+        }
+
+        [Fact]
+        public void APeriodWithCostDataShowsItsCostInTheGrids()
+        {
+            using (JalviNorSession session = Open())
+            {
+                // The week's monthly cost tables, as the first look at a period makes them.
+                new AG360Viewer.QihooCostData { AccountInfo = BaseGlobalData.GetInstance().CurrentAccountInfo }.IsContainsCostData(DateTime.Now.Date.AddDays(-7), DateTime.Now.Date.AddDays(-1));
+                string db = Path.Combine(session.Local.DataPath, "BatchData", "ag360costdata_" + NorraTor.Common.UserInfoHelper.GetInstance().Account.UserCID + ".db");
+                // What a cost download leaves: each day of the last week recorded, and the keyword's cost on two of them.
+                SQLite.SQLite costs = new SQLite.SQLite();
+                costs.OpenDB(db, "");
+                costs.Transaction(Enumerable.Range(0, 8).Select(d => string.Format("insert into DownloadInfo_10 values(null, 'ck{0}', 2, '{1:s}', '{1:s}', {2}, null)", d, DateTime.Now.Date.AddDays(-d), (int)DataStatus.EXIST))
+                    .Concat(new[] { 1, 4 }.Select(d => string.Format("insert into KeywordCostData_10_{0:yyyyMM} values(null, 'ck{1}', 2, 1201, 2201, 3201, '{0:s}', 3, 50, 4.5)", DateTime.Now.Date.AddDays(-d), d))).ToArray());
+                costs.CloseDB(db, "");
+
+                session.EditPage<ComboBoxEdit>("statisticalComboBoxEdit").SelectedIndex = 1;
+
+                DataRow keyword = BaseGlobalData.GetInstance().KeywordTable.Select("src3 = 3201").Single();
+                Assert.Equal(9.0, Convert.ToDouble(keyword["totalcost_pc"]));
+                Assert.Equal(6.0, Convert.ToDouble(keyword["clicks_pc"]));
+            }
+        }
+
+        [Fact]
+        public void TheWindowOpensOnTheAccountsSevenTabsAndThe360AccountGraph()
+        {
+            using (JalviNorSession session = Open())
+            {
+                Assert.Equal(new[] { "推广计划(2)", "推广组(2)", "关键词(3)", "创意(1)" },
+                    new[] { "planTabPage", "unitTabPage", "keywordTabPage", "creativeTabPage" }.Select(session.Tab).ToArray());
+                Assert.Single(session.EditPage<Control>("accTabPage").Controls.OfType<global::JalviNor.Views.Controls.AccountGraphControl>());
+            }
+        }
+
+        [Fact]
+        public void APlanPausedInItsTabIsKeptForUploadAndShownSoInTheTree()
+        {
+            using (JalviNorSession session = Open())
+            {
+                object tab = session.EditPage<object>("planViewControl");
+                GridView grid = JalviNorSession.Field<GridView>(tab, "planGridView");
+                int handle = Enumerable.Range(0, grid.DataRowCount).Single(h => Convert.ToInt64(grid.GetDataRow(h)["src1"]) == 1202);
+                grid.BeginSelection();
+                grid.ClearSelection();
+                grid.SelectRow(handle);
+                grid.EndSelection();
+                Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnPause"));
+                Application.DoEvents();
+
+                Assert.Equal("1", session.Query("select opValue from AD1_OpInfo_Update_10 where src1 = 1202 and opColName = 'pause'").Rows[0][0].ToString());
+                NodeInfo node = ((System.Collections.Generic.IEnumerable<NodeInfo>)session.EditPage<TreeList>("accTreeList").DataSource).Single(n => n.NodeId == 1202);
+                Assert.Equal(1, node.Pause);
+                Assert.Equal(BaseGlobalData.GetInstance().OpType_Modify, node.OPType);
+            }
+        }
+    }
+}

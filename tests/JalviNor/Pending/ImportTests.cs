@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using JalviNor.Forms.Import;
+using JalviNor.Views.Forms;
+using Tests.NorraTorControls;
+using Xunit;
+
+namespace Tests.JalviNor
+{
+    /// <summary>
+    /// 账户导入 from the ribbon: a 360 export file's plans, units, keywords and creatives go into the
+    /// local store as additions for upload, and the window reloads with them.
+    /// </summary>
+    public class ImportTests
+    {
+        [Fact]
+        public void A360ExportFileIsStoredAsAdditionsAndShownAfterTheReload()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                string file = ExportFile(session, Header(), Row(0, "跑步装备", 3, "80"), Row(0, "跑步装备", 12, "运动袜", 15, "1.2"),
+                    Row(0, "跑步装备", 12, "运动袜", 20, "跑步袜", 24, "0.9", 27, "精确"),
+                    Row(0, "跑步装备", 12, "运动袜", 30, "{跑步袜}特价", 31, "透气{跑步袜}。", 33, "http://www.demo-shoes.example/sock", 34, "www.demo-shoes.example"));
+                string result = null;
+                using (new Dialogs(form =>
+                {
+                    if (form is FrmImport)
+                    {
+                        Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
+                    }
+                    else
+                    {
+                        result = JalviNorSession.Texts(form);
+                        form.Close();
+                    }
+                }))
+                {
+                    session.Click("accountImportBtn");
+                }
+                session.WaitForLoad();
+
+                Assert.Contains("推广计划 1 个，推广组 1 个，关键词 1 个，创意 1 个", result);
+                Assert.Equal(80.0, (double)session.Query("select budget from AD1_OpInfo_Add_10 where des1 = '跑步装备'").Rows[0][0]);
+                Assert.Equal("运动袜", session.Query("select des2 from AD2_OpInfo_Add_10").Rows[0][0]);
+                Assert.Equal("跑步袜", session.Query("select des3 from AD3_OpInfo_Add_10").Rows[0][0]);
+                Assert.Equal("{跑步袜}特价", session.Query("select des3 from Idea_OpInfo_Add_10").Rows[0][0]);
+                Assert.Contains("推广计划 2 个", session.Status);
+            }
+        }
+
+        [Fact]
+        public void AFileWithAnotherHeaderIsRefusedAndNothingIsStored()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                string[] header = Header();
+                header[3] = "每日预算";
+                string file = ExportFile(session, header, Row(0, "跑步装备", 3, "80"));
+                string message = null;
+                using (new Dialogs(form =>
+                {
+                    Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
+                    message = Dialogs.Find<LabelControl>(form, "lblMessage").Text;
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnCancel"));
+                }))
+                {
+                    session.Click("accountImportBtn");
+                }
+
+                Assert.Equal("文件的列头与所选的文件类型不符，请检查后重试。", message);
+                Assert.Equal(0, session.Query("select * from AD1_OpInfo_Add_10").Rows.Count);
+            }
+        }
+
+        /// <summary>The 360 export's header, as the import checks it.</summary>
+        private static string[] Header()
+        {
+            FieldInfo titles = typeof(QihooFileAnalyses).GetField("qihooFileTitleList", BindingFlags.Instance | BindingFlags.NonPublic);
+            return ((List<string>)titles.GetValue(new QihooFileAnalyses())).ToArray();
+        }
+
+        /// <summary>A row of the export: column index, value, column index, value ...</summary>
+        private static string[] Row(params object[] cells)
+        {
+            string[] row = new string[64];
+            for (int i = 0; i < cells.Length; i += 2)
+            {
+                row[(int)cells[i]] = (string)cells[i + 1];
+            }
+            return row;
+        }
+
+        private static string ExportFile(JalviNorSession session, params string[][] lines)
+        {
+            string file = Path.Combine(session.Local.DataPath, "export.csv");
+            File.WriteAllLines(file, lines.Select(l => string.Join(",", l.Select(c => c ?? ""))), Encoding.GetEncoding("GB2312"));
+            return file;
+        }
+    }
+}

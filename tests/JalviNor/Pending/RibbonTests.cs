@@ -1,0 +1,211 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using JaldaTix.Forms.BizForms;
+using JalviNor.Views.Forms;
+using NorraTor.Common;
+using TeltaLix;
+using TeltaLix.Common;
+using NorraTor.Controls;
+using SpreadsheetGear;
+using Tests.NorraTorControls;
+using Xunit;
+
+namespace Tests.JalviNor
+{
+    /// <summary>
+    /// The 编辑 page's jobs that work on the local store, each from its ribbon button to its result.
+    /// </summary>
+    public class RibbonTests
+    {
+        [Fact]
+        public void ExportWritesTheAccountsKeywordsToTheChosenFile()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                string file = Path.Combine(session.Local.DataPath, "keywords.xlsx");
+                using (new Dialogs(form =>
+                {
+                    if (form is FrmExport)
+                    {
+                        Dialogs.Find<RadioButton>(form, "rdoKeyword").Checked = true;
+                        // Posted, so the save dialog it opens is answered in its turn.
+                        form.BeginInvoke(new MethodInvoker(() => Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnExport"))));
+                    }
+                    else
+                    {
+                        // The save dialog: the file's full name, then Save.
+                        Control[] all = JalviNorSession.All(form).ToArray();
+                        all.OfType<ComboBox>().First(c => c.Text.StartsWith(JalviNorSession.Account + "_")).Text = file;
+                        all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                    }
+                }))
+                {
+                    session.Click("accountExportBtn");
+                }
+
+                IRange cells = Factory.GetWorkbook(file, System.Globalization.CultureInfo.CurrentCulture).Worksheets[0].Cells;
+                Assert.Contains(Enumerable.Range(0, 5).Select(r => cells[r, 2].Text), t => t == "跑步鞋");
+            }
+        }
+
+        [Fact]
+        public void BatchAddStoresThePastedKeywordsAndTheWindowReloadsWithThem()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                using (new Dialogs(form =>
+                {
+                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
+                    DataTable rows = new DataTable();
+                    for (int i = 0; i < 8; i++) rows.Columns.Add("c" + i);
+                    rows.Rows.Add("运动鞋", "跑步鞋", "女士跑步鞋", "", "1.2", "http://www.demo-shoes.example/run/women", "", "启用");
+                    cell.CopyFromDataTable(1, 0, rows);
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
+                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
+                    form.Close();
+                }))
+                {
+                    session.Click("batchAddKeywordBtn");
+                }
+                session.WaitForLoad();
+
+                Assert.Equal("女士跑步鞋", session.Query("select des3 from AD3_OpInfo_Add_10").Rows[0][0]);
+                Assert.Contains("关键词 2 个", session.Status);
+            }
+        }
+
+        [Fact]
+        public void BatchDeleteMarksThePastedPlanDeletedForTheUpload()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                using (new Dialogs(form =>
+                {
+                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
+                    DataTable rows = new DataTable();
+                    rows.Columns.Add("c0");
+                    rows.Rows.Add("运动鞋");
+                    cell.CopyFromDataTable(1, 0, rows);
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
+                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
+                    form.Close();
+                }))
+                {
+                    session.Click("batchDelPlanBtn");
+                }
+                session.WaitForLoad();
+
+                Assert.Equal(1201L, session.Query("select src1 from AD1_OpInfo_Delete_10").Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void SettingsSavedInTheDialogAreReadBackFromTheSettingsStore()
+        {
+            BaseAppSetting setting = BaseAppSetting.GetInstance();
+            double budget = setting.DefaultBudget;
+            try
+            {
+                using (JalviNorSession session = new JalviNorSession())
+                {
+                    session.Seed();
+                    session.Open();
+                    using (new Dialogs(form =>
+                    {
+                        Dialogs.Find<TextEdit>(form, "txt_defaultBudget").Text = "88";
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnOK"));
+                    }))
+                    {
+                        session.Click("settingsBtn");
+                    }
+                    setting.DefaultBudget = 0;
+                    new SettingController().InitSettings();
+
+                    Assert.Equal(88, setting.DefaultBudget);
+                }
+            }
+            finally
+            {
+                setting.DefaultBudget = budget;
+            }
+        }
+
+        [Fact]
+        public void OperationRecordsShowThePlanEditsOfTheLastDays()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                // Where the upload writes its records: Hist/<user>/<day>/计划_<account>.txt beside the program.
+                string hist = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "Hist", UserInfoHelper.GetInstance().Account.UserCID.ToString(), DateTime.Now.ToString("yyyyMMdd"));
+                Directory.CreateDirectory(hist);
+                try
+                {
+                    File.WriteAllLines(Path.Combine(hist, "计划_" + JalviNorSession.Account + ".txt"),
+                        new[] { string.Join("\t", new[] { DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"), JalviNorSession.Account, "运动鞋", "150", "0", "", "", "", "", "", "", "", "", "", "", "成功", "" }) }, System.Text.Encoding.UTF8);
+                    DataTable plans = null;
+                    using (new Dialogs(form =>
+                    {
+                        GridView view = JalviNorSession.Field<GridView>(JalviNorSession.Field<object>(form, "recordEditorControl1"), "planView");
+                        Dialogs.WaitFor(() => view.GridControl.DataSource != null);
+                        plans = (DataTable)view.GridControl.DataSource;
+                        form.Close();
+                    }))
+                    {
+                        session.Click("operateHistoryBtn");
+                    }
+
+                    Assert.Equal("运动鞋", plans.Rows.Cast<DataRow>().Single()["des1"]);
+                }
+                finally
+                {
+                    Directory.Delete(Path.GetDirectoryName(hist), true);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnAccountAddedInAccountManageIsKeptInTheLocalStore()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                using (new Dialogs(form =>
+                {
+                    if (form is FrmAccountManage)
+                    {
+                        SimpleButton add = Dialogs.Find<SimpleButton>(form, "btnAddAccount");
+                        Dialogs.WaitFor(() => add.Enabled);
+                        form.BeginInvoke(new MethodInvoker(() => { Dialogs.Click(add); form.Close(); }));
+                    }
+                    else
+                    {
+                        Dialogs.Find<TextEdit>(form, "txtUserName").Text = "qihoo-shop";
+                        Dialogs.Find<TextEdit>(form, "txtPassword").Text = "shop-pass";
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnOK"));
+                    }
+                }))
+                {
+                    session.Click("accountManageBtn");
+                }
+
+                DataRow user = session.Settings("select userId, password from UserInfo where userName = 'qihoo-shop'").Rows.Cast<DataRow>().Single();
+                Assert.Equal("shop-pass", user["password"]);
+                Assert.True(Convert.ToInt32(user["userId"]) > UserInfoHelper.GetInstance().Account.UserCID);
+            }
+        }
+    }
+}
