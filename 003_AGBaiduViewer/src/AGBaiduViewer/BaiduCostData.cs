@@ -1190,6 +1190,8 @@ namespace AGBaiduViewer
         /// <param name="dt">子链层级的datatable</param>
         public void SublinkDataTableAddCostData(DataTable dt)
         {
+            // AG竞价助手 (product agsmb) keeps no sub-link table.
+            if (dt == null) return;
             DataTableAddCostColumns_PC(dt);
             DataTableAddCostColumns_Mobile(dt);
         }
