@@ -37,9 +37,10 @@ namespace AGBaiduViewer
 
         public BaiduCostData()
         {
-            // All report files and the saved download range are kept under this folder. Each file
-            // name is prefixed with the account name.
-            path = Application.StartupPath + "\\BatchData\\local";
+            // All report files and the saved download range are kept under this folder, the
+            // user's data folder where the account files are downloaded (the 360 cost data are
+            // kept there too). Each file name is prefixed with the account name.
+            path = NorraTor.Common.UserInfoHelper.GetInstance().Custom.AppInfo.DataPath + "\\BatchData\\local";
         }
 
         #region 下载消费数据
