@@ -659,6 +659,8 @@ namespace TordaRex {
                 // Index 0 is selected before the change handler is attached, so filling the list
                 // does not trigger a scheme switch.
                 schemeICBE.SelectedIndex = 0;
+                // The scheme shown is the one the page works on (执行方案 and 循环竞价 run it).
+                scheme = (int)schemeICBE.EditValue;
                 // The handler is attached here, so this method is expected to run once; a second
                 // run would attach it again.
                 schemeICBE.SelectedValueChanged += new EventHandler(SchemeICB_SelectedValueChanged);

@@ -12,11 +12,14 @@ namespace AGEditor.Views.Controls
     {
         private AccountGraphControl accountGraphControl;
 
+        private OnLockedEventHandler locked;
+
+        /// <summary>
+        /// The graph control is built when the tab first shows an account (RefreshAllDatas): its
+        /// controller reads the current account, which there is none of before the login.
+        /// </summary>
         public AccountInfoControl()
         {
-            accountGraphControl = new AccountGraphControl();
-            accountGraphControl.Dock = DockStyle.Fill;
-            this.Controls.Add(accountGraphControl);
         }
 
         /// <summary>
@@ -24,8 +27,8 @@ namespace AGEditor.Views.Controls
         /// </summary>
         public event OnLockedEventHandler ControlLocket
         {
-            add { accountGraphControl.ControlLocked += value; }
-            remove { accountGraphControl.ControlLocked -= value; }
+            add { locked += value; }
+            remove { locked -= value; }
         }
 
         /// <summary>
@@ -33,6 +36,14 @@ namespace AGEditor.Views.Controls
         /// </summary>
         public void RefreshAllDatas()
         {
+            if (accountGraphControl == null)
+                Invoke(new MethodInvoker(delegate
+                {
+                    accountGraphControl = new AccountGraphControl();
+                    accountGraphControl.Dock = DockStyle.Fill;
+                    accountGraphControl.ControlLocked += locked;
+                    Controls.Add(accountGraphControl);
+                }));
             accountGraphControl.ShowAccountDatas(true);
         }
     }
