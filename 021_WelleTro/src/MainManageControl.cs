@@ -871,6 +871,7 @@ namespace WelleTro
             else
             {
                 CLLog.Info("函数调用：MainManageControl.DrawStatisticalComboBoxEdit");
+                statisticalComboBoxEdit.SelectedIndexChanged -= StatisticalComboBoxEdit_SelectedIndexChanged;
                 statisticalComboBoxEdit.Properties.Items.Clear();
                 statisticalComboBoxEdit.Properties.Items.Add(string.Format("昨天({0:yyyy/M/d})", DateTime.Now.AddDays(-1)));
                 statisticalComboBoxEdit.Properties.Items.Add(string.Format("近7天({0:yyyy/M/d}-{1:yyyy/M/d})", DateTime.Now.AddDays(-7), DateTime.Now.AddDays(-1)));
@@ -883,9 +884,8 @@ namespace WelleTro
                 statisticalComboBoxEdit.SelectedIndex = 0;
 
                 // Attached after the initial selection so filling the list does not load cost
-                // data. Init calls this again after _Init is cleared, so the handler is detached
-                // first and stays attached once.
-                statisticalComboBoxEdit.SelectedIndexChanged -= StatisticalComboBoxEdit_SelectedIndexChanged;
+                // data. Init calls this again after _Init is cleared: the handler is detached
+                // before the list is filled, so it stays attached once.
                 statisticalComboBoxEdit.SelectedIndexChanged += StatisticalComboBoxEdit_SelectedIndexChanged;
             }
         }

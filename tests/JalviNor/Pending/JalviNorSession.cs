@@ -25,6 +25,7 @@ namespace Tests.JalviNor
         public readonly StandInProcess StandIn = new QihooStandIn();
         public readonly LocalDataFixture Local = new LocalDataFixture();
         public FrmMainManage Window;
+        private readonly System.Threading.ThreadExceptionEventHandler uiError = (s, e) => Console.WriteLine("JalviNor window error: " + e.Exception);
 
         public JalviNorSession()
         {
@@ -41,6 +42,8 @@ namespace Tests.JalviNor
 
         private void LogIn()
         {
+            // A window's error is written out rather than ending the message loops of every window (Mono's default).
+            Application.ThreadException += uiError;
             // What the login dialog's Load sets up: the data folder and the remembered users.
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Local.DataPath, "BatchData"));
             UserInfoHelper.GetInstance().Custom.UserConfig = new NorraTor.Common.Config.UserConfig();
@@ -199,6 +202,7 @@ namespace Tests.JalviNor
             {
                 Window.Hide();
             }
+            Application.ThreadException -= uiError;
             Local.Dispose();
             StandIn.Dispose();
         }
