@@ -431,7 +431,7 @@ namespace JalviNor.dao
                 // from PID, UID and ID.
                 var tableName = GetDataTableName(accid, getAddTableName(FrmBatchSet.SetLevel.Keyword)); //"AD3_OpInfo_Add"
                 string sql = null;
-                sql = string.Format("insert into {0} (id,src1,src2,src3,des3,matchType,price,url,pause) values (null,{1},{2},{3},'{4}','{5}',{6},'{7}',{8})",
+                sql = string.Format("insert into {0} (id,src1,src2,src3,des3,matchType,price,trackingUrl,pause) values (null,{1},{2},{3},'{4}','{5}',{6},'{7}',{8})",
                     tableName, SqlNumber(kid.PID), SqlNumber(kid.UID), SqlNumber(kid.ID), EscapeSql(kid.Name), EscapeSql(kid.MatchType), SqlNumber(kid.Price), EscapeSql(kid.URL), SqlNumber(kid.Pause));
                 sqlList.Add(sql);
             }
@@ -475,7 +475,7 @@ namespace JalviNor.dao
                     sqlList.Add(insSql2);
                     if (!string.IsNullOrEmpty(ki.URL))
                     {
-                        var insSql3 = string.Format("insert into {0} (id,src1,src2,src3,opColName,opValue) values(null,{1},{2},{3},'url','{4}')", updateTableName, SqlNumber(ki.PID), SqlNumber(ki.UID), SqlNumber(ki.ID), EscapeSql(ki.URL));
+                        var insSql3 = string.Format("insert into {0} (id,src1,src2,src3,opColName,opValue) values(null,{1},{2},{3},'trackingUrl','{4}')", updateTableName, SqlNumber(ki.PID), SqlNumber(ki.UID), SqlNumber(ki.ID), EscapeSql(ki.URL));
                         sqlList.Add(insSql3);
                     }
                     var insSql4 = string.Format("insert into {0} (id,src1,src2,src3,opColName,opValue) values(null,{1},{2},{3},'pause','{4}')", updateTableName, SqlNumber(ki.PID), SqlNumber(ki.UID), SqlNumber(ki.ID), SqlNumber(ki.Pause));

@@ -84,6 +84,49 @@ namespace Tests.JalviNor
             }
         }
 
+        [Fact]
+        public void ABaiduExportFileIsStoredAsAdditionsToo()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                // The Baidu export: tab separated, its header as the import checks it (shipped with the part).
+                string[] header;
+                using (StreamReader reader = new StreamReader(typeof(QihooFileAnalyses).Assembly.GetManifestResourceStream("JalviNor.Utils.Config.BaiduFileTitle.txt")))
+                {
+                    header = reader.ReadToEnd().Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim('\r')).ToArray();
+                }
+                string file = Path.Combine(session.Local.DataPath, "baidu.txt");
+                File.WriteAllLines(file, new[] { header, Row(0, "户外装备", 2, "启用", 3, "60"), Row(0, "户外装备", 12, "登山杖", 14, "启用", 15, "1.1"),
+                    Row(0, "户外装备", 12, "登山杖", 18, "碳纤维登山杖", 21, "启用", 22, "1.3", 26, "短语", 27, "http://www.demo-shoes.example/pole") }
+                    .Select(l => string.Join("\t", l.Take(50).Select(c => c ?? ""))), Encoding.GetEncoding("GB2312"));
+                using (new Dialogs(form =>
+                {
+                    if (form is FrmImport)
+                    {
+                        Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
+                        Dialogs.Find<RadioButton>(form, "rdoBaidu").Checked = true;
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                }))
+                {
+                    session.Click("accountImportBtn");
+                }
+                session.WaitForLoad();
+
+                Assert.Equal(60.0, System.Convert.ToDouble(session.Query("select budget from AD1_OpInfo_Add_10 where des1 = '户外装备'").Rows[0][0]));
+                Assert.Equal("登山杖", session.Query("select des2 from AD2_OpInfo_Add_10").Rows[0][0]);
+                DataRow keyword = session.Query("select des3, trackingUrl from AD3_OpInfo_Add_10").Rows[0];
+                Assert.Equal("碳纤维登山杖", keyword["des3"]);
+                Assert.Equal("http://www.demo-shoes.example/pole", keyword["trackingUrl"]);
+            }
+        }
+
         /// <summary>The 360 export's header, as the import checks it.</summary>
         private static string[] Header()
         {

@@ -469,7 +469,7 @@ namespace JalviNor.Utils.ImPort
                             double.TryParse(keywordData.Price, out price);
                             drs[0]["price"] = price;
                             drs[0]["matchType"] = keywordData.MatchType;
-                            drs[0]["url"] = keywordData.URL;
+                            drs[0]["trackingUrl"] = keywordData.URL;
                             drs[0]["RowState"] = DataRowState.Modified;
 
                             keywordData.ID = drs[0]["src3"].ToString();
@@ -489,7 +489,7 @@ namespace JalviNor.Utils.ImPort
                             double.TryParse(keywordData.Price, out price);
                             newRow["price"] = price;
                             newRow["matchType"] = keywordData.MatchType;
-                            newRow["url"] = keywordData.URL;
+                            newRow["trackingUrl"] = keywordData.URL;
                             newRow["RowState"] = DataRowState.Added;
 
                             dt.Rows.Add(newRow);
