@@ -164,6 +164,11 @@ namespace TordaRex {
                 int currentRegion = IPSearch.GetInstance().CurrentRegionCode_houtai;
 
                 Dictionary<int, int> regionMapping = BaseAppSetting.GetInstance().RegionMapping;
+                // A scheme whose region was never chosen counts as uncertain (0), as the bid
+                // checks read every scheme's entry.
+                foreach (SchemeInfo schemeInfo in SchemeUtil.GetInstance().SchemeList) {
+                    if (!regionMapping.ContainsKey(schemeInfo.SchemeId)) regionMapping[schemeInfo.SchemeId] = 0;
+                }
                 List<int> uncertains = new List<int>();
                 // Regions mapped to 0 are gathered first and changed in a second pass, because
                 // assigning to a dictionary while enumerating its keys throws.
