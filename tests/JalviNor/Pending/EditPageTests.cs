@@ -135,11 +135,7 @@ namespace Tests.JalviNor
             {
                 object tab = session.EditPage<object>("planViewControl");
                 GridView grid = JalviNorSession.Field<GridView>(tab, "planGridView");
-                int handle = Enumerable.Range(0, grid.DataRowCount).Single(h => Convert.ToInt64(grid.GetDataRow(h)["src1"]) == 1202);
-                grid.BeginSelection();
-                grid.ClearSelection();
-                grid.SelectRow(handle);
-                grid.EndSelection();
+                Select(grid, "src1", 1202);
                 Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnPause"));
                 Application.DoEvents();
 
@@ -148,6 +144,62 @@ namespace Tests.JalviNor
                 Assert.Equal(1, node.Pause);
                 Assert.Equal(BaseGlobalData.GetInstance().OpType_Modify, node.OPType);
             }
+        }
+
+        [Fact]
+        public void TextAddedToTheChosenCreativesTitleIsKeptForUpload()
+        {
+            using (JalviNorSession session = Open())
+            {
+                object tab = session.EditPage<object>("creativeViewControl");
+                Select(JalviNorSession.Field<GridView>(tab, "ideaGridView"), "src3", 4201);
+                using (new Dialogs(form =>
+                {
+                    JalviNorSession.All(form).OfType<CheckEdit>().Single(c => "des3".Equals(c.Tag)).Checked = true;
+                    Dialogs.Find<CheckEdit>(form, "firstChk").Checked = true;
+                    Dialogs.Find<TextEdit>(form, "textTxt").Text = "【特价】";
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "okBtn"));
+                }))
+                {
+                    Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnInsert_Idea"));
+                }
+                Dialogs.WaitFor(() => session.Query("select * from Idea_OpInfo_Update_10").Rows.Count > 0);
+
+                Assert.Equal("【特价】{跑步鞋}专卖", session.Query("select opValue from Idea_OpInfo_Update_10 where src3 = 4201 and opColName = 'des3'").Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void ABidSetForTheChosenUnitIsKeptForUpload()
+        {
+            using (JalviNorSession session = Open())
+            {
+                object tab = session.EditPage<object>("unitViewControl");
+                Select(JalviNorSession.Field<GridView>(tab, "unitGridView"), "src2", 2201);
+                using (new Dialogs(form =>
+                {
+                    Dialogs.Find<TextEdit>(form, "txtPrice").Text = "2.2";
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnOK"));
+                }))
+                {
+                    Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnPriceSet"));
+                }
+                Dialogs.WaitFor(() => session.Query("select * from AD2_OpInfo_Update_10").Rows.Count > 0);
+
+                Assert.Equal(2.2, Convert.ToDouble(session.Query("select opValue from AD2_OpInfo_Update_10 where src2 = 2201 and opColName = 'maxPrice'").Rows[0][0]));
+                Assert.Equal(2.2, Convert.ToDouble(BaseGlobalData.GetInstance().UnitTable.Select("src2 = 2201").Single()["maxPrice"]));
+            }
+        }
+
+        /// <summary>Selects the grid's row of that id alone, as a click on it does.</summary>
+        private static void Select(GridView grid, string idColumn, long id)
+        {
+            int handle = Enumerable.Range(0, grid.DataRowCount).Single(h => Convert.ToInt64(grid.GetDataRow(h)[idColumn]) == id);
+            grid.BeginSelection();
+            grid.ClearSelection();
+            grid.SelectRow(handle);
+            grid.EndSelection();
+            Application.DoEvents();
         }
     }
 }
