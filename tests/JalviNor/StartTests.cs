@@ -38,7 +38,7 @@ namespace Tests.JalviNor
                 using (new Dialogs(form =>
                 {
                     if (!(form is FrmLogin)) return;
-                    form.Controls.Find("cmbUserName", true)[0].Text = JalviNorSession.Account;
+                    form.Controls.Find("cmbUserName", true)[0].Text = "qihoo-demo";
                     Dialogs.Find<TextEdit>(form, "txtPassword").Text = "demo-pass-10";
                     Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnLogin"));
                     message = Dialogs.Find<LabelControl>(form, "lblMessage").Text;
