@@ -75,6 +75,9 @@ namespace Tests.TordaRex
 
         public void Dispose()
         {
+            // A window that a failed test left open would hold the next test's run.
+            foreach (FrmBid open in Application.OpenForms.OfType<FrmBid>().ToList())
+                open.Dispose();
             BaseAppSetting.GetInstance().RegionMapping.Remove(scheme);
             BaseAppSetting.GetInstance().Domain = domain;
             BaseGlobalData.GetInstance().AccountList = accountList;

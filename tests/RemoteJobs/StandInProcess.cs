@@ -55,7 +55,17 @@ namespace Tests.RemoteJobs
         /// <summary>The stand-in's data as it is now.</summary>
         public XElement Data
         {
-            get { return XDocument.Load(DataFile).Root; }
+            get
+            {
+                // The stand-in may be writing the file at the moment: read again.
+                for (int tries = 0; ; tries++)
+                {
+                    try { return XDocument.Load(DataFile).Root; }
+                    catch (System.Xml.XmlException) when (tries < 20) { }
+                    catch (IOException) when (tries < 20) { }
+                    System.Threading.Thread.Sleep(50);
+                }
+            }
         }
 
         public void Dispose()
