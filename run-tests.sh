@@ -18,9 +18,11 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:87
   sleep 1
 fi
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The runner is run from beside Tests.dll, so that Application.StartupPath is the test folder, as a
+# program's is its own (the code loads Parts.dll and writes Hist\ there).
+cp -u ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* $out/
 log=$(mktemp)
-(cd $out && mono "$runner" Tests.dll -parallel none "$@") 2>&1 | tee "$log"
+(cd $out && mono xunit.console.exe Tests.dll -parallel none "$@") 2>&1 | tee "$log"
 line=$(grep -E "Tests +Total:" "$log" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
