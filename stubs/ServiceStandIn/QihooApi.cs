@@ -1,8 +1,9 @@
 // Stand-in for the remote services (see Program.cs): the 360 API as the project's client calls it
 // (031 QihooBaseService: POST /qihoo/2.0/<service>/<method>, form fields, JSON answers with failures),
-// on the data's 360 accounts (se 10): sign-in for an access token, account, plans, units, keywords and
-// creatives read and changed, the account file (GB2312 CSV, gzip) and keyword and creative reports made
-// from the data; and the open platform's sign-in by mobile number, which always refuses. Not 360's code.
+// on the data's 360 accounts (se 10): sign-in for an access token (the program's developer key, then an
+// account, or a service provider with his clients), account, plans, units, keywords and creatives read
+// and changed, the account file (GB2312 CSV, gzip) and keyword and creative reports made from the data;
+// and the open platform's sign-in by mobile number, which always refuses. Not 360's code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,10 +60,13 @@ namespace ServiceStandIn
             JArray failures = new JArray();
             lock (store.Lock)
             {
-                if (call == "account/clientLogin")
+                if (call == "account/clientLogin" || call == "account/managerLogin")
                 {
-                    XElement account = store.Account(10, Field(form, "username"));
-                    if (account == null || Field(form, "passwd") != Store.Attr(account, "password") || Field(form, "apiSecret") != Store.Attr(account, "apiSecret"))
+                    // The program's developer key (apiKey, apiSecret), then the account or the manager (service provider) and his clients.
+                    bool manager = call == "account/managerLogin";
+                    XElement account = manager ? store.Root.Elements("Manager").FirstOrDefault(m => Store.Attr(m, "username") == Field(form, "username")) : store.Account(10, Field(form, "username"));
+                    if (account == null || Field(form, "passwd") != Store.Attr(account, "password")
+                        || !store.Root.Elements("Developer").Any(d => Store.Attr(d, "apiKey") == x.Header("apiKey") && Store.Attr(d, "apiSecret") == Field(form, "apiSecret")))
                     {
                         failures.Add(Failure(1, "用户名、密码或密钥错误", null));
                     }
@@ -71,6 +75,7 @@ namespace ServiceStandIn
                         string token = Guid.NewGuid().ToString("N");
                         tokens[token] = Store.Attr(account, "username");
                         answer["accessToken"] = token;
+                        if (manager) answer["clientList"] = new JArray(Store.Attr(account, "clients").Split('|').Select(c => new JObject { ["Username"] = c }));
                     }
                 }
                 else

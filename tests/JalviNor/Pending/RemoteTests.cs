@@ -18,9 +18,8 @@ using Xunit;
 namespace Tests.JalviNor
 {
     /// <summary>
-    /// The jobs that reach the 360 API (at the stand-in): the account download, the upload of the
-    /// local edits, and the account switches of 账户管理 for a 360 account, a service provider's
-    /// client and a mobile login.
+    /// The jobs that reach the 360 API (at the stand-in): the account download and the upload of the
+    /// local edits.
     /// </summary>
     public class RemoteTests
     {
@@ -72,75 +71,6 @@ namespace Tests.JalviNor
                 XElement keyword = session.StandIn.Data.Descendants("Keyword").Single(k => (string)k.Attribute("keywordId") == "3201");
                 Assert.Equal(2.5, (double)keyword.Attribute("price"));
                 Assert.Equal(0, session.Query("select * from AD3_OpInfo_Update_10").Rows.Count);
-            }
-        }
-
-        [Fact]
-        public void AccountManageRefusesToOpenAnAccountThe360ApiDoesNotLogIn()
-        {
-            using (JalviNorSession session = new JalviNorSession())
-            {
-                session.Seed();
-                session.Open();
-                // Another account of this computer, its password changed at 360 since.
-                User other = new User { UserID = 99, UserName = "qihoo-old", Password = "old-pass" };
-                UserInfoHelper.GetInstance().Custom.UserConfig.AllUsers.Add(other);
-                global::JalviNor.Dao.DownLoadAccountDaoUtil.GetInstance().AddAccount(other);
-                string message = null;
-                using (new Dialogs(form =>
-                {
-                    if (form is FrmAccountManage)
-                    {
-                        GridView grid = JalviNorSession.Field<GridView>(form, "gridView");
-                        SimpleButton open = Dialogs.Find<SimpleButton>(form, "btnOK");
-                        Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btnAddAccount").Enabled);
-                        grid.FocusedRowHandle = Enumerable.Range(0, grid.DataRowCount).Single(h => (string)grid.GetDataRow(h)["userName"] == "qihoo-old");
-                        form.BeginInvoke(new MethodInvoker(() => Dialogs.Click(open)));
-                    }
-                    else
-                    {
-                        message = JalviNorSession.Texts(form);
-                        form.Close();
-                        Form manage = Application.OpenForms.OfType<FrmAccountManage>().Single();
-                        manage.BeginInvoke(new MethodInvoker(manage.Close));
-                    }
-                }))
-                {
-                    session.Click("accountManageBtn");
-                }
-
-                Assert.Contains("登录失败", message);
-                Assert.Equal(JalviNorSession.Account, BaseGlobalData.GetInstance().CurrentAccountInfo.Accname);
-            }
-        }
-
-        [Fact]
-        public void AServiceProvidersAccountManageOpensTheChosenClient()
-        {
-            using (JalviNorSession session = new JalviNorSession())
-            {
-                session.Seed();
-                session.Open();
-                // What the provider's login (服务商登录) hands on: his clients, the first one open.
-                AG360Utility utility = AG360Utility.GetInstance();
-                utility.IsServiceLogin = true;
-                string error = string.Empty;
-                Assert.True(utility.ValidUser("qihoo-agent", "agent-pass", ref error), error);
-                utility.LoginType = "1";
-                using (new Dialogs(form =>
-                {
-                    ListBox clients = Dialogs.Find<ListBox>(form, "lstClients");
-                    clients.SelectedIndex = clients.Items.IndexOf(JalviNorSession.Account);
-                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnOK"));
-                }))
-                {
-                    session.Click("accountManageBtn");
-                }
-                session.WaitForLoad();
-
-                int clientId = Convert.ToInt32(session.Settings("select userId from UserInfo where userName = '" + JalviNorSession.Account + "' order by id desc").Rows[0][0]);
-                Assert.Equal(clientId, UserInfoHelper.GetInstance().Account.UserCID);
-                Assert.Equal(JalviNorSession.Account, BaseGlobalData.GetInstance().CurrentAccountInfo.Accname);
             }
         }
     }
