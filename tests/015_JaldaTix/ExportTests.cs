@@ -45,10 +45,11 @@ namespace Tests.JaldaTix
                     Timer answer = new Timer { Interval = 200 };
                     answer.Tick += (s, e) =>
                     {
-                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is FrmExport));
-                        if (dialog == null) return;
+                        // The save dialog: the form that proposes the account's file name (another test may leave a window open).
+                        Control[] all = Application.OpenForms.Cast<Form>().Select(f => All(f).ToArray())
+                            .FirstOrDefault(c => c.OfType<ComboBox>().Any(box => box.Text.StartsWith("蛋糕账户_")));
+                        if (all == null) return;
                         answer.Stop();
-                        Control[] all = All(dialog).ToArray();
                         all.OfType<ComboBox>().First(c => c.Text.StartsWith("蛋糕账户_")).Text = file;
                         all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
                     };
