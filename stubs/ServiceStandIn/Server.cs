@@ -110,6 +110,12 @@ namespace ServiceStandIn
             BaseUrl = "http://127.0.0.1:" + port;
         }
 
+        /// <summary>The caller's IP address.</summary>
+        public string Caller
+        {
+            get { return context.Request.RemoteEndPoint.Address.ToString(); }
+        }
+
         public string BodyText
         {
             get { return Encoding.UTF8.GetString(Body); }

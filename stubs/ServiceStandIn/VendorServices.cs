@@ -47,6 +47,13 @@ namespace ServiceStandIn
                 x.Text(string.Join(",", new[] { "latest", "version", "date", "file" }.Select(a => Store.Attr(version, a))), "text/plain; charset=utf-8");
                 return true;
             }
+            if (x.Path == "/ip")
+            {
+                // The IP lookup: the region the data places the caller's address in (none: an empty answer).
+                XElement place = store.Root.Elements("IpRegion").FirstOrDefault(p => Store.Attr(p, "ip") == x.Caller);
+                x.Text(place == null ? "" : Store.Attr(place, "region"), "text/plain; charset=utf-8");
+                return true;
+            }
             if (x.Path == "/Update/ReleaseNotes.xml")
             {
                 XElement version = store.Root.Element("Version");
