@@ -43,6 +43,9 @@ namespace NorraTor.RENTETIX
             header.Se = accInfo.MediaId;
             header.User = accInfo.Accname;
             header.Password = accInfo.Accpass;
+            // The program's developer key, which the 360 login (SetSessionId) asks for, as AG360Utility and Function log in.
+            header.AgentUserName = "<AGENT_USER_NAME>";
+            header.AgentPassword = "<AGENT_PASSWORD>";
             header.Token = proxy != null ? proxy.Token : accInfo.Token;
             header.DeveloperToken = accInfo.DeveloperToken;
             clService = new CLService(header);

@@ -1,16 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Grid;
 using JalviNor.Common;
-using JalviNor.Utils.Commons;
-using JalviNor.Views.Forms;
-using NorraTor.Common;
-using SEAPICommons.common.Entity;
 using TeltaLix;
 using Tests.NorraTorControls;
 using Xunit;
