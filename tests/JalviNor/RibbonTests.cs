@@ -207,5 +207,63 @@ namespace Tests.JalviNor
                 Assert.True(Convert.ToInt32(user["userId"]) > UserInfoHelper.GetInstance().Account.UserCID);
             }
         }
+
+        [Fact]
+        public void TheHelpMenuShowsTheVersionAndTagsAProblemReportWithTheUserAndAccount()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                string about = null;
+                FrmBugReport report = null;
+                using (new Dialogs(form =>
+                {
+                    if (form is FrmBugReport) report = (FrmBugReport)form;
+                    else about = JalviNorSession.Texts(form);
+                    form.Close();
+                }))
+                {
+                    session.Click("aboutBtn");
+                    session.Click("bugReportBtn");
+                }
+
+                Assert.Contains("AG360营销助手", about);
+                Assert.Contains("版本：V2.1", about);
+                Assert.Equal(new[] { "360推广助手", JalviNorSession.Account, JalviNorSession.Account }, new[] { report.ProductTag, report.UserName, report.CustomerName });
+            }
+        }
+
+        [Fact]
+        public void The360PlatformAndTheManualOpenInTheBrowser()
+        {
+            // The browser the program starts (iexplore.exe), here one that notes the address it is given.
+            string bin = Path.Combine(Path.GetTempPath(), "jalvinor-browser-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            string opened = Path.Combine(bin, "opened.txt");
+            File.WriteAllText(Path.Combine(bin, "iexplore.exe"), "#!/bin/sh\necho \"$@\" >> " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "iexplore.exe")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + path);
+            try
+            {
+                using (JalviNorSession session = new JalviNorSession())
+                {
+                    session.Seed();
+                    session.Open();
+                    session.Click("e360cnBtn");
+                    Dialogs.WaitFor(() => File.Exists(opened));
+                    session.Click("usermanualBtn");
+                    Dialogs.WaitFor(() => File.ReadAllLines(opened).Length == 2);
+
+                    Assert.Equal(new[] { "e.360.cn", "http://support.vendor.example/360editor/resource/#software" }, File.ReadAllLines(opened));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
+            }
+        }
     }
 }
