@@ -66,5 +66,32 @@ namespace Tests.JalviNor
                 Assert.Equal(0, session.Query("select * from AD3_OpInfo_Update_10").Rows.Count);
             }
         }
+
+        [Fact]
+        public void TheRibbonsDownloadBringsThe360AccountIntoTheLocalStoreAndTheTabs()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                // The plan as an older download left it: renamed at 360 since.
+                session.Exec("update AD1_10 set des1 = '旧运动鞋' where src1 = 1201");
+                session.Open();
+                using (new Dialogs(form =>
+                {
+                    SimpleButton next = Dialogs.Find<SimpleButton>(form, "btnPageNext");
+                    Dialogs.WaitFor(() => next.Enabled);
+                    Dialogs.Click(next);
+                    Dialogs.WaitFor(() => next.Text == "完成");
+                    form.BeginInvoke(new MethodInvoker(() => Dialogs.Click(next)));
+                }))
+                {
+                    session.Click("accountDownloadBtn");
+                }
+                session.WaitForLoad();
+
+                Assert.Equal("运动鞋", session.Query("select des1 from AD1_10 where src1 = 1201").Rows[0][0]);
+                Assert.Equal("运动鞋", BaseGlobalData.GetInstance().PlanTable.Select("src1 = 1201").Single()["des1"]);
+            }
+        }
     }
 }
