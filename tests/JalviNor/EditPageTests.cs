@@ -191,6 +191,72 @@ namespace Tests.JalviNor
             }
         }
 
+        [Fact]
+        public void APlanAddedAndAnotherDeletedInThePlanTabAreKeptForUpload()
+        {
+            using (JalviNorSession session = Open())
+            {
+                TreeList tree = session.EditPage<TreeList>("accTreeList");
+                tree.FocusedNode = tree.Nodes[0];
+                object tab = session.EditPage<object>("planViewControl");
+                Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnAdd"));
+                Select(JalviNorSession.Field<GridView>(tab, "planGridView"), "src1", 1202);
+                Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnDel"));
+                Application.DoEvents();
+
+                DataRow added = session.Query("select src1, des1 from AD1_OpInfo_Add_10").Rows.Cast<DataRow>().Single();
+                Assert.Equal("推广计划" + added["src1"], added["des1"]);
+                Assert.Equal(1202L, session.Query("select src1 from AD1_OpInfo_Delete_10").Rows[0][0]);
+                Assert.Equal(3, ((System.Collections.Generic.IEnumerable<NodeInfo>)tree.DataSource).Count(n => n.Level == BaseGlobalData.GetInstance().Level_Plan));
+            }
+        }
+
+        [Fact]
+        public void TheWorkdayScheduleChosenForAPlanIsKeptForUpload()
+        {
+            using (JalviNorSession session = Open())
+            {
+                object tab = session.EditPage<object>("planViewControl");
+                Select(JalviNorSession.Field<GridView>(tab, "planGridView"), "src1", 1202);
+                using (new Dialogs(form =>
+                {
+                    Dialogs.Click(Dialogs.Find<LabelControl>(form, "lb_workday"));
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_confirm"));
+                }))
+                {
+                    Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnSchedule"));
+                }
+                Dialogs.WaitFor(() => session.Query("select * from AD1_OpInfo_Update_10").Rows.Count > 0);
+
+                string schedule = (string)session.Query("select opValue from AD1_OpInfo_Update_10 where src1 = 1202 and opColName = 'schedule'").Rows[0][0];
+                Assert.Equal("周一;0-23|周二;0-23|周三;0-23|周四;0-23|周五;0-23", schedule);
+                Assert.Equal(schedule, BaseGlobalData.GetInstance().PlanTable.Select("src1 = 1202").Single()["schedule"]);
+            }
+        }
+
+        [Fact]
+        public void TheUnitsBidFilterShowsTheUnitsInTheRange()
+        {
+            using (JalviNorSession session = Open())
+            {
+                object tab = session.EditPage<object>("unitViewControl");
+                GridView grid = JalviNorSession.Field<GridView>(tab, "unitGridView");
+                Assert.Equal(2, grid.DataRowCount);
+                using (new Dialogs(form =>
+                {
+                    Dialogs.Find<SpinEdit>(form, "se_from").Value = 1.6m;
+                    Dialogs.Find<SpinEdit>(form, "se_to").Value = 2m;
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_confirm"));
+                }))
+                {
+                    Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnPriceFilter"));
+                }
+
+                Assert.Equal(2201L, Convert.ToInt64(grid.GetDataRow(0)["src2"]));
+                Assert.Equal(1, grid.DataRowCount);
+            }
+        }
+
         /// <summary>Selects the grid's row of that id alone, as a click on it does.</summary>
         private static void Select(GridView grid, string idColumn, long id)
         {

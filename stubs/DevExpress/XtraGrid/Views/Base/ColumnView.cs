@@ -647,6 +647,8 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 activeFilterString = value ?? string.Empty;
+                // An assigned filter applies to the view, even one whose filter was switched off.
+                if (activeFilterString.Length > 0) activeFilterEnabled = true;
                 Rebuild(false);
                 if (ColumnFilterChanged != null) ColumnFilterChanged(this, EventArgs.Empty);
             }
