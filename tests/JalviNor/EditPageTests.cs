@@ -35,7 +35,7 @@ namespace Tests.JalviNor
         }
 
         [Fact]
-        public void APlanChosenInTheTreeLimitsTheTabsToIt()
+        public void APlanChosenInTheTreeLimitsTheTabsToItAndTheBreadcrumbLeadsBack()
         {
             using (JalviNorSession session = Open())
             {
@@ -47,6 +47,15 @@ namespace Tests.JalviNor
                 Assert.Equal("关键词(1)", session.Tab("keywordTabPage"));
                 Assert.Equal("推广计划(1)", session.Tab("planTabPage"));
                 Assert.Same(tree.FocusedNode, BaseGlobalData.GetInstance().CurTreeListNode);
+
+                // The breadcrumb's account link, as a click on it.
+                LinkLabel account = JalviNorSession.Field<LinkLabel>(session.EditPage<object>("breadCrumbNavigationControl"), "accLL");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(account, new object[] { new LinkLabelLinkClickedEventArgs(account.Links[0]) });
+                Application.DoEvents();
+
+                Assert.Equal(0, tree.FocusedNode.Level);
+                Assert.Equal("关键词(3)", session.Tab("keywordTabPage"));
             }
         }
 
@@ -166,6 +175,40 @@ namespace Tests.JalviNor
                 Dialogs.WaitFor(() => session.Query("select * from Idea_OpInfo_Update_10").Rows.Count > 0);
 
                 Assert.Equal("【特价】{跑步鞋}专卖", session.Query("select opValue from Idea_OpInfo_Update_10 where src3 = 4201 and opColName = 'des3'").Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void AWordReplacedAndANewAddressSetInTheChosenCreativeAreKeptForUpload()
+        {
+            using (JalviNorSession session = Open())
+            {
+                object tab = session.EditPage<object>("creativeViewControl");
+                Select(JalviNorSession.Field<GridView>(tab, "ideaGridView"), "src3", 4201);
+                using (new Dialogs(form =>
+                {
+                    if (form is global::JaldaTix.Tools.FrmReplace)
+                    {
+                        Dialogs.Find<TextEdit>(form, "findTxt").Text = "专卖";
+                        Dialogs.Find<TextEdit>(form, "replaceTxt").Text = "特卖";
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "okBtn"));
+                    }
+                    else
+                    {
+                        Dialogs.Find<CheckEdit>(form, "allModifyChk").Checked = true;
+                        Dialogs.Find<Control>(form, "urlMemoExEdit").Text = "http://www.demo-shoes.example/sale";
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "okBtn"));
+                    }
+                }))
+                {
+                    Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnReplace_Idea"));
+                    Dialogs.WaitFor(() => session.Query("select * from Idea_OpInfo_Update_10 where opColName = 'des3'").Rows.Count > 0);
+                    Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnURLSet_Idea"));
+                    Dialogs.WaitFor(() => session.Query("select * from Idea_OpInfo_Update_10 where opColName = 'url'").Rows.Count > 0);
+                }
+
+                Assert.Equal("{跑步鞋}特卖", session.Query("select opValue from Idea_OpInfo_Update_10 where src3 = 4201 and opColName = 'des3'").Rows[0][0]);
+                Assert.Equal("http://www.demo-shoes.example/sale", session.Query("select opValue from Idea_OpInfo_Update_10 where src3 = 4201 and opColName = 'url'").Rows[0][0]);
             }
         }
 
