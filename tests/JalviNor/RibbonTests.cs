@@ -84,6 +84,35 @@ namespace Tests.JalviNor
         }
 
         [Fact]
+        public void BatchAddStoresAPastedPhoneUnderItsUnit()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                using (new Dialogs(form =>
+                {
+                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
+                    DataTable rows = new DataTable();
+                    for (int i = 0; i < 4; i++) rows.Columns.Add("c" + i);
+                    rows.Rows.Add("运动鞋", "跑步鞋", "4006001234", "启用");
+                    cell.CopyFromDataTable(1, 0, rows);
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
+                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
+                    form.Close();
+                }))
+                {
+                    session.Click("barButtonItem2");
+                }
+                session.WaitForLoad();
+
+                Assert.Contains("电话直呼 1 个", session.Status);
+                Assert.Equal("电话直呼(1)", session.Tab("phoneTabPage"));
+                Assert.Equal("4006001234", session.Query("select phonenum from ADPHONE_OpInfo_Add_10").Rows[0][0]);
+            }
+        }
+
+        [Fact]
         public void BatchDeleteMarksThePastedPlanDeletedForTheUpload()
         {
             using (JalviNorSession session = new JalviNorSession())

@@ -363,12 +363,12 @@ namespace AGBaseDao.Utils
 
         public AGSmbDataTable GetPhoneDataTable_NonEdit(int accid, AGSmbDataTable sdt)
         {
-            return Fill(sdt, string.Format("select src1,src2,phoneid as phoneId,phonenum,pause,device,status from ADPHONE_{0}", accid));
+            return Fill(sdt, string.Format("select t.src1,t.src2,p.des1,g.des2,t.phoneid as phoneId,t.phonenum,t.pause,t.device,t.status from ADPHONE_{0} t left join AD2_{0} g on t.src1 = g.src1 and t.src2 = g.src2 left join AD1_{0} p on t.src1 = p.src1", accid));
         }
 
         public AGSmbDataTable GetImageDataTable_NonEdit(int accid, AGSmbDataTable sdt)
         {
-            return Fill(sdt, string.Format("select src1,src2,imageid,link,imgurl,device,pause,status from ADIMAGE_{0}", accid));
+            return Fill(sdt, string.Format("select t.src1,t.src2,p.des1,g.des2,t.imageid,t.link,t.imgurl,t.device,t.pause,t.status from ADIMAGE_{0} t left join AD2_{0} g on t.src1 = g.src1 and t.src2 = g.src2 left join AD1_{0} p on t.src1 = p.src1", accid));
         }
 
         public DaoDt GetPlanDt(int accid)
