@@ -140,6 +140,41 @@ namespace Tests.JalviNor
         }
 
         [Fact]
+        public void BatchDeleteMarksThePastedSublinkPhoneAndImageDeletedForTheUpload()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Exec("insert into ADSUBLINK_10 (cid, accid, src1, src2, sublinkid, subdes1, sublink1, device, pause, status) values (0, 10, 1201, 2201, 5201, '新品', 'http://www.demo-shoes.example/new', 0, 0, '有效')",
+                    "insert into ADPHONE_10 (cid, accid, src1, src2, phoneid, phonenum, pause, device, status) values (0, 10, 1201, 2201, 6201, '4006001234', 0, 0, '有效')",
+                    "insert into ADIMAGE_10 (cid, accid, src1, src2, imageid, link, imgurl, device, pause, status) values (0, 10, 1201, 2201, 7201, 'http://www.demo-shoes.example/run', 'http://img.demo-shoes.example/run.jpg', 0, 0, '有效')");
+                session.Open();
+                foreach (var level in new[] { new { Button = "barButtonItem4", Row = new[] { "运动鞋", "跑步鞋", "新品", "计算机" } },
+                    new { Button = "barButtonItem5", Row = new[] { "运动鞋", "跑步鞋", "4006001234" } }, new { Button = "barButtonItem6", Row = new[] { "运动鞋", "跑步鞋", "计算机" } } })
+                {
+                    using (new Dialogs(form =>
+                    {
+                        DataTable rows = new DataTable();
+                        foreach (string cell in level.Row) rows.Columns.Add();
+                        rows.Rows.Add(level.Row);
+                        Dialogs.Find<AGCell>(form, "agCell1").CopyFromDataTable(1, 0, rows);
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
+                        Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
+                        form.Close();
+                    }))
+                    {
+                        session.Click(level.Button);
+                    }
+                    session.WaitForLoad();
+                }
+
+                Assert.Equal(5201L, session.Query("select sublinkid from ADSUBLINK_OpInfo_Delete_10").Rows[0][0]);
+                Assert.Equal(6201L, session.Query("select phoneid from ADPHONE_OpInfo_Delete_10").Rows[0][0]);
+                Assert.Equal(7201L, session.Query("select imageid from ADIMAGE_OpInfo_Delete_10").Rows[0][0]);
+            }
+        }
+
+        [Fact]
         public void SettingsSavedInTheDialogAreReadBackFromTheSettingsStore()
         {
             BaseAppSetting setting = BaseAppSetting.GetInstance();
