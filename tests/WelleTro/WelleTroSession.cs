@@ -110,19 +110,22 @@ namespace Tests.WelleTro
             string[] urls = null;
             string errMsg = null;
             Assert.True(accData.DownLoad(ref urls, ref errMsg, Account, downDate), errMsg);
+            // Where the download controller keeps the account's files (BaseAccDownLoadController).
+            string local = Path.Combine(Local.DataPath, "BatchData", "local");
+            Directory.CreateDirectory(local);
             string[] grains = { "计划", "单元", "关键词", "创意" };
             for (int i = 0; i < grains.Length; i++)
             {
                 using (GZipInputStream unzip = new GZipInputStream(new MemoryStream(new WebClient().DownloadData(urls[i]))))
-                using (FileStream file = File.Create(Path.Combine(Local.DataPath, NorraTor.Common.Function.GetReportFileName(Account, grains[i], downDate.ToString("yyyyMMddHHmmss")))))
+                using (FileStream file = File.Create(Path.Combine(local, NorraTor.Common.Function.GetReportFileName(Account, grains[i], downDate.ToString("yyyyMMddHHmmss")))))
                     unzip.CopyTo(file);
             }
             AccTreeData.ProductID = 3;
             AccTreeData.ResetAccData();
-            accData.PlanDataToDataBase(downDate, Account, Local.DataPath);
-            accData.UnitDataToDataBase(downDate, Account, Local.DataPath);
-            accData.KeywordDataToDataBase(downDate, Account, Local.DataPath);
-            accData.CreativeDataToDataBase(downDate, Account, Local.DataPath);
+            accData.PlanDataToDataBase(downDate, Account, local);
+            accData.UnitDataToDataBase(downDate, Account, local);
+            accData.KeywordDataToDataBase(downDate, Account, local);
+            accData.CreativeDataToDataBase(downDate, Account, local);
             accData.ClearCache();
         }
 
@@ -225,13 +228,21 @@ namespace Tests.WelleTro
             DevExpress.XtraEditors.SimpleButton next = Dialogs.Find<DevExpress.XtraEditors.SimpleButton>(form, "btnPageNext");
             Dialogs.WaitFor(() => next.Enabled);
             Dialogs.Click(next);
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (next.Text != "完成" && DateTime.Now < end)
+            WaitFor(() => next.Text == "完成" && next.Enabled, 60);
+            Dialogs.Click(next);
+            // A dialog left open would hold the test: closed however it went.
+            if (!form.IsDisposed) form.Close();
+        }
+
+        /// <summary>Pumps messages until the condition holds or the seconds pass.</summary>
+        public static void WaitFor(Func<bool> condition, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
-            Dialogs.Click(next);
         }
 
         /// <summary>Clicks a ribbon button, as the mouse does.</summary>

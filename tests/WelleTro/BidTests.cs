@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using AGBaiduViewer.Forms.Bid;
+using AGBidHelper.Entity;
+using AGBaseEntity.Entity;
+using JaldaTix.Forms.BizForms;
+using TeltaLix;
+using TeltaLix.Bid;
+using Tests.NorraTorControls;
+using Xunit;
+
+namespace Tests.WelleTro
+{
+    /// <summary>
+    /// The 竞价 page's runs from the ribbon: the scheme run on the stand-in's engine, its record, and
+    /// the main domain the runs need.
+    /// </summary>
+    public class BidTests
+    {
+        /// <summary>A strategy for the keyword in the bid page's scheme, saved as the bid page saves it.</summary>
+        private static void SaveStrategy(WelleTroSession session, long keywordId, double maxBid)
+        {
+            AGEnterpriseKeywordInfo keyword = new BidController().GetInnerDic(WelleTroSession.Account, session.Main.bidManageControl.Scheme).Values
+                .SelectMany(p => p.UnitDic.Values).SelectMany(u => u.KeywordDic.Values).Single(k => k.KeywordId == keywordId);
+            keyword.BidStrategy = new PosSpecStrategy { Option = PosSpecStrategy.SpecOption.PosSpec, Position = 1, MaxBid = maxBid };
+            new BidController().SaveBidStrategy(new List<AGEnterpriseKeywordInfo> { keyword }, WelleTroSession.Account);
+        }
+
+        private static double StandInPrice(WelleTroSession session, long keywordId)
+        {
+            return (double)session.StandIn.Data.Descendants("Keyword").Single(k => (long)k.Attribute("keywordId") == keywordId).Attribute("price");
+        }
+
+        [Fact]
+        public void RunSchemeBidsTheSchemesKeywordToTheFirstPlace_AndTheBidRecordShowsIt()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                // 登山鞋 stands second at 1.50 behind a rival's 1.70.
+                SaveStrategy(session, 3105, 3.0);
+
+                session.Click("schemeBidBtn");
+                FrmBid form = Application.OpenForms.OfType<FrmBid>().Single();
+                Assert.True(BaseGlobalData.GetInstance().InBid);
+                Control execute = form.Controls.Find("btn_execute", true).Single();
+                Dialogs.WaitFor(() => execute.Enabled);
+                ((Button)execute).PerformClick();
+                Control message = form.Controls.Find("lb_cycleBidMsg", true).Single();
+                Stopwatch sw = Stopwatch.StartNew();
+                while (message.Text != "竞价完成" && sw.Elapsed < TimeSpan.FromSeconds(60))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                form.Close();
+
+                double price = StandInPrice(session, 3105);
+                Assert.InRange(price, 1.71, 3.0);
+                // The bid page took the result, and the ribbon's buttons work again.
+                Assert.False(BaseGlobalData.GetInstance().InBid);
+                DevExpress.XtraGrid.Views.Base.ColumnView grid = session.Page<DevExpress.XtraGrid.Views.Base.ColumnView>("strategyGridView");
+                Assert.Equal(price, Enumerable.Range(0, grid.RowCount).Select(i => (AGEnterpriseKeywordInfo)grid.GetRow(i)).Single(k => k.KeywordId == 3105).Price);
+
+                // 操作记录 opens on the bid records, the scheme's run among them.
+                IList<AGEnterpriseKeywordInfo> records = null;
+                using (new Dialogs(record =>
+                {
+                    DevExpress.XtraTab.XtraTabControl schemes = WelleTroSession.Field<DevExpress.XtraTab.XtraTabControl>(WelleTroSession.Field<object>(record, "recordBidControls1"), "tc_scheme");
+                    Dialogs.WaitFor(() => schemes.SelectedTabPage != null && ((DevExpress.XtraGrid.GridControl)schemes.SelectedTabPage.Controls[0]).DataSource is IList<AGEnterpriseKeywordInfo> list && list.Count > 0);
+                    records = ((DevExpress.XtraGrid.GridControl)schemes.SelectedTabPage.Controls[0]).DataSource as IList<AGEnterpriseKeywordInfo>;
+                    record.Close();
+                }))
+                {
+                    session.Click("operateHistoryBtn4Bid");
+                }
+                AGEnterpriseKeywordInfo run = Assert.Single(records.Where(r => r.KeywordName == "登山鞋"));
+                Assert.Equal(price, run.CurrentBid);
+            }
+        }
+
+        [Fact]
+        public void WithoutAMainDomain_TheSchemeRunAsksForItFirst_AndDoesNotRunWhenRefused()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                BaseAppSetting.GetInstance().Domain = string.Empty;
+                string notice = null;
+                using (new Dialogs(form =>
+                {
+                    notice = WelleTroSession.Texts(form);
+                    form.Close();
+                }))
+                {
+                    session.Click("schemeBidBtn");
+                }
+
+                Assert.Contains("您需要设置完成主域名后才能继续操作！", notice);
+                Assert.Empty(Application.OpenForms.OfType<FrmBid>());
+                Assert.False(BaseGlobalData.GetInstance().InBid);
+            }
+        }
+    }
+}
