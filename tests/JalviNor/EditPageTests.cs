@@ -138,7 +138,7 @@ namespace Tests.JalviNor
         }
 
         [Fact]
-        public void APlanPausedInItsTabIsKeptForUploadAndShownSoInTheTree()
+        public void APlanPausedInItsTabIsKeptForUploadAndShownSoInTheTreeUntilReverted()
         {
             using (JalviNorSession session = Open())
             {
@@ -152,6 +152,14 @@ namespace Tests.JalviNor
                 NodeInfo node = ((System.Collections.Generic.IEnumerable<NodeInfo>)session.EditPage<TreeList>("accTreeList").DataSource).Single(n => n.NodeId == 1202);
                 Assert.Equal(1, node.Pause);
                 Assert.Equal(BaseGlobalData.GetInstance().OpType_Modify, node.OPType);
+
+                // 还原: the plan as the last download left it, nothing kept for upload.
+                Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnReject"));
+                Application.DoEvents();
+
+                Assert.Equal(0, session.Query("select * from AD1_OpInfo_Update_10 where src1 = 1202").Rows.Count);
+                Assert.Equal(0, Convert.ToInt32(BaseGlobalData.GetInstance().PlanTable.Select("src1 = 1202").Single()["pause"]));
+                Assert.Equal(0, node.Pause);
             }
         }
 
