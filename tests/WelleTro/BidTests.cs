@@ -86,6 +86,30 @@ namespace Tests.WelleTro
         }
 
         [Fact]
+        public void CycleBidOpensTheRunOnTheBidPagesScheme_AndClosedUnstartedItFreesTheRibbon()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+
+                session.Click("cycleBidBtn");
+                FrmBid form = Application.OpenForms.OfType<FrmBid>().Single();
+                Assert.Equal(BidMode.CircleBid, form.Mode);
+                Control start = form.Controls.Find("btn_cycleExecute", true).Single();
+                Dialogs.WaitFor(() => start.Enabled);
+                Assert.True(BaseGlobalData.GetInstance().InBid);
+                using (new Dialogs(dialog => dialog.AcceptButton?.PerformClick()))
+                {
+                    form.Close();
+                    Dialogs.WaitFor(() => form.IsDisposed);
+                }
+
+                Assert.False(BaseGlobalData.GetInstance().InBid);
+            }
+        }
+
+        [Fact]
         public void WithoutAMainDomain_TheSchemeRunAsksForItFirst_AndDoesNotRunWhenRefused()
         {
             using (WelleTroSession session = new WelleTroSession())

@@ -75,6 +75,8 @@ namespace Tests.WelleTro
             Const.DB_AGBIDDINGRANKDATA = Path.Combine(batchData, "agbiddingrankdata_1.db");
             Const.DB_PASSWORD = string.Empty;
             UserInfoHelper.GetInstance().Custom.DBConfig.CreateAGDataDB();
+            // The customer's settings, as the user service gives them (click mode 1: the engine's own tracking).
+            UserInfoHelper.GetInstance().Custom.CustomerSetting = new AGCustomerSetting { UseClickMode = 1 };
             // The user's media accounts, as the account service lists them.
             UserInfoHelper.GetInstance().Account.CurUserAccountInfo = new List<ZallaBexInfo>
             {

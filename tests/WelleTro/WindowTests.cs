@@ -75,6 +75,55 @@ namespace Tests.WelleTro
         }
 
         [Fact]
+        public void APlanChosenInTheTreeLimitsTheBidGridToItsKeywords()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                DevExpress.XtraGrid.Views.Base.ColumnView grid = session.Page<DevExpress.XtraGrid.Views.Base.ColumnView>("strategyGridView");
+                int all = grid.RowCount;
+                DevExpress.XtraTreeList.TreeList tree = session.Page<DevExpress.XtraTreeList.TreeList>("accTreeList");
+                DevExpress.XtraTreeList.Nodes.TreeListNode plan = tree.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetDisplayText(0) == "运动鞋-品牌");
+
+                tree.FocusedNode = plan;
+                Dialogs.WaitFor(() => grid.RowCount != all);
+
+                Assert.Equal(5, all);
+                string[] plans = Enumerable.Range(0, grid.RowCount).Select(i => ((AGEnterpriseKeywordInfo)grid.GetRow(i)).PlanName).Distinct().ToArray();
+                Assert.Equal(new[] { "运动鞋-品牌" }, plans);
+            }
+        }
+
+        [Fact]
+        public void TrackingCodesAreAddedToTheKeywordsAddressesAtTheEngine()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                session.EditMode();
+                using (new Dialogs(form =>
+                {
+                    SimpleButton next = Dialogs.Find<SimpleButton>(form, "btnNext");
+                    Dialogs.WaitFor(() => next.Enabled);
+                    Dialogs.Click(next);
+                    WelleTroSession.WaitFor(() => next.Text == "完成", 30);
+                    Dialogs.Click(next);
+                    if (!form.IsDisposed) form.Close();
+                }))
+                {
+                    session.Click("uploadTrackingCodeBtn");
+                }
+
+                string url = (string)session.StandIn.Data.Descendants("Keyword").Single(k => (string)k.Attribute("keywordId") == "3101").Attribute("pcDestinationUrl");
+                // Baidu's tracking string (the settings' TrackingSettings of media 1) after the address.
+                Assert.StartsWith("http://www.demo-shoes.example/run?kwid={keywordid}&", url);
+                Assert.False(TimingTaskManager.GetInstance().IsContainsBlockTask);
+            }
+        }
+
+        [Fact]
         public void DownloadAccountFromTheRibbonFillsTheLocalStoreAndTheWindowReloads()
         {
             using (WelleTroSession session = new WelleTroSession())
@@ -126,7 +175,7 @@ namespace Tests.WelleTro
         }
 
         [Fact]
-        public void BatchAddAndDeleteStoreTheirRowsForTheUpload()
+        public void BatchAddStoresTheKeywordAndTheUploadSendsIt_BatchDeleteStoresThePlansDeletion()
         {
             using (WelleTroSession session = new WelleTroSession())
             {
@@ -141,6 +190,22 @@ namespace Tests.WelleTro
                 Assert.Equal("女士跑步鞋", session.Query(Const.DB_AGDATA, "select des3 from AD3_OpInfo_Add_1").Rows[0][0]);
                 // The window reloaded with it.
                 Assert.Contains("关键词 6 个", session.Status);
+
+                // 上传更新 sends it to the engine; the window reloads from the store.
+                using (new Dialogs(form =>
+                {
+                    SimpleButton upload = Dialogs.Find<SimpleButton>(form, "btnUpload");
+                    Dialogs.Click(upload);
+                    WelleTroSession.WaitFor(() => upload.Text == "完成", 30);
+                    Dialogs.Click(upload);
+                    if (!form.IsDisposed) form.Close();
+                }))
+                {
+                    session.Click("uploadUpdateBtn");
+                }
+                session.WaitForLoad();
+                Assert.Contains(session.StandIn.Data.Descendants("Keyword"), k => (string)k.Attribute("keyword") == "女士跑步鞋");
+                Assert.Equal(0, session.Query(Const.DB_AGDATA, "select * from AD3_OpInfo_Add_1").Rows.Count);
 
                 // A plan deleted takes its units, keywords and creatives with it.
                 using (new Dialogs(form => Paste(form, new[] { "运动鞋-品牌" })))
