@@ -86,6 +86,59 @@ namespace Tests.WelleTro
         }
 
         [Fact]
+        public void BatchBidSavesTheFoundKeywordsStrategyAndBidsItAtOnce()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                using (new Dialogs(form =>
+                {
+                    if (form is global::TordaRex.Forms.FrmSetBidStrategy)
+                    {
+                        // 搜索关键词 (its dialog is answered in its turn), then the strategy: first place within 3.00.
+                        form.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            Dialogs.Click(form.Controls.Find("btnSearch", true).Single());
+                            object strategy = WelleTroSession.Field<object>(form, "strategyControl");
+                            DevExpress.XtraTab.XtraTabControl tabs = WelleTroSession.Field<DevExpress.XtraTab.XtraTabControl>(strategy, "xtraTabStrategyControl");
+                            tabs.SelectedTabPage = WelleTroSession.Field<DevExpress.XtraTab.XtraTabPage>(strategy, "xtraTabPagePosSpec");
+                            global::TordaRex.Controls.PosBidControl pos = WelleTroSession.Field<global::TordaRex.Controls.PosBidControl>(strategy, "posBidControlPosSpec");
+                            pos.Ranking = 1;
+                            pos.Bid = 3;
+                            Dialogs.Click(form.Controls.Find("btnSaveBid", true).Single());
+                        }));
+                    }
+                    else if (form is global::JaldaTix.Forms.BizForms.Bid.FrmSearchKeywords)
+                    {
+                        // Once its account tree is loaded (all checked).
+                        DevExpress.XtraTreeList.TreeList accounts = (DevExpress.XtraTreeList.TreeList)form.Controls.Find("tl_bidRegion", true).Single();
+                        WelleTroSession.WaitFor(() => accounts.Nodes.Count > 0 && accounts.Nodes[0].CheckState == CheckState.Checked, 10);
+                        form.Controls.Find("memoEdit", true).Single().Text = "登山鞋";
+                        Dialogs.Click(form.Controls.Find("btn_confirm", true).Single());
+                        WelleTroSession.WaitFor(() => !form.Visible, 20);
+                    }
+                    else if (!(form is FrmBid))
+                    {
+                        // The region prompt, should the machine's region not be the scheme's: bid anyway.
+                        form.AcceptButton?.PerformClick();
+                    }
+                }))
+                {
+                    session.Click("batchBidBtn");
+                    WelleTroSession.WaitFor(() => Application.OpenForms.OfType<FrmBid>().Any(), 20);
+                }
+                FrmBid bid = Application.OpenForms.OfType<FrmBid>().Single();
+                Control message = bid.Controls.Find("lb_cycleBidMsg", true).Single();
+                WelleTroSession.WaitFor(() => message.Text == "竞价完成", 60);
+                bid.Close();
+
+                Assert.InRange(StandInPrice(session, 3105), 1.71, 3.0);
+                Assert.False(BaseGlobalData.GetInstance().InBid);
+            }
+        }
+
+        [Fact]
         public void CycleBidOpensTheRunOnTheBidPagesScheme_AndClosedUnstartedItFreesTheRibbon()
         {
             using (WelleTroSession session = new WelleTroSession())
