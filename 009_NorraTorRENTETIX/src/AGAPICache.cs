@@ -190,9 +190,8 @@ namespace NorraTor.RENTETIX
                 }
                 #endregion
 
-                // MediaList is null until InitMediaList runs; CheckAccount triggers that, but this
-                // check comes first, so the first call throws unless InitMediaList or GetAccID has
-                // already run.
+                // MediaList is built on first use (the program's first download comes here first).
+                InitMediaList();
                 if (MediaList.Contains(seId))
                 {
                     #region 创建AGAPI实例

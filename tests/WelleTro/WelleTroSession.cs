@@ -85,7 +85,6 @@ namespace Tests.WelleTro
             // The vendor host the login picks (HostServer of the program's config: the stand-in).
             BaseGlobalData.GetInstance().HOST = "http://127.0.0.1:" + 18090;
             AGAPICache.ClearAPIsCache();
-            Assert.Equal(1, AGAPICache.GetAccID(1, Account));
             // The first run's company site, as FrmSetCorpSite saves it.
             SetCorpSite(Domain, 5);
         }

@@ -57,6 +57,28 @@ namespace Tests.WelleTro
         }
 
         [Fact]
+        public void TheEditPagesFilterShowsOnlyTheLocalChangesNotYetUploaded()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                session.EditMode();
+                DevExpress.XtraTab.XtraTabPage keywords = session.Page<DevExpress.XtraTab.XtraTabPage>("keywordTabPage");
+                ImageComboBoxEdit filter = session.Page<ImageComboBoxEdit>("filterICBE");
+                Assert.Equal("关键词(5)", keywords.Text);
+
+                filter.EditValue = "modified";
+                Dialogs.WaitFor(() => keywords.Text != "关键词(5)");
+                Assert.Equal("关键词(0)", keywords.Text);
+
+                filter.EditValue = "all";
+                Dialogs.WaitFor(() => keywords.Text == "关键词(5)");
+                Assert.Equal("关键词(5)", keywords.Text);
+            }
+        }
+
+        [Fact]
         public void SearchNarrowsTheBidGridToTheMatchingKeywords()
         {
             using (WelleTroSession session = new WelleTroSession())
