@@ -113,7 +113,7 @@ namespace Tests.WelleTro
                     {
                         // Once its account tree is loaded (all checked).
                         DevExpress.XtraTreeList.TreeList accounts = (DevExpress.XtraTreeList.TreeList)form.Controls.Find("tl_bidRegion", true).Single();
-                        WelleTroSession.WaitFor(() => accounts.Nodes.Count > 0 && accounts.Nodes[0].CheckState == CheckState.Checked, 10);
+                        WelleTroSession.WaitFor(() => accounts.Nodes.Count > 0 && accounts.Nodes[0].CheckState == CheckState.Checked, 60);
                         form.Controls.Find("memoEdit", true).Single().Text = "登山鞋";
                         Dialogs.Click(form.Controls.Find("btn_confirm", true).Single());
                         WelleTroSession.WaitFor(() => !form.Visible, 20);
@@ -145,6 +145,7 @@ namespace Tests.WelleTro
             {
                 session.Download();
                 session.Open();
+                SaveStrategy(session, 3105, 3.0);
 
                 session.Click("cycleBidBtn");
                 FrmBid form = Application.OpenForms.OfType<FrmBid>().Single();

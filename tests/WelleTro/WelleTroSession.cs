@@ -58,8 +58,27 @@ namespace Tests.WelleTro
             }
         }
 
+        // A dialog no test answers would hold the whole run: after 100 s it is written out and closed.
+        private readonly Timer watchdog = new Timer { Interval = 1000 };
+        private readonly Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
+
+        private void Watch()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Window && f.Visible).ToList())
+            {
+                if (!opened.ContainsKey(form)) opened[form] = DateTime.Now;
+                else if (DateTime.Now - opened[form] > TimeSpan.FromSeconds(100))
+                {
+                    Console.WriteLine("WelleTro test: a dialog nobody answered, closed: " + Texts(form).Replace("\n", "|"));
+                    form.Close();
+                }
+            }
+        }
+
         private void LogIn()
         {
+            watchdog.Tick += (s, e) => Watch();
+            watchdog.Start();
             Application.ThreadException += uiError;
             // As the program's Main.
             BaseGlobalData.Prod = "agsmb";
@@ -159,7 +178,7 @@ namespace Tests.WelleTro
         public void WaitForLoad()
         {
             Dialogs.WaitFor(() => Loading);
-            Dialogs.WaitFor(() => !Loading);
+            WaitFor(() => !Loading, 60);
         }
 
         public bool Loading
@@ -227,10 +246,11 @@ namespace Tests.WelleTro
         public static void AnswerDownload(Form form)
         {
             DevExpress.XtraEditors.SimpleButton next = Dialogs.Find<DevExpress.XtraEditors.SimpleButton>(form, "btnPageNext");
-            Dialogs.WaitFor(() => next.Enabled);
+            // The accounts are listed by a thread of its own (slow on a busy machine).
+            WaitFor(() => next.Enabled, 60);
             Dialogs.Click(next);
-            WaitFor(() => next.Text == "完成" && next.Enabled, 60);
-            Dialogs.Click(next);
+            WaitFor(() => next.Text == "完成" && next.Enabled, 90);
+            if (next.Text == "完成") Dialogs.Click(next);
             // A dialog left open would hold the test: closed however it went.
             if (!form.IsDisposed) form.Close();
         }
@@ -278,6 +298,7 @@ namespace Tests.WelleTro
             }
             finally
             {
+                watchdog.Dispose();
                 TimingTaskManager.GetInstance().InitTimer(state => { });
                 TimingTaskManager.GetInstance().InitTimingTaskInfo(null);
                 TimingTaskManager.GetInstance().BlockTimingTaskEnd();

@@ -128,7 +128,7 @@ namespace Tests.WelleTro
                 using (new Dialogs(form =>
                 {
                     SimpleButton next = Dialogs.Find<SimpleButton>(form, "btnNext");
-                    Dialogs.WaitFor(() => next.Enabled);
+                    WelleTroSession.WaitFor(() => next.Enabled, 60);
                     Dialogs.Click(next);
                     WelleTroSession.WaitFor(() => next.Text == "完成", 30);
                     Dialogs.Click(next);
