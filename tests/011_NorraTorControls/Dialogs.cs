@@ -46,6 +46,36 @@ namespace Tests.NorraTorControls
             return (T)parent.Controls.Find(name, true).First();
         }
 
+        /// <summary>Every control under the owner, at any depth.</summary>
+        public static System.Collections.Generic.IEnumerable<Control> All(Control owner)
+        {
+            foreach (Control c in owner.Controls)
+            {
+                yield return c;
+                foreach (Control inner in All(c)) yield return inner;
+            }
+        }
+
+        /// <summary>Every text a dialog shows, one a line.</summary>
+        public static string Texts(Control owner)
+        {
+            return string.Join("\n", All(owner).Select(c => c.Text));
+        }
+
+        /// <summary>
+        /// Answers a save dialog that proposes a name starting with the given text: the file's full
+        /// name, then Save. False when the dialog proposes no such name.
+        /// </summary>
+        public static bool SaveAs(Control dialog, string proposed, string file)
+        {
+            Control[] all = All(dialog).ToArray();
+            ComboBox name = all.OfType<ComboBox>().FirstOrDefault(c => c.Text.StartsWith(proposed));
+            if (name == null) return false;
+            name.Text = file;
+            all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            return true;
+        }
+
         /// <summary>Pumps messages until the condition holds or 10 s pass.</summary>
         public static void WaitFor(Func<bool> condition)
         {

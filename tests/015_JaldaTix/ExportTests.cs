@@ -12,6 +12,7 @@ using NorraTor.Common;
 using ZallaBexInfo = NorraTor.Entity.ZallaBexInfo;
 using SpreadsheetGear;
 using TeltaLix;
+using Tests.NorraTorControls;
 using Xunit;
 
 namespace Tests.JaldaTix
@@ -46,12 +47,8 @@ namespace Tests.JaldaTix
                     answer.Tick += (s, e) =>
                     {
                         // The save dialog: the form that proposes the account's file name (another test may leave a window open).
-                        Control[] all = Application.OpenForms.Cast<Form>().Select(f => All(f).ToArray())
-                            .FirstOrDefault(c => c.OfType<ComboBox>().Any(box => box.Text.StartsWith("蛋糕账户_")));
-                        if (all == null) return;
-                        answer.Stop();
-                        all.OfType<ComboBox>().First(c => c.Text.StartsWith("蛋糕账户_")).Text = file;
-                        all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                        if (Application.OpenForms.Cast<Form>().ToList().Any(f => Dialogs.SaveAs(f, "蛋糕账户_", file)))
+                            answer.Stop();
                     };
                     answer.Start();
                     JaldaTixStore.Call(form, "btnExport_Click", form, EventArgs.Empty);
@@ -63,15 +60,6 @@ namespace Tests.JaldaTix
                 int unitRow = Enumerable.Range(0, book.Worksheets[0].UsedRange.RowCount).Single(r => cells[r, 1].Text == "水果蛋糕");
                 Assert.Equal("生日蛋糕", cells[unitRow, 0].Text);
                 Assert.Equal("2.5", cells[unitRow, 2].Text);
-            }
-        }
-
-        private static IEnumerable<Control> All(Control owner)
-        {
-            foreach (Control c in owner.Controls)
-            {
-                yield return c;
-                foreach (Control inner in All(c)) yield return inner;
             }
         }
     }

@@ -43,7 +43,7 @@ namespace Tests.JalviNor
                     }
                     else
                     {
-                        message = JalviNorSession.Texts(form);
+                        message = Dialogs.Texts(form);
                         form.Close();
                         Form manage = Application.OpenForms.OfType<FrmAccountManage>().Single();
                         manage.BeginInvoke(new MethodInvoker(manage.Close));

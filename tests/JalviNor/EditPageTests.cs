@@ -93,7 +93,7 @@ namespace Tests.JalviNor
             using (JalviNorSession session = Open())
             {
                 string message = null;
-                using (new Dialogs(form => { message = JalviNorSession.Texts(form); form.Close(); }))
+                using (new Dialogs(form => { message = Dialogs.Texts(form); form.Close(); }))
                 {
                     session.EditPage<ComboBoxEdit>("statisticalComboBoxEdit").SelectedIndex = 1;
                 }
@@ -172,7 +172,7 @@ namespace Tests.JalviNor
                 Select(JalviNorSession.Field<GridView>(tab, "ideaGridView"), "src3", 4201);
                 using (new Dialogs(form =>
                 {
-                    JalviNorSession.All(form).OfType<CheckEdit>().Single(c => "des3".Equals(c.Tag)).Checked = true;
+                    Dialogs.All(form).OfType<CheckEdit>().Single(c => "des3".Equals(c.Tag)).Checked = true;
                     Dialogs.Find<CheckEdit>(form, "firstChk").Checked = true;
                     Dialogs.Find<TextEdit>(form, "textTxt").Text = "【特价】";
                     Dialogs.Click(Dialogs.Find<SimpleButton>(form, "okBtn"));

@@ -39,7 +39,7 @@ namespace Tests.JalviNor
                     }
                     else
                     {
-                        result = JalviNorSession.Texts(form);
+                        result = Dialogs.Texts(form);
                         form.Close();
                     }
                 }))

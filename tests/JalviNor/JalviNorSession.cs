@@ -159,22 +159,6 @@ namespace Tests.JalviNor
             get { return Control<DevExpress.XtraBars.BarStaticItem>("statsItem").Caption; }
         }
 
-        /// <summary>A dialog's controls, nested ones too.</summary>
-        public static System.Collections.Generic.IEnumerable<Control> All(Control owner)
-        {
-            foreach (Control c in owner.Controls)
-            {
-                yield return c;
-                foreach (Control inner in All(c)) yield return inner;
-            }
-        }
-
-        /// <summary>Every text a dialog shows, one a line.</summary>
-        public static string Texts(Control owner)
-        {
-            return string.Join("\n", owner.Controls.Cast<Control>().Select(c => c.Text + "\n" + Texts(c)));
-        }
-
         /// <summary>Clicks a ribbon button, as the mouse does.</summary>
         public void Click(string button)
         {

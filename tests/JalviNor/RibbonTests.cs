@@ -41,9 +41,7 @@ namespace Tests.JalviNor
                     else
                     {
                         // The save dialog: the file's full name, then Save.
-                        Control[] all = JalviNorSession.All(form).ToArray();
-                        all.OfType<ComboBox>().First(c => c.Text.StartsWith(JalviNorSession.Account + "_")).Text = file;
-                        all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                        Assert.True(Dialogs.SaveAs(form, JalviNorSession.Account + "_", file));
                     }
                 }))
                 {
@@ -284,7 +282,7 @@ namespace Tests.JalviNor
                 using (new Dialogs(form =>
                 {
                     if (form is FrmBugReport) report = (FrmBugReport)form;
-                    else about = JalviNorSession.Texts(form);
+                    else about = Dialogs.Texts(form);
                     form.Close();
                 }))
                 {

@@ -174,7 +174,7 @@ namespace Tests.WelleTro
                 string notice = null;
                 using (new Dialogs(form =>
                 {
-                    notice = WelleTroSession.Texts(form);
+                    notice = Dialogs.Texts(form);
                     form.Close();
                 }))
                 {

@@ -107,7 +107,7 @@ namespace Tests.WelleTro
 
                 ComboBoxEdit period = session.Page<ComboBoxEdit>("statisticalComboBoxEdit");
                 string told = null;
-                using (new Dialogs(form => { told = WelleTroSession.Texts(form); form.Close(); }))
+                using (new Dialogs(form => { told = Dialogs.Texts(form); form.Close(); }))
                 {
                     period.SelectedIndex = 2;
                     Dialogs.WaitFor(() => told != null);

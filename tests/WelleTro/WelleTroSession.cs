@@ -69,7 +69,7 @@ namespace Tests.WelleTro
                 if (!opened.ContainsKey(form)) opened[form] = DateTime.Now;
                 else if (DateTime.Now - opened[form] > TimeSpan.FromSeconds(100))
                 {
-                    Console.WriteLine("WelleTro test: a dialog nobody answered, closed: " + Texts(form).Replace("\n", "|"));
+                    Console.WriteLine("WelleTro test: a dialog nobody answered, closed: " + Dialogs.Texts(form).Replace("\n", "|"));
                     form.Close();
                 }
             }
@@ -222,22 +222,6 @@ namespace Tests.WelleTro
         public string Status
         {
             get { return Control<DevExpress.XtraBars.BarStaticItem>("statsItem").Caption; }
-        }
-
-        /// <summary>A dialog's controls, nested ones too.</summary>
-        public static IEnumerable<Control> All(Control owner)
-        {
-            foreach (Control c in owner.Controls)
-            {
-                yield return c;
-                foreach (Control inner in All(c)) yield return inner;
-            }
-        }
-
-        /// <summary>Every text a dialog shows.</summary>
-        public static string Texts(Control owner)
-        {
-            return string.Join("\n", All(owner).Select(c => c.Text));
         }
 
         /// <summary>

@@ -182,9 +182,7 @@ namespace Tests.WelleTro
                     }
                     else
                     {
-                        Control[] all = WelleTroSession.All(form).ToArray();
-                        all.OfType<ComboBox>().First(c => c.Text.StartsWith(WelleTroSession.Account + "_")).Text = file;
-                        all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                        Assert.True(Dialogs.SaveAs(form, WelleTroSession.Account + "_", file));
                     }
                 }))
                 {
@@ -314,13 +312,13 @@ namespace Tests.WelleTro
                     session.Download();
                     session.Open();
                     string about = null, feedback = null, update = null;
-                    using (new Dialogs(form => { about = WelleTroSession.Texts(form); form.Close(); }))
+                    using (new Dialogs(form => { about = Dialogs.Texts(form); form.Close(); }))
                         session.Click("aboutBtn4Bid");
                     using (new Dialogs(form => { feedback = form.Text + "/" + ((FrmBugReport)form).CustomerName; form.Close(); }))
                         session.Click("bugReportBtn4Bid");
                     // An older version than the one the update service publishes.
                     global.Version_BaiduEditor = 2.5f;
-                    using (new Dialogs(form => { update = WelleTroSession.Texts(form); form.Close(); }))
+                    using (new Dialogs(form => { update = Dialogs.Texts(form); form.Close(); }))
                         session.Click("updateBtn4Bid");
 
                     Assert.Contains("AG竞价助手", about);
