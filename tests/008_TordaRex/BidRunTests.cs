@@ -61,7 +61,7 @@ namespace Tests.TordaRex
             Assert.Equal(1, AGAPICache.GetAccID(1, Account));
             // As the main window's first load does for each account.
             global::AGBaseDao.Utils.CommonDaoUtil.GetInstance().CreateDataTable(1);
-            DownloadAccount();
+            RemoteJobTests.DownloadAccount(Account, local.DataPath, DateTime.Now);
 
             SchemeUtil.IsBaiduUtil = true;
             SchemeUtil.ClearAllDatas();
@@ -88,35 +88,6 @@ namespace Tests.TordaRex
             AGAPICache.ClearAPIsCache();
             store.Dispose();
             local.Dispose();
-        }
-
-        /// <summary>
-        /// The account's plans, units and keywords into the local store, as the account download
-        /// does it.
-        /// </summary>
-        private void DownloadAccount()
-        {
-            IAccountTreeData accData = AccDataFactory.GetInstance().CreateAccountTreeData(1);
-            accData.AccName = Account;
-            accData.SE = 1;
-            DateTime downDate = DateTime.Now;
-            string[] urls = null;
-            string errMsg = null;
-            Assert.True(accData.DownLoad(ref urls, ref errMsg, Account, downDate), errMsg);
-            string[] grains = { "计划", "单元", "关键词", "创意" };
-            for (int i = 0; i < grains.Length; i++)
-            {
-                using (GZipInputStream unzip = new GZipInputStream(new MemoryStream(new WebClient().DownloadData(urls[i]))))
-                using (FileStream file = File.Create(Path.Combine(local.DataPath, NorraTor.Common.Function.GetReportFileName(Account, grains[i], downDate.ToString("yyyyMMddHHmmss")))))
-                    unzip.CopyTo(file);
-            }
-            AccTreeData.ProductID = 3;
-            AccTreeData.ResetAccData();
-            accData.PlanDataToDataBase(downDate, Account, local.DataPath);
-            accData.UnitDataToDataBase(downDate, Account, local.DataPath);
-            accData.KeywordDataToDataBase(downDate, Account, local.DataPath);
-            accData.CreativeDataToDataBase(downDate, Account, local.DataPath);
-            accData.ClearCache();
         }
 
         /// <summary>

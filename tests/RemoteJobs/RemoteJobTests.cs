@@ -61,33 +61,39 @@ namespace Tests.RemoteJobs
             return standIn.Data.Descendants("Keyword").Single(k => (string)k.Attribute("keywordId") == id);
         }
 
-        [Fact]
-        public void AccountDownload_LoadsTheEnginesPlansUnitsKeywordsAndCreativesIntoTheLocalStore()
+        /// <summary>
+        /// A Baidu account's plans, units, keywords and creatives from the stand-in into the local
+        /// store, as the download controller (014 BaseAccDownLoadController) makes and drives it: the
+        /// gzip files unpacked to the report file names in the folder, then loaded level by level.
+        /// </summary>
+        internal static void DownloadAccount(string account, string folder, DateTime downDate)
         {
-            // As the download controller (014 BaseAccDownLoadController) makes and drives it.
             IAccountTreeData accData = AccDataFactory.GetInstance().CreateAccountTreeData(1);
-            accData.AccName = Account;
+            accData.AccName = account;
             accData.SE = 1;
-            DateTime downDate = new DateTime(2016, 7, 1, 9, 30, 0);
             string[] urls = null;
             string errMsg = null;
-
-            Assert.True(accData.DownLoad(ref urls, ref errMsg, Account, downDate), errMsg);
+            Assert.True(accData.DownLoad(ref urls, ref errMsg, account, downDate), errMsg);
             string[] grains = { "计划", "单元", "关键词", "创意" };
             for (int i = 0; i < grains.Length; i++)
             {
-                // As the download controller saves them: the gzip file, unpacked to the report file name.
                 using (GZipInputStream unzip = new GZipInputStream(new MemoryStream(new WebClient().DownloadData(urls[i]))))
-                using (FileStream file = File.Create(Path.Combine(local.DataPath, NorraTor.Common.Function.GetReportFileName(Account, grains[i], downDate.ToString("yyyyMMddHHmmss")))))
+                using (FileStream file = File.Create(Path.Combine(folder, NorraTor.Common.Function.GetReportFileName(account, grains[i], downDate.ToString("yyyyMMddHHmmss")))))
                     unzip.CopyTo(file);
             }
             AccTreeData.ProductID = 3;
             AccTreeData.ResetAccData();
-            accData.PlanDataToDataBase(downDate, Account, local.DataPath);
-            accData.UnitDataToDataBase(downDate, Account, local.DataPath);
-            accData.KeywordDataToDataBase(downDate, Account, local.DataPath);
-            accData.CreativeDataToDataBase(downDate, Account, local.DataPath);
+            accData.PlanDataToDataBase(downDate, account, folder);
+            accData.UnitDataToDataBase(downDate, account, folder);
+            accData.KeywordDataToDataBase(downDate, account, folder);
+            accData.CreativeDataToDataBase(downDate, account, folder);
             accData.ClearCache();
+        }
+
+        [Fact]
+        public void AccountDownload_LoadsTheEnginesPlansUnitsKeywordsAndCreativesIntoTheLocalStore()
+        {
+            DownloadAccount(Account, local.DataPath, new DateTime(2016, 7, 1, 9, 30, 0));
 
             using (SQLiteConnection db = new SQLiteConnection("Data Source=" + Const.DB_AGDATA))
             {

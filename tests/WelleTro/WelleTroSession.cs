@@ -123,30 +123,10 @@ namespace Tests.WelleTro
         public void Download()
         {
             global::AGBaseDao.Utils.CommonDaoUtil.GetInstance().CreateDataTable(1);
-            IAccountTreeData accData = AccDataFactory.GetInstance().CreateAccountTreeData(1);
-            accData.AccName = Account;
-            accData.SE = 1;
-            DateTime downDate = DateTime.Now;
-            string[] urls = null;
-            string errMsg = null;
-            Assert.True(accData.DownLoad(ref urls, ref errMsg, Account, downDate), errMsg);
             // Where the download controller keeps the account's files (BaseAccDownLoadController).
             string local = Path.Combine(Local.DataPath, "BatchData", "local");
             Directory.CreateDirectory(local);
-            string[] grains = { "计划", "单元", "关键词", "创意" };
-            for (int i = 0; i < grains.Length; i++)
-            {
-                using (GZipInputStream unzip = new GZipInputStream(new MemoryStream(new WebClient().DownloadData(urls[i]))))
-                using (FileStream file = File.Create(Path.Combine(local, NorraTor.Common.Function.GetReportFileName(Account, grains[i], downDate.ToString("yyyyMMddHHmmss")))))
-                    unzip.CopyTo(file);
-            }
-            AccTreeData.ProductID = 3;
-            AccTreeData.ResetAccData();
-            accData.PlanDataToDataBase(downDate, Account, local);
-            accData.UnitDataToDataBase(downDate, Account, local);
-            accData.KeywordDataToDataBase(downDate, Account, local);
-            accData.CreativeDataToDataBase(downDate, Account, local);
-            accData.ClearCache();
+            RemoteJobTests.DownloadAccount(Account, local, DateTime.Now);
         }
 
         /// <summary>
