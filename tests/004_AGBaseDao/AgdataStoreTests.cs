@@ -22,11 +22,16 @@ namespace Tests.AGBaseDao
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "agstore-" + Guid.NewGuid().ToString("N"));
 
-        public StoreFixture()
+        public StoreFixture() : this(1)
+        {
+        }
+
+        /// <summary>The store of the user with this CID (its database files are named after it).</summary>
+        internal StoreFixture(int cid)
         {
             Directory.CreateDirectory(Dir);
-            Const.DB_AGDATA = Path.Combine(Dir, "agdata_1.db");
-            Const.DB_AGBIDDINGRANKDATA = Path.Combine(Dir, "agbiddingrankdata_1.db");
+            Const.DB_AGDATA = Path.Combine(Dir, "agdata_" + cid + ".db");
+            Const.DB_AGBIDDINGRANKDATA = Path.Combine(Dir, "agbiddingrankdata_" + cid + ".db");
             Const.DB_AGSETTING = Path.Combine(Dir, "agsetting.db");
             Const.DB_PASSWORD = string.Empty;
             AGDBConfig config = new AGDBConfig();

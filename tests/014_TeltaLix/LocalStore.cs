@@ -8,6 +8,7 @@ using NorraTor.Common.Config;
 using NorraTor.Entity;
 using TeltaLix;
 using TeltaLix.Interface;
+using Tests.AGBaseDao;
 
 namespace Tests.TeltaLix
 {
@@ -17,22 +18,14 @@ namespace Tests.TeltaLix
     /// </summary>
     public sealed class LocalStore : IDisposable
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "teltalix-" + Guid.NewGuid().ToString("N"));
+        private readonly StoreFixture store = new StoreFixture(5);
+        public string Dir { get { return store.Dir; } }
         public readonly ZallaBexInfo Account = new ZallaBexInfo { Accid = 7, Accname = "Acc1", Accpass = "pw", Token = "own", MediaId = 1, Cid = 5 };
         private readonly List<ZallaBexInfo> userAccounts = UserInfoHelper.GetInstance().Account.CurUserAccountInfo;
         private readonly AGApplicationInfo appInfo = UserInfoHelper.GetInstance().Custom.AppInfo;
 
         public LocalStore()
         {
-            Directory.CreateDirectory(Dir);
-            Const.DB_AGDATA = Path.Combine(Dir, "agdata_5.db");
-            Const.DB_AGBIDDINGRANKDATA = Path.Combine(Dir, "agbiddingrankdata_5.db");
-            Const.DB_AGSETTING = Path.Combine(Dir, "agsetting.db");
-            Const.DB_PASSWORD = string.Empty;
-            AGDBConfig config = new AGDBConfig();
-            UserInfoHelper.GetInstance().Custom.DBConfig = config;
-            config.CreateAGDataDB();
-            config.CreateAGSettingDB();
             CommonDaoUtil.GetInstance().CreateDataTable(Account.Accid);
             UserInfoHelper.GetInstance().Custom.AppInfo = new AGApplicationInfo { DataPath = Dir };
             UserInfoHelper.GetInstance().Account.CurUserAccountInfo = new List<ZallaBexInfo> { Account };
@@ -75,9 +68,7 @@ namespace Tests.TeltaLix
         {
             UserInfoHelper.GetInstance().Account.CurUserAccountInfo = userAccounts;
             UserInfoHelper.GetInstance().Custom.AppInfo = appInfo;
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            try { Directory.Delete(Dir, true); } catch (IOException) { }
+            store.Dispose();
         }
     }
 }

@@ -11,6 +11,7 @@ using NorraTor.Common.Config;
 using NorraTor.Entity;
 using TeltaLix;
 using TeltaLix.Interface;
+using Tests.AGBaseDao;
 
 namespace Tests.JaldaTix
 {
@@ -20,22 +21,14 @@ namespace Tests.JaldaTix
     /// </summary>
     public sealed class JaldaTixStore : IDisposable
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "jaldatix-" + Guid.NewGuid().ToString("N"));
+        private readonly StoreFixture store = new StoreFixture(15);
+        public string Dir { get { return store.Dir; } }
         public readonly ZallaBexInfo Account = new ZallaBexInfo { Accid = 15, Accname = "花店账户", Accpass = "pw", MediaId = 1, Cid = 15 };
         private readonly UserAccount userAccount = UserInfoHelper.GetInstance().Account;
         private readonly AGApplicationInfo appInfo = UserInfoHelper.GetInstance().Custom.AppInfo;
 
         public JaldaTixStore()
         {
-            Directory.CreateDirectory(Dir);
-            Const.DB_AGDATA = Path.Combine(Dir, "agdata_15.db");
-            Const.DB_AGBIDDINGRANKDATA = Path.Combine(Dir, "agbiddingrankdata_15.db");
-            Const.DB_AGSETTING = Path.Combine(Dir, "agsetting.db");
-            Const.DB_PASSWORD = string.Empty;
-            AGDBConfig config = new AGDBConfig();
-            UserInfoHelper.GetInstance().Custom.DBConfig = config;
-            config.CreateAGDataDB();
-            config.CreateAGSettingDB();
             CommonDaoUtil.GetInstance().CreateDataTable(Account.Accid);
             UserInfoHelper.GetInstance().Custom.AppInfo = new AGApplicationInfo { DataPath = Dir };
             UserInfoHelper.GetInstance().Account = new UserAccount
@@ -103,9 +96,7 @@ namespace Tests.JaldaTix
         {
             UserInfoHelper.GetInstance().Account = userAccount;
             UserInfoHelper.GetInstance().Custom.AppInfo = appInfo;
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            try { Directory.Delete(Dir, true); } catch (IOException) { }
+            store.Dispose();
         }
     }
 }
