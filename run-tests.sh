@@ -22,7 +22,20 @@ fi
 # program's is its own (the code loads Parts.dll and writes Hist\ there).
 cp -u ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* $out/
 log=$(mktemp)
-(cd $out && mono xunit.console.exe Tests.dll -parallel none "$@") 2>&1 | tee "$log"
+# A run that hangs (seen now and then under Mono's WinForms, no test failing) is ended after
+# TEST_TIMEOUT seconds, the tests it left unfinished are named, and the run is made once more.
+run() {
+  (cd $out && timeout "${TEST_TIMEOUT:-900}" mono xunit.console.exe Tests.dll -parallel none -verbose "$@") >"$log" 2>&1
+  local rc=$?
+  grep -vE "\[(STARTING|FINISHED)\]" "$log"
+  if [ $rc = 124 ]; then
+    echo "The test run did not end in time. Started and not finished:"
+    sed -nE 's/^ +(.*) \[(STARTING|FINISHED)\].*/\1/p' "$log" | sort | uniq -u
+  fi
+  return $rc
+}
+run "$@"
+if [ $? = 124 ]; then echo "Running the tests once more."; run "$@"; fi
 line=$(grep -E "Tests +Total:" "$log" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
