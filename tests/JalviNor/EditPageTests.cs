@@ -144,9 +144,14 @@ namespace Tests.JalviNor
             {
                 object tab = session.EditPage<object>("planViewControl");
                 GridView grid = JalviNorSession.Field<GridView>(tab, "planGridView");
-                Select(grid, "src1", 1202);
+                int row = Select(grid, "src1", 1202);
                 Dialogs.Click(JalviNorSession.Field<SimpleButton>(tab, "btnPause"));
                 Application.DoEvents();
+
+                // The tab shows it paused, in words under the column's caption, its ids out of sight.
+                Assert.Equal("启用/暂停", grid.Columns["pause"].GetTextCaption());
+                Assert.Equal("暂停", grid.GetRowCellDisplayText(row, grid.Columns["pause"]));
+                Assert.DoesNotContain(grid.VisibleColumns, c => c.FieldName == "src1");
 
                 Assert.Equal("1", session.Query("select opValue from AD1_OpInfo_Update_10 where src1 = 1202 and opColName = 'pause'").Rows[0][0].ToString());
                 NodeInfo node = ((System.Collections.Generic.IEnumerable<NodeInfo>)session.EditPage<TreeList>("accTreeList").DataSource).Single(n => n.NodeId == 1202);
@@ -308,8 +313,8 @@ namespace Tests.JalviNor
             }
         }
 
-        /// <summary>Selects the grid's row of that id alone, as a click on it does.</summary>
-        private static void Select(GridView grid, string idColumn, long id)
+        /// <summary>Selects the grid's row of that id alone, as a click on it does; its handle.</summary>
+        private static int Select(GridView grid, string idColumn, long id)
         {
             int handle = Enumerable.Range(0, grid.DataRowCount).Single(h => Convert.ToInt64(grid.GetDataRow(h)[idColumn]) == id);
             grid.BeginSelection();
@@ -317,6 +322,7 @@ namespace Tests.JalviNor
             grid.SelectRow(handle);
             grid.EndSelection();
             Application.DoEvents();
+            return handle;
         }
     }
 }

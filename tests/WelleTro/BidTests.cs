@@ -100,6 +100,12 @@ namespace Tests.WelleTro
                         form.BeginInvoke(new MethodInvoker(() =>
                         {
                             Dialogs.Click(form.Controls.Find("btnSearch", true).Single());
+                            // 跑步鞋 is found too, and unticked in the grid: it is not bid.
+                            DevExpress.XtraGrid.Views.Base.ColumnView found = WelleTroSession.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(form, "gridView");
+                            int run = Enumerable.Range(0, found.RowCount).Single(i => ((AGEnterpriseKeywordInfo)found.GetRow(i)).KeywordName == "跑步鞋");
+                            DataGridView cells = WelleTroSession.Field<Control>(form, "gridControl").Controls.OfType<DataGridView>().Single();
+                            typeof(DataGridView).GetMethod("OnCellMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                                .Invoke(cells, new object[] { new DataGridViewCellMouseEventArgs(0, run, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
                             object strategy = WelleTroSession.Field<object>(form, "strategyControl");
                             DevExpress.XtraTab.XtraTabControl tabs = WelleTroSession.Field<DevExpress.XtraTab.XtraTabControl>(strategy, "xtraTabStrategyControl");
                             tabs.SelectedTabPage = WelleTroSession.Field<DevExpress.XtraTab.XtraTabPage>(strategy, "xtraTabPagePosSpec");
@@ -114,7 +120,7 @@ namespace Tests.WelleTro
                         // Once its account tree is loaded (all checked).
                         DevExpress.XtraTreeList.TreeList accounts = (DevExpress.XtraTreeList.TreeList)form.Controls.Find("tl_bidRegion", true).Single();
                         WelleTroSession.WaitFor(() => accounts.Nodes.Count > 0 && accounts.Nodes[0].CheckState == CheckState.Checked, 60);
-                        form.Controls.Find("memoEdit", true).Single().Text = "登山鞋";
+                        form.Controls.Find("memoEdit", true).Single().Text = "登山鞋\r\n跑步鞋";
                         Dialogs.Click(form.Controls.Find("btn_confirm", true).Single());
                         WelleTroSession.WaitFor(() => !form.Visible, 20);
                     }
@@ -134,6 +140,7 @@ namespace Tests.WelleTro
                 bid.Close();
 
                 Assert.InRange(StandInPrice(session, 3105), 1.71, 3.0);
+                Assert.Equal(1.80, StandInPrice(session, 3101));
                 Assert.False(BaseGlobalData.GetInstance().InBid);
             }
         }

@@ -104,6 +104,15 @@ namespace Tests.WelleTro
                 DevExpress.XtraGrid.Views.Base.ColumnView grid = session.Page<DevExpress.XtraGrid.Views.Base.ColumnView>("strategyGridView");
                 Func<double> cost = () => Enumerable.Range(0, grid.RowCount).Select(i => (AGEnterpriseKeywordInfo)grid.GetRow(i)).Single(k => k.KeywordId == 3101).Cost;
                 Assert.True(cost() > 0);
+                // The 编辑 page's 账户 tab shows the period's cost by device.
+                session.EditMode();
+                DevExpress.XtraGrid.Views.Base.ColumnView devices = (DevExpress.XtraGrid.Views.Base.ColumnView)WelleTroSession.Field<DevExpress.XtraGrid.GridControl>(session.Page<object>("accGraphControl"), "grid_accountCost").MainView;
+                WelleTroSession.WaitFor(() => devices.RowCount == 2, 30);
+                System.Data.DataRow pc = ((System.Data.DataRowView)devices.GetRow(0)).Row;
+                Assert.Equal(new[] { "PC端", pc["view"].ToString(), pc["cost"].ToString() }, new[] { "type", "view", "cost" }.Select(f => devices.GetRowCellDisplayText(0, f)));
+                Assert.NotEqual("0", pc["view"].ToString());
+                session.Click("bidModeDisableBtn");
+                session.WaitForLoad();
 
                 ComboBoxEdit period = session.Page<ComboBoxEdit>("statisticalComboBoxEdit");
                 string told = null;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AGBaiduViewer.Forms.Bid;
 using AGBidHelper.Entity;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using JaldaTix.Forms.BizForms;
 using NorraTor.Controls;
 using SpreadsheetGear;
@@ -47,6 +48,11 @@ namespace Tests.WelleTro
                 // The edit page's counts the tables it loaded.
                 Assert.Equal(5, BaseGlobalData.GetInstance().KeywordTable.Rows.Count);
                 Assert.Equal(Counts, session.Status);
+                // Its keyword tab shows them under captions, 启用/暂停 in words, the ids out of sight.
+                GridView keywords = WelleTroSession.Field<GridView>(session.Page<object>("keywordViewControl"), "keywordGridView");
+                Assert.Equal("关键词", keywords.Columns["des3"].GetTextCaption());
+                Assert.Equal("启用", keywords.GetRowCellDisplayText(0, keywords.Columns["pause"]));
+                Assert.DoesNotContain(keywords.VisibleColumns, c => c.FieldName == "src3");
 
                 session.Click("bidModeDisableBtn");
                 session.WaitForLoad();

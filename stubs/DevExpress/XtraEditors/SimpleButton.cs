@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.SimpleButton, CheckButton and DropDownButton (not the maker's code; written
-// from the project's callers): push buttons drawn with their Appearance; a check button stays pressed until
-// clicked again (one of a GroupIndex at a time); a drop-down button drops down its DropDownControl.
+// from the project's callers): push buttons drawn with their Appearance, their caption and image drawn over the
+// face and clipped to it; a check button stays pressed until clicked again (one of a GroupIndex at a time); a
+// drop-down button drops down its DropDownControl.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -14,6 +15,8 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
         private ImageLocation imageLocation;
+        private Image image;
+        private bool paintingFace;
         private BorderStyles buttonStyle;
         private string toolTip = "";
         private ToolTip shownToolTip;
@@ -47,18 +50,13 @@ namespace DevExpress.XtraEditors
         public ImageLocation ImageLocation
         {
             get { return imageLocation; }
-            set
-            {
-                imageLocation = value;
-                switch (value)
-                {
-                    case ImageLocation.MiddleCenter: ImageAlign = ContentAlignment.MiddleCenter; TextImageRelation = TextImageRelation.Overlay; break;
-                    case ImageLocation.MiddleRight: ImageAlign = ContentAlignment.MiddleRight; TextImageRelation = TextImageRelation.TextBeforeImage; break;
-                    case ImageLocation.TopCenter: ImageAlign = ContentAlignment.TopCenter; TextImageRelation = TextImageRelation.ImageAboveText; break;
-                    case ImageLocation.BottomCenter: ImageAlign = ContentAlignment.BottomCenter; TextImageRelation = TextImageRelation.TextAboveImage; break;
-                    default: ImageAlign = ContentAlignment.MiddleLeft; TextImageRelation = TextImageRelation.ImageBeforeText; break;
-                }
-            }
+            set { imageLocation = value; Invalidate(); }
+        }
+
+        public new Image Image
+        {
+            get { return image; }
+            set { image = value; Invalidate(); }
         }
 
         public new object ImageList { get; set; }
@@ -89,6 +87,54 @@ namespace DevExpress.XtraEditors
             var h = Appearance.TextOptions.HAlignment;
             if (h != HorzAlignment.Default)
                 TextAlign = h == HorzAlignment.Near ? ContentAlignment.MiddleLeft : h == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+        }
+
+        // While Button paints the face, it has no caption: Mono's Button leaves out a caption whose line is taller
+        // than the room inside, so the caption is drawn here.
+        public override string Text
+        {
+            get { return paintingFace ? string.Empty : base.Text; }
+            set { base.Text = value; }
+        }
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            paintingFace = true;
+            try { base.OnPaint(pevent); }
+            finally { paintingFace = false; }
+            Rectangle face = Rectangle.Inflate(ClientRectangle, -3, -2);
+            const TextFormatFlags flags = TextFormatFlags.SingleLine | TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.NoClipping;
+            Size text = Text.Length == 0 ? Size.Empty : TextRenderer.MeasureText(pevent.Graphics, Text, Font, face.Size, flags);
+            Size picture = image == null ? Size.Empty : image.Size;
+            int gap = image != null && Text.Length > 0 ? 4 : 0;
+            bool overlay = imageLocation == ImageLocation.MiddleCenter;
+            bool stacked = imageLocation == ImageLocation.TopCenter || imageLocation == ImageLocation.BottomCenter;
+            Size block = overlay ? new Size(Math.Max(text.Width, picture.Width), Math.Max(text.Height, picture.Height))
+                : stacked ? new Size(Math.Max(text.Width, picture.Width), text.Height + gap + picture.Height)
+                : new Size(text.Width + gap + picture.Width, Math.Max(text.Height, picture.Height));
+            int x = TextAlign == ContentAlignment.MiddleLeft ? face.X : TextAlign == ContentAlignment.MiddleRight ? face.Right - block.Width
+                : face.X + (face.Width - block.Width) / 2;
+            Rectangle area = new Rectangle(x, face.Y + (face.Height - block.Height) / 2, block.Width, block.Height);
+            Rectangle imageBox = new Rectangle(area.Location, picture), textBox = new Rectangle(area.Location, text);
+            if (overlay) { imageBox.Offset((block.Width - picture.Width) / 2, (block.Height - picture.Height) / 2); textBox.Offset((block.Width - text.Width) / 2, (block.Height - text.Height) / 2); }
+            else if (stacked)
+            {
+                imageBox.Offset((block.Width - picture.Width) / 2, imageLocation == ImageLocation.TopCenter ? 0 : text.Height + gap);
+                textBox.Offset((block.Width - text.Width) / 2, imageLocation == ImageLocation.TopCenter ? picture.Height + gap : 0);
+            }
+            else
+            {
+                imageBox.Offset(imageLocation == ImageLocation.MiddleRight ? text.Width + gap : 0, (block.Height - picture.Height) / 2);
+                textBox.Offset(imageLocation == ImageLocation.MiddleRight ? 0 : picture.Width + gap, (block.Height - text.Height) / 2);
+            }
+            pevent.Graphics.SetClip(face);
+            if (image != null)
+            {
+                if (Enabled) pevent.Graphics.DrawImage(image, imageBox);
+                else ControlPaint.DrawImageDisabled(pevent.Graphics, image, imageBox.X, imageBox.Y, BackColor);
+            }
+            if (Text.Length > 0) TextRenderer.DrawText(pevent.Graphics, Text, Font, textBox, Enabled ? ForeColor : SystemColors.GrayText, flags);
+            pevent.Graphics.ResetClip();
         }
 
         protected override void Dispose(bool disposing)

@@ -114,6 +114,8 @@ namespace DevExpress.XtraGrid.Views.Base
             selection.Clear();
             if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && list != null) PopulateColumns();
             Rebuild(true);
+            // The fields' types are known now: a bool field shows as check boxes.
+            LayoutChanged();
             if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty);
         }
 
@@ -316,7 +318,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private object GetListValue(int listIndex, GridColumn column)
         {
             if (list == null || listIndex < 0 || listIndex >= list.Count) return null;
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column))
             {
                 CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, listIndex, list[listIndex], null, true);
                 if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, e);
@@ -324,6 +326,12 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             PropertyDescriptor p = Property(column.FieldName);
             return p == null ? null : p.GetValue(list[listIndex]);
+        }
+
+        /// <summary>An unbound column takes its values from CustomUnboundColumnData, unless the data source has its field.</summary>
+        private bool IsUnbound(GridColumn column)
+        {
+            return column.UnboundType != UnboundColumnType.Bound && Property(column.FieldName) == null;
         }
 
         internal string GetDisplayText(GridColumn column, object value, int listIndex)
@@ -412,7 +420,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int index = rows[rowHandle];
             object row = list[index];
             if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(rowHandle, column, value));
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column))
             {
                 if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, new CustomColumnDataEventArgs(column, index, row, value, false));
             }
@@ -692,7 +700,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void SaveLayoutToStream(Stream stream) { SaveLayoutToStream(stream, null); }
 
-        /// <summary>Writes the columns' order, visibility, widths and sorting as XML.</summary>
+        /// <summary>Writes the columns (field, caption, editor, order, visibility, widths and sorting) as XML.</summary>
         public void SaveLayoutToStream(Stream stream, OptionsLayoutBase options)
         {
             XmlWriter w = XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, CloseOutput = false });
@@ -702,6 +710,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 w.WriteStartElement("Column");
                 w.WriteAttributeString("Name", c.Name);
                 w.WriteAttributeString("FieldName", c.FieldName);
+                w.WriteAttributeString("Caption", c.Caption);
+                if (c.ColumnEdit != null) w.WriteAttributeString("ColumnEdit", c.ColumnEdit.Name);
+                if (c.UnboundType != UnboundColumnType.Bound) w.WriteAttributeString("UnboundType", c.UnboundType.ToString());
+                if (!string.IsNullOrEmpty(c.DisplayFormat.FormatString)) w.WriteAttributeString("DisplayFormat", c.DisplayFormat.FormatString);
                 w.WriteAttributeString("VisibleIndex", c.VisibleIndex.ToString(CultureInfo.InvariantCulture));
                 w.WriteAttributeString("Width", c.Width.ToString(CultureInfo.InvariantCulture));
                 w.WriteAttributeString("SortOrder", c.SortOrder.ToString());
@@ -718,16 +730,24 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void RestoreLayoutFromStream(Stream stream) { RestoreLayoutFromStream(stream, null); }
 
-        /// <summary>Reads what SaveLayoutToStream wrote; a null stream leaves the layout as it is.</summary>
+        /// <summary>Reads what SaveLayoutToStream wrote; a null stream leaves the layout as it is. The full layout
+        /// (OptionsLayoutBase.FullLayout) puts its columns in place of the view's; otherwise the view's columns that
+        /// the layout names are moved, sized and sorted.</summary>
         public void RestoreLayoutFromStream(Stream stream, OptionsLayoutBase options)
         {
             if (stream == null) return;
             XmlDocument doc = new XmlDocument();
             doc.Load(stream);
+            bool full = options == OptionsLayoutBase.FullLayout;
             BeginUpdate();
+            if (full)
+            {
+                Columns.Clear();
+                focusedColumn = null;
+            }
             foreach (XmlElement e in doc.GetElementsByTagName("Column"))
             {
-                GridColumn c = Columns.ColumnByName(e.GetAttribute("Name")) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"));
+                GridColumn c = full ? AddLayoutColumn(e) : Columns.ColumnByName(e.GetAttribute("Name")) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"));
                 if (c == null) continue;
                 int n;
                 if (int.TryParse(e.GetAttribute("VisibleIndex"), out n)) c.VisibleIndex = n;
@@ -737,6 +757,23 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             EndUpdate();
             Rebuild(false);
+        }
+
+        /// <summary>A column of a full layout: its field, caption, format, unbound type and the editor, a
+        /// repository item of the grid control named by ColumnEdit.</summary>
+        private GridColumn AddLayoutColumn(XmlElement e)
+        {
+            GridColumn c = CreateColumn();
+            c.Name = e.GetAttribute("Name");
+            c.FieldName = e.GetAttribute("FieldName");
+            if (e.HasAttribute("Caption")) c.Caption = e.GetAttribute("Caption");
+            c.DisplayFormat.FormatString = e.GetAttribute("DisplayFormat");
+            UnboundColumnType unbound;
+            if (Enum.TryParse(e.GetAttribute("UnboundType"), out unbound)) c.UnboundType = unbound;
+            if (GridControl != null && e.HasAttribute("ColumnEdit"))
+                c.ColumnEdit = GridControl.RepositoryItems.FirstOrDefault(r => r.Name == e.GetAttribute("ColumnEdit"));
+            Columns.Add(c);
+            return c;
         }
 
         public void RestoreLayoutFromXml(string path)
@@ -861,7 +898,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (OptionsView.ColumnAutoWidth) dc.FillWeight = Math.Max(1, c.Width);
                     else dc.Width = Math.Max(dc.MinimumWidth, c.Width);
                     dc.Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
-                    dc.ReadOnly = !CanEdit(c);
+                    // A check box is ticked by OnCellMouseClick: the grid's own check cell keeps its tick until the cell is left.
+                    dc.ReadOnly = !CanEdit(c) || dc is DataGridViewCheckBoxColumn;
                     dc.Frozen = c.Fixed == FixedStyle.Left;
                     dc.ToolTipText = c.ToolTip;
                     dc.DefaultCellStyle.Alignment = Alignment(c.AppearanceCell.TextOptions.HAlignment);
@@ -1092,7 +1130,16 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
-            OnRowCellClick(e.RowIndex, ColumnAt(e.ColumnIndex), e);
+            GridColumn c = ColumnAt(e.ColumnIndex);
+            // A click ticks or unticks a check box at once, as the check editor does.
+            if (e.Button == MouseButtons.Left && grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && CanEdit(c) && IsValidRowHandle(e.RowIndex))
+            {
+                CancelEventArgs ce = new CancelEventArgs();
+                if (ShowingEditor != null) ShowingEditor(this, ce);
+                object value = GetRowCellValue(e.RowIndex, c);
+                if (!ce.Cancel) SetRowCellValue(e.RowIndex, c, !(value is bool && (bool)value));
+            }
+            OnRowCellClick(e.RowIndex, c, e);
         }
 
         protected virtual void OnRowCellClick(int rowHandle, GridColumn column, DataGridViewCellMouseEventArgs e) { }
@@ -1125,10 +1172,22 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!selected && !a.BackColor.IsEmpty) e.CellStyle.BackColor = a.BackColor;
             if (!selected && !a.ForeColor.IsEmpty) e.CellStyle.ForeColor = a.ForeColor;
             if (a.Font != null) e.CellStyle.Font = a.Font;
-            if (text != null && args.DisplayText != text)
+            // An editor that shows an image for the value (image combo items, pictures) has it drawn before the text.
+            Image image = c.ColumnEdit == null ? null : c.ColumnEdit.GetDisplayImage(value);
+            if (image != null || (text != null && args.DisplayText != text))
             {
-                e.PaintBackground(e.ClipBounds, selected);
-                TextRenderer.DrawText(e.Graphics, args.DisplayText, e.CellStyle.Font, e.CellBounds,
+                // Filled here: Mono's PaintBackground leaves a selected cell white, hiding its (white) text.
+                using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(back, e.CellBounds);
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
+                Rectangle bounds = e.CellBounds;
+                if (image != null)
+                {
+                    int side = Math.Min(bounds.Height - 2, Math.Max(image.Width, image.Height));
+                    int x = string.IsNullOrEmpty(args.DisplayText) ? bounds.X + (bounds.Width - side) / 2 : bounds.X + 2;
+                    e.Graphics.DrawImage(image, new Rectangle(x, bounds.Y + (bounds.Height - side) / 2, side, side));
+                    bounds = new Rectangle(x + side + 2, bounds.Y, Math.Max(0, bounds.Right - x - side - 2), bounds.Height);
+                }
+                TextRenderer.DrawText(e.Graphics, args.DisplayText, e.CellStyle.Font, bounds,
                     selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
                     TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
                     | (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter ? TextFormatFlags.HorizontalCenter
