@@ -64,6 +64,8 @@ namespace Tests.JalviNor
                 XElement keyword = session.StandIn.Data.Descendants("Keyword").Single(k => (string)k.Attribute("keywordId") == "3201");
                 Assert.Equal(2.5, (double)keyword.Attribute("price"));
                 Assert.Equal(0, session.Query("select * from AD3_OpInfo_Update_10").Rows.Count);
+                // The store holds the keyword as 360 now does.
+                Assert.Equal(2.5, session.Query("select price from AD3_10 where src3 = 3201").Rows[0][0]);
             }
         }
 

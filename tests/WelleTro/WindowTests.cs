@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using AGBaiduViewer.Forms.Bid;
 using AGBidHelper.Entity;
 using DevExpress.XtraEditors;
@@ -230,8 +231,10 @@ namespace Tests.WelleTro
                     session.Click("uploadUpdateBtn");
                 }
                 session.WaitForLoad();
-                Assert.Contains(session.StandIn.Data.Descendants("Keyword"), k => (string)k.Attribute("keyword") == "女士跑步鞋");
+                XElement added = session.StandIn.Data.Descendants("Keyword").Single(k => (string)k.Attribute("keyword") == "女士跑步鞋");
                 Assert.Equal(0, session.Query(Const.DB_AGDATA, "select * from AD3_OpInfo_Add_1").Rows.Count);
+                // The store holds it as the engine does, under the engine's id.
+                Assert.Equal((long)added.Attribute("keywordId"), session.Query(Const.DB_AGDATA, "select src3 from AD3_1 where des3 = '女士跑步鞋'").Rows[0][0]);
 
                 // A plan deleted takes its units, keywords and creatives with it.
                 using (new Dialogs(form => Paste(form, new[] { "运动鞋-品牌" })))

@@ -71,6 +71,12 @@ namespace TeltaLix.Editor
 
         }
 
+        /// <summary>
+        /// Set for the download that follows an upload: the local edits still pending (those the
+        /// engine refused) stay, where a download otherwise drops them.
+        /// </summary>
+        public bool KeepLocalEdits { get; set; }
+
         public bool IsVisibleSetAccountLink
         {
             get
@@ -192,7 +198,7 @@ namespace TeltaLix.Editor
                 AccTreeData.AccountTreeData[_accInfo.MediaId][_accInfo.Accname].ClearCache();
                 // Local data is deleted only after all four levels are saved. Returning on a
                 // cancel skips this step and the success record.
-                agData.DeleteAllLocalData(_accInfo.Accid);
+                if (!KeepLocalEdits) agData.DeleteAllLocalData(_accInfo.Accid);
                 System.Threading.Thread.Sleep(100);
                 if (IsUserCancel()) return;
                 SaveDownloadAccResultInfo(0, null);

@@ -1953,6 +1953,15 @@ namespace TeltaLix.Editor
         {
             if (isSuccessUpLoad)
             {
+                // The account is brought down again first, so its downloaded tables hold what the
+                // engine now holds (the changes it took, added rows under its ids); the local edits
+                // it refused stay pending. The upload's record below is then the latest one.
+                BaseAccDownLoadController download = accInfo.MediaId == 10 ? (BaseAccDownLoadController)new QihooAccDownLoadController() : new BaiduAccDownLoadController();
+                download.KeepLocalEdits = true;
+                bool downloaded = false;
+                download.DownLoadFinished += () => downloaded = true;
+                download.GetURL(accInfo, AGBaseEntity.Entity.DownLoadStatus.DOWNLOADING);
+                if (downloaded) download.SaveData();
                 // 记录下载历史记录
                 AddUpLoadResultInfo();
 
