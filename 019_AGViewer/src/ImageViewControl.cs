@@ -98,6 +98,8 @@ namespace AGViewer
 
         public void DeleteDataRowsByFilter(string filter)
         {
+            // AccountDataConstructor leaves the table null unless ConfigType is 10 (360).
+            if (_imageDataView.Table == null) return;
             // The grid is detached while rows are deleted and then bound again to the same view.
             ImageGridControl.DataSource = null;
             // Only rows still in the Added state are deleted. For an Added row, Delete removes it
@@ -123,6 +125,7 @@ namespace AGViewer
         //用于附件模式修改数据时候的相应刷新功能
         public void RefreshDataByColName(string fieldName, string value, string filter)
         {
+            if (_imageDataView.Table == null) return;
             var drs = _imageDataView.Table.Select(filter);
             if (drs.Length > 0)
             {

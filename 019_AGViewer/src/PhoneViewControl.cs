@@ -92,6 +92,8 @@ namespace AGViewer
         /// <param name="filter"></param>
         public void DeleteDataRowsByFilter(string filter)
         {
+            // AccountDataConstructor leaves the table null unless ConfigType is 10 (360).
+            if (this._phoneDataView.Table == null) return;
             // Detaching the grid before deleting rows stops it reacting to each removal; it is
             // rebound to the same view afterwards.
             this.PhoneGridControl.DataSource = null;
@@ -124,6 +126,7 @@ namespace AGViewer
         /// <param name="filter"></param>
         public void RefreshDataByColName(string fieldName, string value, string filter)
         {
+            if (this._phoneDataView.Table == null) return;
             DataRow[] drs = this._phoneDataView.Table.Select(filter);
             if (drs.Length > 0)
             {

@@ -94,6 +94,8 @@ namespace AGViewer
 
         public void DeleteDataRowsByFilter(string filter)
         {
+            // AccountDataConstructor leaves the table null unless ConfigType is 10 (360).
+            if (_sublinkDataView.Table == null) return;
             // The grid is unbound while rows are removed and rebound afterwards. Only locally
             // added rows matching the filter are removed; Delete on an added row drops it from the
             // table entirely.
@@ -118,6 +120,7 @@ namespace AGViewer
 
         public void RefreshDataByColName(string fieldName, string value, string filter)
         {
+            if (_sublinkDataView.Table == null) return;
             var findDrs = _sublinkDataView.Table.Select(filter);
             if (findDrs.Length > 0)
             {

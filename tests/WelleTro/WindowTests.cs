@@ -244,6 +244,27 @@ namespace Tests.WelleTro
             }
         }
 
+        [Fact]
+        public void DeleteInThePlanTabStoresThePlansDeletion()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                session.EditMode();
+                session.Page<DevExpress.XtraTab.XtraTabControl>("accStructureTabControl").SelectedTabPage = session.Page<DevExpress.XtraTab.XtraTabPage>("planTabPage");
+                object plans = session.Page<object>("planViewControl");
+                GridView grid = WelleTroSession.Field<GridView>(plans, "planGridView");
+                grid.ClearSelection();
+                grid.FocusedRowHandle = grid.LocateByValue("des1", "户外装备");
+                grid.SelectRow(grid.FocusedRowHandle);
+
+                Dialogs.Click(WelleTroSession.Field<SimpleButton>(plans, "btnDel"));
+
+                Assert.Equal(1102L, session.Query(Const.DB_AGDATA, "select src1 from AD1_OpInfo_Delete_1").Rows[0][0]);
+            }
+        }
+
         /// <summary>A batch dialog: the row pasted under its header, then 下一步, then closed once done.</summary>
         private static void Paste(Form form, string[] row)
         {
