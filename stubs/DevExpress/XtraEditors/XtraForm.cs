@@ -16,6 +16,15 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        // Mono raises Load while it maps a window made visible, before the form records its thread, so a
+        // thread started in Load may find no Invoke needed and make controls on itself (never painted). The
+        // handle is made hidden first: Load then comes once the form knows its thread.
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && !IsHandleCreated) CreateHandle();
+            base.SetVisibleCore(value);
+        }
     }
 
     public class XtraUserControl : UserControl
