@@ -99,7 +99,7 @@ namespace Tests.WelleTro
             // The user's media accounts, as the account service lists them.
             UserInfoHelper.GetInstance().Account.CurUserAccountInfo = new List<ZallaBexInfo>
             {
-                new ZallaBexInfo { Accid = 1, Accname = Account, Accpass = "demo-pass-1", Token = "demo-token-1", MediaId = 1 }
+                new ZallaBexInfo { Accid = 1, Accname = Account, Accpass = "demo-pass-1", Token = "demo-token-1", MediaId = 1, ChannelTypeId = 1 }
             };
             // The vendor host the login picks (HostServer of the program's config: the stand-in).
             BaseGlobalData.GetInstance().HOST = "http://127.0.0.1:" + 18090;
