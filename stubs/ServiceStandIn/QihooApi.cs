@@ -2,7 +2,7 @@
 // (031 QihooBaseService: POST /qihoo/2.0/<service>/<method>, form fields, JSON answers with failures),
 // on the data's 360 accounts (se 10): sign-in for an access token (the program's developer key, then an
 // account, or a service provider with his clients), account, plans, units, keywords and creatives read
-// and changed, the account file (GB2312 CSV, gzip) and keyword and creative reports made from the data;
+// and changed, sublinks, phones and images changed under their unit, the account file (GB2312 CSV, gzip) and keyword and creative reports made from the data;
 // and the open platform's sign-in by mobile number, which always refuses. Not 360's code.
 using System;
 using System.Collections.Generic;
@@ -25,6 +25,9 @@ namespace ServiceStandIn
             { "Adgroup", new Dictionary<string, string> { { "adgroupId", "UnitId" }, { "campaignId", "PlanId" }, { "adgroupName", "UnitName" } } },
             { "Keyword", new Dictionary<string, string> { { "adgroupId", "UnitId" }, { "campaignId", "PlanId" } } },
             { "Creative", new Dictionary<string, string> { { "campaignId", "PlanId" } } },
+            { "Sublink", new Dictionary<string, string>() },
+            { "Phone", new Dictionary<string, string>() },
+            { "Image", new Dictionary<string, string> { { "imageId", "id" }, { "adgroupId", "groupId" }, { "imgUrl", "imgUrl" }, { "link", "link" } } },
         };
 
         /// <summary>The fields a client may set, per level.</summary>
@@ -34,12 +37,16 @@ namespace ServiceStandIn
             { "Adgroup", new[] { "adgroupName", "maxPrice", "negativeWords", "exactNegativeWords", "pause" } },
             { "Keyword", new[] { "keyword", "price", "matchType", "pcDestinationUrl", "mobileDestinationUrl", "pause" } },
             { "Creative", new[] { "title", "description1", "description2", "pcDestinationUrl", "pcDisplayUrl", "mobileDestinationUrl", "mobileDisplayUrl", "pause" } },
+            { "Sublink", new[] { "sublinkInfos", "pause" } },
+            { "Phone", new[] { "phoneNum", "pause" } },
+            { "Image", new[] { "imgUrl", "link", "pause" } },
         };
 
         /// <summary>The client's flags telling a field was set, where not named field + Specified.</summary>
         private static readonly Dictionary<string, string> Flags = new Dictionary<string, string>
         {
             { "Keyword", "KeywordNameSpecified" }, { "Description1", "Des1Specified" }, { "Description2", "Des2Specified" }, { "DevicePreference", "IsDevicePreferenceSpecified" },
+            { "imgUrl", "IsImgUrlSpecified" }, { "link", "IsLinkSpecified" },
         };
 
         private readonly Store store;
@@ -171,7 +178,7 @@ namespace ServiceStandIn
                 return true;
             }
             string[] parts = call.Split('/');
-            string level = parts[0] == "campaign" ? "Campaign" : parts[0] == "group" ? "Adgroup" : parts[0] == "keyword" ? "Keyword" : parts[0] == "creative" ? "Creative" : null;
+            string level = parts[0] == "group" ? "Adgroup" : Writable.ContainsKey(char.ToUpper(parts[0][0]) + parts[0].Substring(1)) ? char.ToUpper(parts[0][0]) + parts[0].Substring(1) : null;
             if (level == null || parts.Length != 2 || !new[] { "add", "update", "delete" }.Contains(parts[1])) return false;
             answer["list"] = Change(account, level, parts[1], JArray.Parse(Field(form, "list") ?? "[]"), failures);
             return true;
@@ -198,7 +205,7 @@ namespace ServiceStandIn
 
         private static string IdField(string level)
         {
-            return level == "Campaign" ? "campaignId" : level == "Adgroup" ? "adgroupId" : level == "Keyword" ? "keywordId" : "creativeId";
+            return level == "Adgroup" ? "adgroupId" : char.ToLower(level[0]) + level.Substring(1) + "Id";
         }
 
         /// <summary>An object of the data as the client's object: its fields that have a value, named as the client names them.</summary>
@@ -211,7 +218,7 @@ namespace ServiceStandIn
             {
                 string field = a.Name.LocalName;
                 string name = names.ContainsKey(field) ? names[field] : char.ToUpper(field[0]) + field.Substring(1);
-                o[name] = Store.ListFields.Contains(field) ? (JToken)new JArray(a.Value.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries)) : a.Value;
+                o[name] = a.Value.StartsWith("[{") ? JArray.Parse(a.Value) : Store.ListFields.Contains(field) ? (JToken)new JArray(a.Value.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries)) : a.Value;
             }
             return o;
         }
@@ -230,7 +237,7 @@ namespace ServiceStandIn
         {
             string idField = IdField(level);
             string idName = JsonName(level, idField);
-            IEnumerable<XElement> all = level == "Campaign" ? Store.Campaigns(account) : level == "Adgroup" ? Store.Adgroups(account) : level == "Keyword" ? Store.Keywords(account) : Store.Creatives(account);
+            IEnumerable<XElement> all = level == "Campaign" ? Store.Campaigns(account) : level == "Adgroup" ? Store.Adgroups(account) : Store.Adgroups(account).Elements(level);
             JArray saved = new JArray();
             for (int i = 0; i < items.Count; i++)
             {
@@ -240,7 +247,7 @@ namespace ServiceStandIn
                 {
                     string parentField = level == "Adgroup" ? "campaignId" : "adgroupId";
                     XElement parent = level == "Campaign" ? account
-                        : Store.ById(level == "Adgroup" ? Store.Campaigns(account) : Store.Adgroups(account), parentField, (string)item[level == "Adgroup" ? "PlanId" : level == "Keyword" ? "UnitId" : "AdgroupId"]);
+                        : Store.ById(level == "Adgroup" ? Store.Campaigns(account) : Store.Adgroups(account), parentField, (string)item[level == "Adgroup" ? "PlanId" : JsonName(level, "adgroupId")]);
                     if (parent == null)
                     {
                         failures.Add(Failure(901, "所属的推广对象不存在", position));
@@ -274,7 +281,8 @@ namespace ServiceStandIn
 
         /// <summary>
         /// Writes the client's fields into the data's object: for a new object every field it
-        /// carries, for a change those whose flag is set (Pause also when PauseStatus is 1).
+        /// carries, for a change those whose flag is set (Pause also when PauseStatus is 1); a list
+        /// of objects (a sublink's links, each with its own flags) is kept whole, as JSON.
         /// </summary>
         private static void Apply(XElement e, JObject item, string level, bool isNew)
         {
@@ -284,10 +292,11 @@ namespace ServiceStandIn
                 JToken value = item[name];
                 if (value == null || value.Type == JTokenType.Null) continue;
                 string flag = Flags.ContainsKey(name) ? Flags[name] : name + "Specified";
-                bool set = isNew || item.Properties().Any(f => f.Name.Equals(flag, StringComparison.OrdinalIgnoreCase) && f.Value.Type == JTokenType.Boolean && (bool)f.Value)
+                bool objects = value.Type == JTokenType.Array && value.Any(v => v.Type == JTokenType.Object);
+                bool set = isNew || objects || item.Properties().Any(f => f.Name.Equals(flag, StringComparison.OrdinalIgnoreCase) && f.Value.Type == JTokenType.Boolean && (bool)f.Value)
                     || (name == "Pause" && (int?)item["PauseStatus"] == 1);
                 if (!set) continue;
-                e.SetAttributeValue(field, value.Type == JTokenType.Array ? string.Join("|", value.Select(v => (string)v))
+                e.SetAttributeValue(field, objects ? value.ToString(Newtonsoft.Json.Formatting.None) : value.Type == JTokenType.Array ? string.Join("|", value.Select(v => (string)v))
                     : value.Type == JTokenType.Boolean ? ((bool)value ? "true" : "false") : (string)value);
             }
         }

@@ -1,9 +1,11 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using JalviNor.Common;
+using NorraTor.Controls;
 using TeltaLix;
 using Tests.NorraTorControls;
 using Xunit;
@@ -66,6 +68,48 @@ namespace Tests.JalviNor
                 Assert.Equal(0, session.Query("select * from AD3_OpInfo_Update_10").Rows.Count);
                 // The store holds the keyword as 360 now does.
                 Assert.Equal(2.5, session.Query("select price from AD3_10 where src3 = 3201").Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void TheUploadSendsTheBatchAddedPhoneTo360AndStoresItUnderItsNewId()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                using (new Dialogs(form =>
+                {
+                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
+                    DataTable rows = new DataTable();
+                    for (int i = 0; i < 4; i++) rows.Columns.Add("c" + i);
+                    rows.Rows.Add("运动鞋", "跑步鞋", "4006001234", "启用");
+                    cell.CopyFromDataTable(1, 0, rows);
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
+                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
+                    form.Close();
+                }))
+                {
+                    session.Click("barButtonItem2");
+                }
+                session.WaitForLoad();
+                using (new Dialogs(form =>
+                {
+                    SimpleButton upload = Dialogs.Find<SimpleButton>(form, "btnUpload");
+                    Dialogs.Click(upload);
+                    Dialogs.WaitFor(() => upload.Text == "完成");
+                    form.BeginInvoke(new MethodInvoker(() => Dialogs.Click(upload)));
+                }))
+                {
+                    session.Click("uploadUpdateBtn");
+                }
+                session.WaitForLoad();
+
+                XElement phone = session.StandIn.Data.Descendants("Phone").Single();
+                Assert.Equal("4006001234", (string)phone.Attribute("phoneNum"));
+                Assert.Equal("2201", (string)phone.Parent.Attribute("adgroupId"));
+                Assert.Equal(0, session.Query("select * from ADPHONE_OpInfo_Add_10").Rows.Count);
+                Assert.Equal((long)phone.Attribute("phoneId"), session.Query("select phoneid from ADPHONE_10 where phonenum = '4006001234'").Rows[0][0]);
             }
         }
 

@@ -1889,49 +1889,218 @@ namespace TeltaLix.Editor
             StepDone(BaseGlobalData.GetInstance().Level_Idea, "Modify", doneCount, failCount);
         }
 
+        // The sublinks, phones and images the engine took are written to the account's tables as
+        // it now holds them (an added one under its new id), since the 360 download brings none.
+        private const string Uploaded = "已上传";
+
         protected virtual void AddSublink()
         {
-            return;
+            List<EditorSubLinkInfo> ignoreList;
+            Dictionary<int, List<EditorSubLinkInfo>> validDic;
+            CheckSublinkInfoData(GetAddSublinkData(), out ignoreList, out validDic, true);
+            foreach (EditorSubLinkInfo sublink in ignoreList) WriteSublinkDataToFile(sublink, sublink.Device, sublink.OpMsg, OperateResult.FAIL);
+            int failCount = ignoreList.Count, doneCount = 0;
+            foreach (int device in validDic.Keys)
+            {
+                doneCount += Send(validDic[device], page => clService.AddSublink(page, device), (sublink, result) =>
+                {
+                    SESublinkType added = FindAnswered<SESublinkType>(result, s => s.AdgroupId == sublink.AdgroupId && s.SublinkInfos != null && s.SublinkInfos[0].DestinationUrl == sublink.SublinkInfos[0].DestinationUrl);
+                    if (added != null) sublink.SublinkId = added.SublinkId;
+                    agData.DeleteSubLinkA(accInfo.Accid, new List<SublinkInfo> { new SublinkInfo { Src1 = sublink.PrePlanId, Src2 = sublink.PreUnitId, SublinkId = sublink.PreSublinkId } });
+                    agData.AddSublinkO(accInfo.Accid, new List<SublinkInfo> { GetSublinkInfo(sublink, device, Uploaded) });
+                    WriteSublinkDataToFile(sublink, device, null, OperateResult.SUCCESS);
+                }, (sublink, msg) =>
+                {
+                    failCount++;
+                    WriteSublinkDataToFile(sublink, device, msg, OperateResult.FAIL);
+                });
+            }
+            oprInfo.SubLinkC_Add += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Sublink, "Add", doneCount, failCount);
         }
 
         protected virtual void DelSublink()
         {
-            return;
+            List<EditorSubLinkInfo> ignoreList;
+            Dictionary<int, List<EditorSubLinkInfo>> validDic;
+            CheckSublinkInfoData(GetDelSublinkData(), out ignoreList, out validDic, false);
+            int failCount = 0, doneCount = 0;
+            foreach (int device in validDic.Keys)
+            {
+                doneCount += Send(validDic[device], page => clService.DeleteSublink(page, device), (sublink, result) =>
+                {
+                    List<SublinkInfo> key = new List<SublinkInfo> { new SublinkInfo { Src1 = sublink.PrePlanId, Src2 = sublink.PreUnitId, SublinkId = sublink.PreSublinkId } };
+                    agData.DeleteSubLinkD(accInfo.Accid, key);
+                    agData.DeleteSublinkO(accInfo.Accid, key);
+                    WriteSublinkDataToFile(sublink, device, null, OperateResult.SUCCESS);
+                }, (sublink, msg) =>
+                {
+                    failCount++;
+                    WriteSublinkDataToFile(sublink, device, msg, OperateResult.FAIL);
+                });
+            }
+            oprInfo.SubLinkC_Del += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Sublink, "Del", doneCount, failCount);
         }
 
         protected virtual void UpdateSublink()
         {
-            return;
+            List<EditorSubLinkInfo> ignoreList;
+            Dictionary<int, List<EditorSubLinkInfo>> validDic;
+            CheckSublinkInfoData(GetUpdateSublinkData(), out ignoreList, out validDic, true);
+            foreach (EditorSubLinkInfo sublink in ignoreList) WriteSublinkDataToFile(sublink, sublink.Device, sublink.OpMsg, OperateResult.FAIL);
+            int failCount = ignoreList.Count, doneCount = 0;
+            foreach (int device in validDic.Keys)
+            {
+                doneCount += Send(validDic[device], page => clService.UpdateSublink(page, device), (sublink, result) =>
+                {
+                    agData.DeleteSubLinkM(accInfo.Accid, new List<SublinkInfo> { new SublinkInfo { Src1 = sublink.PlanId, Src2 = sublink.AdgroupId, SublinkId = sublink.SublinkId } });
+                    agData.UpdateSublinkO(accInfo.Accid, new List<SublinkInfo> { GetSublinkInfo(sublink, device, Uploaded) });
+                    WriteSublinkDataToFile(sublink, device, null, OperateResult.SUCCESS);
+                }, (sublink, msg) =>
+                {
+                    failCount++;
+                    WriteSublinkDataToFile(sublink, device, msg, OperateResult.FAIL);
+                });
+            }
+            oprInfo.SubLinkC_Modify += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Sublink, "Modify", doneCount, failCount);
         }
 
         protected virtual void AddPhone()
         {
-            return;
+            List<EditorPhoneInfo> ignoreList, validList;
+            CheckPhoneInfoData(GetAddPhoneInfoData(), out ignoreList, out validList);
+            foreach (EditorPhoneInfo phone in ignoreList) WritePhoneInfoDataToFile(phone, phone.OpMsg, OperateResult.FAIL);
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.AddPhone(page), (phone, result) =>
+            {
+                SEPhoneType added = FindAnswered<SEPhoneType>(result, p => p.AdgroupId == phone.AdgroupId && p.PhoneNum == phone.PhoneNum);
+                if (added != null) phone.PhoneId = added.PhoneId;
+                agData.DeletePhoneA(accInfo.Accid, new List<PhoneInfo> { new PhoneInfo { Src1 = phone.PrePlanId, Src2 = phone.PreUnitId, PhoneId = phone.PrePhoneId } });
+                agData.AddPhoneO(accInfo.Accid, new List<PhoneInfo> { GetPhoneInfo(phone, Uploaded) });
+                WritePhoneInfoDataToFile(phone, null, OperateResult.SUCCESS);
+            }, (phone, msg) =>
+            {
+                failCount++;
+                WritePhoneInfoDataToFile(phone, msg, OperateResult.FAIL);
+            });
+            oprInfo.PhoneC_Add += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Phone, "Add", doneCount, failCount);
         }
 
         protected virtual void DelPhone()
         {
-            return;
+            List<EditorPhoneInfo> phoneList = GetDelPhoneInfoData();
+            int failCount = 0;
+            int doneCount = Send(phoneList, page => clService.DeletePhone(page), (phone, result) =>
+            {
+                List<PhoneInfo> key = new List<PhoneInfo> { new PhoneInfo { Src1 = phone.PrePlanId, Src2 = phone.PreUnitId, PhoneId = phone.PrePhoneId } };
+                agData.DeletePhoneD(accInfo.Accid, key);
+                agData.DeletePhoneO(accInfo.Accid, key);
+                WritePhoneInfoDataToFile(phone, null, OperateResult.SUCCESS);
+            }, (phone, msg) =>
+            {
+                failCount++;
+                WritePhoneInfoDataToFile(phone, msg, OperateResult.FAIL);
+            });
+            oprInfo.PhoneC_Del += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Phone, "Del", doneCount, failCount);
         }
-        
+
         protected virtual void UpdatePhone()
         {
-            return;
+            List<EditorPhoneInfo> ignoreList, validList;
+            CheckPhoneInfoData(GetUpdatePhoneInfoData(), out ignoreList, out validList);
+            foreach (EditorPhoneInfo phone in ignoreList) WritePhoneInfoDataToFile(phone, phone.OpMsg, OperateResult.FAIL);
+            foreach (EditorPhoneInfo phone in validList) SetPhoneInfo(phone, validList);
+            int failCount = ignoreList.Count;
+            int doneCount = Send(validList, page => clService.UpdatePhone(page), (phone, result) =>
+            {
+                agData.DeletePhoneM(accInfo.Accid, new List<PhoneInfo> { new PhoneInfo { Src1 = phone.PlanId, Src2 = phone.AdgroupId, PhoneId = phone.PhoneId } });
+                agData.UpdatePhoneO(accInfo.Accid, new List<PhoneInfo> { GetPhoneInfo(phone, Uploaded) });
+                WritePhoneInfoDataToFile(phone, null, OperateResult.SUCCESS);
+            }, (phone, msg) =>
+            {
+                failCount++;
+                WritePhoneInfoDataToFile(phone, msg, OperateResult.FAIL);
+            });
+            oprInfo.PhoneC_Modify += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Phone, "Modify", doneCount, failCount);
         }
 
         protected virtual void AddImage()
         {
-            return;
+            List<EditorImageInfo> ignoreList;
+            Dictionary<int, List<EditorImageInfo>> validDic;
+            CheckImageInfoData(GetAddImageData(), out ignoreList, out validDic, true);
+            foreach (EditorImageInfo image in ignoreList) WriteImageDataToFile(image, image.Device, image.OpMsg, OperateResult.FAIL);
+            int failCount = ignoreList.Count, doneCount = 0;
+            foreach (int device in validDic.Keys)
+            {
+                doneCount += Send(validDic[device], page => clService.AddImage(page, device), (image, result) =>
+                {
+                    SEImageType added = FindAnswered<SEImageType>(result, i => i.groupId == image.groupId && i.imgUrl == image.imgUrl);
+                    if (added != null) image.id = added.id;
+                    agData.DeleteImageA(accInfo.Accid, new List<ImageInfo> { new ImageInfo { Src1 = image.PrePlanId, Src2 = image.PreUnitId, ImageId = image.PreImageId } });
+                    agData.AddImageO(accInfo.Accid, new List<ImageInfo> { GetImageInfo(image, device, Uploaded) });
+                    WriteImageDataToFile(image, device, null, OperateResult.SUCCESS);
+                }, (image, msg) =>
+                {
+                    failCount++;
+                    WriteImageDataToFile(image, device, msg, OperateResult.FAIL);
+                });
+            }
+            oprInfo.ImageC_Add += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Image, "Add", doneCount, failCount);
         }
 
         protected virtual void DelImage()
         {
-            return;
+            List<EditorImageInfo> ignoreList;
+            Dictionary<int, List<EditorImageInfo>> validDic;
+            CheckImageInfoData(GetDelImageData(), out ignoreList, out validDic, false);
+            int failCount = 0, doneCount = 0;
+            foreach (int device in validDic.Keys)
+            {
+                doneCount += Send(validDic[device], page => clService.DeleteImage(page, device), (image, result) =>
+                {
+                    List<ImageInfo> key = new List<ImageInfo> { new ImageInfo { Src1 = image.PrePlanId, Src2 = image.PreUnitId, ImageId = image.PreImageId } };
+                    agData.DeleteImageD(accInfo.Accid, key);
+                    agData.DeleteImageO(accInfo.Accid, key);
+                    WriteImageDataToFile(image, device, null, OperateResult.SUCCESS);
+                }, (image, msg) =>
+                {
+                    failCount++;
+                    WriteImageDataToFile(image, device, msg, OperateResult.FAIL);
+                });
+            }
+            oprInfo.ImageC_Del += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Image, "Del", doneCount, failCount);
         }
-        
+
         protected virtual void UpdateImage()
         {
-            return;
+            List<EditorImageInfo> ignoreList;
+            Dictionary<int, List<EditorImageInfo>> validDic;
+            CheckImageInfoData(GetUpdateImageData(), out ignoreList, out validDic, true);
+            foreach (EditorImageInfo image in ignoreList) WriteImageDataToFile(image, image.Device, image.OpMsg, OperateResult.FAIL);
+            int failCount = ignoreList.Count, doneCount = 0;
+            foreach (int device in validDic.Keys)
+            {
+                doneCount += Send(validDic[device], page => clService.UpdateImage(page, device), (image, result) =>
+                {
+                    agData.DeleteImageM(accInfo.Accid, new List<ImageInfo> { new ImageInfo { Src1 = image.PlanId, Src2 = image.groupId, ImageId = image.id } });
+                    agData.UpdateImageO(accInfo.Accid, new List<ImageInfo> { GetImageInfo(image, device, Uploaded) });
+                    WriteImageDataToFile(image, device, null, OperateResult.SUCCESS);
+                }, (image, msg) =>
+                {
+                    failCount++;
+                    WriteImageDataToFile(image, device, msg, OperateResult.FAIL);
+                });
+            }
+            oprInfo.ImageC_Modify += doneCount;
+            StepDone(BaseGlobalData.GetInstance().Level_Image, "Modify", doneCount, failCount);
         }
 
         /// <summary>

@@ -246,6 +246,22 @@ namespace SEAPICommons.common
 
         public virtual OperResult UpdateSublink(SESublinkType[] sublinks, int device) { return Unsupported("UpdateSublink"); }
 
+        public virtual OperResult AddSublink(SESublinkType[] sublinks, int device) { return Unsupported("AddSublink"); }
+
+        public virtual OperResult DeleteSublink(SESublinkType[] sublinks, int device) { return Unsupported("DeleteSublink"); }
+
+        public virtual OperResult AddPhone(SEPhoneType[] phones) { return Unsupported("AddPhone"); }
+
+        public virtual OperResult UpdatePhone(SEPhoneType[] phones) { return Unsupported("UpdatePhone"); }
+
+        public virtual OperResult DeletePhone(SEPhoneType[] phones) { return Unsupported("DeletePhone"); }
+
+        public virtual OperResult AddImage(SEImageType[] images, int device) { return Unsupported("AddImage"); }
+
+        public virtual OperResult UpdateImage(SEImageType[] images, int device) { return Unsupported("UpdateImage"); }
+
+        public virtual OperResult DeleteImage(SEImageType[] images, int device) { return Unsupported("DeleteImage"); }
+
         public virtual OperResult GetProfessionalReportId(SEReport report) { return Unsupported("GetProfessionalReportId"); }
 
         public virtual OperResult GetReportState(string reportId) { return Unsupported("GetReportState"); }

@@ -407,6 +407,47 @@ namespace SEAPICommons.common
             return UpdateSublink(sublinks, 0);
         }
 
+        public OperResult AddSublink(SESublinkType[] sublinks, int device)
+        {
+            return service.AddSublink(sublinks, device);
+        }
+
+        public OperResult DeleteSublink(SESublinkType[] sublinks, int device)
+        {
+            return service.DeleteSublink(sublinks, device);
+        }
+
+        public OperResult AddPhone(SEPhoneType[] phones)
+        {
+            return service.AddPhone(phones);
+        }
+
+        public OperResult UpdatePhone(SEPhoneType[] phones)
+        {
+            return service.UpdatePhone(phones);
+        }
+
+        public OperResult DeletePhone(SEPhoneType[] phones)
+        {
+            return service.DeletePhone(phones);
+        }
+
+        /// <summary>Adds the images shown on PC (device 0) or on mobile (device 1).</summary>
+        public OperResult AddImage(SEImageType[] images, int device)
+        {
+            return service.AddImage(images, device);
+        }
+
+        public OperResult UpdateImage(SEImageType[] images, int device)
+        {
+            return service.UpdateImage(images, device);
+        }
+
+        public OperResult DeleteImage(SEImageType[] images, int device)
+        {
+            return service.DeleteImage(images, device);
+        }
+
         #endregion
 
         #region 报告

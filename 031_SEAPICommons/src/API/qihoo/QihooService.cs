@@ -9,8 +9,9 @@ namespace SEAPICommons.API.qihoo
 {
     /// <summary>
     /// The calls of a 360 account over the 360 API (QihooBaseService). Plans (campaign), groups
-    /// (group), keywords and creatives travel as the JSON of the program's objects (SEPlan,
-    /// SEUnit, SEKeyword, SECreative): reads answer {"list": [...]}, changes send the form field
+    /// (group), keywords, creatives, sublinks, phones and images travel as the JSON of the
+    /// program's objects (SEPlan, SEUnit, SEKeyword, SECreative, SESublinkType, SEPhoneType,
+    /// SEImageType): reads answer {"list": [...]}, changes send the form field
     /// list=[...] and answer the saved objects the same way, with "failures" for the ones that
     /// failed.
     /// </summary>
@@ -152,6 +153,26 @@ namespace SEAPICommons.API.qihoo
         public override OperResult UpdateCreative(SECreative[] creatives) { return Change("creative", "update", creatives); }
 
         public override OperResult DeleteCreative(SECreative[] creatives) { return Change("creative", "delete", creatives); }
+
+        // A sublink's or an image's device travels in the object the program sends.
+
+        public override OperResult AddSublink(SESublinkType[] sublinks, int device) { return Change("sublink", "add", sublinks); }
+
+        public override OperResult UpdateSublink(SESublinkType[] sublinks, int device) { return Change("sublink", "update", sublinks); }
+
+        public override OperResult DeleteSublink(SESublinkType[] sublinks, int device) { return Change("sublink", "delete", sublinks); }
+
+        public override OperResult AddPhone(SEPhoneType[] phones) { return Change("phone", "add", phones); }
+
+        public override OperResult UpdatePhone(SEPhoneType[] phones) { return Change("phone", "update", phones); }
+
+        public override OperResult DeletePhone(SEPhoneType[] phones) { return Change("phone", "delete", phones); }
+
+        public override OperResult AddImage(SEImageType[] images, int device) { return Change("image", "add", images); }
+
+        public override OperResult UpdateImage(SEImageType[] images, int device) { return Change("image", "update", images); }
+
+        public override OperResult DeleteImage(SEImageType[] images, int device) { return Change("image", "delete", images); }
 
         /// <summary>The 360 reports (QihooReportService) of the account.</summary>
         public override object ReportService
