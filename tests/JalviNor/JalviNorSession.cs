@@ -166,6 +166,44 @@ namespace Tests.JalviNor
             item.PerformClick();
         }
 
+        /// <summary>
+        /// A batch dialog opened by the ribbon button: the row pasted under its header, then 下一步,
+        /// then closed once done, and the window's reload.
+        /// </summary>
+        public void Paste(string button, params string[] row)
+        {
+            using (new Dialogs(form =>
+            {
+                System.Data.DataTable rows = new System.Data.DataTable();
+                foreach (string value in row) rows.Columns.Add();
+                rows.Rows.Add(row);
+                Dialogs.Find<NorraTor.Controls.AGCell>(form, "agCell1").CopyFromDataTable(1, 0, rows);
+                Dialogs.Click(Dialogs.Find<DevExpress.XtraEditors.SimpleButton>(form, "btn_next"));
+                Dialogs.WaitFor(() => Dialogs.Find<DevExpress.XtraEditors.SimpleButton>(form, "btn_OkCancel").Text == "完成");
+                form.Close();
+            }))
+            {
+                Click(button);
+            }
+            WaitForLoad();
+        }
+
+        /// <summary>上传更新: 开始上传, then 完成 once the upload is done, and the window's reload.</summary>
+        public void Upload()
+        {
+            using (new Dialogs(form =>
+            {
+                DevExpress.XtraEditors.SimpleButton upload = Dialogs.Find<DevExpress.XtraEditors.SimpleButton>(form, "btnUpload");
+                Dialogs.Click(upload);
+                Dialogs.WaitFor(() => upload.Text == "完成");
+                form.BeginInvoke(new MethodInvoker(() => Dialogs.Click(upload)));
+            }))
+            {
+                Click("uploadUpdateBtn");
+            }
+            WaitForLoad();
+        }
+
         /// <summary>The stand-in where the 360 API's setting (SEAPICommons.QihooApiUrl) puts it.</summary>
         private class QihooStandIn : StandInProcess
         {

@@ -1,11 +1,9 @@
 using System;
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using JalviNor.Common;
-using NorraTor.Controls;
 using TeltaLix;
 using Tests.NorraTorControls;
 using Xunit;
@@ -51,17 +49,7 @@ namespace Tests.JalviNor
                 // A price changed here, kept for the upload.
                 session.Exec("insert into AD3_OpInfo_Update_10 (src1, src2, src3, opColName, opValue) values (1201, 2201, 3201, 'price', '2.5')");
                 session.Open();
-                using (new Dialogs(form =>
-                {
-                    SimpleButton upload = Dialogs.Find<SimpleButton>(form, "btnUpload");
-                    Dialogs.Click(upload);
-                    Dialogs.WaitFor(() => upload.Text == "完成");
-                    form.BeginInvoke(new MethodInvoker(() => Dialogs.Click(upload)));
-                }))
-                {
-                    session.Click("uploadUpdateBtn");
-                }
-                session.WaitForLoad();
+                session.Upload();
 
                 XElement keyword = session.StandIn.Data.Descendants("Keyword").Single(k => (string)k.Attribute("keywordId") == "3201");
                 Assert.Equal(2.5, (double)keyword.Attribute("price"));
@@ -78,32 +66,8 @@ namespace Tests.JalviNor
             {
                 session.Seed();
                 session.Open();
-                using (new Dialogs(form =>
-                {
-                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
-                    DataTable rows = new DataTable();
-                    for (int i = 0; i < 4; i++) rows.Columns.Add("c" + i);
-                    rows.Rows.Add("运动鞋", "跑步鞋", "4006001234", "启用");
-                    cell.CopyFromDataTable(1, 0, rows);
-                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
-                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
-                    form.Close();
-                }))
-                {
-                    session.Click("barButtonItem2");
-                }
-                session.WaitForLoad();
-                using (new Dialogs(form =>
-                {
-                    SimpleButton upload = Dialogs.Find<SimpleButton>(form, "btnUpload");
-                    Dialogs.Click(upload);
-                    Dialogs.WaitFor(() => upload.Text == "完成");
-                    form.BeginInvoke(new MethodInvoker(() => Dialogs.Click(upload)));
-                }))
-                {
-                    session.Click("uploadUpdateBtn");
-                }
-                session.WaitForLoad();
+                session.Paste("barButtonItem2", "运动鞋", "跑步鞋", "4006001234", "启用");
+                session.Upload();
 
                 XElement phone = session.StandIn.Data.Descendants("Phone").Single();
                 Assert.Equal("4006001234", (string)phone.Attribute("phoneNum"));

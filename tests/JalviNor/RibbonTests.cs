@@ -10,7 +10,6 @@ using JalviNor.Views.Forms;
 using NorraTor.Common;
 using TeltaLix;
 using TeltaLix.Common;
-using NorraTor.Controls;
 using SpreadsheetGear;
 using Tests.NorraTorControls;
 using Xunit;
@@ -60,21 +59,7 @@ namespace Tests.JalviNor
             {
                 session.Seed();
                 session.Open();
-                using (new Dialogs(form =>
-                {
-                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
-                    DataTable rows = new DataTable();
-                    for (int i = 0; i < 8; i++) rows.Columns.Add("c" + i);
-                    rows.Rows.Add("运动鞋", "跑步鞋", "女士跑步鞋", "", "1.2", "http://www.demo-shoes.example/run/women", "", "启用");
-                    cell.CopyFromDataTable(1, 0, rows);
-                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
-                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
-                    form.Close();
-                }))
-                {
-                    session.Click("batchAddKeywordBtn");
-                }
-                session.WaitForLoad();
+                session.Paste("batchAddKeywordBtn", "运动鞋", "跑步鞋", "女士跑步鞋", "", "1.2", "http://www.demo-shoes.example/run/women", "", "启用");
 
                 Assert.Equal("女士跑步鞋", session.Query("select des3 from AD3_OpInfo_Add_10").Rows[0][0]);
                 Assert.Contains("关键词 2 个", session.Status);
@@ -88,21 +73,7 @@ namespace Tests.JalviNor
             {
                 session.Seed();
                 session.Open();
-                using (new Dialogs(form =>
-                {
-                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
-                    DataTable rows = new DataTable();
-                    for (int i = 0; i < 4; i++) rows.Columns.Add("c" + i);
-                    rows.Rows.Add("运动鞋", "跑步鞋", "4006001234", "启用");
-                    cell.CopyFromDataTable(1, 0, rows);
-                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
-                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
-                    form.Close();
-                }))
-                {
-                    session.Click("barButtonItem2");
-                }
-                session.WaitForLoad();
+                session.Paste("barButtonItem2", "运动鞋", "跑步鞋", "4006001234", "启用");
 
                 Assert.Contains("电话直呼 1 个", session.Status);
                 Assert.Equal("电话直呼(1)", session.Tab("phoneTabPage"));
@@ -117,21 +88,7 @@ namespace Tests.JalviNor
             {
                 session.Seed();
                 session.Open();
-                using (new Dialogs(form =>
-                {
-                    AGCell cell = Dialogs.Find<AGCell>(form, "agCell1");
-                    DataTable rows = new DataTable();
-                    rows.Columns.Add("c0");
-                    rows.Rows.Add("运动鞋");
-                    cell.CopyFromDataTable(1, 0, rows);
-                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
-                    Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
-                    form.Close();
-                }))
-                {
-                    session.Click("batchDelPlanBtn");
-                }
-                session.WaitForLoad();
+                session.Paste("batchDelPlanBtn", "运动鞋");
 
                 Assert.Equal(1201L, session.Query("select src1 from AD1_OpInfo_Delete_10").Rows[0][0]);
             }
@@ -150,20 +107,7 @@ namespace Tests.JalviNor
                 foreach (var level in new[] { new { Button = "barButtonItem4", Row = new[] { "运动鞋", "跑步鞋", "新品", "计算机" } },
                     new { Button = "barButtonItem5", Row = new[] { "运动鞋", "跑步鞋", "4006001234" } }, new { Button = "barButtonItem6", Row = new[] { "运动鞋", "跑步鞋", "计算机" } } })
                 {
-                    using (new Dialogs(form =>
-                    {
-                        DataTable rows = new DataTable();
-                        foreach (string cell in level.Row) rows.Columns.Add();
-                        rows.Rows.Add(level.Row);
-                        Dialogs.Find<AGCell>(form, "agCell1").CopyFromDataTable(1, 0, rows);
-                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btn_next"));
-                        Dialogs.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btn_OkCancel").Text == "完成");
-                        form.Close();
-                    }))
-                    {
-                        session.Click(level.Button);
-                    }
-                    session.WaitForLoad();
+                    session.Paste(level.Button, level.Row);
                 }
 
                 Assert.Equal(5201L, session.Query("select sublinkid from ADSUBLINK_OpInfo_Delete_10").Rows[0][0]);
