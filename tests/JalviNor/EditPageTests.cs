@@ -192,6 +192,28 @@ namespace Tests.JalviNor
         }
 
         [Fact]
+        public void TextTypedIntoTheAddedSublinksPanelIsKeptForUpload()
+        {
+            using (JalviNorSession session = Open())
+            {
+                TreeList tree = session.EditPage<TreeList>("accTreeList");
+                tree.FocusedNode = tree.FindNodeByFieldValue("NodeId", 2201L);
+                object tab = session.EditPage<object>("sublinkViewControl");
+                // 添加子链 in the grid's menu.
+                tab.GetType().GetMethod("ContextMenuStrip_ItemClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(tab, new object[] { null, new ToolStripItemClickedEventArgs(JalviNorSession.Field<ToolStripItem>(tab, "addMenuItem")) });
+                Application.DoEvents();
+                Control text = JalviNorSession.Field<Control>(JalviNorSession.Field<object>(tab, "_sublinkInfoPanel"), "textLink");
+                Assert.True(text.Enabled);
+                text.Text = "RunShoeSale";
+                typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(text, new object[] { EventArgs.Empty });
+                Application.DoEvents();
+
+                Assert.Equal("RunShoeSale", session.Query("select subdes1 from ADSUBLINK_OpInfo_Add_10").Rows[0][0]);
+            }
+        }
+
+        [Fact]
         public void AWordReplacedAndANewAddressSetInTheChosenCreativeAreKeptForUpload()
         {
             using (JalviNorSession session = Open())

@@ -153,6 +153,44 @@ namespace Tests.WelleTro
         }
 
         [Fact]
+        public void TheTrackingDialogsUploadRecordButtonOpensTheTrackingRecordsBeforeAnyUpload()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                session.EditMode();
+                string opened = null;
+                using (new Dialogs(form =>
+                {
+                    if (form is FrmAppRecord)
+                    {
+                        form.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            // Its records are loaded before it closes.
+                            DevExpress.XtraGrid.GridControl records = WelleTroSession.Field<DevExpress.XtraGrid.GridControl>(WelleTroSession.Field<object>(form, "recordTrackingControl1"), "gridControl_kw");
+                            WelleTroSession.WaitFor(() => records.DataSource != null && !WelleTroSession.Field<Control>(form, "progressPanel").Visible, 30);
+                            opened = WelleTroSession.Field<DevExpress.XtraTab.XtraTabControl>(form, "tc_main").SelectedTabPage.Text;
+                            form.Close();
+                        }));
+                        return;
+                    }
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "simpleButton1"));
+                        WelleTroSession.WaitFor(() => Dialogs.Find<SimpleButton>(form, "btnNext").Enabled, 60);
+                        form.Close();
+                    }));
+                }))
+                {
+                    session.Click("uploadTrackingCodeBtn");
+                }
+
+                Assert.Equal("添加追踪代码记录", opened);
+            }
+        }
+
+        [Fact]
         public void DownloadAccountFromTheRibbonFillsTheLocalStoreAndTheWindowReloads()
         {
             using (WelleTroSession session = new WelleTroSession())

@@ -42,6 +42,7 @@ namespace AG360Viewer
         public override sealed void Bind()
         {
 
+            imgLinkText.Tag = "imgurl";
             textUrl.Tag = "link";
             cmbPause.Tag = "pause";
             cmbDevice.Tag = "device";
@@ -164,6 +165,8 @@ namespace AG360Viewer
 
         private void EnableControl(bool enable)
         {
+            textUrl.Enabled = cmbPause.Enabled = changeImgBtn.Enabled = enable;
+            cmbDevice.Enabled = IsAllDataAdded();
         }
         private void RefreshImagePreview()
         {
@@ -233,8 +236,9 @@ namespace AG360Viewer
                 Image img = Image.FromFile(path);
                 int imgWidth = img.Width;
                 int imgHeigth = img.Height;
-                // EditValue is null when several rows differ in device, so this throws; "1" is
-                // mobile and "0" is computer, matching the cmbDevice items.
+                // EditValue is null when several rows differ in device, and EnableControl(false)
+                // then keeps this button disabled; "1" is mobile and "0" is computer, matching the
+                // cmbDevice items.
                 string device = cmbDevice.EditValue.ToString();
                 if (device == "1")//移动
                 {
@@ -319,10 +323,10 @@ namespace AG360Viewer
             {
                 // This is a relative path, so it resolves against the process working directory,
                 // not the executable folder.
-                string localDir = @"BatchData\local" + @"\" + "batchImages";
+                string localDir = Path.Combine(Path.Combine("BatchData", "local"), "batchImages");
                 if (!Directory.Exists(localDir))
                     Directory.CreateDirectory(localDir);
-                localPath = localDir + @"\" + nNameWithoutSuffix;
+                localPath = Path.Combine(localDir, nNameWithoutSuffix);
                 File.Copy(localImgPath, localPath);
             }
             catch (Exception e)

@@ -272,6 +272,8 @@ namespace AG360Viewer
         /// <param name="enable">有效值</param>
         private void EnableControl(bool enable)
         {
+            this.textLink.Enabled = this.textUrl.Enabled = this.cmbPause.Enabled = enable;
+            this.cmbDevice.Enabled = IsAllDataAdded();
         }
 
         private DevExpress.XtraEditors.LabelControl label11;

@@ -304,6 +304,7 @@ namespace JaldaTix.BizForms
         }
         private void simpleButton1_Click(object sender, EventArgs e)
         {
+            new FrmAppRecord(FrmAppRecord.RecordTab.Tracking).ShowDialog();
         }
 
         protected override void Dispose(bool disposing)

@@ -147,7 +147,10 @@ namespace DevExpress.XtraTab
                 Image image = ImageCollection.GetImageListImage(Images, page.ImageIndex);
                 int w = TabPageWidth > 0 ? TabPageWidth : TextRenderer.MeasureText(page.Text, font).Width + 16 + (image != null ? 20 : 0);
                 Rectangle r = new Rectangle(x, page == selected ? 0 : 2, w, HeaderHeight - (page == selected ? 0 : 2));
-                g.FillRectangle(page == selected ? SystemBrushes.Window : SystemBrushes.Control, r);
+                if (look.Options.UseBackColor)
+                    using (Brush fill = new SolidBrush(look.BackColor)) g.FillRectangle(fill, r);
+                else
+                    g.FillRectangle(page == selected ? SystemBrushes.Window : SystemBrushes.Control, r);
                 g.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height);
                 Rectangle textArea = r;
                 if (image != null)
