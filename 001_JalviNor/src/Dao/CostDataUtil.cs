@@ -270,6 +270,8 @@ namespace JalviNor.Dao
             // Set only after the range checks pass, so a rejected call does not block later
             // downloads; it is set back to true at the end of this method.
             CostDataUtil._allowDownload = false;
+            try
+            {
             if (endDate > latestDate)
             {
                 endDate = latestDate;
@@ -320,9 +322,13 @@ namespace JalviNor.Dao
                 this.GetCostDataFormDB(this._sqlite, dicKey);
             }
 
+            return bResult;
+            }
+            finally
+            {
             this._sqlite.CloseDB(this._dbName, Const.DB_PASSWORD);
             CostDataUtil._allowDownload = true;
-            return bResult;
+            }
         }
 
         /// <summary>
@@ -970,24 +976,24 @@ namespace JalviNor.Dao
                 // creative totals come from the creative tables.
                 tableName = string.Format("{0}_{1}_{2}", "KeywordCostData", GlobalSetting.GetInstance().QihooAccount.Accid, key);
                 selectAccount += GetSQL_Account(tableName, sqlWhere);
-                selectAccount += "\r\n union ";
+                selectAccount += "\r\n union all ";
                 selectPlan += GetSQL_Plan(tableName, sqlWhere);
-                selectPlan += "\r\n union ";
+                selectPlan += "\r\n union all ";
                 selectGroup += GetSQL_Group(tableName, sqlWhere);
-                selectGroup += "\r\n union ";
+                selectGroup += "\r\n union all ";
                 selectKeyword += GetSQL_Level3(tableName, sqlWhere);
-                selectKeyword += "\r\n union ";
+                selectKeyword += "\r\n union all ";
 
                 tableName = string.Format("{0}_{1}_{2}", "CreativeCostData", GlobalSetting.GetInstance().QihooAccount.Accid, key);
                 selectCreative += GetSQL_Level3(tableName, sqlWhere);
-                selectCreative += "\r\n union ";
+                selectCreative += "\r\n union all ";
             }
 
             if (selectAccount.Length > 0)
             {
-                // Removes the trailing " union " (7 characters) and leaves only the harmless line
+                // Removes the trailing " union all " (11 characters) and leaves only the harmless line
                 // break before it.
-                selectAccount = selectAccount.Substring(0, selectAccount.Length - 7);
+                selectAccount = selectAccount.Substring(0, selectAccount.Length - 11);
 
                 this._dtAccount = sqlite.GetDataTable(selectAccount);
             }
@@ -997,7 +1003,7 @@ namespace JalviNor.Dao
             int months = dicDownloadInfo.Keys.Count;
             if (selectPlan.Length > 0)
             {
-                selectPlan = selectPlan.Substring(0, selectPlan.Length - 7);
+                selectPlan = selectPlan.Substring(0, selectPlan.Length - 11);
                 if (months > 1)
                 {
                     // The combined months are wrapped as a subquery and grouped again, so a
@@ -1010,7 +1016,7 @@ namespace JalviNor.Dao
 
             if (selectGroup.Length > 0)
             {
-                selectGroup = selectGroup.Substring(0, selectGroup.Length - 7);
+                selectGroup = selectGroup.Substring(0, selectGroup.Length - 11);
                 if (months > 1)
                 {
                     selectGroup = GetSQL_Group("(" + selectGroup + ")",string.Empty);
@@ -1021,7 +1027,7 @@ namespace JalviNor.Dao
 
             if (selectKeyword.Length > 0)
             {
-                selectKeyword = selectKeyword.Substring(0, selectKeyword.Length - 7);
+                selectKeyword = selectKeyword.Substring(0, selectKeyword.Length - 11);
                 if (months > 1)
                 {
                     selectKeyword = GetSQL_Level3("(" + selectKeyword + ")", string.Empty);
@@ -1032,7 +1038,7 @@ namespace JalviNor.Dao
 
             if (selectCreative.Length > 0)
             {
-                selectCreative = selectCreative.Substring(0, selectCreative.Length - 7);
+                selectCreative = selectCreative.Substring(0, selectCreative.Length - 11);
                 if (months > 1)
                 {
                     selectCreative = GetSQL_Level3("(" + selectCreative + ")", string.Empty);
@@ -1347,6 +1353,7 @@ namespace JalviNor.Dao
                     }
                     else
                     {
+                        startDate = time;
                         break;
                     }
                 }
