@@ -859,7 +859,7 @@ namespace JalviNor.dao
 
         /// <summary>
         /// Runs the whole list in one transaction, so either all changes land or none do. Errors
-        /// are logged and not rethrown, and the database is closed in every case.
+        /// are logged and rethrown, and the database is closed in every case.
         /// </summary>
         internal void TransacteSqls(List<string> sqlList)
         {
@@ -873,6 +873,7 @@ namespace JalviNor.dao
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                throw;
             }
             finally
             {
