@@ -58,6 +58,39 @@ namespace Tests.JalviNor
         }
 
         [Fact]
+        public void A360ExportWithQuotedFieldsAndABlankLineIsReadWhole()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                // Every value quoted, as a spreadsheet writes it; one empty line between the rows.
+                string[] keyword = Row(0, "跑步装备", 12, "运动袜", 20, "跑步袜", 22, "0", 24, "0.9", 27, "精确");
+                string file = ExportFile(session, Header(), Row(0, "跑步装备", 3, "80"), new string[0], Row(0, "跑步装备", 12, "运动袜", 15, "1.2"),
+                    keyword.Select(c => c == null ? null : "\"" + c + "\"").ToArray());
+                using (new Dialogs(form =>
+                {
+                    if (form is FrmImport)
+                    {
+                        Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
+                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                }))
+                {
+                    session.Click("accountImportBtn");
+                }
+                session.WaitForLoad();
+
+                Assert.Equal("运动袜", session.Query("select des2 from AD2_OpInfo_Add_10").Rows[0][0]);
+                Assert.Equal(0.9, System.Convert.ToDouble(session.Query("select price from AD3_OpInfo_Add_10 where des3 = '跑步袜'").Rows[0][0]));
+            }
+        }
+
+        [Fact]
         public void AFileWithAnotherHeaderIsRefusedAndNothingIsStored()
         {
             using (JalviNorSession session = new JalviNorSession())

@@ -215,6 +215,7 @@ namespace JalviNor.Forms.Import
                         // fields are empty. The array is padded with nulls up to colNum + 1
                         // entries, so every fixed index below can be read without going out of
                         // range.
+                        if (string.IsNullOrEmpty(tempStr)) continue;
                         string[] strArray = Split(tempStr).ToArray();
                         if (strArray.Length < colNum + 1)
                         {
@@ -1490,6 +1491,7 @@ namespace JalviNor.Forms.Import
 
             List<string> tplist = new List<string>();
             string[] slist = str.Split('"');
+            string[] rawList = str.Split('"');
 
             for (int i = 0; i < slist.Length; i++)
             {
@@ -1508,10 +1510,11 @@ namespace JalviNor.Forms.Import
 
             for (int i = 0; i < slist.Length; i++)
             {
-                // Empty pieces are skipped. This covers the leftovers from trimming, such as a
+                // Empty pieces are skipped, unless the piece first held two commas around one
+                // empty field. This covers the leftovers from trimming, such as a
                 // line that starts with a quote. It also drops a quoted empty value written as two
                 // quote marks, so the fields after it move one column to the left.
-                if (string.IsNullOrEmpty(slist[i])) continue;
+                if (string.IsNullOrEmpty(slist[i]) && rawList[i].Length < 2) continue;
 
                 if (i % 2 == 0)
                 {
