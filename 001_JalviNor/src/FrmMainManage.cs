@@ -439,6 +439,8 @@ namespace JalviNor
         }
 
         private void accountImportBtn_ItemClick(object sender, ItemClickEventArgs e) {
+            if (_loading)
+                return;
 
             // The import form receives the DefaultView of the live global tables, not copies. Only
             // plans, units, keywords and creatives are passed.
