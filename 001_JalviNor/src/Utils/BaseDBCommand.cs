@@ -1553,6 +1553,7 @@ namespace JalviNor.Utils {
                         para7 = new SQLiteParameter("pause", status);
                         paraList.Add(para7);
                     }
+                    if (string.IsNullOrEmpty(setStr)) continue;
                     // Matched on all three IDs, so the same keyword ID under another unit is not
                     // touched.
                     sqlStr = "UPDATE " + perfixStr + " SET " + setStr.TrimEnd(',') + " WHERE src1 = @src1 AND src2 = @src2 AND src3 = @src3";
@@ -1827,6 +1828,7 @@ namespace JalviNor.Utils {
                         para8 = new SQLiteParameter("pause", status);
                         paraList.Add(para8);
                     }
+                    if (string.IsNullOrEmpty(setStr)) continue;
                     sqlStr = "UPDATE " + perfixStr + " SET " + setStr.TrimEnd(',') + " WHERE src1 = @src1 AND src2 = @src2 AND src3 = @src3";
                     sqlList.Add(sqlStr);
                     para.Add(paraList.ToArray());
