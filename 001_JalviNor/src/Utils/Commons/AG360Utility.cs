@@ -405,11 +405,12 @@ namespace JalviNor.Utils.Commons
             if (!string.IsNullOrEmpty(budget))
             {
                 double price = -1;
-                // TryParse sets the output to 0 on failure, overwriting the -1 start value.
-                // Non-numeric text is therefore treated as 0 and passes. Accepted values are 0 or
-                // 10 through 1000000.
-                double.TryParse(budget, out price);
-                if (price < 0)
+                // Non-numeric text is rejected. Accepted values are 0 or 10 through 1000000.
+                if (!double.TryParse(budget, out price))
+                {
+                    errMsg = "每日预算格式不正确";
+                }
+                else if (price < 0)
                 {
                     errMsg = "每日预算不能小于0";
                 }
@@ -429,11 +430,11 @@ namespace JalviNor.Utils.Commons
             errMsg = string.Empty;
             DateTime startDate = DateTime.MinValue;
             DateTime endDate = DateTime.MinValue;
-            // Text that fails to parse leaves DateTime.MinValue. An empty end time with a real
-            // start time is rejected, an empty start time always passes, and equal dates pass.
+            // Text that fails to parse leaves DateTime.MinValue. An empty end time means unlimited
+            // promotion and passes, an empty start time always passes, and equal dates pass.
             DateTime.TryParse(startTime, out startDate);
             DateTime.TryParse(endTime, out endDate);
-            if (startDate > endDate)
+            if (!string.IsNullOrEmpty(endTime) && startDate > endDate)
             {
                 errMsg = "计划结束时间不能小于开始时间";
             }
@@ -1312,7 +1313,7 @@ namespace JalviNor.Utils.Commons
                         postList = postDic[key];
                         if (preList.Count == postList.Count)
                         {
-                            blnResult = preList.Equals(postList);
+                            blnResult = preList.Exists(delegate(int h) { return !postList.Contains(h); });
                             if (blnResult)
                             {
                                 break;
@@ -1326,7 +1327,7 @@ namespace JalviNor.Utils.Commons
                     }
                     else
                     {
-                        blnResult = false;
+                        blnResult = true;
                         break;
                     }
 
