@@ -160,6 +160,50 @@ namespace Tests.JalviNor
             }
         }
 
+        [Fact]
+        public void ABaiduExportImportedTwiceKeepsThePausedHoursAndOneCreative()
+        {
+            using (JalviNorSession session = new JalviNorSession())
+            {
+                session.Seed();
+                session.Open();
+                string[] header;
+                using (StreamReader reader = new StreamReader(typeof(QihooFileAnalyses).Assembly.GetManifestResourceStream("JalviNor.Utils.Config.BaiduFileTitle.txt")))
+                {
+                    header = reader.ReadToEnd().Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim('\r')).ToArray();
+                }
+                string file = Path.Combine(session.Local.DataPath, "baidu.txt");
+                // Baidu gives the hours a plan runs, the end hour not included; 360 keeps the paused hours.
+                File.WriteAllLines(file, new[] { header, Row(0, "户外装备", 2, "启用", 3, "60", 5, "星期一8-10|星期二1-23|星期三1-24"), Row(0, "户外装备", 12, "登山杖", 14, "启用", 15, "1.1"),
+                    Row(0, "户外装备", 12, "登山杖", 29, "轻便登山杖", 30, "碳纤维材质", 31, "全国包邮", 32, "http://www.demo-shoes.example/pole", 33, "www.demo-shoes.example", 37, "启用") }
+                    .Select(l => string.Join("\t", l.Take(50).Select(c => c ?? ""))), Encoding.GetEncoding("GB2312"));
+                for (int i = 0; i < 2; i++)
+                {
+                    using (new Dialogs(form =>
+                    {
+                        if (form is FrmImport)
+                        {
+                            Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
+                            Dialogs.Find<RadioButton>(form, "rdoBaidu").Checked = true;
+                            Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
+                        }
+                        else
+                        {
+                            form.Close();
+                        }
+                    }))
+                    {
+                        session.Click("accountImportBtn");
+                    }
+                    session.WaitForLoad();
+                }
+
+                Assert.Equal("周一;0-7;10-23|周二;0-0;23-23|周三;0-0|周四;0-23|周五;0-23|周六;0-23|周日;0-23",
+                    session.Query("select schedule from AD1_OpInfo_Add_10 where des1 = '户外装备'").Rows[0][0]);
+                Assert.Equal(1, session.Query("select * from Idea_OpInfo_Add_10 where des3 = '轻便登山杖'").Rows.Count);
+            }
+        }
+
         /// <summary>The 360 export's header, as the import checks it.</summary>
         private static string[] Header()
         {

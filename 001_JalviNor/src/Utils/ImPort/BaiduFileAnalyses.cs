@@ -133,6 +133,8 @@ namespace JalviNor.Utils.ImPort
                     }                        
                     
 
+                    try
+                    {
                     //计划
                     if (!string.IsNullOrEmpty(strArray[0]) && string.IsNullOrEmpty(strArray[12]) && string.IsNullOrEmpty(strArray[18]) && string.IsNullOrEmpty(strArray[29]))
                     {
@@ -169,6 +171,12 @@ namespace JalviNor.Utils.ImPort
                     else
                     {
                         oprInfo.AllErrC += 1;
+                    }
+                    }
+                    catch (Exception rowExp)
+                    {
+                        oprInfo.AllErrC += 1;
+                        CLLog.Error(rowExp.Message, rowExp);
                     }
                 }
 
@@ -553,9 +561,9 @@ namespace JalviNor.Utils.ImPort
                         }
 
                         GetCreativeParentId(creativeData);
-                        // An existing creative is matched on title plus Description1 only.
-                        // Description2 is not part of the match.
-                        drs = dt.Select(string.Format("src1={0} AND src2={1} AND des3='{2}' AND des4='{3}'", creativeData.PID, creativeData.UID, creativeData.Name, creativeData.Description1));
+                        // An existing creative is matched on title plus Description1 and
+                        // Description2 joined, as they are stored.
+                        drs = dt.Select(string.Format("src1={0} AND src2={1} AND des3='{2}' AND des4='{3}'", creativeData.PID, creativeData.UID, creativeData.Name, creativeData.Description1 + creativeData.Description2));
 
                         //修改
                         if (drs != null && drs.Length > 0)
@@ -984,15 +992,15 @@ namespace JalviNor.Utils.ImPort
 
             List<int> hourList = GetHours();
 
-            // Index 0 is the day name. Each later element is a "b-e" range, and both ends are
-            // removed. For example, 8-10 removes 8, 9 and 10.
+            // Index 0 is the day name. Each later element is a "b-e" range, and hours from b up
+            // to but not including e are removed. For example, 8-10 removes 8 and 9.
             for (int i = 1; i < scheduleArray.Length; i++)
             {
                 days = scheduleArray[i].Split('-');
                 int.TryParse(days[0], out bHour);
                 int.TryParse(days[1], out eHour);
 
-                for (int j = bHour; j <= eHour; j++)
+                for (int j = bHour; j < eHour; j++)
                 {
                     if (hourList.Contains(j))
                     {
@@ -1026,7 +1034,7 @@ namespace JalviNor.Utils.ImPort
             StringBuilder sb = null;
             // Folds consecutive hours into ranges. For example, [0,1,2,5,6] becomes "0-2;5-6". A
             // single leftover hour at the end is still written as a range, so [0,1,2,5] becomes
-            // "0-2;2-5".
+            // "0-2;5-5".
             for (int i = 0; i < hourList.Count; i++)
             {
                 if (sb == null)
@@ -1039,6 +1047,13 @@ namespace JalviNor.Utils.ImPort
                     //最后一个了
                     if (i == hourList.Count - 1)
                     {
+                        if (hourList[i] - 1 != hourList[i - 1])
+                        {
+                            sb.Append("-");
+                            sb.Append(hourList[i - 1]);
+                            sb.Append(";");
+                            sb.Append(hourList[i]);
+                        }
                         sb.Append("-");
                         sb.Append(hourList[i]);
                     }
@@ -1056,6 +1071,12 @@ namespace JalviNor.Utils.ImPort
                     }
                 }
 
+            }
+            // A lone hour is written as a range too, so [5] becomes "5-5".
+            if (hourList.Count == 1)
+            {
+                sb.Append("-");
+                sb.Append(hourList[0]);
             }
 
             return sb.ToString();
