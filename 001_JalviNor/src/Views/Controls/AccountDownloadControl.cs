@@ -236,6 +236,10 @@ namespace JalviNor.Views.Controls
                         // 10 + 20 + 30 + 40 = 100.
                         this.SetStatusProgress(20);
                         DownLoadAccount();
+                        if (IsUserCancel())
+                        {
+                            return;
+                        }
                         status = DownLoadStatus.COSTREPORTDOWNLOADING;
                         // Runs on this worker thread after the structure is saved. The cost report
                         // is fetched only after the structure step has returned.
@@ -485,6 +489,7 @@ namespace JalviNor.Views.Controls
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                SetCancleDownLoadMsg("下载失败！无法连接360服务器。", "DownLoadError.png");
             }
         }
         private bool DownLoadAccFromMedia(ref string[] urls, ref string errMsg, string accName, DateTime downDate)
