@@ -351,12 +351,15 @@ namespace JalviNor.Views.Controls
             {
                 aveClickPrice = consumeValue / clickValue;
             }
-            this.labClickValue.Text = clickValue.ToString("N0");
-            this.labDis.Text = displayValue.ToString("N0");
-            // "C2" uses the current culture's currency symbol.
-            this.labCus.Text = consumeValue.ToString("C2");
-            this.labClickRate.Text = clickRate.ToString("p2");
-            this.labAveClickPrice.Text = aveClickPrice.ToString("C2");
+            this.Invoke(new MethodInvoker(() =>
+            {
+                this.labClickValue.Text = clickValue.ToString("N0");
+                this.labDis.Text = displayValue.ToString("N0");
+                // "C2" uses the current culture's currency symbol.
+                this.labCus.Text = consumeValue.ToString("C2");
+                this.labClickRate.Text = clickRate.ToString("p2");
+                this.labAveClickPrice.Text = aveClickPrice.ToString("C2");
+            }));
         }
 
         private void panelControl1_Paint(object sender, PaintEventArgs e)
