@@ -146,7 +146,7 @@ namespace JalviNor.Views.Controls
                 {
                     // A blank or whitespace-only schedule becomes null, so downstream code sees
                     // one "unset" form instead of several.
-                    rowItem["schedule"] = null;
+                    rowItem["schedule"] = DBNull.Value;
                 }
                 //投放地区
                 if (string.IsNullOrEmpty(rowItem["regionTarget"].ToString().Trim()))
@@ -440,6 +440,8 @@ namespace JalviNor.Views.Controls
                 foreach (DataRow rowItem in delDataTable.Rows)
                 {
                     tempRow = planDataTable.Rows.Find(rowItem["src1"]);
+                    if (tempRow == null)
+                        continue;
                     //更新状态列为Del,完成就完成了
                     tempRow["RowState"] = setting.OpType_Del;
                 }
@@ -532,12 +534,13 @@ namespace JalviNor.Views.Controls
                     tempRow = groupDataTable.Rows.Find(new object[] { rowItem["src1"], rowItem["src2"] });
                     if (tempRow != null)
                     {
-                        // A maxPrice record is parsed into dbTemp but not written to the row.
+                        // A maxPrice record is parsed into dbTemp and written to the row.
                         // Every other column takes opValue unchanged.
                         if (rowItem["opColName"].ToString() == "maxPrice")
                         {
                             dbTemp = 0;
                             double.TryParse(rowItem["opValue"].ToString(), out dbTemp);
+                            tempRow["maxPrice"] = dbTemp;
                         }
                         else
                         {
@@ -565,6 +568,8 @@ namespace JalviNor.Views.Controls
                 foreach (DataRow rowItem in delDataTable.Rows)
                 {
                     tempRow = groupDataTable.Rows.Find(new object[] { rowItem["src1"], rowItem["src2"] });
+                    if (tempRow == null)
+                        continue;
                     //更新状态列为Del,完成就完成了
                     tempRow["RowState"] = setting.OpType_Del;
                 }
@@ -698,6 +703,8 @@ namespace JalviNor.Views.Controls
                 foreach (DataRow rowItem in delDataTable.Rows)
                 {
                     tempRow = dataTable.Rows.Find(new object[] { rowItem["src1"], rowItem["src2"], rowItem["src3"] });
+                    if (tempRow == null)
+                        continue;
                     //更新状态列为Del,完成就完成了
                     tempRow["RowState"] = setting.OpType_Del;
                 }
@@ -843,6 +850,8 @@ namespace JalviNor.Views.Controls
                 foreach (DataRow rowItem in delDataTable.Rows)
                 {
                     tempRow = dataTable.Rows.Find(new object[] { rowItem["src1"], rowItem["src2"], rowItem["src3"] });
+                    if (tempRow == null)
+                        continue;
                     //更新状态列为Del,完成就完成了
                     tempRow["RowState"] = setting.OpType_Del;
                 }
