@@ -371,9 +371,12 @@ namespace JalviNor.Views.Controls
                     this.DataTableAddColumnsAndData_Level3(this.ideaDataView.Table, JalviNor.Dao.CostDataUtil.GetInstance().CreativeCostData);
                 }));
                 //显示折线图
-                this.accountGraphControl1.FromDate = this._fromDate;
-                this.accountGraphControl1.ToDate = this._toDate;
-                this.accountGraphControl1.SetStatisticsPeriodTitle(this.statisticalComboBoxEdit.Text);
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.accountGraphControl1.FromDate = this._fromDate;
+                    this.accountGraphControl1.ToDate = this._toDate;
+                    this.accountGraphControl1.SetStatisticsPeriodTitle(this.statisticalComboBoxEdit.Text);
+                }));
                 this.accountGraphControl1.ConstructChart();
             }
             catch (Exception ex)
@@ -421,18 +424,23 @@ namespace JalviNor.Views.Controls
             {
                 hostDt.Columns.Add("clickprice", typeof(double));
             }
-            if (hostDt != null && dt != null && hostDt.Rows.Count > 0 && dt.Rows.Count > 0)
+            if (hostDt != null && dt != null && hostDt.Rows.Count > 0)
             {
                 // Rows.Find needs a primary key on the lookup table. Setting the key throws if two
                 // rows in dt share the same src1 value.
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["src1"] };
                 foreach (DataRow hostDr in hostDt.Rows)
                 {
-                    // Host rows with no figures for the period are skipped, so they get no new
-                    // values on this pass.
+                    // Host rows with no figures for the period have their values cleared on this
+                    // pass.
                     DataRow drNew = dt.Rows.Find(hostDr["src1"]);
                     if (drNew == null)
                     {
+                        hostDr["clicks"] = DBNull.Value;
+                        hostDr["views"] = DBNull.Value;
+                        hostDr["totalcost"] = DBNull.Value;
+                        hostDr["clickrate"] = DBNull.Value;
+                        hostDr["clickprice"] = DBNull.Value;
                         continue;
                     }
                     hostDr["clicks"] = drNew["clicks"];
@@ -488,7 +496,7 @@ namespace JalviNor.Views.Controls
             {
                 hostDt.Columns.Add("clickprice", typeof(double));
             }
-            if (hostDt != null && dt != null && hostDt.Rows.Count > 0 && dt.Rows.Count > 0)
+            if (hostDt != null && dt != null && hostDt.Rows.Count > 0)
             {
                 // Groups are matched on the pair (src1, src2). The pair must be unique in dt, or
                 // setting the key throws.
@@ -499,6 +507,11 @@ namespace JalviNor.Views.Controls
                     DataRow drNew = dt.Rows.Find(new object[] { hostDr["src1"], hostDr["src2"] });
                     if (drNew == null)
                     {
+                        hostDr["clicks"] = DBNull.Value;
+                        hostDr["views"] = DBNull.Value;
+                        hostDr["totalcost"] = DBNull.Value;
+                        hostDr["clickrate"] = DBNull.Value;
+                        hostDr["clickprice"] = DBNull.Value;
                         continue;
                     }
                     hostDr["clicks"] = drNew["clicks"];
@@ -553,7 +566,7 @@ namespace JalviNor.Views.Controls
             {
                 hostDt.Columns.Add("clickprice", typeof(double));
             }
-            if (hostDt != null && dt != null && hostDt.Rows.Count > 0 && dt.Rows.Count > 0)
+            if (hostDt != null && dt != null && hostDt.Rows.Count > 0)
             {
                 // The triple (src1, src2, src3) must be unique in dt, or setting the key throws.
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["src1"], dt.Columns["src2"], dt.Columns["src3"] };
@@ -562,6 +575,11 @@ namespace JalviNor.Views.Controls
                     DataRow drNew = dt.Rows.Find(new object[] { hostDr["src1"], hostDr["src2"], hostDr["src3"] });
                     if (drNew == null)
                     {
+                        hostDr["clicks"] = DBNull.Value;
+                        hostDr["views"] = DBNull.Value;
+                        hostDr["totalcost"] = DBNull.Value;
+                        hostDr["clickrate"] = DBNull.Value;
+                        hostDr["clickprice"] = DBNull.Value;
                         continue;
                     }
                     hostDr["clicks"] = drNew["clicks"];
