@@ -298,7 +298,7 @@ namespace JalviNor.Views.Forms
             int rquota = 0;
             string domains = string.Empty;
 
-            // This runs on the worker thread and writes the rows without the grid refreshing. The
+            // This runs on the worker thread; the row writes are marshalled to the UI thread. The
             // grid shows the new values only after RefreshDataSource in WorkThreadDone(true).
             foreach (DataRow dr in _dt.Rows)
             {
@@ -314,10 +314,13 @@ namespace JalviNor.Views.Forms
                 GetAccountAdditionalInfo(userName, password, ref qihooAccName, ref balance, ref rquota, ref domains);
 
                 // 赋值
-                dr["qihooAccName"] = qihooAccName;
-                dr["balance"] = balance;
-                dr["rquota"] = rquota;
-                dr["domains"] = domains;
+                base.Invoke(new Action(() =>
+                {
+                    dr["qihooAccName"] = qihooAccName;
+                    dr["balance"] = balance;
+                    dr["rquota"] = rquota;
+                    dr["domains"] = domains;
+                }));
             }
 
             // 配置界面
@@ -339,7 +342,7 @@ namespace JalviNor.Views.Forms
 
             if (done == true)
             {
-                // Rows were written off the UI thread, so the grid is told to redraw from _dt.
+                // The grid is told to redraw from _dt once every row is filled.
                 this.grid.RefreshDataSource();
             }
         }
