@@ -430,13 +430,7 @@ namespace JalviNor.Views.Forms
                         if (rowState == setting.OpType_Del.ToString() && changeState)
                         {
                             dr[0]["RowState"] = DBNull.Value;
-
-                            UnitInfo rui = new UnitInfo();
-                            // The group restored here is built only from the creative's UID and
-                            // the matched plan ID.
-                            rui.ID = ci.UID;
-                            rui.PID = ci.PID;
-                            sqlList.AddRange(dao.getCancelGroupDelSqls(rui));
+                            sqlList.AddRange(dao.getCancelPlanDelSqls(ci.PlanName));
                         }
                     });
                     re = true;
@@ -500,15 +494,24 @@ namespace JalviNor.Views.Forms
                 txt_importFile.Text = ofd.FileName;
 
                 agCell1.Workbook.GetLock();
+                try
+                {
+                    IWorkbook workbook = Factory.GetWorkbook(ofd.FileName, System.Globalization.CultureInfo.CurrentCulture);
+                    agCell1.Workbook.ActiveWorkbook = workbook;
 
-                IWorkbook workbook = Factory.GetWorkbook(ofd.FileName, System.Globalization.CultureInfo.CurrentCulture);
-                agCell1.Workbook.ActiveWorkbook = workbook;
-
-                //设置显示时，起始行和起始列始终为0，防止因相对路径导致滚动行列
-                agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
-                agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
-
-                agCell1.Workbook.ReleaseLock();
+                    //设置显示时，起始行和起始列始终为0，防止因相对路径导致滚动行列
+                    agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
+                    agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
+                }
+                catch (Exception ex)
+                {
+                    CLLog.Error(ex.Message, ex);
+                    return;
+                }
+                finally
+                {
+                    agCell1.Workbook.ReleaseLock();
+                }
 
                 // Headers are set to fit the current level and operation type after the workbook
                 // is swapped.
@@ -841,6 +844,7 @@ namespace JalviNor.Views.Forms
                     if (workThread != null) workThread.Suspend();
                     if (DevExpress.XtraEditors.XtraMessageBox.Show("您确定取消当前操作吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
+                        if (workThread != null) workThread.Resume();
                         this.DialogResult = DialogResult.OK;
                     }
                     else workThread.Resume();
