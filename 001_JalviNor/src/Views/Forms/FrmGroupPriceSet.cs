@@ -86,9 +86,10 @@ namespace JalviNor.Views.Forms
         private bool checkInputValid()
         {
             bool isValid = true;
+            double price;
             int option = Convert.ToInt32(this.radioGroup1.EditValue);
             // Only the field of the chosen mode is required; the other warning is hidden.
-            if (String.IsNullOrEmpty(txt_price.Text.Trim()) && option == 0)
+            if ((String.IsNullOrEmpty(txt_price.Text.Trim()) || !double.TryParse(txt_price.Text.Trim(), out price)) && option == 0)
             {
                 isValid = false;
                 lb_priceWarning.Visible = true;
@@ -162,8 +163,9 @@ namespace JalviNor.Views.Forms
             }
             catch (Exception ex)
             {
-                // Failures are only logged; the form still closes and the caller is not told.
+                // Failures are logged and shown to the user; the form still closes.
                 NorraTor.Function.CLLog.Error(ex.Message, ex);
+                this.Invoke(new MethodInvoker(delegate() { XtraMessageBox.Show(this, ex.Message); }));
             }
             finally { isSaving = false; }
 
