@@ -169,7 +169,7 @@ namespace AG360Viewer
             string newURL = txt_connectURL.Text.Trim().ToLower();
             if (TeltaLix.Function.IsURL(newURL))
                 if (!newURL.StartsWith("http://") && !newURL.StartsWith("https://"))
-                    txt_connectURL.Text = string.Format("http://{0}", newURL);
+                    txt_connectURL.Text = string.Format("http://{0}", txt_connectURL.Text.Trim());
             bool bRefreshDisplayURL = IsNeedUpdateDisplayURL(txt_displayURL.Text.Trim().ToLower());
             if (bRefreshDisplayURL)
                 txt_displayURL.Text = string.Format("http://{0}", GetHostUrl(txt_connectURL.Text));
@@ -205,7 +205,7 @@ namespace AG360Viewer
             string newURL = txt_connectURL_Mobile.Text.Trim().ToLower();
             if (TeltaLix.Function.IsURL(newURL))
                 if (!newURL.StartsWith("http://") && !newURL.StartsWith("https://"))
-                    txt_connectURL_Mobile.Text = string.Format("http://{0}", newURL);
+                    txt_connectURL_Mobile.Text = string.Format("http://{0}", txt_connectURL_Mobile.Text.Trim());
             bool bRefreshDisplayURL = IsNeedUpdateDisplayURL(txt_displayURL_Mobile.Text.Trim().ToLower());
             if (bRefreshDisplayURL)
                 txt_displayURL_Mobile.Text = GetHostUrl(txt_connectURL_Mobile.Text);
