@@ -55,12 +55,12 @@ namespace AG360Viewer
         private void ImageUrl_Leave(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            // The text is lowercased only for the URL test and the prefix check, but once a prefix
-            // is added the lowercased form is written back.
-            string url = textUrl.Text.Trim().ToLower();
-            if (TeltaLix.Function.IsURL(url))
+            // The text is lowercased only for the URL test and the prefix check; the original case
+            // is kept when a prefix is added.
+            string url = textUrl.Text.Trim();
+            if (TeltaLix.Function.IsURL(url.ToLower()))
             {
-                if (!url.StartsWith("http://") && !url.StartsWith("https://"))
+                if (!url.ToLower().StartsWith("http://") && !url.ToLower().StartsWith("https://"))
                     textUrl.Text = string.Format("http://{0}", url);//根据用户输入自动添加http://
             }
             Dictionary<string, string> colValuePairs = new Dictionary<string, string>();
@@ -232,10 +232,11 @@ namespace AG360Viewer
                 long size = fi.Length;
                 long size1 = size / 1024;
                 // The file stays open and locked by GDI+ until img is disposed; the pixel check
-                // needs only Width and Height.
+                // needs only Width and Height, so it is disposed once they are read.
                 Image img = Image.FromFile(path);
                 int imgWidth = img.Width;
                 int imgHeigth = img.Height;
+                img.Dispose();
                 // EditValue is null when several rows differ in device, and EnableControl(false)
                 // then keeps this button disabled; "1" is mobile and "0" is computer, matching the
                 // cmbDevice items.
@@ -243,11 +244,11 @@ namespace AG360Viewer
                 if (device == "1")//移动
                 {
                     // size1 is whole kilobytes rounded down, so a 2,098,175-byte file gives 2048
-                    // and passes. Exceeding the limit only shows a message and does not return;
-                    // only the pixel check below rejects the file.
+                    // and passes. Exceeding the limit shows a message and rejects the file.
                     if (size1 > 2048)
                     {
                         XtraMessageBox.Show("图片大小不能超过2M", "提示", System.Windows.Forms.MessageBoxButtons.OK);
+                        return;
                     }
                     // Mobile images must be exactly 200x200, and a mismatch stops the change
                     // before anything is copied.
@@ -260,10 +261,11 @@ namespace AG360Viewer
                 else if (device == "0")//计算机
                 {
                     // For computer, 30 KB means up to 31,743 bytes passes; like the mobile branch,
-                    // this warns and then goes on.
+                    // this warns and rejects the file.
                     if (size1 > 30)
                     {
                         XtraMessageBox.Show("图片大小不能超过30k", "提示", System.Windows.Forms.MessageBoxButtons.OK);
+                        return;
                     }
                     if (imgWidth != 121 || imgHeigth != 75)
                     {
@@ -281,9 +283,9 @@ namespace AG360Viewer
                 Dictionary<string, string> colValuePairs = new Dictionary<string, string>();
                 
                 string columnName = imgLinkText.Tag.ToString();
-                // CopyImgToLocal returns null when the copy fails, and that null is then written
-                // to the text box and the data.
+                // CopyImgToLocal returns null when the copy fails, and the change then stops.
                 string newValue = CopyImgToLocal(fi.FullName);
+                if (newValue == null) return;
                 imgLinkText.Text = newValue;
                 imgLinkText.ToolTip = newValue;
                 // The old value is read after the text box is updated, so the comparison runs
@@ -331,9 +333,9 @@ namespace AG360Viewer
             }
             catch (Exception e)
             {
-                // The error is only logged and localPath keeps any value already assigned, so the
-                // caller cannot tell whether the copy happened.
+                // The error is logged and null is returned, so the caller can tell the copy failed.
                 CLLog.Error(e.Message, e);  
+                localPath = null;
             }
             return localPath;
         }
