@@ -114,6 +114,20 @@ namespace Tests.Qihoo360Viewer
         }
 
         [Fact]
+        public void EqualTotalsInTwoMonthsAreBothCounted()
+        {
+            Downloaded(start);
+            KeywordCost(start, 11, 21, 31, 10, 200, 15);
+            KeywordCost(end, 11, 21, 31, 10, 200, 15);
+
+            Assert.True(costData.IsContainsCostData(start, end));
+
+            DataTable plans = Table(new[] { "src1" }, new long[] { 11 });
+            costData.PlanDataTableAddCostData(plans);
+            Assert.Equal(20.0, Convert.ToDouble(plans.Rows[0]["clicks_pc"]));
+        }
+
+        [Fact]
         public void PeriodWithADayNotDownloadedHasNoCostData()
         {
             Downloaded(start, end.AddDays(-3));
@@ -139,7 +153,7 @@ namespace Tests.Qihoo360Viewer
             DateTime from = DateTime.MinValue, to = DateTime.MinValue;
             Assert.True(costData.GetLatestCostData(ref from, ref to));
             Assert.Equal(end, to);
-            Assert.Equal(end.AddDays(-7), from);
+            Assert.Equal(end.AddDays(-6), from);
 
             DataTable plans = Table(new[] { "src1" }, new long[] { 11 });
             costData.PlanDataTableAddCostData(plans);

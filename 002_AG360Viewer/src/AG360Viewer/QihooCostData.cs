@@ -96,7 +96,7 @@ namespace AG360Viewer
             Dictionary<string, Dictionary<string, AGDownLoadInfo>> dicAllDownloadInfo = GetAllDownloadInfo(startDate, endDate);
             CreateDataTable(_sqlite, dicAllDownloadInfo);
             Dictionary<string, AGDownLoadInfo> dicExistDownloadInfo = GetExistDownloadInfoFromDB(_sqlite);
-            // True only when every day from startDate through today is already recorded; only then
+            // True only when every day from startDate through yesterday is already recorded; only then
             // are the totals loaded from the store.
             bNeed = GetNeededDownloadInfoDate(dicAllDownloadInfo, dicExistDownloadInfo);
 
@@ -227,10 +227,10 @@ namespace AG360Viewer
             }
             string month = string.Empty;
             AGDownLoadInfo adli = null;
-            // Days are listed up to today, not up to endDate, so the download records and the
-            // ckeys cover every day the service can return from startDate onward. Each key is
+            // Days are listed up to yesterday, not up to endDate, so the download records and the
+            // ckeys cover every complete day the service can return from startDate onward. Each key is
             // "accid_yyyyMMdd_device", and the outer map is keyed by yyyyMM.
-            for (DateTime dt = startDate.Date; dt <= DateTime.Now.Date; dt = dt.AddDays(1))
+            for (DateTime dt = startDate.Date; dt < DateTime.Now.Date; dt = dt.AddDays(1))
             {
                 month = dt.ToString("yyyyMM");
                 if (!dicDownloadInfo.ContainsKey(month))
@@ -552,7 +552,11 @@ namespace AG360Viewer
             int totalNum = -1;
             int totalPage = -1;
             bool success = qrs.GetKeywordCount(startDate, "account", null, out totalNum, out totalPage);
-            // If the count call fails, no page is fetched and 1 is still returned.
+            // If the count call fails, no page is fetched and 2 is returned.
+            if (!success)
+            {
+                nResult = 2;
+            }
             if (success)
             {
                 OperResult getData = null;
@@ -619,6 +623,10 @@ namespace AG360Viewer
             int totalNum = -1;
             int totalPage = -1;
             bool success = qrs.GetCreativeCount(startDate, "account", null, out totalNum, out totalPage);
+            if (!success)
+            {
+                nResult = 2;
+            }
             if (success)
             {
                 OperResult getData = null;
@@ -684,6 +692,10 @@ namespace AG360Viewer
 
             bool success = qrs.GetSublinkCount(startDate, DateTime.MinValue, "account", null, out totalNum, out totalPage);
 
+            if (!success)
+            {
+                nResult = 2;
+            }
             if (success)
             {
                 OperResult getData = null;
@@ -907,17 +919,17 @@ namespace AG360Viewer
                 sqlAccount += GetSQL_Account(tableName, ckeyWhere);
                 sqlAccount += "\r\n union ";
                 sqlPlan += GetSQL_Plan(tableName, ckeyWhere);
-                sqlPlan += "\r\n union ";
+                sqlPlan += "\r\n union all ";
                 sqlGroup += GetSQL_Group(tableName, ckeyWhere);
-                sqlGroup += "\r\n union ";
+                sqlGroup += "\r\n union all ";
                 sqlKeyword += GetSQL_Level3(tableName, ckeyWhere);
-                sqlKeyword += "\r\n union ";
+                sqlKeyword += "\r\n union all ";
                 tableName = string.Format("{0}_{1}_{2}", "CreativeCostData", _accInfo.Accid, month);
                 sqlCreative += GetSQL_Level3(tableName, ckeyWhere);
-                sqlCreative += "\r\n union ";
+                sqlCreative += "\r\n union all ";
                 tableName = string.Format("{0}_{1}_{2}", "SublinkCostData", _accInfo.Accid, month);
                 sqlSublink += GetSQL_Sublink(tableName, ckeyWhere);
-                sqlSublink += "\r\n union ";
+                sqlSublink += "\r\n union all ";
             }
             if (sqlAccount.Length > 0)
             {
@@ -930,7 +942,7 @@ namespace AG360Viewer
             int monthCount = dicDownloadInfo.Keys.Count;
             if (sqlPlan.Length > 0)
             {
-                sqlPlan = sqlPlan.Substring(0, sqlPlan.Length - 7);
+                sqlPlan = sqlPlan.Substring(0, sqlPlan.Length - 11);
                 // With several months, each per-month query already sums by its own group key; the
                 // union is wrapped as a subquery and summed again so one row per key covers all
                 // months. Example: src1=5 with 10 clicks in 202401 and 4 in 202402 yields one row
@@ -943,7 +955,7 @@ namespace AG360Viewer
             }
             if (sqlGroup.Length > 0)
             {
-                sqlGroup = sqlGroup.Substring(0, sqlGroup.Length - 7);
+                sqlGroup = sqlGroup.Substring(0, sqlGroup.Length - 11);
                 if (monthCount > 1)
                 {
                     sqlGroup = GetSQL_Group("(" + sqlGroup + ")", string.Empty);
@@ -952,7 +964,7 @@ namespace AG360Viewer
             }
             if (sqlKeyword.Length > 0)
             {
-                sqlKeyword = sqlKeyword.Substring(0, sqlKeyword.Length - 7);
+                sqlKeyword = sqlKeyword.Substring(0, sqlKeyword.Length - 11);
                 if (monthCount > 1)
                 {
                     sqlKeyword = GetSQL_Level3("(" + sqlKeyword + ")", string.Empty);
@@ -962,7 +974,7 @@ namespace AG360Viewer
 
             if (sqlCreative.Length > 0)
             {
-                sqlCreative = sqlCreative.Substring(0, sqlCreative.Length - 7);
+                sqlCreative = sqlCreative.Substring(0, sqlCreative.Length - 11);
                 if (monthCount > 1)
                 {
                     sqlCreative = GetSQL_Level3("(" + sqlCreative + ")", string.Empty);
@@ -971,7 +983,7 @@ namespace AG360Viewer
             }
             if (sqlSublink.Length > 0)
             {
-                sqlSublink = sqlSublink.Substring(0, sqlSublink.Length - 7);
+                sqlSublink = sqlSublink.Substring(0, sqlSublink.Length - 11);
                 if (monthCount > 1)
                 {
                     sqlSublink = GetSQL_Sublink("(" + sqlSublink + ")", string.Empty);
@@ -1211,8 +1223,8 @@ namespace AG360Viewer
             string month = string.Empty;
             int count = dvDownload.Count;
 
-            // The newest downloaded day is endDate. startDate ends as the last day read, which can
-            // be the one that broke the run.
+            // The newest downloaded day is endDate. startDate ends as the earliest day of the run
+            // that was taken.
             endDate = (DateTime)dvDownload[0]["rptDate"];
             month = endDate.ToString("yyyyMM");
             dicResult.Add(month, new List<string>());
@@ -1244,6 +1256,7 @@ namespace AG360Viewer
                     }
                     else
                     {
+                        startDate = preDate;
                         break;
                     }
                 }
