@@ -66,11 +66,13 @@ namespace AG360Viewer
             {
                 var value = -1d;
                 var accountBudget = BaseAppSetting.GetInstance().Budget_account;
-                double.TryParse(budget, out value);
                 
-                // TryParse writes 0 on failure, so a non-numeric budget is treated as 0 and passes
-                // every rule; 0 is also accepted, as are values from 30 to 1000000.
-                if (value < 0)
+                // A non-numeric budget is rejected; 0 is accepted, as are values from 30 to 1000000.
+                if (!double.TryParse(budget, out value))
+                {
+                    errMsg = "每日预算格式不正确";
+                }
+                else if (value < 0)
                 {
                      errMsg = "每日预算不能小于0";
                 }
@@ -137,10 +139,9 @@ namespace AG360Viewer
             DateTime.TryParse(startTime, out sTime);
             DateTime.TryParse(endTime, out eTime);
 
-            // Both dates fall back to DateTime.MinValue when unparsable, so an empty end date
-            // becomes MinValue and any parsed start date is later than it; the check only passes
-            // when the end date is also given or the start is empty too.
-            if (sTime > eTime)
+            // Both dates fall back to DateTime.MinValue when unparsable; an empty end date means
+            // unlimited promotion, so the comparison is only made when an end date is given.
+            if (!string.IsNullOrEmpty(endTime) && sTime > eTime)
             {
                 errMsg = "计划结束时间不能小于开始时间";
             }
@@ -720,10 +721,14 @@ namespace AG360Viewer
             // 30 KB limit.
             long kb =fi.Length/1024;
 
-            // The Image is never disposed, so the file stays locked until the object is finalized.
-            Image img = Image.FromFile(imgUrl);
-            int width = img.Width;
-            int height = img.Height;
+            // The Image is disposed as soon as its size is read, so the file is not left locked.
+            int width;
+            int height;
+            using (Image img = Image.FromFile(imgUrl))
+            {
+                width = img.Width;
+                height = img.Height;
+            }
 
             //360文档
             if (device == 0)
