@@ -116,7 +116,7 @@ namespace AG360Viewer
                 if (!sublinkUrl.StartsWith("http://") && !sublinkUrl.StartsWith("https://"))
                 {
                     //添加'http://'
-                    this.textUrl.Text = string.Format("http://{0}", sublinkUrl);
+                    this.textUrl.Text = string.Format("http://{0}", this.textUrl.Text.Trim());
                 }
             }
 
