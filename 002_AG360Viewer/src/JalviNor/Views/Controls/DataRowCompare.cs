@@ -9,9 +9,9 @@ namespace JalviNor.Views.Controls
 
         public int Compare(DataRow x, DataRow y)
         {
-            // Convert.ToDateTime on DBNull yields DateTime.MinValue.
-            DateTime back1 =Convert.ToDateTime( x["date"]);
-            DateTime back2 = Convert.ToDateTime(y["date"]);
+            // A DBNull date is treated as DateTime.MinValue.
+            DateTime back1 = x["date"] is DBNull ? DateTime.MinValue : Convert.ToDateTime( x["date"]);
+            DateTime back2 = y["date"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(y["date"]);
             // Returns whole-day difference as the sign; same calendar day gives 0 regardless of
             // time of day.
             return back1.Date.Subtract(back2.Date).Days;
