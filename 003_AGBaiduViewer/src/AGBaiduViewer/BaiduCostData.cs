@@ -247,9 +247,12 @@ namespace AGBaiduViewer
 
             //保存开始下载的日期和结束下载的日期
             fileName = string.Format("{0}\\{1}_downloadTime.csv", path, _accName);
-            // The range is written only when every step before the last creative download returned
-            // 1. GetLatestCostData reads this file back later.
-            SaveDownloadDate(startDate, endDate, fileName);
+            // The range is written only when every step, the last creative download included,
+            // returned 1. GetLatestCostData reads this file back later.
+            if (rst == 1)
+            {
+                SaveDownloadDate(startDate, endDate, fileName);
+            }
 
 
             return rst; 
@@ -367,7 +370,10 @@ namespace AGBaiduViewer
 
 
             //下载数据文件
-            DownloadReportFile(fileUrl, fileName);
+            if (!DownloadReportFile(fileUrl, fileName))
+            {
+                return 0;
+            }
 
 
             return 1;
