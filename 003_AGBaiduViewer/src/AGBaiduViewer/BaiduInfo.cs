@@ -55,10 +55,11 @@ namespace AGBaiduViewer
             if (!string.IsNullOrEmpty(budget))
             {
                 double temp = -1;
-                double.TryParse(budget, out temp);
                 // Zero is accepted, but anything strictly between 0 and 50 is rejected; for
                 // example 0 passes, 30 fails and 50 passes.
-                if (temp < 0)
+                if (!double.TryParse(budget, out temp))
+                    errMsg = "每日预算格式不正确";
+                else if (temp < 0)
                     errMsg = "每日预算不能小于0";
                 else if (temp > 0 && temp < 50)
                     errMsg = "每日预算不能小于50";
