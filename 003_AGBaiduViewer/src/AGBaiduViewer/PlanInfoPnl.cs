@@ -423,7 +423,7 @@ namespace AGBaiduViewer
             {
                 frm.ExactNegativeWords = value2.Split(new char[2] { '|', '|' }, StringSplitOptions.RemoveEmptyEntries);
             }
-            if (frm.ShowDialog() == DialogResult.OK)
+            if (this.Data != null && this.Data.Count > 0 && frm.ShowDialog() == DialogResult.OK)
             {
                 value1 = string.Empty;
                 value2 = string.Empty;
