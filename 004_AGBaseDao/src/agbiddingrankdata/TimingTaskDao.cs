@@ -42,7 +42,7 @@ namespace AGBaseDao.agbiddingrankdata
             }
             finally
             {
-                sqlite.CloseDB(Const.DB_AGDATA, Const.DB_PASSWORD);
+                sqlite.CloseDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
             }
 
             return searchResult;
@@ -78,7 +78,7 @@ namespace AGBaseDao.agbiddingrankdata
             }
             finally
             {
-                sqlite.CloseDB(Const.DB_AGDATA, Const.DB_PASSWORD);
+                sqlite.CloseDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
             }
             return result;
         }
@@ -104,7 +104,7 @@ namespace AGBaseDao.agbiddingrankdata
             }
             finally
             {
-                sqlite.CloseDB(Const.DB_AGDATA, Const.DB_PASSWORD);
+                sqlite.CloseDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
             }
 
             return result;
@@ -130,7 +130,7 @@ namespace AGBaseDao.agbiddingrankdata
             }
             finally
             {
-                sqlite.CloseDB(Const.DB_AGDATA, Const.DB_PASSWORD);
+                sqlite.CloseDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
             }
 
             return result;
@@ -158,7 +158,7 @@ namespace AGBaseDao.agbiddingrankdata
             }
             finally
             {
-                sqlite.CloseDB(Const.DB_AGDATA, Const.DB_PASSWORD);
+                sqlite.CloseDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
             }
 
             return result;
