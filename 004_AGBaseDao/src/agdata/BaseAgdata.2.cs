@@ -242,7 +242,7 @@ namespace AGBaseDao.agdata
             if (info.IsDes3Specified) opList.Add(GetModifiedKeywordCondition(info, "des3"));
             if (info.IsMatchTypeSpecified) opList.Add(GetModifiedKeywordCondition(info, "matchType"));
             if (info.IsMobileDestinationUrlSpecified) opList.Add(GetModifiedKeywordCondition(info, "mobileDestinationUrl"));
-            if (info.IsMobileQualitySpecified) opList.Add(GetModifiedKeywordCondition(info, "mobileQuality"));
+            if (info.IsMobileQualitySpecified) opList.Add(GetModifiedKeywordCondition(info, "mobilequality"));
             if (info.IsMobileURLSpecified) opList.Add(GetModifiedKeywordCondition(info, "mobileURL"));
             if (info.IsPauseSpecified) opList.Add(GetModifiedKeywordCondition(info, "pause"));
             if (info.IsPriceSpecified) opList.Add(GetModifiedKeywordCondition(info, "price"));
@@ -568,6 +568,7 @@ namespace AGBaseDao.agdata
             }
             catch (Exception ex)
             {
+                result = false;
                 CLLog.Error(ex.Message, ex);
             }
             return result;
