@@ -344,10 +344,11 @@ namespace AGBaseDao.agdata
             catch (Exception exp)
             {
                 CLLog.Error(exp.Message, exp);
+                result = -1;
             }
-            // Any non-negative result, including 0 when the list was empty or an exception was
-            // logged, is reported as success. Only a negative return from sqlite.Transaction
-            // yields false.
+            // Any non-negative result, including 0 when the list was empty, is reported as
+            // success. A negative return from sqlite.Transaction or a logged exception yields
+            // false.
             return result < 0 ? false : true;
         }
 
@@ -392,6 +393,7 @@ namespace AGBaseDao.agdata
             catch (Exception exp)
             {
                 CLLog.Error(exp.Message, exp);
+                result = -1;
             }
             return result < 0 ? false : true;
         }
@@ -430,9 +432,10 @@ namespace AGBaseDao.agdata
             catch (Exception exp)
             {
                 CLLog.Error(exp.Message, exp);
+                result = -1;
             }
-            // A result that stays 0 because nothing matched, or because an exception was caught,
-            // still returns true.
+            // A result that stays 0 because nothing matched still returns true; a caught exception
+            // returns false.
             return result < 0 ? false : true;
         }
 
@@ -747,6 +750,7 @@ namespace AGBaseDao.agdata
             catch (Exception exp)
             {
                 CLLog.Error(exp.Message, exp);
+                result = -1;
             }
             return result < 0 ? false : true;
         }
@@ -798,6 +802,7 @@ namespace AGBaseDao.agdata
             catch (Exception exp)
             {
                 CLLog.Error(exp.Message, exp);
+                result = -1;
             }
             return result < 0 ? false : true;
         }
@@ -834,6 +839,7 @@ namespace AGBaseDao.agdata
             catch (Exception exp)
             {
                 CLLog.Error(exp.Message, exp);
+                result = -1;
             }
             return result < 0 ? false : true;
         }
