@@ -199,10 +199,10 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
-            // Only a negative transaction result counts as failure. A caught exception leaves the
-            // result at 0, and an empty or null list never runs anything, so both of these return
-            // true.
+            // A negative transaction result or a caught exception counts as failure. An empty or
+            // null list never runs anything, so it returns true.
             return ((successResult < 0) ? false : true);
         }
 
@@ -249,6 +249,7 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
             return ((successResult < 0) ? false : true);
         }
@@ -334,6 +335,7 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
             return ((successResult < 0) ? false : true);
         }
@@ -356,6 +358,7 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
             return ((successResult < 0) ? false : true);
         }
@@ -453,6 +456,7 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
             return ((successResult < 0) ? false : true);
         }
@@ -591,6 +595,14 @@ namespace AGBaseDao.agdata
                     if (info.IsSublink4Specified)
                     {
                         SetModifiedSublinkSQL(mSqlList, parList, accid, info, "sublink4", info.Sublink4);
+                    }
+                    if (info.IsSubdes5Specified)
+                    {
+                        SetModifiedSublinkSQL(mSqlList, parList, accid, info, "subdes5", info.Subdes5);
+                    }
+                    if (info.IsSublink5Specified)
+                    {
+                        SetModifiedSublinkSQL(mSqlList, parList, accid, info, "sublink5", info.Sublink5);
                     }
                     // Pause is stored as text, through ToString, because opValue holds every
                     // column's value as a string.
@@ -769,8 +781,9 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
-            // Only a negative transaction result returns false. Exceptions and empty input return
+            // A negative transaction result or an exception returns false. Empty input returns
             // true.
             return ((successResult < 0) ? false : true);
         }
@@ -813,6 +826,7 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
             return ((successResult < 0) ? false : true);
         }
@@ -894,6 +908,7 @@ namespace AGBaseDao.agdata
             {
 
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
             return ((successResult < 0) ? false : true);
         }
@@ -913,6 +928,7 @@ namespace AGBaseDao.agdata
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                successResult = -1;
             }
             return ((successResult < 0) ? false : true);
         }
