@@ -15,8 +15,8 @@ namespace AGBaseDao.agdata
 		/// <summary>
 		/// Queues one DOWNLOAD_INFO insert per account and runs them all in a single transaction. A
 		/// null list returns false. An empty list still reaches Transaction with no statements. Any
-		/// exception is logged and leaves num at 0, so the method then returns true; only a
-		/// negative result from Transaction gives false.
+		/// exception is logged and sets num to -1, so the method then returns false, as a
+		/// negative result from Transaction does.
 		/// </summary>
 		public bool AddDownloadAccountResultInfo(List<AGBaseEntity.Entity.AGSmbAccountInfo> downLoadaccInfoList)
 		{
@@ -51,6 +51,7 @@ namespace AGBaseDao.agdata
 			catch (Exception e)
 			{
 				CLLog.Error(e.Message, e);
+				num = -1;
 			}
 			return (num < 0) ? false : true;
 		}
@@ -333,13 +334,14 @@ namespace AGBaseDao.agdata
 						}
 					}
 				}
-				// An exception thrown while building the statements is logged and leaves num at 0,
-				// so the method still returns true.
+				// An exception thrown while building the statements is logged and sets num to -1,
+				// so the method returns false.
 				num = this.sqlite.Transaction(list.ToArray(), null);
 			}
 			catch (Exception e)
 			{
 				CLLog.Error(e.Message, e);
+				num = -1;
 			}
 			return (num < 0) ? false : true;
 		}
