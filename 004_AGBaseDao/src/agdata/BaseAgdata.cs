@@ -211,11 +211,12 @@ namespace AGBaseDao.agdata
             }
             catch (Exception ex)
             {
+                ret = -1;
                 CLLog.Error(ex.Message, ex);
             }
             // Any non-negative result counts as success, including the case where the list was
-            // null or empty and nothing ran. An exception is only logged, and ret stays 0, so this
-            // also returns true.
+            // null or empty and nothing ran. An exception is logged and sets ret to -1, so this
+            // returns false.
             return ret < 0 ? false : true;
         }
 
@@ -250,6 +251,7 @@ namespace AGBaseDao.agdata
             }
             catch (Exception ex)
             {
+                ret = -1;
                 CLLog.Error(ex.Message, ex);
             }
             return ret < 0 ? false : true;
@@ -627,6 +629,7 @@ namespace AGBaseDao.agdata
             }
             catch (Exception ex)
             {
+                ret = -1;
                 CLLog.Error(ex.Message, ex);
             }
             return ret < 0 ? false : true;
