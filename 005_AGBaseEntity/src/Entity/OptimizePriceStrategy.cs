@@ -219,6 +219,8 @@ namespace AGBaseEntity.Entity
                 option = OptPriceOption.MultiplyPercent;
             else if (optionName == StrSpecPrice)
                 option = OptPriceOption.SpecPrice;
+            else if (optionName == StrAddSubtract)
+                option = OptPriceOption.AddSubtract;
             return option;
         }
     }

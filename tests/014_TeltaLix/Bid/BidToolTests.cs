@@ -160,6 +160,22 @@ namespace Tests.TeltaLixBid
         }
 
         [Fact]
+        public void AnAddSubtractPriceStrategyIsLaidBackWithItsStep()
+        {
+            BidController controller = new BidController();
+            AGEnterpriseKeywordInfo keyword = Keyword(2.50);
+            keyword.BidStrategy = new OptimizePriceStrategy { Option = OptimizePriceStrategy.OptPriceOption.AddSubtract, Addend = 0.3, MaxBid = 2.50, RegionCode = 1 };
+            controller.SaveBidStrategy(new List<AGEnterpriseKeywordInfo> { keyword }, "Acc1");
+
+            Dictionary<long, AGEnterprisePlanInfo> grid = Grid(200);
+            controller.InitBidStrategy(grid, "Acc1", 1);
+
+            OptimizePriceStrategy laid = Assert.IsType<OptimizePriceStrategy>(grid[2].UnitDic[20].KeywordDic[200].BidStrategy);
+            Assert.Equal(OptimizePriceStrategy.OptPriceOption.AddSubtract, laid.Option);
+            Assert.Equal(0.3, laid.Addend);
+        }
+
+        [Fact]
         public void ARankOutOfReachOfTheHighestBid_NeverBidsAboveIt_AndGoesBackToTheOriginalPrice()
         {
             world.Rivals["www.rival.com"] = 5.00;
