@@ -148,8 +148,9 @@ namespace AGBaseUtils.Utils
         /// </summary>
         public void Load()
         {
-            document = new XmlDocument();
-            document.Load("config\\commonConfig.xml");
+            XmlDocument loaded = new XmlDocument();
+            loaded.Load("config\\commonConfig.xml");
+            document = loaded;
         }
 
         public XmlDocument Document
