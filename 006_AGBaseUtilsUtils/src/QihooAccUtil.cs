@@ -301,6 +301,7 @@ namespace AGBaseUtils.Utils
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                localPath = null;
             }
             return localPath;
         }
