@@ -22,6 +22,7 @@ namespace Tests.AGBidHelper
 
                 UserDefineColumnUtil.Instance().SaveToLocal(null);
                 Assert.False(File.Exists(file));
+                Assert.Null(UserDefineColumnUtil.Instance().ColumnTags);
             }
             finally
             {

@@ -64,6 +64,7 @@ namespace AGBidHelper.Utils
                 File.Delete(localPath);
             }
 
+            columntags = coltags;
             if (null == coltags) return;
 
             XmlSerializer xmlser = new XmlSerializer(typeof(List<string>));
