@@ -588,7 +588,8 @@ namespace AGBaiduViewer.Forms.Bid
                         {
                             List<AGEnterpriseKeywordInfo> lstError = null;
                             int accountID = AGAPICache.GetAccID(id);
-                            bool retFlag = bc.CheckIsInRegion(accountID, BaseAppSetting.GetInstance().AreaCodeMap[this.bidRegionControl1.RegionId], lkw, ref lstError);
+                            int regionId = this.mode == BidMode.Cycle ? this.bidRegionControl2.RegionId : this.bidRegionControl1.RegionId;
+                            bool retFlag = bc.CheckIsInRegion(accountID, BaseAppSetting.GetInstance().AreaCodeMap[regionId], lkw, ref lstError);
                             if (!retFlag)
                             {
                                 errorList.AddRange(lstError);

@@ -254,7 +254,6 @@ namespace AGBaiduViewer.Forms.Bid
                 this.Invoke(new MethodInvoker(() =>
                 {
                     lbSchemeCap2.Text = SchemeUtil.GetInstance().GetSchemeName(scheme);
-                    // The region check before a run reads the first page's region control.
                     bidRegionControl1.Scheme = scheme;
                     bidRegionControl2.Scheme = scheme;
                     BtnCycleExecuteEnabled = keywordList.Count > 0;
