@@ -494,7 +494,7 @@ namespace TordaRex
         {
             var keywordList = GetGridControlSelKeywordListAndDelStrategy();
             SaveStrategy2DB(keywordList);
-            var source = strategyGridControl.DataSource as List<AGEnterpriseKeywordInfo>;
+            var source = strategyGridControl.DataSource as List<AGEnterpriseKeywordInfo> ?? new List<AGEnterpriseKeywordInfo>();
             strategyGridControl.DataSource = null;
             foreach (var key in keywordList)
             {
