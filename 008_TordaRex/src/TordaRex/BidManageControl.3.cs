@@ -249,20 +249,23 @@ namespace TordaRex
                 {
                     // The incoming strategy object itself is assigned, then its fields are
                     // overwritten, so the item and the dictionary entry end up sharing the same
-                    // object. When item.BidStrategy is null, the next line dereferences null, so
-                    // this path expects a strategy on every matched item.
-                    target.BidStrategy = item.BidStrategy;
-                    target.BidStrategy.LocalPrice = target.CurrentBid;
-                    target.BidStrategy.LocalPriceRatio = target.PriceRatio;
-                    // Device is 0 for a PC scheme and 1 for any other scheme.
-                    target.BidStrategy.Device = SchemeUtil.GetInstance().IsPcDevice(scheme) ? 0 : 1;
-                    if (item.BidStrategy != null)
+                    // object. When item.BidStrategy is null, the entry keeps its own strategy, and
+                    // the strategy fields are updated only when a strategy is present.
+                    target.BidStrategy = item.BidStrategy ?? target.BidStrategy;
+                    if (target.BidStrategy != null)
                     {
-                        target.BidStrategy.MaxBid = item.BidStrategy.MaxBid;
-                    }
-                    else
-                    {
-                        target.BidStrategy.MaxBid = BaseAppSetting.GetInstance().DefaultMaxBid;
+                        target.BidStrategy.LocalPrice = target.CurrentBid;
+                        target.BidStrategy.LocalPriceRatio = target.PriceRatio;
+                        // Device is 0 for a PC scheme and 1 for any other scheme.
+                        target.BidStrategy.Device = SchemeUtil.GetInstance().IsPcDevice(scheme) ? 0 : 1;
+                        if (item.BidStrategy != null)
+                        {
+                            target.BidStrategy.MaxBid = item.BidStrategy.MaxBid;
+                        }
+                        else
+                        {
+                            target.BidStrategy.MaxBid = BaseAppSetting.GetInstance().DefaultMaxBid;
+                        }
                     }
                     target.ScheamId = item.ScheamId;
                     target.LastBidHistoryId = item.LastBidHistoryId;
