@@ -897,7 +897,7 @@ namespace TordaRex.Controls
                     {
                         if (straUnits[8].cacheParms.percent > -1)
                         {
-                            if (deviceType == 1)
+                            if (deviceType == 1 && straUnits[8].cacheParms.priceRatio > 0)
                             {
                                 specifyBidPercentageControlMultiplyPercent.ObjectiveBid = straUnits[8].cacheParms.price * (1 + straUnits[8].cacheParms.percent) * (float)straUnits[8].cacheParms.priceRatio;
                             }
@@ -914,9 +914,9 @@ namespace TordaRex.Controls
                         // example 3.60 / 1.5 = 2.40.
                         if(deviceType == 1)
                         {
-                            specifyBidPercentageControlMultiplyPercent.PCPriceNum = (float)specifyBidPercentageControlMultiplyPercent.ObjectiveBid / (float)straUnits[8].cacheParms.priceRatio;
+                            specifyBidPercentageControlMultiplyPercent.PCPriceNum = (float)specifyBidPercentageControlMultiplyPercent.ObjectiveBid / (float)(straUnits[8].cacheParms.priceRatio > 0 ? straUnits[8].cacheParms.priceRatio : 1);
                         }
-                        specifyBidPercentageControlMultiplyPercent.PriceRatio = (float)straUnits[8].cacheParms.priceRatio;
+                        specifyBidPercentageControlMultiplyPercent.PriceRatio = (float)(straUnits[8].cacheParms.priceRatio > 0 ? straUnits[8].cacheParms.priceRatio : 1);
                         specifyBidPercentageControlMultiplyPercent.SetObjectPriceVisible(true);
                     }
                     else
@@ -985,7 +985,7 @@ namespace TordaRex.Controls
                 specifyBidPercentageControlMultiplyPercent.ObjectiveBidText = "";
             else
             {
-                if (deviceType == 1)
+                if (deviceType == 1 && keywordListStaticsInfo.priceRatio > 0)
                 { specifyBidPercentageControlMultiplyPercent.ObjectiveBid = (specifyBidPercentageControlMultiplyPercent.PriceRange + 1) * keywordListStaticsInfo.price * (float)keywordListStaticsInfo.priceRatio; }
                 else
                 {
