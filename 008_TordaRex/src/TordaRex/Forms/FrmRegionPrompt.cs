@@ -179,7 +179,7 @@ namespace TordaRex.Forms
             this.planColumn.Name = "planColumn";
             this.planColumn.OptionsColumn.AllowEdit = false;
             this.planColumn.OptionsColumn.AllowMove = false;
-            this.planColumn.UnboundType = DevExpress.Data.UnboundColumnType.String;
+            this.planColumn.UnboundType = DevExpress.Data.UnboundColumnType.Bound;
             this.planColumn.Visible = true;
             this.planColumn.VisibleIndex = 1;
             this.planColumn.Width = 120;
