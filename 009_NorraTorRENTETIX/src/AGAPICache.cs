@@ -183,9 +183,9 @@ namespace NorraTor.RENTETIX
                 {
                     return agAPIs[seId][accName];
                 }
-                else if (ignoreAGAPIs.ContainsKey(accName))
+                else if (ignoreAGAPIs.ContainsKey(seId + "|" + accName))
                 {
-                    msg = ignoreAGAPIs[accName];
+                    msg = ignoreAGAPIs[seId + "|" + accName];
                     return null;
                 }
                 #endregion
@@ -237,13 +237,13 @@ namespace NorraTor.RENTETIX
                                 #region 更新ingoreAGAPIs
 
 
-                                if (!ignoreAGAPIs.ContainsKey(accName))
+                                if (!ignoreAGAPIs.ContainsKey(seId + "|" + accName))
                                 {
-                                    ignoreAGAPIs.Add(accName, msg);
+                                    ignoreAGAPIs.Add(seId + "|" + accName, msg);
                                 }
                                 else
                                 {
-                                    ignoreAGAPIs[accName] = msg;
+                                    ignoreAGAPIs[seId + "|" + accName] = msg;
                                 }
 
                                 #endregion
