@@ -12,6 +12,8 @@ namespace NorraTor.RENTETIX
         /// </summary>
         private static Dictionary<int, IAPIInfoService> apiInfoServiceDic = null;
 
+        private static readonly object apiInfoServiceLock = new object();
+
 
         public static string TransMatchType_CN(int dataMediaID, string agMatchType)
         {
@@ -44,6 +46,8 @@ namespace NorraTor.RENTETIX
         private static IAPIInfoService GetAPIInfoService(int dataMediaID)
         {
             IAPIInfoService apiInfoService = null;
+            lock (apiInfoServiceLock)
+            {
             if (apiInfoServiceDic == null)
             {
                 apiInfoServiceDic = new Dictionary<int, IAPIInfoService>();
@@ -62,6 +66,7 @@ namespace NorraTor.RENTETIX
                 // A null result is cached too, so an ID without a service keeps getting null
                 // without calling the factory again.
                 apiInfoServiceDic.Add(dataMediaID, apiInfoService);
+            }
             }
             return apiInfoService;
 
