@@ -418,11 +418,12 @@ namespace NorraTor.RENTETIX.Operate
             if (oresult.FailureCollection.Count > 0)
             {
                 string OperateMsg = string.Empty;
-                // lineNum starts at -1 and is not reset between failures, so a failure whose
-                // object is of none of the known types reuses the previous failure's line number.
+                // lineNum is reset to -1 for each failure, so a failure whose object is of none
+                // of the known types does not reuse the previous failure's line number.
                 var lineNum = -1;
                 foreach (OperFailure failure in oresult.FailureCollection)
                 {
+                    lineNum = -1;
                     #region 非API错误消息处置
 
                     if (failure.FailureObj is SEPlan)
