@@ -804,7 +804,7 @@ namespace NorraTor.RENTETIX.Operate
         public static string GetErrorMsg(OperateInfo data)
         {
             string msg = string.Empty;
-            if (data.OperateResult == "忽略")
+            if (data != null && data.OperateResult == "忽略")
             {
                 msg += string.Format("【警告】{0}【行号】：{1}\r\n", data.OperateMsg, data.LineNum + 1);
             }

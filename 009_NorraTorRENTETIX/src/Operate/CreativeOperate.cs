@@ -310,6 +310,17 @@ namespace NorraTor.RENTETIX.Operate
                                     dicUnit[creative.MediaID][acc].Add(u);
                                     dicUnitOp[creative.MediaID][acc].Add(creative);
                                 }
+                                if (creative.MediaID == (int)QualaTor.Common.APIType.BaiDu_V3 && !c.IsDevicePreferenceSpecified)
+                                {
+                                    SEPlan p = apiPro.GetPlanByName(plan);
+                                    if (p == null)
+                                    {
+                                        p = new SEPlan();
+                                        p.Device = 0;
+                                        p.BidPrefer = DefaultSettings.bidPrefer;
+                                    }
+                                    SetDevicePreference(p, c);
+                                }
                             }
 
                             dicCreative[creative.MediaID][acc].Add(c);
@@ -1294,10 +1305,10 @@ namespace NorraTor.RENTETIX.Operate
         {
             if (isNullOrEmptyOrSuccessData(data))
             {
-                // A null row here throws NullReferenceException, because
-                // isNullOrEmptyOrSuccessData returns true for null. That exception is caught by
-                // the caller's preprocessing catch and uses up one retry.
-                data.OperateResult = "忽略";
+                // A null row here is skipped without a result, because there is no row object
+                // to mark.
+                if (data != null)
+                    data.OperateResult = "忽略";
                 return false;
             }
 
@@ -1365,7 +1376,8 @@ namespace NorraTor.RENTETIX.Operate
         {
             if (isNullOrEmptyOrSuccessData(data))
             {
-                data.OperateResult = "忽略";
+                if (data != null)
+                    data.OperateResult = "忽略";
                 return false;
             }
 
@@ -1424,7 +1436,8 @@ namespace NorraTor.RENTETIX.Operate
         {
             if (isNullOrEmptyOrSuccessData(data))
             {
-                data.OperateResult = "忽略";
+                if (data != null)
+                    data.OperateResult = "忽略";
                 return false;
             }
 
