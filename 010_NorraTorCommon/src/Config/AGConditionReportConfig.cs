@@ -112,14 +112,14 @@ namespace NorraTor.Common.Config
                                     // Takes back the slot handed out above, so the next visible
                                     // column reuses this display position. Custom and ID columns
                                     // stay out of Columns and do not advance colRealIndex.
-                                    colIndex--;
+                                    if (!col.Hidden) colIndex--;
                                     
                                 }
                                 else if ((itemElement as XmlElement).HasAttribute("EidCol"))
                                 {
                                     col.IsEidCol = (itemElement.Attributes["EidCol"].Value.ToUpper().Trim() == "TRUE");
                                     oriSettings.EidColumn = col;
-                                    colIndex--;
+                                    if (!col.Hidden) colIndex--;
                                    
                                 }
                                 else
