@@ -150,13 +150,13 @@ namespace NorraTor.Common.Config
                                 {
                                     col.IsCustomCol = sourceReportNode.Attributes["CustomCol"].Value.ToUpper().Trim() == "TRUE";
                                     reportSettings.CustomColumn = col;
-                                    indexColumn--;
+                                    if (!col.Hidden) indexColumn--;
                                 }
                                 else if ((sourceReportNode as XmlElement).HasAttribute("EidCol"))
                                 {
                                     col.IsEidCol = sourceReportNode.Attributes["EidCol"].Value.ToUpper().Trim() == "TRUE";
                                     reportSettings.EidColumn = col;
-                                    indexColumn--;
+                                    if (!col.Hidden) indexColumn--;
                                 }
                                 else
                                 {
