@@ -106,6 +106,26 @@ namespace Tests.NorraTorCommon
         }
 
         [Fact]
+        public void ADomainRemovedFromTheListStaysRemovedAfterTheNextLoad()
+        {
+            _local.LogIn(7, "user01", "secret", true);
+            UserConfig config = new UserConfig();
+            User user = new User { UserID = 7, UserName = "user01", SEMSettings = new SEMSettings() };
+            user.SEMSettings.Domains.Add("flower.example");
+            user.SEMSettings.Domains.Add("m.flower.example");
+            config.AllUsers.Add(user);
+            config.SaveConfig();
+            user.SEMSettings.Domains.RemoveAt(0);
+            config.SaveConfig();
+
+            UserConfig read = new UserConfig();
+            read.AllUsers.Add(new User { UserID = 7, UserName = "user01" });
+            read.GetConfig();
+
+            Assert.Equal(new[] { "m.flower.example" }, read.CurrentUser.SEMSettings.Domains);
+        }
+
+        [Fact]
         public void TablesOfAUsersDatabaseAreFoundFromItsFileName()
         {
             AGDBConfig dbConfig = UserInfoHelper.GetInstance().Custom.DBConfig;

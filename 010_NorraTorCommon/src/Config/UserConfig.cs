@@ -339,6 +339,20 @@ namespace NorraTor.Common.Config
                     transactionSQLs.Add(this.getUpdateSettingSQL("Domain", tempDomainName, "", oauthdomain));
                     oauthDomainFlag++;
                 }
+                //删除多余的域配置
+                DataTable domainTb = this.sqlite.GetDataTable("select cid, itemKey from Settings where itemType='Domain'");
+                if (domainTb != null)
+                {
+                    foreach (DataRow domainRow in domainTb.Rows)
+                    {
+                        int domainNo;
+                        string domainKey = domainRow["itemKey"].ToString();
+                        if (domainRow["cid"].ToString() == UserInfoHelper.GetInstance().Account.UserCID.ToString() && domainKey.ToLower().StartsWith("domain") && int.TryParse(domainKey.Substring(6), out domainNo) && domainNo >= oauthDomainFlag)
+                        {
+                            transactionSQLs.Add(this.getDeleteSettingSQL(domainKey));
+                        }
+                    }
+                }
             }
             catch (Exception up)
             {
