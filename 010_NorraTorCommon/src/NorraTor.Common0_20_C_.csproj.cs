@@ -334,9 +334,8 @@ namespace NorraTor.Common
                 foreach (var item in systemParams.Keys)
                 {
                     string paramName = item;
-                    // This is a plain substring search with no check on the boundary before the
-                    // name. A position of 0 is not counted.
-                    int i = url.IndexOf(paramName + "=");
+                    // The name must follow '?' or '&'. A position of 0 is not counted.
+                    int i = IndexOfParam(url, paramName);
                     if (i > 0)
                     {
                         indexs.Add(paramName, i);
@@ -355,6 +354,14 @@ namespace NorraTor.Common
             }
             return baseUrlIndex;
         }
+        private static int IndexOfParam(string url, string paramName)
+        {
+            int i = url.IndexOf("?" + paramName + "=");
+            int j = url.IndexOf("&" + paramName + "=");
+            if (i < 0 || (j >= 0 && j < i))
+                i = j;
+            return i < 0 ? -1 : i + 1;
+        }
         private static string GetBaseUrl(string url)
         {
             string baseUrl = url;
@@ -365,7 +372,7 @@ namespace NorraTor.Common
                 foreach (var item in systemParams.Keys)
                 {
                     string paramName = item;
-                    int i = url.IndexOf(paramName + "=");
+                    int i = IndexOfParam(url, paramName);
                     if (i > 0)
                     {
                         indexs.Add(paramName, i);
