@@ -179,13 +179,19 @@ namespace NorraTor.Controls
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.wbv.GetLock();
-                // The opened file replaces the active workbook, and the stored header format is
-                // then applied to it.
-                IWorkbook workbook = Factory.GetWorkbook(dialog.FileName, CultureInfo.CurrentCulture);
-                this.wbv.ActiveWorkbook = workbook;
-                this.wbv.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
-                this.wbv.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
-                this.wbv.ReleaseLock();
+                try
+                {
+                    // The opened file replaces the active workbook, and the stored header format is
+                    // then applied to it.
+                    IWorkbook workbook = Factory.GetWorkbook(dialog.FileName, CultureInfo.CurrentCulture);
+                    this.wbv.ActiveWorkbook = workbook;
+                    this.wbv.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
+                    this.wbv.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
+                }
+                finally
+                {
+                    this.wbv.ReleaseLock();
+                }
                 this.InitWorkbookFormat(agCellFormat, agCellFormatWidth);
             }
         }
@@ -528,7 +534,7 @@ namespace NorraTor.Controls
             FileFormat[] formatArray;
             FileFormat[] formatArray2 = new FileFormat[4];
             formatArray2[0] = FileFormat.OpenXMLWorkbook;
-            formatArray2[2] = FileFormat.UnicodeText;
+            formatArray2[2] = FileFormat.CSV;
             formatArray2[3] = FileFormat.OpenXMLWorkbookMacroEnabled;
             formatArray = formatArray2;
             SaveFileDialog dialog = new SaveFileDialog();

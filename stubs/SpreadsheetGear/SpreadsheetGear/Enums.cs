@@ -9,7 +9,8 @@ namespace SpreadsheetGear
         OpenXMLWorkbook,
         OpenXMLWorkbookMacroEnabled,
         Text,
-        UnicodeText
+        UnicodeText,
+        CSV
     }
 
     public enum LineStyle

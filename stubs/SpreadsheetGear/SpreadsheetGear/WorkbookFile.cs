@@ -81,10 +81,13 @@ namespace SpreadsheetGear
             switch (format)
             {
                 case FileFormat.Text:
-                    SaveText(workbook.Active, fileName, Encoding.Default);
+                    SaveText(workbook.Active, fileName, Encoding.Default, '\t');
                     return;
                 case FileFormat.UnicodeText:
-                    SaveText(workbook.Active, fileName, Encoding.Unicode);
+                    SaveText(workbook.Active, fileName, Encoding.Unicode, '\t');
+                    return;
+                case FileFormat.CSV:
+                    SaveText(workbook.Active, fileName, Encoding.Default, ',');
                     return;
             }
             NP.IWorkbook book = format == FileFormat.Excel8 ? new HSSFWorkbook() : (NP.IWorkbook)new XSSFWorkbook();
@@ -196,10 +199,10 @@ namespace SpreadsheetGear
         }
 
         /// <summary>
-        /// The sheet from A1 to the end of its used range, one line a row, cells as shown, separated by tabs; a
-        /// cell holding a tab, a line break or a quote is quoted.
+        /// The sheet from A1 to the end of its used range, one line a row, cells as shown, separated by tabs (by commas
+        /// for CSV); a cell holding the separator, a line break or a quote is quoted.
         /// </summary>
-        private static void SaveText(Worksheet sheet, string fileName, Encoding encoding)
+        private static void SaveText(Worksheet sheet, string fileName, Encoding encoding, char separator)
         {
             Area used = sheet.Used();
             using (StreamWriter writer = new StreamWriter(fileName, false, encoding))
@@ -209,9 +212,9 @@ namespace SpreadsheetGear
                     StringBuilder line = new StringBuilder();
                     for (int c = 0; c <= used.C2; c++)
                     {
-                        if (c > 0) line.Append('\t');
+                        if (c > 0) line.Append(separator);
                         string text = sheet.GetText(r, c);
-                        if (text.IndexOfAny(new char[] { '\t', '\r', '\n', '"' }) >= 0) text = "\"" + text.Replace("\"", "\"\"") + "\"";
+                        if (text.IndexOfAny(new char[] { separator, '\r', '\n', '"' }) >= 0) text = "\"" + text.Replace("\"", "\"\"") + "\"";
                         line.Append(text);
                     }
                     writer.Write(line.ToString());
