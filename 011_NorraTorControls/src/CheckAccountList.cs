@@ -171,7 +171,15 @@ namespace NorraTor.Controls
             // left in place.
             if (_accountInfoList == null) return;
             int i = 0;
+            var oldControls = containerPanel.Controls.Cast<Control>().ToList();
             containerPanel.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                System.Drawing.Font oldFont = oldControl.Font;
+                toolTip.SetToolTip(oldControl, null);
+                oldControl.Dispose();
+                oldFont.Dispose();
+            }
             foreach (TalneVan accountInfo in _accountInfoList)
             {
                 string accName = accountInfo.Accname;
