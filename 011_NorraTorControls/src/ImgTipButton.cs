@@ -195,10 +195,11 @@ namespace NorraTor.Controls
 
         /// <summary>
         /// Hooked to the control, the body picture and the label, so entering any of them shows the
-        /// hover pictures.
+        /// hover pictures unless the control is selected.
         /// </summary>
         private void UserControl1_MouseEnter(object sender, EventArgs e)
         {
+            if (selected) return;
             pnlLeft.Image = leftBackgroundImage_Move;
             picBody.Image = bodyBackgroundImage_Move;
         }
