@@ -2966,8 +2966,8 @@ namespace NorraTor.DataController.AccData
             DataTable result = null;
             if (accNames.Count == 0) return result;
             int accId = -1;
-            // Page size is 1001 rows. After each account that contributes rows, it shrinks by the
-            // number of rows gathered so far, so later LIMIT clauses ask for fewer rows.
+            // Page size is 1001 rows. After each account that contributes rows, it becomes 1001
+            // less the number of rows gathered so far, so later LIMIT clauses ask for fewer rows.
             int RecordCount = 1001;
             if (string.IsNullOrEmpty(searchKey))
             {
@@ -3029,7 +3029,7 @@ namespace NorraTor.DataController.AccData
                             return result;
                         }
                         accIndex++;
-                        RecordCount -= result.Rows.Count;
+                        RecordCount = 1001 - (result == null ? 0 : result.Rows.Count);
                     }
 
                     catch (Exception ex)
@@ -3088,7 +3088,7 @@ namespace NorraTor.DataController.AccData
                                     return result;
                                 }
                                 accIndex++;
-                                RecordCount -= result.Rows.Count;
+                                RecordCount = 1001 - result.Rows.Count;
                             }
                         }
                         catch (Exception ex)
