@@ -65,13 +65,16 @@ namespace NorraTor.DataController.BackGroundPro
             // taskInfo must be an AGDownLoadInfo; the as cast gives null for anything else.
             AGDownLoadInfo tInfo = taskInfo as AGDownLoadInfo;
 
-            // A task whose CKey is already waiting or running is ignored.
-            if (allWaitingTaskInfo.ContainsKey(tInfo.CKey))
-                return;
+            lock (allWaitingTaskInfo)
+            {
+                // A task whose CKey is already waiting or running is ignored.
+                if (allWaitingTaskInfo.ContainsKey(tInfo.CKey))
+                    return;
 
-            // The clone, not the passed object, is what gets queued.
-            AGDownLoadInfo cloneInfo = tInfo.Clone();
-            allWaitingTaskInfo.Add(cloneInfo.CKey, cloneInfo);
+                // The clone, not the passed object, is what gets queued.
+                AGDownLoadInfo cloneInfo = tInfo.Clone();
+                allWaitingTaskInfo.Add(cloneInfo.CKey, cloneInfo);
+            }
         }
 
         /// <summary>
@@ -81,7 +84,10 @@ namespace NorraTor.DataController.BackGroundPro
         {
             if (allWaitingTaskInfo != null)
             {
-                allWaitingTaskInfo.Clear();
+                lock (allWaitingTaskInfo)
+                {
+                    allWaitingTaskInfo.Clear();
+                }
             }
         }
 
@@ -103,7 +109,13 @@ namespace NorraTor.DataController.BackGroundPro
                 {
                     // One task runs at a time. It stays in the dictionary until Run returns, so
                     // re-adding its CKey is ignored meanwhile.
-                    taskInfo = allWaitingTaskInfo.ElementAt(0).Value;
+                    lock (allWaitingTaskInfo)
+                    {
+                        taskInfo = allWaitingTaskInfo.Count > 0 ? allWaitingTaskInfo.ElementAt(0).Value : null;
+                    }
+
+                    if (taskInfo == null)
+                        continue;
 
                     var proe = BackGroundProFactory.GetInstance().CreateBackGroundPro(taskInfo.TaskType);
 
@@ -113,7 +125,10 @@ namespace NorraTor.DataController.BackGroundPro
                         proe.Run(taskInfo);
                     }
 
-                    allWaitingTaskInfo.Remove(taskInfo.CKey);
+                    lock (allWaitingTaskInfo)
+                    {
+                        allWaitingTaskInfo.Remove(taskInfo.CKey);
+                    }
 
                 }
                 else
