@@ -272,7 +272,7 @@ namespace NorraTor.DataController
                     {
                         float originValue = 0;
                         float count = 0;
-                        float.TryParse(dataList[i][col.ColumnIndex], out originValue);
+                        float.TryParse(viewerResult[i][col.ColumnIndex], out originValue);
                         if (col.ColumnIndex == reportSettings.AVGRankCol)
                             float.TryParse(_dtViewerRow.Rows[i]["ImpressSum"].ToString(), out count);
                         else
@@ -332,24 +332,29 @@ namespace NorraTor.DataController
         {
             // All cell access is made while the workbook view's lock is held.
             wbvDataResult.GetLock();
-
-            if (filterCollections != null)
+            try
             {
-                int filterCol = -1;
-                foreach (Filter filter in filterCollections)
+                if (filterCollections != null)
                 {
-                    filterCol = -1;
-                    if (!int.TryParse(filter.FilterCol, out filterCol))
-                        continue;
+                    int filterCol = -1;
+                    foreach (Filter filter in filterCollections)
+                    {
+                        filterCol = -1;
+                        if (!int.TryParse(filter.FilterCol, out filterCol))
+                            continue;
 
-                    // The check on the "(筛)" suffix keeps repeated calls from adding it twice. The
-                    // new header text is taken from sheet 0, whatever isheet is.
-                    if (!wbvDataResult.ActiveWorkbook.Worksheets[isheet].Cells[0, filterCol].Value.ToString().EndsWith("(筛)"))
-                        wbvDataResult.ActiveWorkbook.Worksheets[isheet].Cells[0, filterCol].Value = wbvDataResult.ActiveWorkbook.Worksheets[0].Cells[0, filterCol].Value.ToString() + "(筛)";
-                    wbvDataResult.ActiveWorkbook.Worksheets[isheet].Cells[0, filterCol].Interior.Color = Color.RoyalBlue;
+                        // The check on the "(筛)" suffix keeps repeated calls from adding it twice. The
+                        // new header text is taken from sheet 0, whatever isheet is.
+                        if (!wbvDataResult.ActiveWorkbook.Worksheets[isheet].Cells[0, filterCol].Value.ToString().EndsWith("(筛)"))
+                            wbvDataResult.ActiveWorkbook.Worksheets[isheet].Cells[0, filterCol].Value = wbvDataResult.ActiveWorkbook.Worksheets[0].Cells[0, filterCol].Value.ToString() + "(筛)";
+                        wbvDataResult.ActiveWorkbook.Worksheets[isheet].Cells[0, filterCol].Interior.Color = Color.RoyalBlue;
+                    }
                 }
             }
-            wbvDataResult.ReleaseLock();
+            finally
+            {
+                wbvDataResult.ReleaseLock();
+            }
         }
 
         public string GetViewColNames()
