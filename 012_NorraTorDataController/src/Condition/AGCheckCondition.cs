@@ -268,10 +268,11 @@ namespace NorraTor.DataController.Condition
                     if (!allReportData.ContainsKey(agscopeList[i][1] + "_" + strTime))
                     {
                     Dictionary<string, List<string>> data = null;
-                    // Custom column indexes are appended on each fetch without clearing, so
-                    // customCols can repeat and report rows then carry repeated custom values.
+                    // Custom column indexes are rebuilt on each fetch, so customCols holds each
+                    // custom column once.
                     if (NorraTor.Common.UserInfoHelper.GetInstance().Custom.CustomCols != null && NorraTor.Common.UserInfoHelper.GetInstance().Custom.CustomCols.Count > 0)
                     {
+                        customCols.Clear();
                         for (int index = 0; index < NorraTor.Common.UserInfoHelper.GetInstance().Custom.CustomCols.Count; index++)
                         {
                             customCols.Add(NorraTor.Common.UserInfoHelper.GetInstance().Custom.CustomCols[index].RevIndex);
