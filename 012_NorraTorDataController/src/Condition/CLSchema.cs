@@ -62,6 +62,7 @@ namespace NorraTor.DataController.Condition
             XmlElement xmlEltScopes = null;
 
             XmlDeclaration xmldecl;
+            _schemaXml.RemoveAll();
 
             // The declaration is appended to the shared document, so it must come before the root
             // element; XmlDocument allows only one declaration and one root.
