@@ -812,8 +812,8 @@ namespace NorraTor.DataController.Report
         }
 
         /// <summary>
-        /// Each row is joined with tabs, then leading and trailing tabs are trimmed. As a result,
-        /// empty cells at either end of a row are lost.
+        /// Each row is joined with tabs, then the single tab appended after the last cell is
+        /// removed, so empty cells at either end of a row keep their positions.
         /// </summary>
         private void saveDataToFile(TextWriter sw, Dictionary<int, List<object>> dataMap)
         {
@@ -825,7 +825,7 @@ namespace NorraTor.DataController.Report
                 {
                     str = str + dataMap[row][i] + (char)9;//9表示tab
                 }
-                sw.WriteLine(str.Trim(new char[] { (char)9 }));
+                sw.WriteLine(str.Length > 0 ? str.Substring(0, str.Length - 1) : str);
             }
         }
         #endregion
