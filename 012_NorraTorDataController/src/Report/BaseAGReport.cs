@@ -546,7 +546,14 @@ namespace NorraTor.DataController.Report
                     if (curDownloadingTask.MailBoxName.Trim() != string.Empty)
                     {
                         string title = "【AGReport】" + curDownloadingTask.AccNames + "_" + curDownloadingTask.ReportTimeRange;
-                        sendAGReportToMailBox(curDownloadingTask.ReportName, title, curDownloadingTask.MailBoxName);
+                        try
+                        {
+                            sendAGReportToMailBox(curDownloadingTask.ReportName, title, curDownloadingTask.MailBoxName);
+                        }
+                        catch (Exception ex)
+                        {
+                            CLLog.Error("sendAGReportToMailBox() error.", ex);
+                        }
                     }
                 }
                 else
