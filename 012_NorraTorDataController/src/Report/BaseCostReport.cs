@@ -44,9 +44,11 @@ namespace NorraTor.DataController.Report
             catch (Exception ex)
             {
                 CLLog.Error("GetCostReportDataAsync() : ", ex);
+                msg = ex.Message;
+                return false;
             }
-             // Exceptions thrown here and in the merge step are logged and the method still
-             // reports success; only a false from the file download returns false.
+             // Exceptions thrown here and in the merge step are logged and the method
+             // reports failure, as does a false from the file download.
              return true;
         }
         private void LogMsg(string msg)
