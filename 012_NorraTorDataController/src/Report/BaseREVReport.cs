@@ -28,6 +28,8 @@ namespace NorraTor.DataController.Report
 
         private string reportName = null;
 
+        private bool revInsertFailed = false;
+
         #region IAGReport成员
 
         /// <summary>
@@ -91,6 +93,10 @@ namespace NorraTor.DataController.Report
                 CLLog.Error("GetKeywordDailyReportDataAsync() : ", ex);
                 msg = ex.Message;
                 return false;
+            }
+            finally
+            {
+                BackGroundPro.BackGroundProManager.GetInstance().IsActive = true;
             }
             return true;
         }
@@ -202,7 +208,10 @@ namespace NorraTor.DataController.Report
             bool isNegativeNumberChange = true;
             DataTable dt = GetReportData(downloadInfo.IsContainsRouteData, downloadInfo.FileName, ref isNegativeNumberChange);
 
+            revInsertFailed = false;
             addREVReportToDB(dt, downloadInfo.IsContainsRouteData, downloadInfo.Device, downloadInfo.CKey);
+            if (revInsertFailed)
+                return;
 
             // Status 2 marks the data as stored in the database. DownloadRptFile sets 1 once the
             // file is downloaded and unzipped.
@@ -1019,6 +1028,7 @@ namespace NorraTor.DataController.Report
                 AGSqliteProps.DropIndex(agData, tableName, new List<string> { "ckey" });
                 AGSqliteProps.DropIndex(agData, tableName, new List<string> { "src3" });
                 int result = agData.Transaction(sqlList.ToArray(), parList.ToArray());
+                revInsertFailed = result != 1;
 
                 // Level rows are written only when the report carries route data and the main
                 // insert transaction returned 1.
@@ -1040,6 +1050,7 @@ namespace NorraTor.DataController.Report
             catch (Exception ex)
             {
                 CLLog.Error("AddREVReportToDB() : ", ex);
+                revInsertFailed = true;
             }
         }
 
