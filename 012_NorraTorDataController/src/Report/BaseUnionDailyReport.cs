@@ -27,8 +27,8 @@ namespace NorraTor.DataController.Report
 
         /// <summary>
         /// Progress is set to 2 before the download starts. Exceptions thrown during the download
-        /// or processing are logged here, and true is still returned after them. False is returned
-        /// only when the file download reports failure.
+        /// or processing are logged here, and false is returned after them. False is also returned
+        /// when the file download reports failure.
         /// </summary>
         public bool DownLoadReport(AGReportDownloadTask agTask, BindingList<AGReportDownloadTask> dataSourceList, ref string msg)
         {
@@ -47,6 +47,8 @@ namespace NorraTor.DataController.Report
             catch (Exception ex)
             {
                 CLLog.Error("执行网盟报表下载DownLoadReport()时出错，错误原因为：" , ex);
+                msg = ex.Message;
+                return false;
             }
 
             return true;
@@ -167,9 +169,8 @@ namespace NorraTor.DataController.Report
                         // account 42 on 2 January 2024 becomes 42_20240102.zip. Two entries with
                         // the same account and date overwrite each other.
                         string targetZipFile = dataPath + downloadInfo.Accid + "_" + downloadInfo.RptDate.ToString("yyyyMMdd") + ".zip";
-                        // When a download or unzip fails, result becomes false but the loop still
-                        // goes on with the remaining entries. Only the last entry's outcome is
-                        // returned.
+                        // When a download or unzip fails, result becomes false and the loop stops,
+                        // so that failure is returned.
                         if (result = DownloadFile(downloadInfo.FileName, targetZipFile))
                         {
                             if (result = UnZipFile(targetZipFile))
@@ -184,6 +185,7 @@ namespace NorraTor.DataController.Report
                                 WriteDataToFile(unzipFilePath, targetFilePath, ref writer, ref isHeaderWritten);
                             }
                         }
+                        if (!result) break;
                     }
                 }
             }
