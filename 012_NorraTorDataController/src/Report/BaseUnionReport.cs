@@ -23,7 +23,7 @@ namespace NorraTor.DataController.Report
         /// <returns></returns>
         public bool DownLoadReport(AGReportDownloadTask agTask, BindingList<AGReportDownloadTask> dataSourceList, ref string msg)
         {
-            // Exceptions are logged and then true is returned, so a caller sees success even when
+            // Exceptions are logged and then false is returned, so a caller sees failure when
             // the header setup or the download threw.
             try
             {
@@ -46,6 +46,8 @@ namespace NorraTor.DataController.Report
             catch (Exception ex)
             {
                 CLLog.Error("执行网盟报表下载DownLoadReport()时出错，错误原因为：", ex);
+                msg = ex.Message;
+                return false;
             }
             return true;
         }
