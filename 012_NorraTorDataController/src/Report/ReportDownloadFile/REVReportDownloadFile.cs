@@ -476,9 +476,11 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
             {
                 string zip = null;
                 List<AGDownLoadInfo> infoList = GetDownloadInfoFromFile(zipFileName);
+                bool allEntriesOk = true;
 
                 foreach (AGDownLoadInfo info in infoList)
                 {
+                    allEntriesOk = allEntriesOk && bSuccess;
                     AGUpdateTimeInfo timeInfo = (AGUpdateTimeInfo)info;
 
                     //  下载zip文件
@@ -490,9 +492,8 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                     File.Delete(zipFileName);
 
                     AGDownLoadInfo tmp = GetAGDownloadInfo(timeInfo.Accid, timeInfo.RptDate, job.Device, downloadInfoDic);
-                    // When one entry fails, the loop moves to the next, but bSuccess keeps the
-                    // result of the last entry. A failure in the middle can therefore be hidden by
-                    // a later success.
+                    // When one entry fails, the loop moves to the next. The result of each entry
+                    // is gathered in allEntriesOk, so a failure in the middle is still reported.
                     if (!(bSuccess = (tmp != null)))
                         continue;
 
@@ -519,6 +520,7 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                     }
                 }
 
+                bSuccess = bSuccess && allEntriesOk;
                 File.Delete(sourceFileName + jobId + ".csv");
             }
 
