@@ -142,14 +142,18 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                 {
                     if (!BaseAGReportCommon.ContinueDownloadFlag) return false;
                     CLLog.Debug(string.Format("WriteDataToFile() begins. cid:{0} accid:{1} reportDate:{2} ckey:{3}", nonSaveToDBInfoDic[ckey].Cid, nonSaveToDBInfoDic[ckey].Accid, nonSaveToDBInfoDic[ckey].RptDate, nonSaveToDBInfoDic[ckey].CKey));
-                    // writeDataOk ends up holding the result of the last file only. An earlier
-                    // failure is not carried forward.
-                    if ((writeDataOk = WriteDataFromFileToFile(nonSaveToDBInfoDic[ckey], nonSaveToDBInfoDic[ckey].FileName + ".csv", curDownloadTask, ref headerDic, eidDic, transItemDic)))
+                    // writeDataOk turns false once any file fails, and stays false for the
+                    // remaining files.
+                    if (WriteDataFromFileToFile(nonSaveToDBInfoDic[ckey], nonSaveToDBInfoDic[ckey].FileName + ".csv", curDownloadTask, ref headerDic, eidDic, transItemDic))
                     {
                         // A day is queued for background processing only after its rows have
                         // reached the report.
                         BackGroundProManager.GetInstance().AddWaitingTaskInfo(nonSaveToDBInfoDic[ckey]);
                         CLLog.Debug(string.Format("WriteDataToFile() ends. cid:{0} accid:{1} reportDate:{2} ckey:{3}", nonSaveToDBInfoDic[ckey].Cid, nonSaveToDBInfoDic[ckey].Accid, nonSaveToDBInfoDic[ckey].RptDate, nonSaveToDBInfoDic[ckey].CKey));
+                    }
+                    else
+                    {
+                        writeDataOk = false;
                     }
                 }
             }
@@ -285,7 +289,7 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                 {
                     TaskType = 1,
                     RptDate = dateTime,
-                    UpdateTime = rptDownLoadInfoFromServer[key].UpdateTime,
+                    UpdateTime = rptDownLoadInfoFromServer != null && rptDownLoadInfoFromServer.ContainsKey(key) ? rptDownLoadInfoFromServer[key].UpdateTime : DateTime.MinValue,
                     CKey = Guid.NewGuid().ToString(),
                 };
                 downloadInfoDic.Add(key, dDownload);
@@ -433,7 +437,7 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
             // already in the database. Any other status reuses the existing downloaded file.
             if (existDownloadInfoDic != null && existDownloadInfoDic.ContainsKey(key))
             {
-                if (updateTimeInfoDic.ContainsKey(key))
+                if (updateTimeInfoDic != null && updateTimeInfoDic.ContainsKey(key))
                 {
                     // 更新过需要调整下载并从新建
                     if (existDownloadInfoDic[key].UpdateTime < updateTimeInfoDic[key].UpdateTime
@@ -888,6 +892,7 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                 var downloadInfoList = GetDownloadInfoFromFile(infoFileName);
                 if (downloadInfoList != null && downloadInfoList.Count > 0)
                 {
+                    var allDaysOk = true;
                     foreach (var downloadInfo in downloadInfoList)
                     {
                         // The name is per user and per day, so a later download of the same day
@@ -918,7 +923,9 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                                 }
                             }
                         }
+                        allDaysOk = allDaysOk && downloadOk;
                     }
+                    downloadOk = allDaysOk;
                 }
             }
             return downloadOk;
