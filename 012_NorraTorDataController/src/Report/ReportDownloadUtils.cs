@@ -685,12 +685,14 @@ namespace NorraTor.DataController.Report
                                 {
                                     dictionary.Add(info2, new List<AGDownLoadInfo>());
                                 }
+                                AGUpdateTimeInfo updateTimeInfo = null;
+                                dictionary3.TryGetValue(str, out updateTimeInfo);
                                 info = new AGDownLoadInfo {
                                     TaskType = 0,
-                                    Cid = dictionary3[str].Cid,
+                                    Cid = (updateTimeInfo != null) ? updateTimeInfo.Cid : UserInfoHelper.GetInstance().Account.UserCID,
                                     Accid = accid,
                                     RptDate = time,
-                                    UpdateTime = dictionary3[str].UpdateTime,
+                                    UpdateTime = (updateTimeInfo != null) ? updateTimeInfo.UpdateTime : DateTime.MinValue,
                                     CKey = Guid.NewGuid().ToString(),
                                     IsContainsRouteData = curDownloadTask.HaveRouteData,
                                     Device = curDownloadTask.Device
