@@ -640,9 +640,10 @@ namespace NorraTor.DataController.SEMTool
 						wordTermFrequency.Seed = _allData[i][0];
 						wordTermFrequency.Word = word.KeyWord;
 						wordTermFrequency.Keyword = _allData[i][1];
-						// float.Parse throws on a non-numeric column 3 for a word's first
-						// occurrence, while later occurrences use TryParse.
-						wordTermFrequency.KeywordPV = float.Parse(_allData[i][3]);
+						// A non-numeric column 3 counts as 0, as for later occurrences.
+						float firstPv = 0;
+						float.TryParse(_allData[i][3], out firstPv);
+						wordTermFrequency.KeywordPV = firstPv;
 						wordTermFrequency.Frequency = 1;
 						_words[_allData[i][0]].Add(wordTermFrequency);
 					}
@@ -746,21 +747,22 @@ namespace NorraTor.DataController.SEMTool
 			_allSeedAndSegWords = new Dictionary<string, List<string>>();
 			for (int i = 0; i < dtSeedFilter.Rows.Count; i++)
 			{
-				// Throws on a duplicate seed text, since dictionary keys must be unique.
-				_allSeedAndSegWords.Add(dtSeedFilter.Rows[i]["SeedWords"].ToString(), new List<string>());
+				// Duplicate seed texts share one entry, since dictionary keys must be unique.
+				if (!_allSeedAndSegWords.ContainsKey(dtSeedFilter.Rows[i]["SeedWords"].ToString()))
+					_allSeedAndSegWords.Add(dtSeedFilter.Rows[i]["SeedWords"].ToString(), new List<string>());
 			}
-			AGSegmention[][] allSeedSegWords = getSegmentWords(_allSeedAndSegWords.Keys.ToArray());
+			string[] seedKeys = _allSeedAndSegWords.Keys.ToArray();
+			AGSegmention[][] allSeedSegWords = getSegmentWords(seedKeys);
 			for (int i = 0; i < allSeedSegWords.Length; i++)
 			{
-				// Segment results are matched back by row index, so this assumes Keys keeps
-				// insertion order and the same count as the rows.
-				if (_allSeedAndSegWords.ContainsKey(dtSeedFilter.Rows[i]["SeedWords"].ToString()))
+				// Segment results are matched back by index into the keys passed in.
+				if (_allSeedAndSegWords.ContainsKey(seedKeys[i]))
 				{
 					if (allSeedSegWords[i] == null || allSeedSegWords[i].Length == 0)
 					{ continue; }
 					foreach (AGSegmention item in allSeedSegWords[i])
 					{
-						_allSeedAndSegWords[dtSeedFilter.Rows[i]["SeedWords"].ToString()].Add(item.KeyWord);
+						_allSeedAndSegWords[seedKeys[i]].Add(item.KeyWord);
 					}
 				}
 			}
