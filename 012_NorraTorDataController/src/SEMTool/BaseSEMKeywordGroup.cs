@@ -37,9 +37,9 @@ namespace NorraTor.DataController.SEMTool
                 return;
             }
 
-            // The model is cached per account name. Once the file exists, later runs reuse it and
+            // The model is cached per account name and mode. Once the file exists, later runs reuse it and
             // do not rebuild from the database, even if the stored keywords have changed.
-            string modelFileName = UserInfoHelper.GetInstance().Custom.AppInfo.DataPath + "\\GroupModel\\" + accName + "_model.txt";
+            string modelFileName = UserInfoHelper.GetInstance().Custom.AppInfo.DataPath + "\\GroupModel\\" + accName + (isMultiAccount ? "_multi" : "") + "_model.txt";
             if (File.Exists(modelFileName))
             {
                 Dictionary<string, Dictionary<string, Dictionary<string, double>>> model = new Dictionary<string, Dictionary<string, Dictionary<string, double>>>();
@@ -841,12 +841,12 @@ namespace NorraTor.DataController.SEMTool
                                 j++;
                             }
                         }
-                        // dictTF.Count / j is integer division done before the cast, so the
-                        // quotient is already truncated: 5 groups with 2 containing the feature
-                        // gives Log(2) + 0.01, about 0.70. When every group contains the feature
+                        // dictTF.Count is cast before the division, so the quotient keeps its
+                        // fraction: 5 groups with 2 containing the feature
+                        // gives Log(2.5) + 0.01, about 0.93. When every group contains the feature
                         // the value is Log(1) + 0.01 = 0.01. j is at least 1 here because every
                         // feature in li was taken from dictTF.
-                        double a = Math.Log((double)(dictTF.Count / j)) + 0.01;
+                        double a = Math.Log((double)dictTF.Count / j) + 0.01;
                         result.Add(li[i], a);
                     }
                 }
