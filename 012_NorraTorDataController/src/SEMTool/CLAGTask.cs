@@ -63,6 +63,7 @@ namespace NorraTor.DataController.SEMTool
                 return;
            
            // Create the document.
+            _agTaskXml.RemoveAll();
             XmlNode docNode = _agTaskXml.CreateNode(XmlNodeType.XmlDeclaration, "xml", string.Empty);
             ((XmlDeclaration)docNode).Standalone = "yes";
             ((XmlDeclaration)docNode).Encoding = "utf-8";
