@@ -196,7 +196,8 @@ namespace NorraTor.DataController.SEMTool
                             // The comparison ignores case, so a URL that differs from the rebuilt
                             // one only by letter case is not treated as changed and is not
                             // uploaded.
-                            if (idea.Url.ToLower().CompareTo(url.ToLower()) != 0)
+                            if (!string.IsNullOrEmpty(idea.Url)
+                                && idea.Url.ToLower().CompareTo(url.ToLower()) != 0)
                             {
                                 idea.Url = url;
                                 isChanged = true;
