@@ -94,9 +94,8 @@ namespace NorraTor.DataController.TaskManager
             // first.
             string fileName=task.Cid + "_updatebudget"+DateTime.Now.ToString("yyyyMMdd_HHmmss")+".txt";
             
-		  	// This path is under the application's startup folder, while CreateDir works under the
-		  	// data path, so the two folders match only when both point to the same place.
-		  	string fullFileName = Application.StartupPath +"\\task\\upload\\" + fileName;
+		  	// This path is under the data path, in the same folder that CreateDir makes.
+		  	string fullFileName = UserInfoHelper.GetInstance().Custom.AppInfo.DataPath +"\\task\\upload\\" + fileName;
 
             #region write to file
             using (FileStream fs = new FileStream(fullFileName, FileMode.Create))
