@@ -1018,9 +1018,8 @@ namespace AGBaseUtils.Utils {
       }
       else
       {
-        // This adds the flag rather than OR-ing it, so calling it on a control that is already
-        // disabled changes other style bits instead of leaving the style as it is.
-        SetWindowLong(c.Handle, GWL_STYLE, WS_DISABLED + GetWindowLong(c.Handle, GWL_STYLE));
+        // Sets only the WS_DISABLED bit, so a control that is already disabled keeps its style.
+        SetWindowLong(c.Handle, GWL_STYLE, WS_DISABLED | GetWindowLong(c.Handle, GWL_STYLE));
       }
     }
     public string GetTheFirstAccName()
