@@ -1367,13 +1367,13 @@ namespace TeltaLix
                     row["src1"] = src1;
                     row["src2"] = src2;
 
-                    if (_planDic != null && _planDic.ContainsKey(src1))
+                    if (_planDic != null && _planDic.ContainsKey(src1) && _phonedt.Columns.Contains("des1"))
                     {
-                        // des1 and des2 are not columns of the fallback schema, so this write
-                        // relies on the store's table having them.
+                        // des1 and des2 are not columns of the fallback schema, so they are
+                        // written only when the table has them.
                         row["des1"] = _planDic[src1];
                     }
-                    if (_unitDic != null && _unitDic.ContainsKey(src2))
+                    if (_unitDic != null && _unitDic.ContainsKey(src2) && _phonedt.Columns.Contains("des2"))
                     {
                         row["des2"] = _unitDic[src2];
                     }
@@ -1743,7 +1743,7 @@ namespace TeltaLix
                             DataRow deldr = planDaoDt.ResultTable.Rows.Find(new object[] { planDaoDt.PlanCache[src1temp] });
                             if(deldr != null)
                             {
-                                dtDel.Add(deldr);
+                                if (!dtDel.Contains(deldr)) dtDel.Add(deldr);
                                 // The removal loop below adds the same clashing row to ErrTable a
                                 // second time, so ErrTable may hold it twice.
                                 planDaoDt.ErrTable.Rows.Add(deldr.ItemArray);
@@ -1880,13 +1880,13 @@ namespace TeltaLix
                             NorraTor.Function.CLLog.Error(string.Format("增加表中有重复的单元:{0}\t{1}", src1Temp, src2));
                             unitDaoDt.ErrTable.Rows.Add(newdr.ItemArray);
 
-                            // The clashing existing row is looked up with the plan name where the
-                            // key's first column holds the plan ID. The log below records the case
-                            // where no row is found.
-                            DataRow deldr = _unitdt.Rows.Find(new object[]{src1Temp, unitDaoDt.UnitCache[src1key][src2key]});
+                            // The clashing existing row is looked up with the plan ID held in the
+                            // key's first column. The log below records the case where no row is
+                            // found.
+                            DataRow deldr = _unitdt.Rows.Find(new object[]{newdr["src1"], unitDaoDt.UnitCache[src1key][src2key]});
                             if(deldr != null)
                             {
-                                unitErrlist.Add(deldr);                                
+                                if (!unitErrlist.Contains(deldr)) unitErrlist.Add(deldr);
                                 unitDaoDt.ErrTable.Rows.Add(deldr.ItemArray);
                             }
                             else
@@ -1968,8 +1968,8 @@ namespace TeltaLix
             AGBaseDao.BaseDBCommand basedb = new AGBaseDao.BaseDBCommand();
             DataTable dtAdd = basedb.GetAllAddInfo(ai.Accid, BaseGlobalData.GetInstance().Level_Keyword, BaseGlobalData.GetInstance().OpType_Add);
             #region Added
-            // Rows are removed only after the addition loop, so a stored row matched by several
-            // pending additions is queued once per match. Removing a row that is already gone
+            // Rows are removed only after the addition loop. A stored row matched by several
+            // pending additions is queued only once, because removing a row that is already gone
             // throws.
             List<DataRow> delList = new List<DataRow>();
             if (dtAdd != null && dtAdd.Rows.Count > 0)
@@ -1982,7 +1982,7 @@ namespace TeltaLix
                         // The stored row goes to ErrTable, but the pending addition that matched
                         // it is neither added nor kept.
                         keywordDaoDt.ErrTable.Rows.Add(row.ItemArray);
-                        delList.Add(row);
+                        if (!delList.Contains(row)) delList.Add(row);
                     }
                     else
                     {

@@ -58,5 +58,23 @@ namespace Tests.TeltaLix
             Assert.Equal(1, BatchStatistics.GetInstance().SuccessNewPlanCnt);
             Assert.Equal(1, BatchStatistics.GetInstance().SuccessUpdatePlanCnt);
         }
+
+        [Fact]
+        public void AKeywordAddedTwiceOverAStoredOne_LeavesTheKeywordTableWhole()
+        {
+            store.Exec("insert into AD1_7 (cid, accid, src1, des1, budget, pause, priceRatio, showProb) values (5, 7, 11, '老计划', 100, 0, 1, 1)",
+                "insert into AD2_7 (cid, accid, src1, src2, des2, maxPrice, pause) values (5, 7, 11, 21, '单元', 1, 0)",
+                "insert into AD3_7 (cid, accid, src1, src2, src3, des3, price, pause) values (5, 7, 11, 21, 301, '鲜花', 1, 0)",
+                "insert into AD3_7 (cid, accid, src1, src2, src3, des3, price, pause) values (5, 7, 11, 21, 302, '蛋糕', 1, 0)",
+                "insert into AD3_OpInfo_Add_7 (src1, src2, src3, des3, price, pause) values (11, 21, -1, '鲜花', 2, 0)",
+                "insert into AD3_OpInfo_Add_7 (src1, src2, src3, des3, price, pause) values (11, 21, -2, '鲜花', 3, 0)",
+                "insert into AD3_OpInfo_Update_7 (src1, src2, src3, opColName, opValue) values (11, 21, 302, 'price', '2.5')");
+
+            DataTable keywords = AccountDataConstructor.GetInstance_DPK(store.Account, Level.Keyword).Keyworddt;
+
+            // The clashing stored keyword goes to the error table once; the pending change of the
+            // other keyword is still laid on.
+            Assert.Equal(new[] { "蛋糕 2.5" }, keywords.Rows.Cast<DataRow>().Select(r => r["des3"] + " " + System.Convert.ToDouble(r["price"]).ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray());
+        }
     }
 }
