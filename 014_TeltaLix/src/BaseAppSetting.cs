@@ -255,11 +255,11 @@ namespace TeltaLix
                             continue;
                         }
                         // A root region gets an empty child list only if its code is not yet a
-                        // key. Otherwise it falls through and is listed under its own ParentCode
-                        // instead.
-                        if (region.ParentCode < 0 && !areaMapping_keyofapi.ContainsKey(region.Code))
+                        // key. Otherwise its existing child list is kept.
+                        if (region.ParentCode < 0)
                         {
-                            areaMapping_keyofapi.Add(region.Code, new List<int>());
+                            if (!areaMapping_keyofapi.ContainsKey(region.Code))
+                                areaMapping_keyofapi.Add(region.Code, new List<int>());
                         }
                         else
                         {
