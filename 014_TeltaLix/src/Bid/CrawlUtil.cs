@@ -195,10 +195,14 @@ namespace TeltaLix.Bid
             SmbPageRecord sp = null;
             while (true)
             {
-                // ContainsKey runs outside the lock, and the worker threads add to resultSet under
-                // the same lock, so the read under the lock below is what matters. The check only
-                // avoids taking the lock while nothing has arrived.
-                if (resultSet.ContainsKey(keywordRecord))
+                // ContainsKey runs under the same lock the worker threads use to add to resultSet,
+                // and the read under the lock below takes the result out.
+                bool hasResult;
+                lock (resultSet)
+                {
+                    hasResult = resultSet.ContainsKey(keywordRecord);
+                }
+                if (hasResult)
                 {
                     totalTryCnt++;
                     bool breakLoop=true;
@@ -256,10 +260,10 @@ namespace TeltaLix.Bid
                                 breakLoop = false;
                                 if (result.Channel == CrawlChannel.BaiduCloud)
                                 {
-                                    // The equality test depends on the counter moving up by
-                                    // exactly one per pass. The break leaves the while loop
+                                    // The counter also moves up on server errors, so the limit
+                                    // is tested with >=. The break leaves the while loop
                                     // directly, and result still holds the last empty page.
-                                    if (retryCntOfCloud == MaxBaiduCloudTryCnt)
+                                    if (retryCntOfCloud >= MaxBaiduCloudTryCnt)
                                     {
                                         breakLoop = true;
                                         break;
@@ -267,7 +271,7 @@ namespace TeltaLix.Bid
                                 }
                                 else
                                 {
-                                    if (retryCntOfWebservice == MaxWebserviceTryCnt)
+                                    if (retryCntOfWebservice >= MaxWebserviceTryCnt)
                                     {
                                         breakLoop = true;
                                         break;
@@ -872,6 +876,10 @@ namespace TeltaLix.Bid
             {
                 waitBaiduCloudAPIQueue.Clear();
             }
+            lock(waitGlobalApiQueue)
+            {
+                waitGlobalApiQueue.Clear();
+            }
             breakOut = true;
         }
 
@@ -1185,6 +1193,7 @@ namespace TeltaLix.Bid
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                PutErrorToResultSet(keywordList, e.Message, CrawlChannel.BaiduCloud);
             }
         }
 
@@ -1251,6 +1260,26 @@ namespace TeltaLix.Bid
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                PutErrorToResultSet(keywordList, e.Message, CrawlChannel.AgWebservice);
+            }
+        }
+
+        private void PutErrorToResultSet(List<SmbBidRuleKeywordRecord> keywordList, string msg, CrawlChannel channel)
+        {
+            lock (resultSet)
+            {
+                foreach (SmbBidRuleKeywordRecord k in keywordList)
+                {
+                    if (k == null || resultSet.ContainsKey(k))
+                        continue;
+                    SmbPageRecord pageRecord = new SmbPageRecord();
+                    pageRecord.Keyword = k.Keyword;
+                    pageRecord.PageNo = 1;
+                    pageRecord.Description = msg;
+                    pageRecord.ErrorCode = -1;
+                    pageRecord.Channel = channel;
+                    resultSet.Add(k, pageRecord);
+                }
             }
         }
 
@@ -2450,6 +2479,11 @@ namespace TeltaLix.Bid
                                     }
 
                                     SmbBidRuleKeywordRecord r = waitGlobalApiQueue.Dequeue();
+                                    if (r.Region == null)
+                                    {
+                                        PutErrorToResultSet(new List<SmbBidRuleKeywordRecord> { r }, "抓取排名出现异常", CrawlChannel.AgWebservice);
+                                        continue;
+                                    }
                                     if (kList.Count == 0)
                                         curRegional = r.Region.RegionId;
                                     if (curRegional == r.Region.RegionId)
