@@ -80,9 +80,9 @@ namespace TeltaLix.Bid
             {
                 DataRow dr = tti.Rows[0];
                 result.Id = Convert.ToInt32(dr["id"]);
-                // The "Type" column is converted so a bad value throws, but the number is not
-                // copied into result.Type.
-                int type = Convert.ToInt32(dr["Type"]);
+                // The "Type" column is converted, so a bad value throws, and copied into
+                // result.Type.
+                result.Type = Convert.ToInt32(dr["Type"]);
                 result.SchemeId = Convert.ToInt32(dr["schemeId"]);
                 result.TimingRule = Convert.ToString(dr["timingRule"]);
                 result.Status = Convert.ToInt32(dr["status"]);
@@ -559,6 +559,7 @@ namespace TeltaLix.Bid
                 }
 
                 WriteBusinessLog_SaveStrategy(logStrategyDic);  //业务日志记录
+                result = true;
             }
             return result;
         }
@@ -593,6 +594,7 @@ namespace TeltaLix.Bid
                 {
                     biddao.SetBidStrategy(accid, bidList);
                 }
+                result = true;
             }
             return result;
         }
@@ -1587,8 +1589,8 @@ namespace TeltaLix.Bid
         }
 
         /// <summary>
-        /// Produces one parenthesised term per unit joined by " or ". The unit id appears only when
-        /// the unit has keyword conditions.
+        /// Produces one parenthesised term per unit joined by " or ". The unit id always appears,
+        /// with keyword conditions added when the unit has them.
         /// </summary>
         private string GetUnitCondition(string tableName, Dictionary<long, AGBidHelper.Entity.AGEnterpriseUnitInfo> unitDic)
         {
@@ -1601,6 +1603,8 @@ namespace TeltaLix.Bid
                     kwdCondition = GetKeywordCondition(tableName, unitDic[unitId].KeywordDic);
                     if (!string.IsNullOrEmpty(kwdCondition))
                         kwdCondition = tableName + ".src2 = " + unitId.ToString() + " and (" + kwdCondition + ")";
+                    else
+                        kwdCondition = tableName + ".src2 = " + unitId.ToString();
                     result += "(" + kwdCondition + ") or ";
                 }
                 result = result.Substring(0, result.Length - 4);
