@@ -206,14 +206,14 @@ namespace TeltaLix.Bid
                 if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.AddSubtract)
                 {
                     if (mobile)
-                        price = Math.Round(bidRecord.CurrentBid * ratio + opStrategy.Addend, 2);
+                        price = Math.Round((bidRecord.CurrentBid * ratio + opStrategy.Addend) / ratio, 2);
                     else
                         price = Math.Round(bidRecord.CurrentBid + opStrategy.Addend, 2);
                 }
                 else if (opStrategy.Option == OptimizePriceStrategy.OptPriceOption.MultiplyPercent)
                 {
                     if (mobile)
-                        price = Math.Round(bidRecord.CurrentBid * ratio * (1 + opStrategy.Percent), 2);
+                        price = Math.Round(bidRecord.CurrentBid * ratio * (1 + opStrategy.Percent) / ratio, 2);
                     else
                         price = Math.Round(bidRecord.CurrentBid * (1 + opStrategy.Percent), 2);
                 }
@@ -597,7 +597,7 @@ namespace TeltaLix.Bid
                 bidRecord.CurrentPageRecord = GetPageRecord(bidRecord, ref isBreakAll) as SmbPageRecord;
                 setBidProcessInfo(bidRecord);
                 int newPos = getTotalPosSpec(bidRecord);
-                bool success = true;
+                bool success = newPos <= origPos;
 
                 // If the first cut keeps the rank, the process stops there.
                 if (newPos <= origPos)
