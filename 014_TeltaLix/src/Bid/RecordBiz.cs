@@ -369,9 +369,10 @@ namespace TeltaLix.Bid
 
                     row = result.NewRow();
                     row["time"] = r["DOWNLOADTIME"];
-                    // GetZallaBexInfo returns null for an accid no longer in the account list,
-                    // and reading Accname then throws; nothing here catches it.
-                    row["account"] = GetZallaBexInfo(Convert.ToInt32(r["accid"])).Accname;
+                    // GetZallaBexInfo returns null for an accid no longer in the account list;
+                    // such rows show an empty account name.
+                    ZallaBexInfo account = GetZallaBexInfo(Convert.ToInt32(r["accid"]));
+                    row["account"] = account != null ? account.Accname : string.Empty;
                     row["type"] = "下载账户";
                     msg = !r.IsNull("msg") ?
                             r["msg"].ToString() : string.Empty;
