@@ -51,8 +51,7 @@ namespace TeltaLix.Bid.Sogou
         /// <returns></returns>
         public  bool SaveBidStrategy(IList<Keyword> keywordlist, int accid)
         {
-            // Never set, so both SaveBidStrategy overloads always return false whatever the DAO
-            // calls do.
+            // Set to true once the DAO calls for a non-null list complete without throwing.
             bool flag = false;
             if (keywordlist != null)
             {
@@ -80,6 +79,7 @@ namespace TeltaLix.Bid.Sogou
                 {
                     BidDao.SetBidStrategy(accid, saveList);
                 }
+                flag = true;
             }
 
             return flag;
@@ -312,6 +312,7 @@ namespace TeltaLix.Bid.Sogou
                 {
                     BidDao.SetBidStrategy(accid, saveList);
                 }
+                flag = true;
             }
 
             return flag;
