@@ -141,7 +141,7 @@ namespace TeltaLix.Bid.Sogou.Util
         public double LastestSuccessBid
         {
             get { return latestSuccessBid; }
-            set { latestSuccessBid = value; }
+            set { latestSuccessBid = value; bHasSucceed = true; }
         }
 
         public double LatestIn1stPageBid
@@ -1052,6 +1052,7 @@ namespace TeltaLix.Bid.Sogou.Util
             // This transition can be overwritten by the step-length check below in the same call.
             if (context.JudgeCurRankInTarget() == 0)
             {
+                context.LastestSuccessBid = context.BidOption.CurPrice;
                 context.State = new BidStateFirstSuccess();
                 CLLog.Error("keyword:\t" + context.Keyword + "\tBidStateDichotomization==>BidStateFirstSuccess");
             }
