@@ -65,9 +65,8 @@ namespace TeltaLix.Bid
                                 {
                                     try
                                     {
-                                        // Account names are compared in lowercase here, but the
-                                        // exact-case comparison further down still applies per
-                                        // line.
+                                        // Account names are compared in lowercase here, and the
+                                        // per-line comparison further down also ignores case.
                                         if (accountNameList.Count == 0 || accountNameList.ContainsKey(accountInfo.Accname.ToLower()))
                                         {
                                             // The index may not exist yet. It is created before
@@ -93,10 +92,9 @@ namespace TeltaLix.Bid
                                                     // 4, leave des3 null and are ignored.
                                                     if (desArr != null && !string.IsNullOrEmpty(des3))//是否都不为空
                                                     {
-                                                        // This comparison is case-sensitive. A line with
-                                                        // account "Abc" still passes the lowercase filter
-                                                        // above for account "abc" but is dropped here.
-                                                        if (accName == null || accountInfo.Accname == accName)
+                                                        // This comparison ignores case, matching the
+                                                        // lowercase filter above.
+                                                        if (accName == null || string.Equals(accountInfo.Accname, accName, StringComparison.OrdinalIgnoreCase))
                                                         {
                                                             List<DataRow> tempList = GetDesignateRows(
                                                                  accountInfo.Accid, des1, des2, des3);
