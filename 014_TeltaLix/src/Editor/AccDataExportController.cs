@@ -192,6 +192,8 @@ namespace TeltaLix.Editor
         /// </summary>
         private void Export()
         {
+            try
+            {
             switch (exportLevel)
             {   
                 case Level.Account:
@@ -211,6 +213,11 @@ namespace TeltaLix.Editor
                     break;
                 default:
                     break;
+            }
+            }
+            catch (Exception e)
+            {
+                CLLog.Error(e.Message, e);
             }
 
             // Only tables built for a non-current account are cleared. The current account's
@@ -758,8 +765,8 @@ namespace TeltaLix.Editor
                     if (timeRanges == null || timeRanges.Length != 3)
                     { continue; }
                     // Convert.ToInt32 throws on a non-numeric part, and nothing here catches it,
-                    // so one malformed range ends the whole export on the background thread before
-                    // ExportCompleted is raised.
+                    // so one malformed range stops the whole export; Export logs the error and
+                    // still raises ExportCompleted.
                     int wd = Convert.ToInt32(timeRanges[0]);
                     int from = Convert.ToInt32(timeRanges[1]);
                     int end = Convert.ToInt32(timeRanges[2]);
