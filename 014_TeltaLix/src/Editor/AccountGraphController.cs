@@ -152,10 +152,10 @@ namespace TeltaLix.Editor
             if (result)
             {
                 SEAccountInfo account = Function.GetAccountInfo(BaseGlobalData.GetInstance().CurrentAccountInfo);
-                // A negative budget from the server gives null here, and ParseBudget then throws
-                // when it splits it.
+                // A negative budget from the server gives null here, and the parse is then
+                // skipped.
                 string budget1 = account != null && account.Budget >= 0 ? account.BudgetType + "|" + account.Budget : null;
-                ParseBudget(budget1);
+                if (budget1 != null) ParseBudget(budget1);
             }
         }
 
