@@ -73,9 +73,13 @@ namespace TeltaLix.Editor
         public string GetLastSynchAccountDes()
         {
             var emptyDatetime =  DateTime.MinValue;
-            // This indexes the dictionary without a ContainsKey check, so it throws when the entry
-            // is missing or SetAccountInfoToVaribles has not run. The date shown is always
-            // DateTime.MinValue.
+            // Returns an empty string when there is no sync entry for the current account. The date
+            // shown is the stored sync time, or DateTime.MinValue when it cannot be parsed.
+            if (accSyncInfoDic == null || !accSyncInfoDic.ContainsKey(BaseGlobalData.GetInstance().CurrentAccountInfo.Accid))
+            {
+                return "";
+            }
+            DateTime.TryParse(accSyncInfoDic[BaseGlobalData.GetInstance().CurrentAccountInfo.Accid].Value.ToString(), out emptyDatetime);
             return string.Format("{0}  {1}", emptyDatetime.ToString("yyyy/MM/dd HH:mm"), accSyncInfoDic[BaseGlobalData.GetInstance().CurrentAccountInfo.Accid].Name);
         }
 
