@@ -137,15 +137,15 @@ namespace TeltaLix.Editor
                 int retSize = stream.Read(data, 0, data.Length);
                 long totalSize = httpPageResponse.ContentLength;
                 // The number of chunks is rounded up. For example, 120 KB gives 3 chunks. A
-                // ContentLength of -1 (unknown) or 0 gives 0 chunks, and the division on the next
-                // line then throws, so the download fails.
+                // ContentLength of -1 (unknown) or 0 gives 0 chunks, and then the whole weight is
+                // taken as a single step.
                 int partCount = (int)((totalSize / bufferSize) + ((totalSize % bufferSize) > 0 ? 1 : 0));
                 int aveProgress = 0;
                 int selfProgress = 0;
                 // The step per chunk is at least 1. For example, 10 spread over 3 chunks gives 3
                 // per chunk. Once the running total would pass the weight, no more increments are
                 // sent.
-                aveProgress = progress / partCount == 0 ? 1 : progress / partCount;
+                aveProgress = partCount <= 0 ? progress : (progress / partCount == 0 ? 1 : progress / partCount);
                 while (retSize > 0)
                 {
                     if (IsUserCancel())
