@@ -3773,7 +3773,7 @@ namespace TeltaLix.Editor
             string temp = string.Empty;
             // The sitelink is rejected when both the description and the URL are blank after
             // trimming.
-            if (info.SublinkInfos[0] == null || (info.SublinkInfos[0].Description.Trim().Equals("") && info.SublinkInfos[0].DestinationUrl.Trim().Equals("")))
+            if (info.SublinkInfos[0] == null || ((info.SublinkInfos[0].Description ?? "").Trim().Equals("") && (info.SublinkInfos[0].DestinationUrl ?? "").Trim().Equals("")))
             {
                 msg += "子链描述与链接均为空";
                 return false;
