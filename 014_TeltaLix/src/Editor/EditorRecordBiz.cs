@@ -280,8 +280,8 @@ namespace TeltaLix.Editor
                                 newRow["ideaDisplayMode"] = info[5];
                                 newRow["schedule"] = info[6];
                                 newRow["regionTarget"] = info[7];
-                                newRow["excludeIp"] = info[8];
-                                newRow["negativeWords"] = info[9];
+                                newRow["negativeWords"] = info[8];
+                                newRow["excludeIp"] = info[9];
                                 newRow["priceRatio"] = info[10];
                                 newRow["beginTime"] = info[11];
                                 newRow["endTime"] = info[12];
@@ -502,10 +502,9 @@ namespace TeltaLix.Editor
                             string line = sr.ReadLine();
                             string[] info = line.Split('\t');
 
-                            // The unfiltered ad group reader accepts lines of exactly 9 fields.
-                            // That count differs from the 10 used by the filtered reader, so the
-                            // two overloads can return different rows from the same file.
-                            if (info != null && info.Length == 9)
+                            // The unfiltered ad group reader accepts lines of exactly 10 fields,
+                            // the same count used by the filtered reader.
+                            if (info != null && info.Length == 10)
                             {
                                 DataRow newRow = groupTable.NewRow();
                                 newRow["time"] = info[0];
@@ -889,10 +888,9 @@ namespace TeltaLix.Editor
                             string line = sr.ReadLine();
                             string[] info = line.Split('\t');
 
-                            // This reader takes lines of exactly 14 fields, not the 15 accepted by
-                            // the filtered reader, so the two overloads select different lines
-                            // from the same file.
-                            if (info != null && info.Length == 14)
+                            // This reader takes lines of exactly 15 fields, the same count accepted
+                            // by the filtered reader.
+                            if (info != null && info.Length == 15)
                             {
                                 DataRow newRow = ideaTable.NewRow();
                                 newRow["time"] = info[0];
@@ -1583,9 +1581,9 @@ namespace TeltaLix.Editor
                             string line = sr.ReadLine();
                             string[] info = line.Split('\t');
 
-                            // This reader takes lines of exactly 7 fields, one fewer than the
-                            // filtered reader, so the two overloads match different lines.
-                            if (info != null && info.Length == 7)
+                            // This reader takes lines of exactly 8 fields, the same count as the
+                            // filtered reader.
+                            if (info != null && info.Length == 8)
                             {
                                 DataRow newRow = phoneTable.NewRow();
                                 newRow["time"] = info[0];
