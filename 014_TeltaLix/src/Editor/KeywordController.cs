@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 using AGBaseEntity;
@@ -225,12 +226,14 @@ namespace TeltaLix.Editor
                             break;
                         case "price":
                             double price = 0;
-                            // double.TryParse uses the current culture, so under a comma-decimal
-                            // culture "1.5" fails and price becomes 0, which is still flagged as
-                            // specified.
-                            double.TryParse(keywordValues[key], out price);
-                            keywordInfo.Price = price;
-                            keywordInfo.IsPriceSpecified = true;
+                            // The price is read with the invariant culture first, then with the
+                            // current culture; an unparsable price leaves the field unspecified.
+                            if (double.TryParse(keywordValues[key], NumberStyles.Float, CultureInfo.InvariantCulture, out price)
+                                || double.TryParse(keywordValues[key], out price))
+                            {
+                                keywordInfo.Price = price;
+                                keywordInfo.IsPriceSpecified = true;
+                            }
                             break;
                         case "url":
                             keywordInfo.Url = keywordValues[key];
