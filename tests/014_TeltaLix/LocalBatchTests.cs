@@ -76,5 +76,24 @@ namespace Tests.TeltaLix
             // other keyword is still laid on.
             Assert.Equal(new[] { "蛋糕 2.5" }, keywords.Rows.Cast<DataRow>().Select(r => r["des3"] + " " + System.Convert.ToDouble(r["price"]).ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray());
         }
+
+        [Fact]
+        public void DeletingAPlan_DropsItsPendingPhones_AndKeepsOtherPlansPhones()
+        {
+            store.Exec("insert into AD1_7 (cid, accid, src1, des1, budget, pause, priceRatio, showProb) values (5, 7, 11, '老计划', 100, 0, 1, 1)",
+                "insert into ADPHONE_OpInfo_Add_7 (cid, accid, src1, src2, phoneid, phonenum, pause, device) values (5, 7, 11, 21, -1, '010-12345678', 0, 1)",
+                "insert into ADPHONE_OpInfo_Add_7 (cid, accid, src1, src2, phoneid, phonenum, pause, device) values (5, 7, 12, 22, -2, '010-87654321', 0, 1)");
+            AccountDataConstructor tables = AccountDataConstructor.GetInstance_DPK(store.Account, Level.Plan);
+            LocalBatch batch = new LocalBatch();
+            batch.AccName = store.Account.Accname;
+            batch.SE = 1;
+            batch.PlanTable = tables.Plandt;
+            batch.PlanCache = tables.PlanDaoDt.PlanCache;
+
+            batch.DeletePlanList(7, new List<DataRow> { Row(tables.Plandt, "老计划", null) });
+
+            DataTable phones = new BaseAgdata(Const.DB_AGDATA, Const.DB_PASSWORD).GetPhoneA(7, null);
+            Assert.Equal(new[] { "12" }, phones.Rows.Cast<DataRow>().Select(r => r["src1"].ToString()).ToArray());
+        }
     }
 }

@@ -778,7 +778,7 @@ namespace TeltaLix.Editor
                 deleteIdeaMList.Add(idea);
 
                 // Sublinks, phones and images are queued only when the product is not "agsmb". The
-                // phone and image records here carry no src1.
+                // phone and image records here carry the plan's src1.
                 if (BaseGlobalData.Prod != "agsmb")
                 {
                     SublinkInfo sublink = new SublinkInfo();
@@ -787,10 +787,12 @@ namespace TeltaLix.Editor
                     delSublinkMList.Add(sublink);
 
                     PhoneInfo phone = new PhoneInfo();
+                    phone.Src1 = src1;
                     delPhoneAList.Add(phone);
                     delPhoneMList.Add(phone);
 
                     ImageInfo img = new ImageInfo();
+                    img.Src1 = src1;
                     delImageAList.Add(img);
                     delImageMList.Add(img);
                 }
@@ -4297,7 +4299,7 @@ namespace TeltaLix.Editor
 
         /// <summary>
         /// Deletes a batch of phones by plan, group and number. It first replaces phoneTable's
-        /// primary key with (src1, src2, phonenum) and leaves it that way after returning.
+        /// primary key with (src1, src2, phonenum) and restores the previous key before returning.
         /// </summary>
         public void DeletePhoneList(int accid, List<DataRow> list)
         {
@@ -4319,7 +4321,10 @@ namespace TeltaLix.Editor
                     cols[0] = phoneTable.Columns["src1"];
                     cols[1] = phoneTable.Columns["src2"];
                     cols[2] = phoneTable.Columns["phonenum"];
+                    DataColumn[] oldKey = phoneT.PrimaryKey;
                     phoneT.PrimaryKey = cols;
+                    try
+                    {
                     for (int i = 0; i < length; i++)
                     {
                         bs.DeletePhoneCnt++;
@@ -4349,6 +4354,11 @@ namespace TeltaLix.Editor
                     }
                     TransactDeletePhone(accid, deletePhoneDList, addPhoneDList,
                         deletePhoneMList, deletePhoneAList);
+                    }
+                    finally
+                    {
+                        phoneT.PrimaryKey = oldKey;
+                    }
                 }
             }
             catch (Exception ex)
