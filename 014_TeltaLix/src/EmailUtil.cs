@@ -41,6 +41,9 @@ namespace TeltaLix
                     BodyEncoding = Encoding.GetEncoding(936),
                     Body = body
                 };
+            using (smtpClient)
+            using (mailMessage)
+            {
             // MailAddressCollection.Add accepts a comma-separated list, so both recipients are
             // added from one string.
             mailMessage.To.Add(ToAddresses);
@@ -57,9 +60,9 @@ namespace TeltaLix
                 }
             }
 
-            // Neither the message nor its attachments are disposed here, so attachment files may
-            // stay open afterwards.
+            // The message, its attachments and the client are disposed when the send completes or fails.
             smtpClient.Send(mailMessage);
+            }
         }
     }
 }
