@@ -271,7 +271,7 @@ namespace TeltaLix
         {
             int pos = url.IndexOf("?");
             if (pos == -1) return null;
-            Dictionary<string, string> dic = new Dictionary<string, string>();
+            Dictionary<string, string> dic = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             url = url.Substring(pos + 1);
             string[] fetchArray = url.Split(new char[] { '&' });
             string[] param = null;
@@ -281,10 +281,10 @@ namespace TeltaLix
                 string val = null;
                 for (int i = 0; i < fetchArray.Length; i++)
                 {
-                    param = fetchArray[i].Split(new char[] { '=' });
+                    param = fetchArray[i].Split(new char[] { '=' }, 2);
                     // Pieces without '=' are skipped.
                     if (param != null && param.Length < 2) continue;
-                    key = param[0].Trim().ToLower();
+                    key = param[0].Trim();
                     val = param[1];
                     // The first value for a key wins; later duplicates are dropped.
                     if (!dic.ContainsKey(key))
