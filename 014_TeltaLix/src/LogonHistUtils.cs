@@ -37,10 +37,10 @@ namespace TeltaLix
                 http.Method = "POST";
                 http.ContentType = "application/json";
                 http.Headers.Add("Authorization", "<LOGON_HIST_AUTH_TOKEN>");
-                // Values are placed into the JSON text as given. The time carries two
+                // Values are escaped as JSON string content. The time carries two
                 // fractional-second digits.
                 byte[] reqBody = Encoding.UTF8.GetBytes("{"  + string.Format("\"prodname\":\"{0}\",\"prodver\":\"{1}\",\"username\":\"{2}\",\"custname\":\"{3}\",\"accname\":\"{4}\",\"media\":\"{5}\",\"time\":\"{6}\"", 
-                    prodName, prodVer, userName, custName, accName, media, time.ToString("yyyy-MM-dd HH:mm:ss.ff")) + "}");
+                    JsonEscape(prodName), JsonEscape(prodVer), JsonEscape(userName), JsonEscape(custName), JsonEscape(accName), JsonEscape(media), time.ToString("yyyy-MM-dd HH:mm:ss.ff")) + "}");
                 // ContentLength must be set before the request stream is opened.
                 http.ContentLength = reqBody.Length;
                 request = http.GetRequestStream();
@@ -65,6 +65,25 @@ namespace TeltaLix
                 if (response != null) response.Close();
                 if (sr != null) sr.Close();
             }
+        }
+
+        private static string JsonEscape(string s)
+        {
+            if (s == null) return "";
+            StringBuilder sb = new StringBuilder(s.Length);
+            foreach (char c in s)
+            {
+                switch (c)
+                {
+                    case '"': sb.Append("\\\""); break;
+                    case '\\': sb.Append("\\\\"); break;
+                    default:
+                        if (c < 0x20) sb.AppendFormat("\\u{0:x4}", (int)c);
+                        else sb.Append(c);
+                        break;
+                }
+            }
+            return sb.ToString();
         }
 
     }
