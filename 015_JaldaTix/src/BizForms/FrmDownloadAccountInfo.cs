@@ -333,7 +333,7 @@ namespace JaldaTix.BizForms
                         isShowSetAccLink = true;
                     }
 
-                    if (control.Status == DownLoadStatus.Finished)
+                    if (control.Status == DownLoadStatus.Finished || control.Status == DownLoadStatus.Error || control.Status == DownLoadStatus.Cancel)
                     {
                         if (!finishedAccName.Contains(control.AccountInfo.Accname))
                         {
@@ -512,10 +512,13 @@ namespace JaldaTix.BizForms
         {
             if (accControl.Status != DownLoadStatus.Finished && accControl.Status != DownLoadStatus.Error)
             {
+                // Only a row whose download was handed on for saving can hold partly saved data;
+                // a row still queued or downloading keeps the account's earlier data.
+                bool isSaving = accControl.Status == DownLoadStatus.DownLoaded;
                 accControl.SaveDownloadAccResultInfo(2, null);
                 SetStatus(accControl);
 
-                if (accControl.Status == DownLoadStatus.Cancel)
+                if (isSaving)
                 {
                     accControl.DeleteAccountData();
                 }
@@ -536,7 +539,7 @@ namespace JaldaTix.BizForms
         private void SetStatus(AccountDownloadControl accControl)
         {
             accControl.SetInfo("已取消", "DownLoadCancel.png");
-            accControl.Status = DownLoadStatus.Finished;
+            accControl.Status = DownLoadStatus.Cancel;
             accControl.AbortWorkingThread();
         }
 
