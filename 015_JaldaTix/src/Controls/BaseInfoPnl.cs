@@ -624,7 +624,7 @@ namespace JaldaTix.Controls
                 if (appendNegative)
                 {
                     if (!string.IsNullOrEmpty(selectWords))
-                        newText = newText + "||" + selectWords;
+                        newText = string.IsNullOrEmpty(newText) ? selectWords : newText + "||" + selectWords;
                 }
                 else
                     newText = selectWords;
