@@ -36,6 +36,8 @@ namespace JaldaTix.Controls.BizControls.EditorControls
         private RecordBiz recordBiz = null;
         private string exportFileName = null;
         private FrmProgress fp = null;
+        private DevExpress.XtraGrid.GridControl exportGrid = null;
+        private bool exportFailed = false;
 
         /// <summary>
         /// These lists hold the last loaded rows. Searches filter these lists without reloading,
@@ -186,10 +188,12 @@ namespace JaldaTix.Controls.BizControls.EditorControls
                     // The date part is eight digits, in yyyyMMdd form.
                     saveFileDialog.FileName = "添加追踪代码记录_关键词_" + DateTime.Now.Date.ToString("yyyyMMdd");
                     logString = "追踪代码_关键词";
+                    exportGrid = gridControl_kw;
                     break;
                 case "tag_export_sl":
                     saveFileDialog.FileName = "添加追踪代码记录_子链_" + DateTime.Now.Date.ToString("yyyyMMdd");
                     logString = "追踪代码_子链";
+                    exportGrid = gridControl_sl;
                     break;
             }
 
@@ -199,6 +203,7 @@ namespace JaldaTix.Controls.BizControls.EditorControls
                 string fileName = saveFileDialog.FileName + ".xlsx";
                 exportFileName = fileName;
 
+                exportFailed = false;
                 fp = new FrmProgress("导出");
                 fp.Shown += new EventHandler(fp_Shown);
                 fp.FormClosing += new FormClosingEventHandler(fp_FormClosing);
@@ -208,9 +213,10 @@ namespace JaldaTix.Controls.BizControls.EditorControls
 
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 dic.Add("historyData", logString);
-                // The log entry is written after the dialog closes, whether or not the export
-                // finished.
-                BusinessLog.LogInfo("JaldaTix.Controls.BizControls.EditorControls.FrmAppRecord", "btn_export_Click", "A03008", dic);
+                // The log entry is written after the dialog closes, unless the export
+                // failed with an error.
+                if (!exportFailed)
+                    BusinessLog.LogInfo("JaldaTix.Controls.BizControls.EditorControls.FrmAppRecord", "btn_export_Click", "A03008", dic);
             }
         }
 
@@ -259,17 +265,20 @@ namespace JaldaTix.Controls.BizControls.EditorControls
                 string fileName = obj as string;
                 XlsxExportOptions options = new XlsxExportOptions(TextExportMode.Text);
 
-                // The grid is chosen by searching the file name for the category word that
-                // btn_export_Click put in the default name. A name the user edits to drop both
-                // words exports nothing.
-                if (fileName.Contains("关键词"))
+                // The grid is the one btn_export_Click picked from the button that was clicked.
+                if (exportGrid == gridControl_kw)
                     this.Invoke(new MethodInvoker(() => { gridControl_kw.ExportToXlsx(fileName, options); }));
-                else if (fileName.Contains("子链"))
+                else if (exportGrid == gridControl_sl)
                     this.Invoke(new MethodInvoker(() => { gridControl_sl.ExportToXlsx(fileName, options); }));
             }
             catch (System.Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                if (!(ex is ThreadAbortException))
+                {
+                    exportFailed = true;
+                    this.BeginInvoke(new MethodInvoker(() => { MessageBox.Show(ex.Message); fp.Close(); }));
+                }
             }
         }
 
