@@ -288,7 +288,7 @@ namespace JaldaTix.Controls
         public void SetCheckedAll()
         {
             // Disabled boxes keep their state, so "check all" can leave some accounts unchecked.
-            for (int i = 0; i < curUserAccountInfo.Count; i++)
+            for (int i = 0; curUserAccountInfo != null && i < curUserAccountInfo.Count; i++)
             {
                 string acc = curUserAccountInfo[i].Accname;
                 CheckBox chk = pnlList.Controls[acc] as CheckBox;
@@ -306,7 +306,7 @@ namespace JaldaTix.Controls
         /// </summary>
         private void SetCheckedInverse()
         {
-            for (int i = 0; i < curUserAccountInfo.Count; i++)
+            for (int i = 0; curUserAccountInfo != null && i < curUserAccountInfo.Count; i++)
             {
                 string acc = curUserAccountInfo[i].Accname;
                 CheckBox chk = pnlList.Controls[acc] as CheckBox;
