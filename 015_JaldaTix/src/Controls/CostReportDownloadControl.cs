@@ -141,8 +141,9 @@ namespace JaldaTix.Controls
                 else if (downCostOk == 2)
                     SetCostInfo("已取消", "DownLoadCancel.png");
 
+                bool userCancelled = _status == DownLoadStatus.Finished;
                 _status = DownLoadStatus.Completed;
-                if (this.Finished!=null)
+                if (!userCancelled && this.Finished!=null)
                 {
                     Finished(false);
                 }
