@@ -17,7 +17,7 @@ namespace JaldaTix.Controls
             get { return isOnlyAllowInputInt; }
             set { isOnlyAllowInputInt = value; }
         }
-        private bool isReadOnly = true;
+        private bool isReadOnly = false;
 
         /// <summary>
         /// Only empty or parseable text is rewritten and passed to base.OnLeave. Other text is left
