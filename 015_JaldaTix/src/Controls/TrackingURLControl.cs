@@ -158,6 +158,11 @@ namespace JaldaTix.Controls
         /// </summary>
         private void TrackController_TrackingRefreshInterFace(int progress, string info, string picName)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new RefreshInterFaceEventHandler(TrackController_TrackingRefreshInterFace), progress, info, picName);
+                return;
+            }
             //处理状态提示信息
             if (info != null && picName != null )
             {
