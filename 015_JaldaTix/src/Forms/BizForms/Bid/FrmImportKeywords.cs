@@ -137,13 +137,18 @@ namespace JaldaTix.Forms.BizForms.Bid {
                 this.txt_importFile.ToolTip = openDialog.FileName;
 
                 agCell1.Workbook.GetLock();
-                // The file is parsed with the current culture, and the new workbook replaces the
-                // grid's content. The headers are then rewritten for the current mode.
-                _workbook = SpreadsheetGear.Factory.GetWorkbook(openDialog.FileName, System.Globalization.CultureInfo.CurrentCulture);
-                agCell1.Workbook.ActiveWorkbook = _workbook;
-                agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
-                agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
-                agCell1.Workbook.ReleaseLock();
+                try {
+                    // The file is parsed with the current culture, and the new workbook replaces the
+                    // grid's content. The headers are then rewritten for the current mode.
+                    _workbook = SpreadsheetGear.Factory.GetWorkbook(openDialog.FileName, System.Globalization.CultureInfo.CurrentCulture);
+                    agCell1.Workbook.ActiveWorkbook = _workbook;
+                    agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
+                    agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
+                } catch (Exception ex) {
+                    CLLog.Error("打开Excel文件时发生错误！", ex);
+                } finally {
+                    agCell1.Workbook.ReleaseLock();
+                }
 
 
                 initWorkbookFormat(curKeywords, curKeywords_width);
@@ -379,11 +384,17 @@ namespace JaldaTix.Forms.BizForms.Bid {
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                this.isSearching = false;
+                this.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+                {
+                    this.EnableControls(true);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, ex.Message, "出错", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }));
+                return;
             }
 
-            // Reached on both success and failure, because the catch only logs. The flag is
-            // cleared and the dialog closes with OK, so the caller reads whatever SearchResult
-            // collected up to that point.
+            // Reached only on success. The flag is cleared and the dialog closes with OK, so the
+            // caller reads SearchResult.
             this.isSearching = false;
             this.DialogResult = DialogResult.OK;
 
@@ -626,8 +637,8 @@ namespace JaldaTix.Forms.BizForms.Bid {
 
             // A null price falls back to maxPrice.
             if (!dr.IsNull("price")) { info.Price = Convert.ToDouble(dr["price"]); } else { info.Price = Convert.ToDouble(dr["maxPrice"]); }
-            info.UnitPause = Convert.ToString("pause2");
-            info.PlanPause = Convert.ToString("pause1");
+            info.UnitPause = Convert.ToString(dr["pause2"]);
+            info.PlanPause = Convert.ToString(dr["pause1"]);
             info.AccName = accInfo.Accname;
             if (costTable != null)
             {
