@@ -158,8 +158,8 @@ namespace JaldaTix.Forms.BizForms.Bid
 
         /// <summary>
         /// Runs on a worker thread started by btn_confirm_Click, so every touch of a control goes
-        /// through Invoke. It returns the matching rows in SearchResult and ends by setting
-        /// DialogResult.
+        /// through Invoke. It returns the matching rows in SearchResult and, on success, ends by
+        /// setting DialogResult.
         /// </summary>
         private void Search(object param)
         {
@@ -239,6 +239,12 @@ namespace JaldaTix.Forms.BizForms.Bid
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                isSearching = false;
+                Invoke((MethodInvoker)delegate
+                {
+                    XtraMessageBox.Show(this, ex.Message, "出错", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                });
+                return;
             }
             finally
             {
