@@ -268,7 +268,24 @@ namespace JaldaTix.Forms.BizForms
             }
             finally
             {
+                HideProgressPanel();
+            }
+        }
+
+        /// <summary>
+        /// The dialog may have been closed while a load ran, so a failed Invoke is ignored.
+        /// </summary>
+        private void HideProgressPanel()
+        {
+            try
+            {
                 this.Invoke(new MethodInvoker(() => { progressPanel.Visible = false; }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
             }
         }
 
@@ -288,7 +305,7 @@ namespace JaldaTix.Forms.BizForms
             }
             finally
             {
-                this.Invoke(new MethodInvoker(() => { progressPanel.Visible = false; }));
+                HideProgressPanel();
             }
         }
 
@@ -311,7 +328,7 @@ namespace JaldaTix.Forms.BizForms
             }
             finally
             {
-                this.Invoke(new MethodInvoker(() => { progressPanel.Visible = false; }));
+                HideProgressPanel();
             }
         }
 
@@ -334,7 +351,7 @@ namespace JaldaTix.Forms.BizForms
             }
             finally
             {
-                this.Invoke(new MethodInvoker(() => { progressPanel.Visible = false; }));
+                HideProgressPanel();
             }
         }
 
