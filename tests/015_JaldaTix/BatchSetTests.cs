@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -51,6 +52,34 @@ namespace Tests.JaldaTix
 
                 form.Close();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void CreativesByIdAreAllReadWhenACreativeHasNoId()
+        {
+            using (JaldaTixStore store = new JaldaTixStore())
+            using (FrmBatchSet form = new FrmBatchSet(FrmBatchSet.SetLevel.Idea, FrmBatchSet.OptType.Add))
+            {
+                form.Show();
+                JaldaTixStore.Find<CheckEdit>(form, "checkEdit1").Checked = true;
+                AGCell cell = JaldaTixStore.Find<AGCell>(form, "agCell1");
+
+                DataTable rows = new DataTable();
+                for (int i = 0; i < 9; i++) rows.Columns.Add("c" + i);
+                rows.Rows.Add("501", "玫瑰特价", "新鲜玫瑰", "当天送达", "flower.example", "http://flower.example/rose", "", "", "");
+                // No id: the row is still read, with id 0, and so is every row after it.
+                rows.Rows.Add("", "百合特价", "新鲜百合", "当天送达", "flower.example", "http://flower.example/lily", "", "", "");
+                rows.Rows.Add("503", "郁金香特价", "新鲜郁金香", "当天送达", "flower.example", "http://flower.example/tulip", "", "", "");
+                cell.CopyFromDataTable(1, 0, rows);
+
+                JaldaTixStore.Call(form, "btn_next_Click", form, EventArgs.Empty);
+                JaldaTixStore.PumpUntil(() => (bool)JaldaTixStore.Field(form, "endTransaction"));
+
+                List<DataRow> read = (List<DataRow>)JaldaTixStore.Field(form, "crList");
+                Assert.Equal(new[] { "玫瑰特价", "百合特价", "郁金香特价" }, read.Select(r => r["des3"].ToString()).ToArray());
+                Assert.Equal(0L, Convert.ToInt64(read[1]["src3"]));
+                form.Close();
             }
         }
     }

@@ -47,12 +47,14 @@ namespace JaldaTix.Forms.BizForms
             int cols = 4;
             System.Data.DataRow drow = null;
             repeatPlanList = null;
+            bool locked = false;
             try
             {
                 TeltaLix.BaseAppSetting app = TeltaLix.BaseAppSetting.GetInstance();
                 string defaultPlanBudget = app.DefaultBudget.ToString();
 
                 agCell1.Workbook.GetLock();
+                locked = true;
 
                 int rows = agCell1.Workbook.ActiveWorkbook.Worksheets[0].UsedRange.RowCount;
                 SpreadsheetGear.IRange cells = agCell1.Workbook.ActiveWorkbook.Worksheets[0].Cells;
@@ -106,13 +108,17 @@ namespace JaldaTix.Forms.BizForms
 
                 }
 
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 // On any failure the rows read so far are still returned and the error is only
                 // logged.
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                if (locked)
+                    agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -125,12 +131,14 @@ namespace JaldaTix.Forms.BizForms
             int cols = 3;
             System.Data.DataRow drow = null;
             repeatPlanList = null;
+            bool locked = false;
             try
             {
                 TeltaLix.BaseAppSetting app = TeltaLix.BaseAppSetting.GetInstance();
                 string defaultPlanBudget = app.DefaultBudget.ToString();
 
                 agCell1.Workbook.GetLock();
+                locked = true;
 
                 int rows = agCell1.Workbook.ActiveWorkbook.Worksheets[0].UsedRange.RowCount;
                 SpreadsheetGear.IRange cells = agCell1.Workbook.ActiveWorkbook.Worksheets[0].Cells;
@@ -166,11 +174,15 @@ namespace JaldaTix.Forms.BizForms
 
                 }
 
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                if (locked)
+                    agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -198,6 +210,7 @@ namespace JaldaTix.Forms.BizForms
             int minCols = 3;
             int cols = 4;
 
+            bool locked = false;
             try
             {
                 TeltaLix.BaseAppSetting app = TeltaLix.BaseAppSetting.GetInstance();
@@ -206,6 +219,7 @@ namespace JaldaTix.Forms.BizForms
                 string defaultPlanBudget = app.DefaultMaxPrice.ToString(); //defaultMaxPrice 为最高限价
 
                 agCell1.Workbook.GetLock();
+                locked = true;
 
                 int rows = agCell1.Workbook.ActiveWorkbook.Worksheets[0].UsedRange.RowCount;
                 SpreadsheetGear.IRange cells = agCell1.Workbook.ActiveWorkbook.Worksheets[0].Cells;
@@ -250,11 +264,15 @@ namespace JaldaTix.Forms.BizForms
 
                 }
 
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                if (locked)
+                    agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -317,7 +335,7 @@ namespace JaldaTix.Forms.BizForms
 
                     drow = keywordTable.NewRow();
                     // An id that does not parse is stored as 0.
-                    drow["src3"] = getLongValue(cells[i, 0].Value.ToString().Trim());
+                    drow["src3"] = cells[i, 0].Value != null ? getLongValue(cells[i, 0].Value.ToString().Trim()) : 0L;
                     drow["des3"] = cells[i, 1].Value != null ? cells[i, 1].Value.ToString().Trim() : string.Empty;
                     if (type == OptType.AddUpdate)
                     {
@@ -335,11 +353,14 @@ namespace JaldaTix.Forms.BizForms
                     list.Add(drow);
                 }
 
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -387,11 +408,14 @@ namespace JaldaTix.Forms.BizForms
                     list.Add(drow);
                 }
 
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -410,7 +434,7 @@ namespace JaldaTix.Forms.BizForms
                 // the same plan.
                 string planName = Convert.ToString(dr["des1"]).ToLower();
                 string groupName = Convert.ToString(dr["des2"]).ToLower();
-                string keyword = se == SE_BAIDU ? Convert.ToString(dr["des3"]).ToLower().ToLower() : Convert.ToString(dr["des3"]).ToLower();
+                string keyword = se == SE_BAIDU ? Convert.ToString(dr["des3"]).ToLower() : Convert.ToString(dr["des3"]);
 
                 if (repeatKeywordCache.ContainsKey(planName))
                 {
@@ -530,11 +554,14 @@ namespace JaldaTix.Forms.BizForms
                     }
                 }
 
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -608,11 +635,14 @@ namespace JaldaTix.Forms.BizForms
 
                     list.Add(drow);
                 }
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -639,7 +669,7 @@ namespace JaldaTix.Forms.BizForms
                     }
 
                     System.Data.DataRow drow = creativeTable.NewRow();
-                    drow["src3"] = getLongValue(cells[i, 0].Value.ToString().Trim());
+                    drow["src3"] = cells[i, 0].Value != null ? getLongValue(cells[i, 0].Value.ToString().Trim()) : 0L;
                     // Unlike the name-based readers, an empty text cell here gives null rather
                     // than an empty string.
                     drow["des3"] = cells[i, 1].Value != null ? cells[i, 1].Value.ToString().Trim() : null;
@@ -661,11 +691,14 @@ namespace JaldaTix.Forms.BizForms
                     }
                     list.Add(drow);
                 }
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
 
             return list;
@@ -714,11 +747,14 @@ namespace JaldaTix.Forms.BizForms
 
                     list.Add(drow);
                 }
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
 
             return list;
