@@ -200,11 +200,14 @@ namespace JaldaTix.Forms.BizForms
                     rowList.Add(row);
 
                 }
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
             return rowList;
         }
@@ -247,11 +250,14 @@ namespace JaldaTix.Forms.BizForms
                     rowList.Add(row);
 
                 }
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
             return rowList;
         }
@@ -289,11 +295,14 @@ namespace JaldaTix.Forms.BizForms
                     rowList.Add(row);
 
                 }
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+            }
+            finally
+            {
+                agCell1.Workbook.ReleaseLock();
             }
             return rowList;
         }
