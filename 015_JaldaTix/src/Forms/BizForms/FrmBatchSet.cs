@@ -586,12 +586,23 @@ namespace JaldaTix.Forms.BizForms
                 // The active workbook is swapped under the control's lock so the grid never
                 // renders a half-replaced workbook.
                 agCell1.Workbook.GetLock();
-                _workbook = Factory.GetWorkbook(openDialog.FileName, System.Globalization.CultureInfo.CurrentCulture);
-                agCell1.Workbook.ActiveWorkbook = _workbook;
-                agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
-                agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
-
-                agCell1.Workbook.ReleaseLock();
+                try
+                {
+                    _workbook = Factory.GetWorkbook(openDialog.FileName, System.Globalization.CultureInfo.CurrentCulture);
+                    agCell1.Workbook.ActiveWorkbook = _workbook;
+                    agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollColumn = 0;
+                    agCell1.Workbook.ActiveWorkbook.ActiveWorksheet.WindowInfo.ScrollRow = 0;
+                }
+                catch (Exception ex)
+                {
+                    CLLog.Error(ex.Message, ex);
+                    Cursor.Current = Cursors.Default;
+                    return;
+                }
+                finally
+                {
+                    agCell1.Workbook.ReleaseLock();
+                }
 
                 // Headers are reformatted for the current level, operation and the account's
                 // search engine after every import.
@@ -622,6 +633,8 @@ namespace JaldaTix.Forms.BizForms
             return false;
         }
 
+        private bool closeConfirmedForBatchSet;
+
         private void FrmBatchSet_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
@@ -647,6 +660,7 @@ namespace JaldaTix.Forms.BizForms
                 // no longer touches the tables that ClearTables is about to release.
                 if (!e.Cancel)
                 {
+                    closeConfirmedForBatchSet = true;
                     if (workThread != null)
                     {
                         try
@@ -757,7 +771,7 @@ namespace JaldaTix.Forms.BizForms
 
             // If validation was aborted (the form was closed meanwhile), stop here. Otherwise the
             // lists below would be built from tables that ClearTables may already have nulled.
-            if (workThread.ThreadState == System.Threading.ThreadState.Aborted || workThread.ThreadState == System.Threading.ThreadState.AbortRequested) return;
+            if (closeConfirmedForBatchSet || workThread.ThreadState == System.Threading.ThreadState.Aborted || workThread.ThreadState == System.Threading.ThreadState.AbortRequested) return;
 
             Cursor.Current = Cursors.WaitCursor;
 
@@ -936,6 +950,7 @@ namespace JaldaTix.Forms.BizForms
             DataRow CR = null;
             int EmptyCellCount = 4;
             int ColumnLen = 5;
+            bool locked = false;
 
             try
             {
@@ -944,6 +959,7 @@ namespace JaldaTix.Forms.BizForms
                     local_path = CopyImgToLocal();
 
                 agCell1.Workbook.GetLock();
+                locked = true;
                 int rowCount = agCell1.Workbook.ActiveWorkbook.Worksheets[0].UsedRange.RowCount;
                 IRange range = agCell1.Workbook.ActiveWorkbook.Worksheets[0].Cells;
                 // In add/update mode, the device chosen in the combo applies to every image row.
@@ -982,13 +998,16 @@ namespace JaldaTix.Forms.BizForms
                         imgList.Add(CR);
                     }
                 }
-                agCell1.Workbook.ReleaseLock();
             }
             catch (Exception ex)
             {
-                // Any failure is logged and the rows collected so far are returned. If the
-                // exception happens before ReleaseLock, the lock stays taken.
+                // Any failure is logged and the rows collected so far are returned.
                 CLLog.Error(ex.Message, ex);
+            }
+            finally
+            {
+                if (locked)
+                    agCell1.Workbook.ReleaseLock();
             }
 
             return imgList;
