@@ -62,5 +62,26 @@ namespace Tests.JaldaTix
                 Assert.Equal("2.5", cells[unitRow, 2].Text);
             }
         }
+
+        [Fact]
+        public void TheCostDataPeriodIsOfferedForTheOpenAccountOnly()
+        {
+            using (JaldaTixStore store = new JaldaTixStore())
+            {
+                ZallaBexInfo cakes = new ZallaBexInfo { Accid = 16, Accname = "蛋糕账户", MediaId = 1, Cid = 15 };
+                BaseGlobalData.GetInstance().AccountList.Add(cakes);
+                using (FrmExport form = new FrmExport { CurAccStartCostDate = new DateTime(2026, 12, 1), CurAccEndCostDate = new DateTime(2026, 12, 7) })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    LabelControl costDate = JaldaTixStore.Find<LabelControl>(form, "lblCostDate");
+                    JaldaTixStore.Find<RadioButton>(form, "rdoPlan").Checked = true;
+                    Assert.True(costDate.Visible);
+                    // Another account than the open one: its export takes no cost data.
+                    JaldaTixStore.Find<ImageComboBoxEdit>(form, "accountListImgCbe").EditValue = cakes.Accid;
+                    Assert.False(costDate.Visible);
+                }
+            }
+        }
     }
 }

@@ -86,6 +86,8 @@ namespace JaldaTix.Forms.BizForms
             {
                 this.rdoSublink.Visible = this.rdoPhone.Visible = this.rdoImage.Visible = true;
             }
+            // Choosing another account decides again whether the cost-date label applies.
+            this.accountListImgCbe.EditValueChanged += new EventHandler(this.radio_CheckedChanged);
         }
 
         /// <summary>
@@ -95,8 +97,9 @@ namespace JaldaTix.Forms.BizForms
         /// <param name="e"></param>
         private void btnExport_Click(object sender, EventArgs e)
         {
-            // Closing stays blocked from here until isUserCancel is set back to true, either by
-            // the completion callback or by cancelling the save dialog. Any new exit path must
+            // Closing stays blocked from here until isUserCancel is set back to true, by the
+            // completion callback, by cancelling the save dialog, or by ResetExportState when no
+            // export can start. Any new exit path must
             // reset it first, or FrmExport_FormClosing will refuse to close the form.
             this.isUserCancel = false;
             this.btnExport.Enabled = false;
@@ -124,6 +127,11 @@ namespace JaldaTix.Forms.BizForms
                 {
                     selAcc = accInfo;
                 }
+            }
+            if (selAcc == null)
+            {
+                this.ResetExportState();
+                return;
             }
             this.accName = selAcc.Accname;
             // This holds the English level name used in the business log.
@@ -230,6 +238,10 @@ namespace JaldaTix.Forms.BizForms
                     this.prepareThread.Start(selAcc);
                     this.WriteBusinessLog(sLevel);
                 }
+                else
+                {
+                    this.ResetExportState();
+                }
             }
             else//如果点击的是保存对话框的取消按钮；
             {
@@ -298,6 +310,24 @@ namespace JaldaTix.Forms.BizForms
             }
         }
         
+        private void ResetExportState()
+        {
+            this.accountListImgCbe.Enabled = true;
+            this.rdoAccount.Enabled = true;
+            this.rdoPlan.Enabled = true;
+            this.rdoUnit.Enabled = true;
+            this.rdoKeyword.Enabled = true;
+            this.rdoIdea.Enabled = true;
+            this.rdoImage.Enabled = true;
+            this.rdoSublink.Enabled = true;
+            this.rdoPhone.Enabled = true;
+            this.rdoLocalNotContainDelData.Enabled = true;
+            this.rdoLocalData.Enabled = true;
+            this.btnExport.Enabled = true;
+            this.progressPanel.Visible = false;
+            this.isUserCancel = true;
+        }
+
         private void rdoLocalNotContainDelData_CheckedChanged(object sender, EventArgs e)
         {
             // The two delete-data radios share a container, so this one handler fires on every
@@ -372,6 +402,10 @@ namespace JaldaTix.Forms.BizForms
                     this.lblCostDate.Top = toTop;
                     this.lblCostDate.Visible = true;
                 }
+            }
+            else
+            {
+                this.lblCostDate.Visible = false;
             }
         }
     }
