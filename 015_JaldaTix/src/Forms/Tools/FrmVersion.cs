@@ -61,8 +61,11 @@ namespace JaldaTix.Forms.Tools
                 if(smbBox.Show("升级程序时将先关闭当前竞价助手，是否继续？", "提示", MessageBoxButtons.YesNo)==DialogResult.Yes)
                 {
                     this.btnOK.Enabled = false;
-                    ExecuteUpdateProcess();
-                    this.DialogResult = DialogResult.OK;
+                    // A failed download keeps the program open, with the button enabled again.
+                    if (ExecuteUpdateProcess())
+                        this.DialogResult = DialogResult.OK;
+                    else
+                        this.btnOK.Enabled = true;
                 }
                 else
                 {
@@ -131,7 +134,10 @@ namespace JaldaTix.Forms.Tools
             string tempPath = Path.GetTempPath();
             string fileName = tempPath + "\\AGSmbUpdateReleaseNotes.xml";
             string uriString = BaseGlobalData.GetInstance().HOST + "/Update/ReleaseNotes.xml";
-            Download(uriString, fileName);
+            if (!Download(uriString, fileName))
+            {
+                return result;
+            }
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.XmlResolver = null;
             xmlDocument.Load(fileName);
@@ -154,17 +160,21 @@ namespace JaldaTix.Forms.Tools
             return result;
         }
 
-        private void ExecuteUpdateProcess()
+        private bool ExecuteUpdateProcess()
         {
             KillUpdateProcess("smbupdate");
             KillUpdateProcess("enterpriseupdate");
             Thread.Sleep(1000);
 
             string uriString = BaseGlobalData.GetInstance().HOST + "/Update/smbupdate.exe";
-            Download(uriString, Application.StartupPath + "\\smbupdate.exe");
+            if (!Download(uriString, Application.StartupPath + "\\smbupdate.exe"))
+            {
+                return false;
+            }
 
             Process.Start(new ProcessStartInfo(Application.StartupPath + "\\smbupdate.exe"));
             Thread.Sleep(300);
+            return true;
         }
 
         private void KillUpdateProcess(string processName)
