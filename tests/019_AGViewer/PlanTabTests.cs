@@ -125,6 +125,24 @@ namespace Tests.EditTabs
         }
 
         [Fact]
+        public void EveryHourPausedIsKeptAsDaysWithNoRunningHour()
+        {
+            DataRow plan = Select(11);
+            using (new Dialogs(f =>
+            {
+                FrmTimeBucket frm = f as FrmTimeBucket;
+                if (frm == null) return;
+                Dialogs.Click(Dialogs.Find<LabelControl>(frm, "lb_allPause"));
+                Dialogs.Click(Dialogs.Find<SimpleButton>(frm, "btn_confirm"));
+            }))
+            {
+                Click("btnSchedule");
+            }
+            // An empty schedule would read back as every hour running.
+            Assert.Equal("周一|周二|周三|周四|周五|周六|周日", plan["schedule"]);
+        }
+
+        [Fact]
         public void PausingInTheGridMarksDownloadedPlansAndKeepsLocalOnesAdditions()
         {
             DataRow local = Select(-1);

@@ -971,6 +971,10 @@ namespace JaldaTix.Tools
                 // ConvertToUnpauseDic_360 reads null as all hours running.
                 if (selectedCount == 168)
                     schedule_string = null;
+                // When no cell runs, every day is written with no ranges, so the parser reads each
+                // day back with no running hour.
+                if (selectedCount == 0)
+                    schedule_string = "周一|周二|周三|周四|周五|周六|周日";
             }
             catch (Exception ex)
             {
