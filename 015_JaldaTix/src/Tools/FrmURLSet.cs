@@ -62,6 +62,7 @@ namespace JaldaTix.Tools
                 // box needs a non-null Target.
                 checkEdit.Tag = cs.Target;
                 checkEdit.Checked = cs.Checked;
+                checkEdit.CheckedChanged += ScopeCheck_CheckedChanged;
                 checkEdit.Properties.Appearance.Font = font;
                 checkEdit.Properties.Appearance.Options.UseFont = true;
                 checkEdit.Properties.AutoWidth = true;
@@ -175,6 +176,21 @@ namespace JaldaTix.Tools
             {
                 okEnable = checkedTag && IsCheckEditContainerContainsChecked();
             }
+            okBtn.Enabled = okEnable;
+        }
+
+        private void ScopeCheck_CheckedChanged(object sender, EventArgs e)
+        {
+            bool checkContainerChecked = IsCheckEditContainerContainsChecked();
+            bool okEnable = false;
+            if (allModifyChk.Checked)
+                okEnable = checkContainerChecked && !string.IsNullOrEmpty(urlMemoExEdit.Text.Trim(' '));
+            else if (addTextChk.Checked)
+                okEnable = checkContainerChecked && !string.IsNullOrEmpty(addTextTxt.Text.Trim(' '));
+            else if (delParamChk.Checked)
+                okEnable = checkContainerChecked && !string.IsNullOrEmpty(delParamTxt.Text.Trim(' '));
+            else if (allDelChk.Checked)
+                okEnable = checkContainerChecked;
             okBtn.Enabled = okEnable;
         }
 
