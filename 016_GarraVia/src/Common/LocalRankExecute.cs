@@ -144,7 +144,7 @@ namespace GarraVia.Common
                 // Finished fires when the last engine has queued its work, not when crawling ends.
                 // The lock stops two engine threads from both missing the count or both raising
                 // the event.
-                if (seCnt == keywordDic.Keys.Count)
+                if (seCnt == keywordDic.Keys.Count(k => k == SearchEngine.BAIDU || k == SearchEngine.SOGOU))
                 {
                     if (Finished != null)
                         Finished.Invoke();
