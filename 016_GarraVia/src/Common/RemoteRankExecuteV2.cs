@@ -211,6 +211,10 @@ namespace GarraVia.Common
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                foreach (KeywordRecord failedRecord in keywordRecordList)
+                {
+                    failedRecord.Status = MonitorStatus.FAIL;
+                }
             }
         }
 
