@@ -128,7 +128,7 @@ namespace GarraVia
                         int agentId = int.Parse(xmlWenTopics.Attributes["agentId"].Value);
                         int pageNo = int.Parse(xmlWenTopics.Attributes["pageNo"].Value);
                         string snapshotUrl = string.Empty;
-                        if (xmlWenTopics.Attributes["snapshotUrl"].Value != null)
+                        if (xmlWenTopics.Attributes["snapshotUrl"] != null && xmlWenTopics.Attributes["snapshotUrl"].Value != null)
                             snapshotUrl = xmlWenTopics.Attributes["snapshotUrl"].Value;
                         pageRecord.PageNo = pageNo;
                         // Any seId other than 1, 2 or 3 leaves Se at its default.
