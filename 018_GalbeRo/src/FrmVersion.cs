@@ -88,7 +88,10 @@ namespace GalbeRo
 
             string localFilename = System.IO.Path.GetTempPath() + "\\AGSmbUpdateReleaseNotes.xml";
             string remoteFilename = TeltaLix.BaseGlobalData.GetInstance().HOST + "/Update/ReleaseNotes.xml";
-            this.Download(remoteFilename, localFilename);
+            if (!this.Download(remoteFilename, localFilename))
+            {
+                return result;
+            }
             System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
             xDoc.XmlResolver = null;
             xDoc.Load(localFilename);
@@ -123,7 +126,10 @@ namespace GalbeRo
             //1.将galberosmbupdate.exe文件下载到到客户端程序所在目录
             string downloadFilename = TeltaLix.BaseGlobalData.GetInstance().HOST
                                         + "/Update/galberosmbupdate.exe";
-            this.Download(downloadFilename, System.Windows.Forms.Application.StartupPath + "\\agsogousmbupdate.exe");
+            if (!this.Download(downloadFilename, System.Windows.Forms.Application.StartupPath + "\\agsogousmbupdate.exe"))
+            {
+                return;
+            }
 
             //2.执行galberosmbupdate.exe自动升级程序
             ProcessStartInfo startInfo = new ProcessStartInfo(System.Windows.Forms.Application.StartupPath + "\\agsogousmbupdate.exe");
