@@ -46,7 +46,7 @@ namespace GalbeRo.controls
             taskItem.InitSchemeCB(schemelist,-1);
             taskItem.Device = -1;
             taskItem.Setting = 0;
-            taskItem.Location = new Point(0, taskItem.Height * (taskItem.Index - 1));
+            taskItem.Location = new Point(0, taskItem.Height * (taskItem.Index - 1) + this.scrollableControl.AutoScrollPosition.Y);
             taskItem.AddTaskButton.ButtonClick += new ButtonPressedEventHandler(AddTaskButton_ButtonClick);
             taskItem.DelectTaskButton.ButtonClick += new ButtonPressedEventHandler(DelectTaskButton_ButtonClick);
             this.scrollableControl.Controls.Add(taskItem);
