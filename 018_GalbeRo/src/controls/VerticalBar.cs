@@ -160,15 +160,15 @@ namespace GalbeRo.controls
                 }
                 else if (node.CheckState == CheckState.Indeterminate)
                 {
-                    // The recursive result may be null. It is then assigned or appended as it
-                    // stands, so subscribers can see null, or entries from a deeper level.
+                    // The recursive result may be null. It is then assigned as it stands, or
+                    // appended when not null, so subscribers can see null, or entries from a deeper level.
                     var tlist = GetAllCheckedNode(node.Nodes);
 
                     if (nilist == null)
                     {
                         nilist = tlist;
                     }
-                    else
+                    else if (tlist != null)
                     {
                         nilist.AddRange(tlist);
                     }
