@@ -298,16 +298,16 @@ namespace AGViewer
             OnControlLoading(true);
             string accname = BaseGlobalData.GetInstance().CurrentAccountInfo.Accname;
 
-            int[] selIndex = imageGridView.GetSelectedRows();
+            int[] selIndex = (int[])Invoke(new Func<int[]>(() => imageGridView.GetSelectedRows()));
             if (selIndex != null && selIndex.Length > 0)
             {
                 var entites = new List<ImageInfo>();
                 DataRow dr;
                 var selectedIndex = new List<int>();
-                imageGridView.BeginSelection();
+                Invoke(new MethodInvoker(() => imageGridView.BeginSelection()));
                 foreach (var index in selIndex)
                 {
-                    dr = imageGridView.GetDataRow(index);
+                    dr = (DataRow)Invoke(new Func<DataRow>(() => imageGridView.GetDataRow(index)));
                     // Rows already marked as deleted are not sent again and are not touched in the
                     // grid.
                     if (TeltaLix.Function.IsInfoDeleted(dr))
@@ -341,11 +341,14 @@ namespace AGViewer
                 // handles valid.
                 for (int i = selectedIndex.Count - 1; i >= 0; i--)
                 {
-                    dr = imageGridView.GetDataRow(selectedIndex[i]);
+                    dr = (DataRow)Invoke(new Func<DataRow>(() => imageGridView.GetDataRow(selectedIndex[i])));
                     DeleteImageOnGridView(dr);
                 }
-                imageGridView.SelectRow(imageGridView.FocusedRowHandle);
-                imageGridView.EndSelection();
+                Invoke(new MethodInvoker(() =>
+                {
+                    imageGridView.SelectRow(imageGridView.FocusedRowHandle);
+                    imageGridView.EndSelection();
+                }));
 
                 RefreshImageInfoControl();
                 OnInfoChanged(null);
@@ -403,6 +406,8 @@ namespace AGViewer
                 foreach (var index in selIndex)
                 {
                     DataRow dr = imageGridView.GetDataRow(index);
+                    if (TeltaLix.Function.IsInfoDeleted(dr))
+                        continue;
                     // Rows whose pause value already equals the target are skipped. They are not
                     // sent and not marked as modified.
                     if (enableTable["pause"] == dr["pause"].ToString())
@@ -664,11 +669,11 @@ namespace AGViewer
                     for (int i = 0; i < selIndex.Length; i++)
                     {
                         var dr = imageGridView.GetRow(selIndex[i]) as DataRowView;
-                        // Rows that are not DataRowView are still added to the list as null
-                        // entries.
+                        // Rows that are not DataRowView are not added to the list.
                         if (dr != null && (!isChanged && !TeltaLix.Function.IsInfoDeleted(dr.Row)))
                             isChanged = true;
-                        list.Add(dr);
+                        if (dr != null)
+                            list.Add(dr);
                     }
                 }
 
