@@ -343,16 +343,16 @@ namespace AGViewer
         {
             this.OnControlLoading(true);
             string accname = BaseGlobalData.GetInstance().CurrentAccountInfo.Accname;
-            int[] selRows = this.phoneGridView.GetSelectedRows();
+            int[] selRows = (int[])this.Invoke(new Func<int[]>(() => this.phoneGridView.GetSelectedRows()));
             if (selRows != null && selRows.Length > 0)
             {
                 List<PhoneInfo> infos = new List<PhoneInfo>();
                 DataRow dr;
                 List<int> delRows = new List<int>();
-                this.phoneGridView.BeginSelection();
+                this.Invoke(new MethodInvoker(() => this.phoneGridView.BeginSelection()));
                 foreach (var selRow in selRows)
                 {
-                    dr = this.phoneGridView.GetDataRow(selRow);
+                    dr = (DataRow)this.Invoke(new Func<DataRow>(() => this.phoneGridView.GetDataRow(selRow)));
                     // Rows already marked deleted are skipped, so they are neither sent again nor
                     // added to delRows.
                     if (TeltaLix.Function.IsInfoDeleted(dr))
@@ -382,11 +382,14 @@ namespace AGViewer
                 //在DataView上删除（删除新增数据，更改修改及删除的记录状态
                 for (int i = delRows.Count - 1; i >= 0; i--)
                 {
-                    dr = this.phoneGridView.GetDataRow(delRows[i]);
+                    dr = (DataRow)this.Invoke(new Func<DataRow>(() => this.phoneGridView.GetDataRow(delRows[i])));
                     DeletePhoneOnGridView(dr);
                 }
-                this.phoneGridView.SelectRow(this.phoneGridView.FocusedRowHandle);
-                this.phoneGridView.EndSelection();
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.phoneGridView.SelectRow(this.phoneGridView.FocusedRowHandle);
+                    this.phoneGridView.EndSelection();
+                }));
                 RefreshPhoneInfoControl();
                 OnInfoChanged(null);
             }
@@ -453,6 +456,8 @@ namespace AGViewer
                 foreach (var selRow in selRows)
                 {
                     dr = this.phoneGridView.GetDataRow(selRow);
+                    if (TeltaLix.Function.IsInfoDeleted(dr))
+                        continue;
                     // Rows whose pause value already matches the target are skipped. This
                     // comparison is between strings, "0" or "1".
                     if (values["pause"] == dr["pause"].ToString())
@@ -713,10 +718,11 @@ namespace AGViewer
                     {
                         DataRowView drv = this.phoneGridView.GetRow(selRows[i]) as DataRowView;
                         // hasEditablePhone is set once any selected row is not deleted. Null views
-                        // are still added to the list.
+                        // are not added to the list.
                         if (drv != null && !hasEditablePhone && !TeltaLix.Function.IsInfoDeleted(drv.Row))
                             hasEditablePhone = true;
-                        selDrv.Add(drv);
+                        if (drv != null)
+                            selDrv.Add(drv);
                     }
                 }
                 // The panel gets null when nothing is selected, and it is handed the live row
