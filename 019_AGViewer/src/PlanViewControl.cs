@@ -597,6 +597,9 @@ namespace AGViewer
             info.Add("pause", pause.ToString());
             foreach (DataRow dr in selectedDataRows)
             {
+                if (TeltaLix.Function.IsInfoDeleted(dr))
+                    continue;
+
                 if (pause.ToString() == dr["pause"].ToString())
                     continue;
 
@@ -900,7 +903,8 @@ namespace AGViewer
                 for (int i = 0; i < selectedRows.Length; i++)
                 {
                     DataRowView drv = planGridView.GetRow(selectedRows[i]) as DataRowView;
-                    info.Add(drv);
+                    if (drv != null)
+                        info.Add(drv);
                 }
             }
             planinfoPnl.SetData(info);

@@ -163,6 +163,18 @@ namespace Tests.EditTabs
         }
 
         [Fact]
+        public void PausingADeletedPlanLeavesItDeleted()
+        {
+            DataRow plan = Select(12);
+            Click("btnDel");
+            Click("btnPause");
+
+            Assert.Equal(BaseGlobalData.GetInstance().OpType_Del, Convert.ToInt32(plan["RowState"]));
+            Assert.Equal(0, Convert.ToInt32(plan["pause"]));
+            Assert.Empty(PendingChanges(12).Select("opColName = 'pause'"));
+        }
+
+        [Fact]
         public void NameTakenByAnotherPlanIsKeptButMarkedIncorrect()
         {
             DataRow plan = Select(11);
