@@ -321,16 +321,16 @@ namespace AGViewer
             OnControlLoading(true);
 
             string accname = BaseGlobalData.GetInstance().CurrentAccountInfo.Accname;
-            int[] selRows = sublinkGridView.GetSelectedRows();
+            int[] selRows = (int[])Invoke(new Func<int[]>(sublinkGridView.GetSelectedRows));
             if (selRows != null && selRows.Length > 0)
             {
                 List<SublinkInfo> info = new List<SublinkInfo>();
                 DataRow dr;
                 var idList = new List<int>();
-                sublinkGridView.BeginSelection();
+                Invoke(new MethodInvoker(sublinkGridView.BeginSelection));
                 foreach (var selRow in selRows)
                 {
-                    dr = sublinkGridView.GetDataRow(selRow);
+                    dr = (DataRow)Invoke(new Func<int, DataRow>(sublinkGridView.GetDataRow), selRow);
                     // Rows already marked deleted are neither sent again nor re-marked.
                     if (Function.IsInfoDeleted(dr)) continue;
 
@@ -364,12 +364,15 @@ namespace AGViewer
                 // handles still to be visited valid.
                 for (int i = idList.Count - 1; i >= 0; i--)
                 {
-                    dr = sublinkGridView.GetDataRow(idList[i]);
+                    dr = (DataRow)Invoke(new Func<int, DataRow>(sublinkGridView.GetDataRow), idList[i]);
                     DeleteSublinkOnGridView(dr);
                 }
 
-                sublinkGridView.SelectRow(sublinkGridView.FocusedRowHandle);
-                sublinkGridView.EndSelection();
+                Invoke(new MethodInvoker(() =>
+                {
+                    sublinkGridView.SelectRow(sublinkGridView.FocusedRowHandle);
+                    sublinkGridView.EndSelection();
+                }));
                 RefreshSublinkInfoControl();
                 OnInfoChanged(null);
             }
@@ -424,6 +427,7 @@ namespace AGViewer
                 {
                     // modify data row
                     var dr = sublinkGridView.GetDataRow(rowHandle);
+                    if (Function.IsInfoDeleted(dr)) continue;
                     // Skip rows already in the requested state, so they are neither sent nor
                     // marked as modified.
                     if (values["pause"] == dr["pause"].ToString()) continue;
@@ -828,6 +832,10 @@ namespace AGViewer
                             valuesDic.Add(column, s);
                         }
 
+                        int device;
+                        int.TryParse(dr["device"].ToString(), out device);
+                        if (device == 0) continue;  // only support "进入手机" target
+
                         info.Add(_controller.TransEntity(src1, src2, sublinkId, valuesDic));
 
                         ModifySublinkOnGridView(dr, sublinkId, valuesDic);
@@ -899,6 +907,10 @@ namespace AGViewer
                             s = Function.InsertWith(s, option);
                             valuesDic.Add(column, s);
                         }
+
+                        int device;
+                        int.TryParse(dr["device"].ToString(), out device);
+                        if (device == 0) continue;  // only support "进入手机" target
 
                         info.Add(_controller.TransEntity(src1, src2, sublinkId, valuesDic));
 
@@ -993,7 +1005,7 @@ namespace AGViewer
                         DataRowView seldRv = sublinkGridView.GetRow(selRows[i]) as DataRowView;
 
                         if (seldRv != null && !isAllInfosDeleted && !Function.IsInfoDeleted(seldRv.Row)) isAllInfosDeleted = true;
-                        selDataRowView.Add(seldRv);
+                        if (seldRv != null) selDataRowView.Add(seldRv);
                     }
                 }
                 _sublinkInfoPanel.SetData(selDataRowView);
