@@ -331,9 +331,10 @@ namespace BralaRio
 
                                 UploadFile(logFile);
 
-                                // Written even when UploadFile failed, since UploadFile catches
-                                // and logs its own exceptions.
-                                Error(String.Format("上传成功【{0}】", logFile.Name));
+                                // UploadFile catches and logs its own exceptions and removes the
+                                // ".upload" copy on failure, so the copy shows whether it was sent.
+                                if (File.Exists(Path.ChangeExtension(logFile.FullName, ".upload")))
+                                    Error(String.Format("上传成功【{0}】", logFile.Name));
                             }
                         }
                     }
@@ -651,10 +652,15 @@ namespace BralaRio
                 {
                     BusinessLog.Error(String.Format("上传【{0}】被取消", fi.Name));
                 }
+                else if (e.Error != null)
+                {
+                    // Without the ".upload" copy the file is picked up again on a later pass.
+                    File.Delete(Path.ChangeExtension(fi.FullName, ".upload"));
+                    BusinessLog.Error(String.Format("上传【{0}】失败", fi.Name), e.Error);
+                }
                 else
                 {
-                    // Reached on both success and failure when not cancelled; e.Error is not
-                    // inspected here.
+                    // Reached only on success.
                     BusinessLog.Error(String.Format("已上传【{0}】", fi.Name));
                 }
             }
@@ -707,6 +713,8 @@ namespace BralaRio
 
         public void Upload(string url)
         {
+            string copiedPath = null;
+
             try
             {
                 Uri remoteFile = new Uri(url + "/" + fi.Name);
@@ -718,6 +726,8 @@ namespace BralaRio
 
                 File.Copy(fi.FullName, tempFilePath);
 
+                copiedPath = tempFilePath;
+
                 using (FileStream sr = new FileStream(tempFilePath, FileMode.Open))//使用using不必再上手动关闭文件流
                 {
                     using (StreamReader streamReader = new StreamReader(sr))
@@ -728,8 +738,8 @@ namespace BralaRio
 
                 if (!String.IsNullOrEmpty(upLoadStr))
                 {
-                    // Blocks until the server replies; exceptions are caught below and only
-                    // logged.
+                    // Blocks until the server replies; exceptions are caught below, logged, and
+                    // the ".upload" copy made here is removed.
                     webClient.UploadData(remoteFile, Encoding.UTF8.GetBytes(upLoadStr));
                 }
                 else
@@ -739,6 +749,9 @@ namespace BralaRio
             }
             catch (Exception ee)
             {
+                if (copiedPath != null)
+                    File.Delete(copiedPath);
+
                 BusinessLog.Error(ee.Message, ee);
             }
         }
