@@ -507,6 +507,7 @@ namespace WelleTro {
 
             // 锁屏
             TimingTaskManager.GetInstance().BlockTimingTaskBegin("批量竞价");
+            bool bidShown = false;
             try
             {
                 TordaRex.Forms.FrmSetBidStrategy f = new TordaRex.Forms.FrmSetBidStrategy();
@@ -593,6 +594,7 @@ namespace WelleTro {
                                     // handler returns while bidding continues. InBid is set
                                     // earlier so that IsBusy already blocks other buttons.
                                     f1.Show(this);
+                                    bidShown = true;
                                 }
                             }
                         }
@@ -600,6 +602,8 @@ namespace WelleTro {
                 }
             }catch(Exception ex){
                 CLLog.Error("执行BatchBid时出现错误，错误原因为：" + ex);
+            }finally{
+                if (!bidShown) TimingTaskManager.GetInstance().BlockTimingTaskEnd();
             }
         }
 
@@ -628,6 +632,7 @@ namespace WelleTro {
                     if (frmSite.ShowDialog() != DialogResult.OK)
                     {
                         continueYn = false;
+                        TimingTaskManager.GetInstance().BlockTimingTaskEnd();
                     }
                 }
 

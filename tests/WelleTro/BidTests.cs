@@ -146,6 +146,24 @@ namespace Tests.WelleTro
         }
 
         [Fact]
+        public void BatchBidClosedWithoutBiddingFreesTheTimedTasks()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                // Free, as a finished bid leaves them.
+                TimingTaskManager.GetInstance().BlockTimingTaskEnd();
+                using (new Dialogs(form => { if (form is global::TordaRex.Forms.FrmSetBidStrategy) form.Close(); }))
+                {
+                    session.Click("batchBidBtn");
+                }
+
+                Assert.False(TimingTaskManager.GetInstance().IsContainsBlockTask);
+            }
+        }
+
+        [Fact]
         public void CycleBidOpensTheRunOnTheBidPagesScheme_AndClosedUnstartedItFreesTheRibbon()
         {
             using (WelleTroSession session = new WelleTroSession())
