@@ -133,6 +133,7 @@ namespace API360MobileToken
             { 
                 if (GetAccessToken(out accessToken, out sessionToken, out msg))
                 {
+                    timer1.Enabled = false;
                     this.DialogResult = DialogResult.OK;
 
                     break;
@@ -158,7 +159,12 @@ namespace API360MobileToken
             inputCollection[0].InnerText = mobile;
             checkCodeMsgElement.InvokeMember("click");
 
-            Thread.Sleep(300);
+            DateTime waitUntil = DateTime.Now.AddMilliseconds(300);
+            while (DateTime.Now < waitUntil)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
 
             msg = errorMsgElement.InnerText;
 
