@@ -177,7 +177,7 @@ namespace NorraTor.Function
             string returnHost = null;
             //去掉.、@和&开头的Host
             URL = URL.TrimStart('.', '@', '&');
-            if (URL.IndexOf("http://") == -1)
+            if (URL.IndexOf("http://") == -1 && URL.IndexOf("https://") == -1)
             {
                 URL = "http://" + URL;
             }
@@ -316,7 +316,7 @@ namespace NorraTor.Function
             string newDomain = isCaseSensitive ? domain.Trim() : domain.ToUpper().Trim();
             if (newUrl == newDomain)
                 return true;
-            else if ("www." + newUrl == newDomain)
+            else if ((isCaseSensitive ? "www." : "WWW.") + newUrl == newDomain)
                 return true;
             else
             {
@@ -348,8 +348,10 @@ namespace NorraTor.Function
                 req.MaximumAutomaticRedirections = 10;
                 req.Credentials = CredentialCache.DefaultCredentials;
                 req.AllowAutoRedirect = true;
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
-                return (int)resp.StatusCode;
+                using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
+                {
+                    return (int)resp.StatusCode;
+                }
 
             }
             catch (Exception e)
