@@ -87,7 +87,7 @@ namespace NorraTor.Function
             var segs = encryptedStr.Split(new char[]{'.'}, StringSplitOptions.RemoveEmptyEntries);
             int cnt;
             if(!int.TryParse(segs[0], out cnt)
-                || cnt < segs.Length - 1)
+                || cnt != segs.Length - 1)
                 return null;
 
             encryptedBytes = new byte[cnt];
