@@ -291,9 +291,9 @@ namespace FennoRix.Util
             List<RevItem> revItemList = new List<RevItem>();
             try
             {
-                // The lookbehind matches a digit directly after "evt_p", so only formulas that
+                // The lookbehind matches the digits directly after "evt_p", so only formulas that
                 // name an event parameter, such as sum(evt_p3.value), take this branch.
-                System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"(?<=evt_p)[0-9]");
+                System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"(?<=evt_p)[0-9]+");
                 string parm = string.Empty;
                 if (revList != null && revList.Count > 0)
                 {
@@ -306,9 +306,9 @@ namespace FennoRix.Util
                                 int index = rDef.cal.IndexOf("evt_p");
                                 if (index != -1)
                                 {
-                                    // Only the single character after "evt_p" is taken as the
-                                    // parameter index, so "evt_p3" yields "3".
-                                    parm = rDef.cal.Substring(index + 5, 1);
+                                    // All digits after "evt_p" are taken as the parameter
+                                    // index, so "evt_p3" yields "3" and "evt_p10" yields "10".
+                                    parm = reg.Match(rDef.cal).Value;
                                     //sum(evt_p10.value)
                                     RevItem tempRevDef = getRevItemEvtAndParmtr(cid, rDef.eid, parm); ;
 
@@ -503,8 +503,7 @@ namespace FennoRix.Util
                 {
                     RevDef rd = revDef;
                     // This call reloads cnameMapParam for the eid of each entry. After the loop,
-                    // the map therefore holds only the parameters of the last entry's eid, and
-                    // getMaxParamValue below reads that map.
+                    // the map therefore holds only the parameters of the last entry's eid.
                     getAllParmterByEid(cid, rd.eid);
                     if (cnameMapParam.ContainsKey(rd.name))
                     {
@@ -516,15 +515,21 @@ namespace FennoRix.Util
                 {
                     int index = 0;
                     // Surviving new parameters are numbered on from the largest numeric param
-                    // found for the last eid checked. With an existing maximum of 3 and two new
-                    // parameters, they get indexes 4 and 5. If no numeric param exists, the
-                    // maximum is -100, so the indexes start at -99.
-                    int maxValue = getMaxParamValue();
+                    // of their own eid. With an existing maximum of 3 and two new parameters,
+                    // they get indexes 4 and 5. If no numeric param exists, they start at 1.
+                    Dictionary<int, int> maxByEid = new Dictionary<int, int>();
                     foreach (RevDef revDef in revDefList)
                     {
                         RevDef rd = revDef;
-                        index = index + 1;
-                        rd.revIndex = maxValue + index;
+                        if (!maxByEid.ContainsKey(rd.eid))
+                        {
+                            getAllParmterByEid(cid, rd.eid);
+                            int maxValue = getMaxParamValue();
+                            maxByEid[rd.eid] = maxValue < 0 ? 0 : maxValue;
+                        }
+                        index = maxByEid[rd.eid] + 1;
+                        maxByEid[rd.eid] = index;
+                        rd.revIndex = index;
                         addEvent(cid, rd);
                     }
                 }
