@@ -87,9 +87,9 @@ namespace NorraTor.DDL
                     // Timeout property.
                     jobInfo.type = 8;
                     // An empty or null AccountList makes GetSelectedAccidList return null, and
-                    // ToArray throws on it. The catch below logs that, and the partly filled
-                    // jobInfo is returned without accidList or timeout.
-                    jobInfo.accidList = GetSelectedAccidList(agReportDownloadTask).ToArray();//获取选中的 AccountDayReportInfo对象中的ID
+                    // accidList is then left null while timeout is still set below.
+                    List<int> selectedAccids = GetSelectedAccidList(agReportDownloadTask);
+                    jobInfo.accidList = selectedAccids == null ? null : selectedAccids.ToArray();//获取选中的 AccountDayReportInfo对象中的ID
                     // Set Timeout before AddAsyncReportJob for it to take effect here. The value
                     // -1 defers to the service default.
                     jobInfo.timeout = this.timeout;
