@@ -171,9 +171,9 @@ namespace NorraTor.DDL
                 // Only Accid, Des1..Des3 and SeId are sent; the other fields play no part in the
                 // key lookup.
                 idea.Accid = ideaInfo.Accid;
-                idea.Des1 = ideaInfo.Des1;
-                idea.Des2 = ideaInfo.Des2;
-                idea.Des3 = ideaInfo.Des3;
+                idea.Des1 = ideaInfo.Des3;
+                idea.Des2 = ideaInfo.Des4;
+                idea.Des3 = ideaInfo.Des5;
                 idea.SeId = ideaInfo.Seid;
                 return idea;
             }
