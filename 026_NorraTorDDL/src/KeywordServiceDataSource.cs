@@ -43,7 +43,7 @@ namespace NorraTor.DDL
                         data.Des3 = value[i].Des1;
                         data.Des4 = value[i].Des2;
                         data.Des5 = value[i].Des3;
-                        data.MatchType = (int)value[i].MatchType;
+                        data.MatchType = transMatchTypeToCode(value[i].MatchType);
                         data.MiniPrice = (double)value[i].MiniPrice;
                         data.Pause = value[i].Pause;
                         data.Price = (double)value[i].Price;
@@ -205,9 +205,9 @@ namespace NorraTor.DDL
                 Keyword keyword = new Keyword();
 
                 keyword.Accid = kwInfo.Accid;
-                keyword.Des1 = kwInfo.Des1;
-                keyword.Des2 = kwInfo.Des2;
-                keyword.Des3 = kwInfo.Des3;
+                keyword.Des1 = kwInfo.Des3;
+                keyword.Des2 = kwInfo.Des4;
+                keyword.Des3 = kwInfo.Des5;
                 // Only the codes 1, 2, 3, 5, 31, 32 and 33 are recognised; any other value,
                 // including 0 or 4, becomes UNKNOWN.
                 switch (kwInfo.MatchType)
@@ -266,9 +266,8 @@ namespace NorraTor.DDL
                 data.Des3 = keyword.Des1;
                 data.Des4 = keyword.Des2;
                 data.Des5 = keyword.Des3;
-                // The enum is cast straight to int and is not mapped back through the codes used
-                // in transAGDescriptionToKeyword.
-                data.MatchType = (int)keyword.MatchType;
+                // The enum is mapped back through the codes used in transAGDescriptionToKeyword.
+                data.MatchType = transMatchTypeToCode(keyword.MatchType);
                 data.MiniPrice = (double)keyword.MiniPrice;
                 data.Pause = keyword.Pause;
                 data.Price = (double)keyword.Price;
@@ -291,6 +290,21 @@ namespace NorraTor.DDL
             return null;
         }
         #endregion
+
+        private static int transMatchTypeToCode(MATCH_TYPE matchType)
+        {
+            switch (matchType)
+            {
+                case MATCH_TYPE.EXACT: return 1;
+                case MATCH_TYPE.BROAD: return 2;
+                case MATCH_TYPE.PHRASE: return 3;
+                case MATCH_TYPE.PHRASE_INTELLIGENCE: return 5;
+                case MATCH_TYPE.SYNONYMS_INCLUDE: return 31;
+                case MATCH_TYPE.EXACT_INCLUDE: return 32;
+                case MATCH_TYPE.CORE_INCLUDE: return 33;
+                default: return 0;
+            }
+        }
 
         #region GetErrorMessage
         /// <summary>
