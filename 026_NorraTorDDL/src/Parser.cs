@@ -532,6 +532,8 @@ namespace NorraTor.DDL
             string site = domainURL.Trim().ToLower();
             if (site.Length > 4 && site.Substring(0, 4) == "www.")
                 site = site.Substring(3);
+            else
+                site = "." + site;
 
             testURL = testURL.Trim().ToLower();
             if (testURL.Length > 4 && testURL.Substring(0, 4) == "www.")
