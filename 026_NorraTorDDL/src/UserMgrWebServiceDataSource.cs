@@ -61,7 +61,7 @@ namespace NorraTor.DDL
 
             //请求WebService，并获取返回结果
             UserWebServiceDataSource ws = new UserWebServiceDataSource();
-            LoginStatus result = ws.GetAccessToken(DDLUtil.Un, DDLUtil.Ps, UserInfoHelper.GetInstance().Account.AuthHeader.ProductID);
+            LoginStatus result = ws.GetAccessToken(DDLUtil.Un, DDLUtil.Ps, productId);
 
             if (result.StatusCode == StatusCode.OK)
             {
