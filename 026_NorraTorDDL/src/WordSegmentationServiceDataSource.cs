@@ -18,7 +18,7 @@ namespace NorraTor.DDL
                 // Timeout is in milliseconds: 120 * 1000 = 120000 ms, two minutes. If GetInstance
                 // returned null, this line throws and the method ends in the catch with null.
                 service.Timeout = 120 * 1000;
-                var bbb = service.GetSolrZipKeywordsByModeOrderLimit(words[0], mode, limit, 2);
+                var bbb = service.GetSolrZipKeywordsByModeOrderLimit(words[0], mode, limit, orderby);
                 // A null reply from the service becomes an empty list, not null, so null from this
                 // method still means an error.
                 if (bbb != null)
