@@ -42,9 +42,8 @@ namespace RankCrawlerLibrary
                 htmlDoc.LoadHtml(html);
                 HtmlNode nodeAccountLogin = htmlDoc.DocumentNode.SelectSingleNode("//form[@id='accountFBean']");
 
-                // The leading "//" makes XPath search the whole document, not only the form node.
-                // The form lookup does not narrow the match.
-                HtmlNodeCollection node_col = nodeAccountLogin.SelectNodes("//input");
+                // The leading ".//" limits the XPath search to inputs inside the form node.
+                HtmlNodeCollection node_col = nodeAccountLogin.SelectNodes(".//input");
                 int count = 0;
                 foreach (HtmlNode node in node_col)
                 {
@@ -75,7 +74,7 @@ namespace RankCrawlerLibrary
                     }
                 }
 
-                // This also searches the whole document. A missing image throws, and the method
+                // This searches the whole document. A missing image throws, and the method
                 // returns false even if the hidden fields were read.
                 HtmlNode node_src = nodeAccountLogin.SelectSingleNode("//img[@id='validateCodeImg']");
                 this.Src = node_src.Attributes["src"].Value;
