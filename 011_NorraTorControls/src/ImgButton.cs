@@ -162,6 +162,7 @@ namespace NorraTor.Controls
 
         private void ImgButton_MouseEnter(object sender, EventArgs e)
         {
+            if (selected) return;
             pnlLeft.Image = leftBackgroundImage_Move;
             picBody.Image = bodyBackgroundImage_Move;
         }
