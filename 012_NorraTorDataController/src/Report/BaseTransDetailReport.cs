@@ -29,19 +29,21 @@ namespace NorraTor.DataController.Report
         private bool GetTransDetailReportAsync(AGReportDownloadTask curDownloadTask, BindingList<AGReportDownloadTask> dataSourceList, ref string msg)
         {
             // Background processing is switched off while the file downloads and switched back on
-            // afterwards. If DoDownLoadReportFile throws, the reset line is not reached and
-            // IsActive stays false.
+            // afterwards, also when DoDownLoadReportFile throws.
             BackGroundProManager.GetInstance().IsActive = false;
 
             // dicCid is passed by ref only to meet the download call's signature. Its contents are
             // not used after the call.
             Dictionary<string, List<string>> dicCid = new Dictionary<string, List<string>>();
 
-            bool flag = ReportDownloadFileManager.GetInstance().DoDownLoadReportFile(curDownloadTask, dataSourceList, ref dicCid, ref msg);
-
-            BackGroundProManager.GetInstance().IsActive = true;
-
-            return flag;
+            try
+            {
+                return ReportDownloadFileManager.GetInstance().DoDownLoadReportFile(curDownloadTask, dataSourceList, ref dicCid, ref msg);
+            }
+            finally
+            {
+                BackGroundProManager.GetInstance().IsActive = true;
+            }
 
         }
 
