@@ -139,7 +139,7 @@ namespace NorraTor.DataController.Report
                             }
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex) { msg = ex.Message; blnSetReport = false; }
                     finally {
                         if (swReport != null) swReport.Close();
                         if (srReport != null) srReport.Close();
