@@ -8,8 +8,8 @@ namespace AGEditor.Views.Controls
     {
         public int Compare(DataRow x, DataRow y)
         {
-            DateTime dt1 = Convert.ToDateTime(x["date"]);
-            DateTime dt2 = Convert.ToDateTime(y["date"]);
+            DateTime dt1 = x["date"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(x["date"]);
+            DateTime dt2 = y["date"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(y["date"]);
             // Truncating both dates makes same-day rows compare equal; sign gives oldest-first
             // order.
             return dt1.Date.Subtract(dt2.Date).Days;
