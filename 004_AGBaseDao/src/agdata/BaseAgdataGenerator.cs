@@ -240,6 +240,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             // Only a negative count is treated as failure, so an empty list, which leaves the
@@ -288,6 +289,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             return rowsAffected < 0 ? false : true;
@@ -313,6 +315,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             return rowsAffected < 0 ? false : true;
@@ -332,6 +335,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             return rowsAffected < 0 ? false : true;
@@ -480,6 +484,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             return rowsAffected < 0 ? false : true;
@@ -738,6 +743,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             return rowsAffected < 0 ? false : true;
@@ -787,6 +793,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             return rowsAffected < 0 ? false : true;
@@ -820,6 +827,7 @@ namespace AGBaseDao.agdata
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                rowsAffected = -1;
             }
 
             return rowsAffected < 0 ? false : true;
