@@ -62,9 +62,8 @@ namespace NorraTor.DDL
             string adminToken = string.Empty;
 
             UserWebServiceDataSource userWebServiceDataSource = new UserWebServiceDataSource();
-            // The productId parameter is not passed on; the token is requested for the signed-in
-            // account's product instead.
-            NorraTor.Entity.LoginStatus ls = userWebServiceDataSource.GetAccessToken(DDLUtil.Un, DDLUtil.Ps, NorraTor.Common.UserInfoHelper.GetInstance().Account.AuthHeader.ProductID);
+            // The token is requested for the productId passed in, the one the header names.
+            NorraTor.Entity.LoginStatus ls = userWebServiceDataSource.GetAccessToken(DDLUtil.Un, DDLUtil.Ps, productId);
             if (ls.StatusCode == NorraTor.Entity.StatusCode.OK)
             {
                 // On success the token is carried in the ErrMsg field of the login status.
