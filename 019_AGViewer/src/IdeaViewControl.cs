@@ -485,7 +485,7 @@ namespace AGViewer
             OnControlLoading(true);
             string accname = BaseGlobalData.GetInstance().CurrentAccountInfo.Accname;
 
-            int[] rows = ideaGridView.GetSelectedRows();
+            int[] rows = (int[])Invoke(new Func<int[]>(() => ideaGridView.GetSelectedRows()));
             if (rows != null && rows.Length > 0)
             {
                 List<IdeaInfo> items = new List<IdeaInfo>();
@@ -494,11 +494,11 @@ namespace AGViewer
                 IdeaInfo idea = null;
                 long planID = 0, groupID = 0, ideaID = 0;
                 List<int> handles = new List<int>();
-                ideaGridView.BeginSelection();
+                Invoke(new MethodInvoker(() => ideaGridView.BeginSelection()));
 
                 foreach (int i in rows)
                 {
-                    dr = ideaGridView.GetDataRow(i);
+                    dr = (DataRow)Invoke(new Func<DataRow>(() => ideaGridView.GetDataRow(i)));
                     if (TeltaLix.Function.IsInfoDeleted(dr))
                         continue;
 
@@ -527,13 +527,16 @@ namespace AGViewer
                 // walking backwards keeps the handles still to be visited valid.
                 for (int i = handles.Count - 1; i >= 0; i--)
                 {
-                    dr = ideaGridView.GetDataRow(handles[i]);
+                    dr = (DataRow)Invoke(new Func<DataRow>(() => ideaGridView.GetDataRow(handles[i])));
                     DeleteIdeaOnGridView(dr);
                 }
 
-                ideaGridView.SelectRow(ideaGridView.FocusedRowHandle);
-                ideaGridView.EndSelection();
-                RefreshIdeaInfoControl();
+                Invoke(new MethodInvoker(() =>
+                {
+                    ideaGridView.SelectRow(ideaGridView.FocusedRowHandle);
+                    ideaGridView.EndSelection();
+                    RefreshIdeaInfoControl();
+                }));
                 OnInfoChanged(null);
             }
 
@@ -589,6 +592,8 @@ namespace AGViewer
                 foreach (int i in rows)
                 {
                     dr = ideaGridView.GetDataRow(i);
+                    if (TeltaLix.Function.IsInfoDeleted(dr))
+                        continue;
                     // Rows already in the requested pause state are skipped, so no update is sent
                     // for them. The value is 0 to enable and 1 to pause.
                     if (itemDict["pause"] == dr["pause"].ToString())
@@ -1023,6 +1028,8 @@ namespace AGViewer
                 for (int i = 0; i < rows.Length; i++)
                 {
                     DataRowView dr = ideaGridView.GetRow(rows[i]) as DataRowView;
+                    if (dr == null)
+                        continue;
                     if (!ableSetinfo && !TeltaLix.Function.IsInfoDeleted(dr.Row))
                         ableSetinfo = true;
                     data.Add(dr);
