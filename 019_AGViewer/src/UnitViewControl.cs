@@ -945,6 +945,8 @@ namespace AGViewer
             long src2 = 0;
             foreach (DataRow r in selUnitRow)
             {
+                if (Function.IsInfoDeleted(r))
+                    continue;
                 // Rows that already have the requested pause value are skipped, so they produce no
                 // tree event and no server update.
                 if (pause.ToString() == r["pause"].ToString())
@@ -1015,6 +1017,8 @@ namespace AGViewer
                 for (int handle = 0; handle < selRowUnitHandle.Length; ++handle)
                 {
                     row = unitGridView.GetRow(selRowUnitHandle[handle]) as DataRowView; 
+                    if (row == null)
+                        continue;
                     if (!isAllSelRowDeleted && !Function.IsInfoDeleted(row.Row))
                         isAllSelRowDeleted = true;
                     unitData.Add(row);                    
