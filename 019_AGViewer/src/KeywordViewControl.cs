@@ -179,7 +179,9 @@ namespace AGViewer
                 keywordData = new List<DataRowView>();
                 foreach (int handle in selRows)
                 {
-                    keywordData.Add(keywordGridView.GetRow(handle) as DataRowView);
+                    DataRowView drv = keywordGridView.GetRow(handle) as DataRowView;
+                    if (drv != null)
+                        keywordData.Add(drv);
                 }
             }
             keywordinfoPnl.SetData(keywordData);
