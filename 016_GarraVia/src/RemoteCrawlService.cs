@@ -330,7 +330,7 @@ namespace GarraVia
                         DateTime createTime = DateTime.Parse(node.Attributes["createTime"].Value);
                         int agentId = int.Parse(node.Attributes["agentId"].Value);
                         int pageNo = int.Parse(node.Attributes["pageNo"].Value);
-                        string ssUrl = node.Attributes["snapshotUrl"].Value;
+                        string ssUrl = node.Attributes["snapshotUrl"] != null ? node.Attributes["snapshotUrl"].Value : string.Empty;
 
                         pageRecord.PageNo = pageNo;
 
