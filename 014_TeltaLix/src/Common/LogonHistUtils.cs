@@ -12,6 +12,11 @@ namespace TeltaLix.Common
     {
         private static readonly string LogonHistServiceAddr = System.Configuration.ConfigurationManager.AppSettings["LogonHistServiceAddr"] ?? "http://127.0.0.1:18090";
 
+        private static string Esc(string s)
+        {
+            return System.Web.HttpUtility.JavaScriptStringEncode(s);
+        }
+
         public static string Add(string prodName, string prodVer, string userName, string custName, string accName, string media, DateTime time)
         {
             Stream requestStream = null;
@@ -32,10 +37,10 @@ namespace TeltaLix.Common
 
                 // write json body
                 var encoding = new System.Text.UTF8Encoding();
-                // Values are inserted without JSON escaping, so a quote or backslash in any
-                // argument breaks the body.
+                // Values are escaped as JSON string content, so a quote or backslash in any
+                // argument stays inside its string.
                 var body = encoding.GetBytes("{" + string.Format("\"prodname\":\"{0}\",\"prodver\":\"{1}\",\"username\":\"{2}\",\"custname\":\"{3}\",\"accname\":\"{4}\",\"media\":\"{5}\",\"time\":\"{6}\"",
-                                                              prodName, prodVer, userName, custName, accName, media, time.ToString("yyyy-MM-dd HH:mm:ss.ff")) + "}");
+                                                              Esc(prodName), Esc(prodVer), Esc(userName), Esc(custName), Esc(accName), Esc(media), time.ToString("yyyy-MM-dd HH:mm:ss.ff")) + "}");
                 // ContentLength must equal the UTF-8 byte count, not the string length, since
                 // non-ASCII names take several bytes each.
                 httpWebReqest.ContentLength = body.Length;
