@@ -246,22 +246,9 @@ namespace JaldaTix.Forms.BizForms
             else//如果点击的是保存对话框的取消按钮；
             {
                 //将界面恢复到初始状态
-                this.accountListImgCbe.Enabled = true;
-                this.rdoAccount.Enabled = true;
-                this.rdoPlan.Enabled = true;
-                this.rdoUnit.Enabled = true;
-                this.rdoKeyword.Enabled = true;
-                this.rdoIdea.Enabled = true;
-                this.rdoImage.Enabled = true;
-                this.rdoSublink.Enabled = true;
-                this.rdoPhone.Enabled = true;
-                this.rdoLocalNotContainDelData.Enabled = true;
-                this.rdoLocalData.Enabled = true;
-                this.btnExport.Enabled = true;
-                this.progressPanel.Visible = false;
-                this.isUserCancel = true;
+                this.ResetExportState();
                 // Cancelling the save dialog closes the whole dialog rather than returning to it.
-                // isUserCancel is set to true just above so that FormClosing lets the close
+                // ResetExportState sets isUserCancel to true just above so that FormClosing lets the close
                 // through.
                 this.Close();
             }
@@ -275,20 +262,7 @@ namespace JaldaTix.Forms.BizForms
         {
             this.Invoke(new MethodInvoker(() =>
             {
-                this.accountListImgCbe.Enabled = true;
-                this.rdoAccount.Enabled = true;
-                this.rdoPlan.Enabled = true;
-                this.rdoUnit.Enabled = true;
-                this.rdoKeyword.Enabled = true;
-                this.rdoIdea.Enabled = true;
-                this.rdoImage.Enabled = true;
-                this.rdoSublink.Enabled = true;
-                this.rdoPhone.Enabled = true;
-                this.rdoLocalNotContainDelData.Enabled = true;
-                this.rdoLocalData.Enabled = true;
-                this.btnExport.Enabled = true;
-                this.progressPanel.Visible = false;
-                this.isUserCancel = true;
+                this.ResetExportState();
                 this.Close();
             }));
         }
