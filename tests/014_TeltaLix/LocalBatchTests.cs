@@ -30,6 +30,17 @@ namespace Tests.TeltaLix
             return row;
         }
 
+        /// <summary>A batch over the account's plan table and cache.</summary>
+        private LocalBatch PlanBatch(AccountDataConstructor tables)
+        {
+            LocalBatch batch = new LocalBatch();
+            batch.AccName = store.Account.Accname;
+            batch.SE = 1;
+            batch.PlanTable = tables.Plandt;
+            batch.PlanCache = tables.PlanDaoDt.PlanCache;
+            return batch;
+        }
+
         [Fact]
         public void BatchRows_AddNewPlansLocally_AndQueueChangesOfKnownOnes()
         {
@@ -37,11 +48,7 @@ namespace Tests.TeltaLix
             BaseGlobalData.GetInstance().CurLowestID = -4;
             BatchStatistics.GetInstance().ResetAllCnts();
             AccountDataConstructor tables = AccountDataConstructor.GetInstance_DPK(store.Account, Level.Plan);
-            LocalBatch batch = new LocalBatch();
-            batch.AccName = store.Account.Accname;
-            batch.SE = 1;
-            batch.PlanTable = tables.Plandt;
-            batch.PlanCache = tables.PlanDaoDt.PlanCache;
+            LocalBatch batch = PlanBatch(tables);
 
             batch.SetPlanList(7, new List<DataRow> { Row(tables.Plandt, "新计划", 30), Row(tables.Plandt, "老计划", 80), Row(tables.Plandt, "", 5) });
 
@@ -84,11 +91,7 @@ namespace Tests.TeltaLix
                 "insert into ADPHONE_OpInfo_Add_7 (cid, accid, src1, src2, phoneid, phonenum, pause, device) values (5, 7, 11, 21, -1, '010-12345678', 0, 1)",
                 "insert into ADPHONE_OpInfo_Add_7 (cid, accid, src1, src2, phoneid, phonenum, pause, device) values (5, 7, 12, 22, -2, '010-87654321', 0, 1)");
             AccountDataConstructor tables = AccountDataConstructor.GetInstance_DPK(store.Account, Level.Plan);
-            LocalBatch batch = new LocalBatch();
-            batch.AccName = store.Account.Accname;
-            batch.SE = 1;
-            batch.PlanTable = tables.Plandt;
-            batch.PlanCache = tables.PlanDaoDt.PlanCache;
+            LocalBatch batch = PlanBatch(tables);
 
             batch.DeletePlanList(7, new List<DataRow> { Row(tables.Plandt, "老计划", null) });
 

@@ -29,24 +29,7 @@ namespace Tests.JalviNor
                 string file = ExportFile(session, Header(), Row(0, "跑步装备", 3, "80"), Row(0, "跑步装备", 12, "运动袜", 15, "1.2"),
                     Row(0, "跑步装备", 12, "运动袜", 20, "跑步袜", 24, "0.9", 27, "精确"),
                     Row(0, "跑步装备", 12, "运动袜", 30, "{跑步袜}特价", 31, "透气{跑步袜}。", 33, "http://www.demo-shoes.example/sock", 34, "www.demo-shoes.example"));
-                string result = null;
-                using (new Dialogs(form =>
-                {
-                    if (form is FrmImport)
-                    {
-                        Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
-                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
-                    }
-                    else
-                    {
-                        result = Dialogs.Texts(form);
-                        form.Close();
-                    }
-                }))
-                {
-                    session.Click("accountImportBtn");
-                }
-                session.WaitForLoad();
+                string result = Import(session, file, false);
 
                 Assert.Contains("推广计划 1 个，推广组 1 个，关键词 1 个，创意 1 个", result);
                 Assert.Equal(80.0, (double)session.Query("select budget from AD1_OpInfo_Add_10 where des1 = '跑步装备'").Rows[0][0]);
@@ -68,22 +51,7 @@ namespace Tests.JalviNor
                 string[] keyword = Row(0, "跑步装备", 12, "运动袜", 20, "跑步袜", 22, "0", 24, "0.9", 27, "精确");
                 string file = ExportFile(session, Header(), Row(0, "跑步装备", 3, "80"), new string[0], Row(0, "跑步装备", 12, "运动袜", 15, "1.2"),
                     keyword.Select(c => c == null ? null : "\"" + c + "\"").ToArray());
-                using (new Dialogs(form =>
-                {
-                    if (form is FrmImport)
-                    {
-                        Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
-                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
-                    }
-                    else
-                    {
-                        form.Close();
-                    }
-                }))
-                {
-                    session.Click("accountImportBtn");
-                }
-                session.WaitForLoad();
+                Import(session, file, false);
 
                 Assert.Equal("运动袜", session.Query("select des2 from AD2_OpInfo_Add_10").Rows[0][0]);
                 Assert.Equal(0.9, System.Convert.ToDouble(session.Query("select price from AD3_OpInfo_Add_10 where des3 = '跑步袜'").Rows[0][0]));
@@ -124,33 +92,9 @@ namespace Tests.JalviNor
             {
                 session.Seed();
                 session.Open();
-                // The Baidu export: tab separated, its header as the import checks it (shipped with the part).
-                string[] header;
-                using (StreamReader reader = new StreamReader(typeof(QihooFileAnalyses).Assembly.GetManifestResourceStream("JalviNor.Utils.Config.BaiduFileTitle.txt")))
-                {
-                    header = reader.ReadToEnd().Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim('\r')).ToArray();
-                }
-                string file = Path.Combine(session.Local.DataPath, "baidu.txt");
-                File.WriteAllLines(file, new[] { header, Row(0, "户外装备", 2, "启用", 3, "60"), Row(0, "户外装备", 12, "登山杖", 14, "启用", 15, "1.1"),
-                    Row(0, "户外装备", 12, "登山杖", 18, "碳纤维登山杖", 21, "启用", 22, "1.3", 26, "短语", 27, "http://www.demo-shoes.example/pole") }
-                    .Select(l => string.Join("\t", l.Take(50).Select(c => c ?? ""))), Encoding.GetEncoding("GB2312"));
-                using (new Dialogs(form =>
-                {
-                    if (form is FrmImport)
-                    {
-                        Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
-                        Dialogs.Find<RadioButton>(form, "rdoBaidu").Checked = true;
-                        Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
-                    }
-                    else
-                    {
-                        form.Close();
-                    }
-                }))
-                {
-                    session.Click("accountImportBtn");
-                }
-                session.WaitForLoad();
+                string file = BaiduFile(session, Row(0, "户外装备", 2, "启用", 3, "60"), Row(0, "户外装备", 12, "登山杖", 14, "启用", 15, "1.1"),
+                    Row(0, "户外装备", 12, "登山杖", 18, "碳纤维登山杖", 21, "启用", 22, "1.3", 26, "短语", 27, "http://www.demo-shoes.example/pole"));
+                Import(session, file, true);
 
                 Assert.Equal(60.0, System.Convert.ToDouble(session.Query("select budget from AD1_OpInfo_Add_10 where des1 = '户外装备'").Rows[0][0]));
                 Assert.Equal("登山杖", session.Query("select des2 from AD2_OpInfo_Add_10").Rows[0][0]);
@@ -167,36 +111,11 @@ namespace Tests.JalviNor
             {
                 session.Seed();
                 session.Open();
-                string[] header;
-                using (StreamReader reader = new StreamReader(typeof(QihooFileAnalyses).Assembly.GetManifestResourceStream("JalviNor.Utils.Config.BaiduFileTitle.txt")))
-                {
-                    header = reader.ReadToEnd().Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim('\r')).ToArray();
-                }
-                string file = Path.Combine(session.Local.DataPath, "baidu.txt");
                 // Baidu gives the hours a plan runs, the end hour not included; 360 keeps the paused hours.
-                File.WriteAllLines(file, new[] { header, Row(0, "户外装备", 2, "启用", 3, "60", 5, "星期一8-10|星期二1-23|星期三1-24"), Row(0, "户外装备", 12, "登山杖", 14, "启用", 15, "1.1"),
-                    Row(0, "户外装备", 12, "登山杖", 29, "轻便登山杖", 30, "碳纤维材质", 31, "全国包邮", 32, "http://www.demo-shoes.example/pole", 33, "www.demo-shoes.example", 37, "启用") }
-                    .Select(l => string.Join("\t", l.Take(50).Select(c => c ?? ""))), Encoding.GetEncoding("GB2312"));
-                for (int i = 0; i < 2; i++)
-                {
-                    using (new Dialogs(form =>
-                    {
-                        if (form is FrmImport)
-                        {
-                            Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
-                            Dialogs.Find<RadioButton>(form, "rdoBaidu").Checked = true;
-                            Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
-                        }
-                        else
-                        {
-                            form.Close();
-                        }
-                    }))
-                    {
-                        session.Click("accountImportBtn");
-                    }
-                    session.WaitForLoad();
-                }
+                string file = BaiduFile(session, Row(0, "户外装备", 2, "启用", 3, "60", 5, "星期一8-10|星期二1-23|星期三1-24"), Row(0, "户外装备", 12, "登山杖", 14, "启用", 15, "1.1"),
+                    Row(0, "户外装备", 12, "登山杖", 29, "轻便登山杖", 30, "碳纤维材质", 31, "全国包邮", 32, "http://www.demo-shoes.example/pole", 33, "www.demo-shoes.example", 37, "启用"));
+                Import(session, file, true);
+                Import(session, file, true);
 
                 Assert.Equal("周一;0-7;10-23|周二;0-0;23-23|周三;0-0|周四;0-23|周五;0-23|周六;0-23|周日;0-23",
                     session.Query("select schedule from AD1_OpInfo_Add_10 where des1 = '户外装备'").Rows[0][0]);
@@ -227,6 +146,47 @@ namespace Tests.JalviNor
             string file = Path.Combine(session.Local.DataPath, "export.csv");
             File.WriteAllLines(file, lines.Select(l => string.Join(",", l.Select(c => c ?? ""))), Encoding.GetEncoding("GB2312"));
             return file;
+        }
+
+        /// <summary>The Baidu export: tab separated, under its header as the import checks it (shipped with the part).</summary>
+        private static string BaiduFile(JalviNorSession session, params string[][] rows)
+        {
+            string[] header;
+            using (StreamReader reader = new StreamReader(typeof(QihooFileAnalyses).Assembly.GetManifestResourceStream("JalviNor.Utils.Config.BaiduFileTitle.txt")))
+            {
+                header = reader.ReadToEnd().Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim('\r')).ToArray();
+            }
+            string file = Path.Combine(session.Local.DataPath, "baidu.txt");
+            File.WriteAllLines(file, new[] { header }.Concat(rows).Select(l => string.Join("\t", l.Take(50).Select(c => c ?? ""))), Encoding.GetEncoding("GB2312"));
+            return file;
+        }
+
+        /// <summary>
+        /// Imports the file through 账户导入 (as Baidu's export when baidu), closes the message that
+        /// follows and waits for the window's reload; returns the message's texts.
+        /// </summary>
+        private static string Import(JalviNorSession session, string file, bool baidu)
+        {
+            string result = null;
+            using (new Dialogs(form =>
+            {
+                if (form is FrmImport)
+                {
+                    Dialogs.Find<TextEdit>(form, "txtFile").Text = file;
+                    if (baidu) Dialogs.Find<RadioButton>(form, "rdoBaidu").Checked = true;
+                    Dialogs.Click(Dialogs.Find<SimpleButton>(form, "btnImport"));
+                }
+                else
+                {
+                    result = Dialogs.Texts(form);
+                    form.Close();
+                }
+            }))
+            {
+                session.Click("accountImportBtn");
+            }
+            session.WaitForLoad();
+            return result;
         }
     }
 }
