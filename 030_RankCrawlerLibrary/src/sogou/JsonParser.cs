@@ -58,12 +58,17 @@ namespace RankCrawlerLibrary.sogou
                         {
                             currKey = "province";
                         }
+                        else
+                        {
+                            currKey = null;
+                        }
                     }
                     else if (reader.TokenType == JsonToken.String)
                     {
                         // The value is stored under the last recognised name, "ip" or "province".
-                        // Any other property name leaves currKey unchanged.
-                        temp.Add(currKey, reader.Value.ToString());
+                        // Any other property name clears currKey, and its value is skipped.
+                        if (currKey != null)
+                            temp.Add(currKey, reader.Value.ToString());
                     }
 
                     if (reader.TokenType == JsonToken.EndObject)
