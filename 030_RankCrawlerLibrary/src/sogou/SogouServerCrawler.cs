@@ -246,6 +246,8 @@ namespace RankCrawlerLibrary.sogou {
             if (sOldCookies != null) {
                 foreach (var str in sOldCookies) {
                     string[] keyValue = str.Split('=');
+                    if (keyValue.Length < 2)
+                        continue;
                     if (!oldCookiesDic.ContainsKey(keyValue[0]))
                         oldCookiesDic.Add(keyValue[0], keyValue[1]);
                 }
@@ -347,7 +349,10 @@ namespace RankCrawlerLibrary.sogou {
                     if (res.Response.ContentEncoding.ToLower().Contains("gzip")) {
                         using (Stream webStream = res.Response.GetResponseStream()) {
                             using (GZipStream gzipStream = new GZipStream(webStream, CompressionMode.Decompress)) {
-                                bitmap = new Bitmap(gzipStream);
+                                MemoryStream imageStream = new MemoryStream();
+                                gzipStream.CopyTo(imageStream);
+                                imageStream.Position = 0;
+                                bitmap = new Bitmap(imageStream);
                             }
                         }
                     } else
@@ -362,7 +367,7 @@ namespace RankCrawlerLibrary.sogou {
             } catch (Exception e) {
                 log.Error(e.Message, e);
             } finally {
-                if (res.Response != null)
+                if (res != null && res.Response != null)
                     res.Response.Close();
             }
             return fileName;
@@ -405,7 +410,7 @@ namespace RankCrawlerLibrary.sogou {
                 isSuccess = false;
                 log.Error(e.Message, e);
             } finally {
-                if (res.Response != null)
+                if (res != null && res.Response != null)
                     res.Response.Close();
             }
             return isSuccess;
@@ -534,7 +539,7 @@ namespace RankCrawlerLibrary.sogou {
                 previewRes.ErrMsg = e.Message;
                 log.Error(e.Message, e);
             } finally {
-                if (res.Response != null)
+                if (res != null && res.Response != null)
                     res.Response.Close();
             }
             return previewRes;
@@ -756,14 +761,14 @@ namespace RankCrawlerLibrary.sogou {
                 res = GetHttpWebResponse(url1, "GET", GetHeader1(), null, "http://p4p.sogou.com/atlasHeader.jsp?http_request_head_menu_param=12", false);
                 if (res.Success) {
                     string url2 = GetField(res.Response, "Location");
-                    // If a hop has no Set-Cookie, null is passed here, and the exception is caught
-                    // below, so text stays null.
-                    RefreshCurrentCookie(GetCookieFromResHeaders(res.Response.Headers));
+                    // If a hop has no Set-Cookie, an empty string is passed here and the cookie is
+                    // left as it is.
+                    RefreshCurrentCookie(GetCookieFromResHeaders(res.Response.Headers) ?? "");
                     res.Response.Close();
                     res = GetHttpWebResponse(url2, "GET", GetHeader1(), null, "http://p4p.sogou.com/atlasHeader.jsp?http_request_head_menu_param=12", false);
                     if (res.Success) {
                         string url3 = GetField(res.Response, "Location");
-                        RefreshCurrentCookie(GetCookieFromResHeaders(res.Response.Headers));
+                        RefreshCurrentCookie(GetCookieFromResHeaders(res.Response.Headers) ?? "");
                         res.Response.Close();
 
                         res = GetHttpWebResponse(url3, "GET", GetHeader1(), null, url2);
