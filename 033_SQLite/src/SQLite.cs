@@ -47,9 +47,9 @@ namespace SQLite
                 if (!string.IsNullOrEmpty(password))
                 {
                     // Runs after Open, so the file is already unlocked with the builder's
-                    // password; SetPassword then re-keys it to the same value. With an empty
+                    // password; ChangePassword then re-keys it to the same value. With an empty
                     // password neither step runs and the file is opened without a key.
-                    _conn.SetPassword(password);         //重设密码
+                    _conn.ChangePassword(password);         //重设密码
                 }
 
                 // Turns off the fsync after each write, trading durability on power loss or an OS
@@ -106,16 +106,16 @@ namespace SQLite
             {
                 try
                 {
-                    // One command is reused for every statement and its Parameters are never
-                    // cleared, so parameters added for earlier statements stay attached for later
-                    // ones.
+                    // One command is reused for every statement and its Parameters are
+                    // cleared before each one, so earlier parameters do not carry over.
                     SQLiteCommand command = new SQLiteCommand(_conn);
                     for (int i = 0; i < sqls.Length; i++)
                     {
                         command.CommandText = sqls[i];
+                        command.Parameters.Clear();
 
                         // The i-th parameter array goes with the i-th statement; statements past
-                        // the end of pars run with whatever parameters are already on the command.
+                        // the end of pars run with no parameters.
                         if (pars != null && pars.Length > i)
                         {
                             command.Parameters.AddRange(pars[i]);
