@@ -62,7 +62,7 @@ namespace JaldaTix.Tools
                 // box needs a non-null Target.
                 checkEdit.Tag = cs.Target;
                 checkEdit.Checked = cs.Checked;
-                checkEdit.CheckedChanged += ScopeCheck_CheckedChanged;
+                checkEdit.CheckedChanged += URLCheck_CheckedChanged;
                 checkEdit.Properties.Appearance.Font = font;
                 checkEdit.Properties.Appearance.Options.UseFont = true;
                 checkEdit.Properties.AutoWidth = true;
@@ -152,13 +152,11 @@ namespace JaldaTix.Tools
         }
 
         /// <summary>
-        /// The first three branches use only the sender's state. The last branch also requires some
-        /// scope box to be checked.
+        /// Runs for each scope box: OK needs some scope box checked, and the chosen way's text.
         /// </summary>
         private void URLCheck_CheckedChanged(object sender, EventArgs e)
         {
-            CheckEdit check = sender as CheckEdit;
-            bool checkedTag = check.Checked;
+            bool checkedTag = IsCheckEditContainerContainsChecked();
             bool okEnable = false;
             if (allModifyChk.Checked)
             {
@@ -174,23 +172,8 @@ namespace JaldaTix.Tools
             }
             else if (allDelChk.Checked)
             {
-                okEnable = checkedTag && IsCheckEditContainerContainsChecked();
+                okEnable = checkedTag;
             }
-            okBtn.Enabled = okEnable;
-        }
-
-        private void ScopeCheck_CheckedChanged(object sender, EventArgs e)
-        {
-            bool checkContainerChecked = IsCheckEditContainerContainsChecked();
-            bool okEnable = false;
-            if (allModifyChk.Checked)
-                okEnable = checkContainerChecked && !string.IsNullOrEmpty(urlMemoExEdit.Text.Trim(' '));
-            else if (addTextChk.Checked)
-                okEnable = checkContainerChecked && !string.IsNullOrEmpty(addTextTxt.Text.Trim(' '));
-            else if (delParamChk.Checked)
-                okEnable = checkContainerChecked && !string.IsNullOrEmpty(delParamTxt.Text.Trim(' '));
-            else if (allDelChk.Checked)
-                okEnable = checkContainerChecked;
             okBtn.Enabled = okEnable;
         }
 
