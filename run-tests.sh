@@ -1,14 +1,12 @@
 #!/usr/bin/env bash
 # Builds the solution and runs every test under Mono, on an X display (Xvfb when none is set).
 # Last line: "N passed, N failed". Extra arguments go to the xunit console runner (e.g. -class Tests.X).
-# Optional: ARTIFACTS=/tmp/mine builds into that folder (so builds side by side don't meet);
-# TAKEIN=005/013 takes those parts' pending files in (see parts/pending/).
+# Optional: ARTIFACTS=/tmp/mine builds into that folder (so builds side by side don't meet).
 set -uo pipefail
 cd "$(dirname "$0")"
 args=(-nologo -v q -clp:ErrorsOnly)
 out=tests/bin/Debug/net48
 if [ -n "${ARTIFACTS:-}" ]; then args+=(--artifacts-path "$ARTIFACTS"); out=$ARTIFACTS/bin/Tests/debug; fi
-[ -n "${TAKEIN:-}" ] && args+=(-p:TakeIn="$TAKEIN")
 dotnet build Enterprise.sln "${args[@]}" || exit 1
 export MONO_IOMAP=all
 if [ -z "${DISPLAY:-}" ]; then
