@@ -619,7 +619,7 @@ namespace TeltaLix
             string[] asArray = null;
 
             // The area list is read from a resource embedded in the parts' assembly (AGBaiduViewer's
-            // part, 003) in the current working directory, not the startup folder. If the working
+            // Config/BaiduAreaFile.txt) in the current working directory, not the startup folder. If the working
             // directory changes, this load fails.
             System.Reflection.Assembly ab = System.Reflection.Assembly.LoadFrom(System.Environment.CurrentDirectory + "\\Parts.dll");
             System.IO.Stream stream = ab.GetManifestResourceStream("AGBaiduViewer.Config.BaiduAreaFile.txt");

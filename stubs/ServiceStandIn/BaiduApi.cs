@@ -1,4 +1,4 @@
-// Stand-in for the remote services (see Program.cs): the Baidu SEM API v3 as the 023 proxies call it
+// Stand-in for the remote services (see Program.cs): the Baidu SEM API v3 as the BaiduAPIV3 proxies call it
 // (POST /sem/sms/v3/<Service>, SOAP with AuthHeader in, ResHeader out), on the data's Baidu accounts
 // (se 1): account, plans, units, keywords and creatives read and changed, the account's bulk files and
 // cost reports made from the data, monitor folders, keyword recommendations and the live result pages

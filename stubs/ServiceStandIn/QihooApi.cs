@@ -1,5 +1,5 @@
 // Stand-in for the remote services (see Program.cs): the 360 API as the project's client calls it
-// (031 QihooBaseService: POST /qihoo/2.0/<service>/<method>, form fields, JSON answers with failures),
+// (SEAPICommons.API.qihoo.QihooBaseService: POST /qihoo/2.0/<service>/<method>, form fields, JSON answers with failures),
 // on the data's 360 accounts (se 10): sign-in for an access token (the program's developer key, then an
 // account, or a service provider with his clients), account, plans, units, keywords and creatives read
 // and changed, sublinks, phones and images changed under their unit, the account file (GB2312 CSV, gzip) and keyword and creative reports made from the data;
@@ -100,7 +100,7 @@ namespace ServiceStandIn
         }
 
         /// <summary>
-        /// The 360 open platform's sign-in by mobile number (022 FrmWebbrowser): the page (error
+        /// The 360 open platform's sign-in by mobile number (API360MobileToken.FrmWebbrowser): the page (error
         /// paragraph, send-code link, number, code, submit) and the session API. A sign-in
         /// service: no code is sent and every sign-in is refused.
         /// </summary>

@@ -1,6 +1,6 @@
-// Stand-in for the remote services (see Program.cs): Sogou's. The API's AccountService (032 proxy:
+// Stand-in for the remote services (see Program.cs): Sogou's. The API's AccountService (SogouAPIV2 proxy:
 // SOAP at /sem/sms/v1/AccountService) on the data's Sogou accounts (se 3), and the back office as the
-// 030 SogouServerCrawler drives it: the login page with its verification code picture, the login, the
+// RankCrawlerLibrary.sogou.SogouServerCrawler drives it: the login page with its verification code picture, the login, the
 // session check, the live preview leading to the result page, the keyword list and price change, and
 // the account's domains. Not Sogou's code.
 using System;

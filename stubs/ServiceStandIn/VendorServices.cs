@@ -84,7 +84,7 @@ namespace ServiceStandIn
         }
 
         /// <summary>
-        /// The word segmentation (012 keyword grouping): a text cut into the words the data knows
+        /// The word segmentation (NorraTor.DataController keyword grouping): a text cut into the words the data knows
         /// (keywords, units, plans), the longest first, other characters one by one; comma-separated.
         /// </summary>
         private string Segment(string text)

@@ -1,5 +1,5 @@
 // Stand-in for the SmartThreadPool library (namespace Amib.Threading), which no registry here serves. Not the
-// maker's code: written from its callers (007 ThreadPoolUtil, 008 FrmRankInfo), with only the members they use.
+// maker's code: written from its callers (AGBidHelper.Utils.ThreadPoolUtil, TordaRex.Forms.FrmRankInfo), with only the members they use.
 // The pool runs queued work items on its own background threads and hands back their results.
 using System;
 using System.Collections.Generic;

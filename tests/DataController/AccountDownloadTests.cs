@@ -20,7 +20,7 @@ namespace Tests.DataController
     /// The account download of a Baidu account (media 1, accid 7) and a 360 account (media 10,
     /// accid 8) of customer 5: the account files as the download leaves them in the data folder
     /// are loaded level by level into a temporary local store, as the download controller
-    /// (014 BaseAccDownLoadController.SaveData) does through AccTreeData.
+    /// (TeltaLix.Editor.BaseAccDownLoadController.SaveData) does through AccTreeData.
     /// </summary>
     public class AccountDownloadTests : IDisposable
     {
@@ -149,7 +149,7 @@ namespace Tests.DataController
                 "关键词", "关键词匹配模式", "关键词出价", "链接网址", "关键词状态", "关键词系统状态", "关键词质量度", "关键词移动链接网址", "移动质量度",
                 "创意标题", "创意描述1", "创意描述2", "显示网址", "创意状态", "创意系统状态", "创意移动链接网址", "创意移动显示网址" };
             Func<Dictionary<string, string>, string> row = values => string.Join(",", header.Select(h => values.ContainsKey(h) ? values[h] : ""));
-            // Named as the 360 download (014 QihooAccDownLoadController) saves it.
+            // Named as the 360 download (TeltaLix.Editor.QihooAccDownLoadController) saves it.
             WriteAccountFile("Qh1_Qihoo_" + downDate.ToString("yyyyMMddHHmmss") + ".csv",
                 string.Join(",", header),
                 row(new Dictionary<string, string> { { "ID", "101" }, { "推广计划名称", "鲜花" }, { "推广计划每日预算", "80" }, { "推广计划状态", "启用" }, { "推广计划推广地域", "北京;上海市" }, { "推广计划系统状态", "有效" }, { "移动搜索出价比例", "120" } }),

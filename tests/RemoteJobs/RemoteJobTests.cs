@@ -63,7 +63,7 @@ namespace Tests.RemoteJobs
 
         /// <summary>
         /// A Baidu account's plans, units, keywords and creatives from the stand-in into the local
-        /// store, as the download controller (014 BaseAccDownLoadController) makes and drives it: the
+        /// store, as the download controller (TeltaLix.Editor.BaseAccDownLoadController) makes and drives it: the
         /// gzip files unpacked to the report file names in the folder, then loaded level by level.
         /// </summary>
         internal static void DownloadAccount(string account, string folder, DateTime downDate)

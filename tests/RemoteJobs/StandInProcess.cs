@@ -12,7 +12,7 @@ namespace Tests.RemoteJobs
     /// <summary>
     /// The stand-in for the remote services (stubs/ServiceStandIn) started as a process of its own
     /// on a copy of its data, for the tests whose jobs reach the remote services, and stopped after
-    /// them. It listens where the clients' settings point (127.0.0.1:18090); the 016 tests' own
+    /// them. It listens where the clients' settings point (127.0.0.1:18090); the GarraVia tests' own
     /// listener uses that port too, so the two never run at the same time (tests run one by one).
     /// </summary>
     public class StandInProcess : IDisposable

@@ -39,7 +39,7 @@ namespace Tests.TeltaLix
 
         /// <summary>
         /// The engines' check rules (BaiduInfo, QihooInfo), created by the names the program's
-        /// settings give (017 common.appconfig) and kept as AppCommonSettingsHelper keeps them once
+        /// settings give (CALNOLIO common.appconfig) and kept as AppCommonSettingsHelper keeps them once
         /// loaded: the program loads them from the Parts.dll beside it, but a test's start folder is
         /// the test runner's. A rule class not in the build is left out.
         /// </summary>

@@ -18,7 +18,7 @@ namespace AGBaseEntity.Entity
         COSTREPORTDOWNLOADING = 4,
         NOTBEGINING = 5,
         BEGINDATATODB=6,
-        // The names 015's download dialog and its account and cost-report rows use for the same states.
+        // The names JaldaTix's download dialog and its account and cost-report rows use for the same states.
         WAITING = NOTBEGINING, InQueue = NOTBEGINING, Ready = NOTBEGINING,
         INIT = DOWNLOADING,
         Running = COSTREPORTDOWNLOADING, DownLoading = COSTREPORTDOWNLOADING,

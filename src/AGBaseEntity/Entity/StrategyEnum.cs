@@ -83,7 +83,7 @@ namespace AGBaseEntity.Entity
         FirstPage5 = 12,
 
         /// <summary>
-        /// 最高排名、最多点击、最接近：另一版本中不抓取排名的策略（014 BidTool 按其跳过抓取与排名记录），本版本无策略报告它们
+        /// 最高排名、最多点击、最接近：另一版本中不抓取排名的策略（TeltaLix.Bid.BidTool 按其跳过抓取与排名记录），本版本无策略报告它们
         /// </summary>
         MaxPosSpec = 13,
         MaxClickSpec = 14,
@@ -114,7 +114,7 @@ namespace AGBaseEntity.Entity
         /// 暂停
         /// </summary>
         Pause = 4,
-        // The names 015's tracking-code dialog and its account rows use for the same states.
+        // The names JaldaTix's tracking-code dialog and its account rows use for the same states.
         None = NotBegin, Waiting = NotBegin, ReadyToTracking = Runing,
         TrackingComplete = Finished, TrackingCancle = Cancle, Failed = Cancle
     }

@@ -5,7 +5,7 @@ namespace GarraVia.Entity
         RankMonitor = 1,
         BrandStealMonitor = 2,
         /// <summary>
-        /// One result page, crawled for a bid (014 BaiduCrawlUtil).
+        /// One result page, crawled for a bid (BaiduCrawlUtil).
         /// </summary>
         Page = 3
     } 

@@ -10,7 +10,7 @@ namespace NorraTor.Entity
     {
         public int Cid { get; set; }
         public int Accid { get; set; }
-        /// <summary>The engine of the account (012 BaseAnalyseGraph names the match type by it).</summary>
+        /// <summary>The engine of the account (NorraTor.DataController.Graph.BaseAnalyseGraph names the match type by it).</summary>
         public int MediaId { get; set; }
         public string AccName { get; set; }
         public int Uid { get; set; }

@@ -19,7 +19,7 @@ namespace NorraTor.Entity
         public bool HaveRouteData { get; set; }
         public int Device { get; set; }
         public int NoCache { get; set; }
-        // The task as the report download grid (012 Report) shows and keeps it.
+        // The task as the report download grid (NorraTor.DataController.Report) shows and keeps it.
         public string ReportType { get; set; }
         public string ReportGrainCN { get; set; }
         public string AccNames { get; set; }

@@ -1,7 +1,7 @@
 namespace NorraTor.Entity
 {
     /// <summary>
-    /// One recommended keyword of a seed word (012 BaseSEMKR): its searches, heat, group label,
+    /// One recommended keyword of a seed word (NorraTor.DataController.SEMTool.BaseSEMKR): its searches, heat, group label,
     /// source and average click price.
     /// </summary>
     public class AGSEMKR

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace NorraTor.Entity
 {
     /// <summary>
-    /// One row of an SEM tool task (012 BaseSEMTool: rank check, bid by rule, invalid-search
+    /// One row of an SEM tool task (NorraTor.DataController.SEMTool.BaseSEMTool: rank check, bid by rule, invalid-search
     /// check) as read from the task sheet: the keyword (with its account, plan and unit), the
     /// engine, its run state and messages, and for a rank check the positions found per website
     /// and result page.

@@ -23,7 +23,7 @@ namespace NorraTor.Entity
         public string Des4 { get; set; }
         public string Des5 { get; set; }
         public string Uname { get; set; }
-        // The event's own columns as the transaction report files carry them (012 Report).
+        // The event's own columns as the transaction report files carry them (NorraTor.DataController.Report).
         public int Cid { get; set; }
         public int Accid { get; set; }
         public int Uid { get; set; }

@@ -16,7 +16,7 @@ namespace NorraTor.Entity
         Complete = 7,
         Error = 8,
         NotExist = 9,
-        // The names 012 Report uses for these job states.
+        // The names NorraTor.DataController.Report uses for these job states.
         COMPLETE = Complete,
         Waiting = Pending,
         FAILED = Error,

@@ -16,7 +16,7 @@ namespace NorraTor.Entity
         public string Des4 { get; set; }
         public string Des5 { get; set; }
         public string Uname { get; set; }
-        // The click's own columns as the transaction report files carry them (012 Report).
+        // The click's own columns as the transaction report files carry them (NorraTor.DataController.Report).
         public int Accid { get; set; }
         public int Uid { get; set; }
         public string Media { get; set; }

@@ -1,7 +1,7 @@
 namespace NorraTor.Entity
 {
     /// <summary>
-    /// A keyword and the account, plan and unit the keyword grouping (012 BaseSEMKeywordGroup)
+    /// A keyword and the account, plan and unit the keyword grouping (NorraTor.DataController.SEMTool.BaseSEMKeywordGroup)
     /// puts it in, with the confidence in percent.
     /// </summary>
     public class WordGroup

@@ -1,8 +1,8 @@
 namespace NorraTor.Entity
 {
     /// <summary>
-    /// How often a segmented word occurs with a seed word in the keyword recommendations (012
-    /// BaseSEMKR), with the keyword of the highest search volume (KeywordPV) it came from.
+    /// How often a segmented word occurs with a seed word in the keyword recommendations
+    /// (NorraTor.DataController.SEMTool.BaseSEMKR), with the keyword of the highest search volume (KeywordPV) it came from.
     /// </summary>
     public class WordTermFrequency
     {

@@ -70,7 +70,7 @@ namespace RankCrawlerLibrary.sogou {
         private static SogouServerCrawler instance = null;
 
         /// <summary>
-        /// The crawler (and so the session cookie) that 012 SogouAccDataWeb reads the back office's
+        /// The crawler (and so the session cookie) that NorraTor.DataController.AccData.SogouAccDataWeb reads the back office's
         /// account pages with.
         /// </summary>
         public static SogouServerCrawler GetInstance() {

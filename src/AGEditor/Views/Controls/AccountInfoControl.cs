@@ -5,7 +5,7 @@ using JaldaTix.AGEvents;
 namespace AGEditor.Views.Controls
 {
     /// <summary>
-    /// 账户信息 tab of the bid page (008 BidManageControl): it shows the edit page's account figures
+    /// 账户信息 tab of the bid page (TordaRex.BidManageControl): it shows the edit page's account figures
     /// and cost chart (AccountGraphControl) under the name and members the bid page uses.
     /// </summary>
     public class AccountInfoControl : XtraUserControl

@@ -7,7 +7,7 @@ using NorraTor.Entity;
 namespace NorraTor.Common.Config
 {
     /// <summary>
-    /// The user's AG report download tasks (012 BaseAGReport's grid), kept between sessions in the
+    /// The user's AG report download tasks (NorraTor.DataController.Report.BaseAGReport's grid), kept between sessions in the
     /// XML file FileName under the data path.
     /// </summary>
     public class AGReportConfig

@@ -28,7 +28,7 @@ namespace NorraTor.Entity.TaskManager
         public scheduleType CronType { get; set; }
         public string Cronexp { get; set; }
         public AGTaskSchedule TaskSchedule { get; set; }
-        /// <summary>Whether the task's result is mailed to EmailAddress (012 TaskConfigWithXml).</summary>
+        /// <summary>Whether the task's result is mailed to EmailAddress (NorraTor.DataController.TaskManager.TaskConfigWithXml).</summary>
         public bool SendEmail { get; set; }
         public string EmailAddress { get; set; }
         /// <summary>What the task works on, as written to and read from the scope file.</summary>

@@ -2,7 +2,7 @@ namespace NorraTor.Entity.TaskManager
 {
     /// <summary>
     /// A budget update task of a customer, uploaded to the task file server as JSON
-    /// (012 FileZipAndUnzip.UploadInputFile).
+    /// (NorraTor.DataController.TaskManager.FileZipAndUnzip.UploadInputFile).
     /// </summary>
     public class BudgetTaskInfo
     {

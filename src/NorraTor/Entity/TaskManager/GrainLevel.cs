@@ -10,7 +10,7 @@ namespace NorraTor.Entity.TaskManager
         UNIT = 3,
         KEYWORD = 4,
         IDEA = 5,
-        // The names 012 TaskManager.TaskConfigWithXml uses.
+        // The names NorraTor.DataController.TaskManager.TaskConfigWithXml uses.
         Account = ACCOUNT,
         Plan = PLAN,
         Unit = UNIT,

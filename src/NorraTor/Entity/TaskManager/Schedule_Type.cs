@@ -9,7 +9,7 @@ namespace NorraTor.Entity.TaskManager
         DAILY = 2,
         WEEKLY = 3,
         MONTHLY = 4,
-        // The names 012 TaskManager.CronAndUncron uses.
+        // The names NorraTor.DataController.TaskManager.CronAndUncron uses.
         Once = ONCE,
         Daily = DAILY,
         Weekly = WEEKLY,
