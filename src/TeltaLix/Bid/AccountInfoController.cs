@@ -23,7 +23,7 @@ namespace TeltaLix.Bid
             {
                 // Exceptions from the load are swallowed and the method returns null; callers must
                 // check for null.
-                CustomDao1 dao = new CustomDao1();
+                CustomDao dao = new CustomDao();
 
                 dt = dao.GetCustomAccKeywords1(accid);
 
@@ -43,7 +43,7 @@ namespace TeltaLix.Bid
         /// </summary>
         public DataTable GetCustomUnitTable(int accid)
         {
-            var customdao = new CustomDao1();
+            var customdao = new CustomDao();
             var dt = customdao.GetCustomUnitTable(accid);
 
             return dt;
@@ -52,7 +52,7 @@ namespace TeltaLix.Bid
 
         public DataTable GetSogouKeywordTable(int accid)
         {
-            var customdao = new CustomDao1();
+            var customdao = new CustomDao();
             var dt = customdao.GetSogouAccKeywords(accid);
             return dt;
         }

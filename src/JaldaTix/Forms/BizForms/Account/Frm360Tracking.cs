@@ -423,7 +423,7 @@ namespace JaldaTix.Forms.BizForms.Account
         private List<SMB_SEKeyword> GetTrackKeywords(Dictionary<long, List<TreeListNode>> dic)
         {
             var keywordList = new List<SMB_SEKeyword>();
-            CustomDao1 kDao = new CustomDao1();
+            CustomDao kDao = new CustomDao();
             int accid = BaseGlobalData.GetInstance().CurrentAccountInfo.Accid;
             foreach (var src1 in dic.Keys)
             {
@@ -457,7 +457,7 @@ namespace JaldaTix.Forms.BizForms.Account
         private List<SMB_SubLinkInfo> GetTrackSublinks(Dictionary<long, List<TreeListNode>> dic)
         {
             var keywordList = new List<SMB_SubLinkInfo>();
-            CustomDao1 kDao = new CustomDao1();
+            CustomDao kDao = new CustomDao();
             int accid = BaseGlobalData.GetInstance().CurrentAccountInfo.Accid;
             foreach (var src1 in dic.Keys)
             {
@@ -615,7 +615,7 @@ namespace JaldaTix.Forms.BizForms.Account
         private void InitOnShow()
         {
             ControlsEnabled(false);
-            CustomDao1 cd = new CustomDao1();
+            CustomDao cd = new CustomDao();
             var table = cd.GetCustomUnitTable(BaseGlobalData.GetInstance().CurrentAccountInfo.Accid);
             // Sorting the default view, then ToTable, hands the tree a copy already ordered by
             // name.

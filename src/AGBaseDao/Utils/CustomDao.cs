@@ -5,7 +5,7 @@ using NorraTor.Common;
 
 namespace AGBaseDao.Utils
 {
-    public class CustomDao1
+    public class CustomDao
     {
         #region unitId-unitName对照表
 
