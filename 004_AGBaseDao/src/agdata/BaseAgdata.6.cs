@@ -30,7 +30,7 @@ namespace AGBaseDao.agdata
 				string text = null;
 				SQLiteParameter[] values = null;
 				List<string> list = new List<string>();
-				List<SQLiteParameter[]> list2 = new List<SQLiteParameter[]>();
+				List<SQLiteParameter[]> parameterArrays = new List<SQLiteParameter[]>();
 				foreach (AGBaseEntity.Entity.AGSmbAccountInfo current in downLoadaccInfoList)
 				{
 					// The leading null lets SQLite assign the ID column. GetAccountSyncInfoFromDB
@@ -44,9 +44,9 @@ namespace AGBaseDao.agdata
 						new SQLiteParameter("MSG", current.Msg)
 					};
 					list.Add(text);
-					list2.Add(values);
+					parameterArrays.Add(values);
 				}
-				num = this.sqlite.Transaction(list.ToArray(), list2.ToArray());
+				num = this.sqlite.Transaction(list.ToArray(), parameterArrays.ToArray());
 			}
 			catch (Exception e)
 			{
@@ -133,15 +133,15 @@ namespace AGBaseDao.agdata
 			DataTable result = new DataTable();
 			try
 			{
-				string text = "AD1_" + accid.ToString();
-				string text2 = "AD2_" + accid.ToString();
-				string text3 = "AD3_" + accid.ToString();
-				string text4 = "select temp.accid as accid,temp.src1 as src1,temp.des1 as des1,temp.src2 as src2,temp.des2 as des2,temp.src3 as src3,temp.des3 as des3                                             ,temp.matchType as matchType,temp.pause as pause,temp.status as status,temp.price as price,temp.maxPrice as maxPrice,temp.quality as quality,temp.mobilequality as mobilequality,temp.priceRatio as priceRatio                                    from ({2} left join {1} on {2}.src1={1}.src1 and {2}.src2={1}.src2 left join {0} on {1}.src1 = {0}.src1) temp where temp.des3='{3}' COLLATE NOCASE";
-				result = this.sqlite.GetDataTable(string.Format(text4, new object[]
+				string planTable = "AD1_" + accid.ToString();
+				string unitTable = "AD2_" + accid.ToString();
+				string keywordTable = "AD3_" + accid.ToString();
+				string sqlFormat = "select temp.accid as accid,temp.src1 as src1,temp.des1 as des1,temp.src2 as src2,temp.des2 as des2,temp.src3 as src3,temp.des3 as des3                                             ,temp.matchType as matchType,temp.pause as pause,temp.status as status,temp.price as price,temp.maxPrice as maxPrice,temp.quality as quality,temp.mobilequality as mobilequality,temp.priceRatio as priceRatio                                    from ({2} left join {1} on {2}.src1={1}.src1 and {2}.src2={1}.src2 left join {0} on {1}.src1 = {0}.src1) temp where temp.des3='{3}' COLLATE NOCASE";
+				result = this.sqlite.GetDataTable(string.Format(sqlFormat, new object[]
 				{
-					text,
-					text2,
-					text3,
+					planTable,
+					unitTable,
+					keywordTable,
 					keyword.Replace("'", "''")
 				}));
 			}
@@ -184,47 +184,47 @@ namespace AGBaseDao.agdata
 			try
 			{
 				string text = null;
-				long num2 = 0L;
-				long num3 = 0L;
+				long serverPlanId = 0L;
+				long serverUnitId = 0L;
 				NameValuePair nameValuePair = null;
 				Dictionary<long, NameValuePair> dictionary = null;
 				List<string> list = new List<string>();
-				List<string> list2 = new List<string>();
-				List<string> list3 = new List<string>();
-				// list2 receives the group-level tables and list3 receives the keyword, idea,
+				List<string> groupTables = new List<string>();
+				List<string> childTables = new List<string>();
+				// groupTables receives the group-level tables and childTables receives the keyword, idea,
 				// sublink, image and phone tables. Both lists are added to again at the later
 				// refill.
-				this.GetLocalAddTablename(accid, list2, list3);
+				this.GetLocalAddTablename(accid, groupTables, childTables);
 				if (allAddPlanDataDic != null)
 				{
-					using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator enumerator = allAddPlanDataDic.Keys.GetEnumerator())
+					using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator planEnumerator = allAddPlanDataDic.Keys.GetEnumerator())
 					{
-						while (enumerator.MoveNext())
+						while (planEnumerator.MoveNext())
 						{
-							long current = enumerator.Current;
-							nameValuePair = allAddPlanDataDic[current];
-							// If TryParse fails it sets num2 to 0, and entries that do not parse
+							long localPlanId = planEnumerator.Current;
+							nameValuePair = allAddPlanDataDic[localPlanId];
+							// If TryParse fails it sets serverPlanId to 0, and entries that do not parse
 							// to a positive ID are skipped. Example: local key -3 with value
 							// "12345" queues UPDATE ... SET src1 = 12345 WHERE src1= -3 on every
 							// add table.
-							long.TryParse(nameValuePair.Value.ToString(), out num2);
-							if (num2 > 0L)
+							long.TryParse(nameValuePair.Value.ToString(), out serverPlanId);
+							if (serverPlanId > 0L)
 							{
-								using (List<string>.Enumerator enumerator2 = list2.GetEnumerator())
+								using (List<string>.Enumerator groupTableEnumerator = groupTables.GetEnumerator())
 								{
-									while (enumerator2.MoveNext())
+									while (groupTableEnumerator.MoveNext())
 									{
-										string current2 = enumerator2.Current;
-										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", current2, num2, current);
+										string groupTable = groupTableEnumerator.Current;
+										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", groupTable, serverPlanId, localPlanId);
 										list.Add(text);
 									}
 								}
-								using (List<string>.Enumerator enumerator3 = list3.GetEnumerator())
+								using (List<string>.Enumerator childTableEnumerator = childTables.GetEnumerator())
 								{
-									while (enumerator3.MoveNext())
+									while (childTableEnumerator.MoveNext())
 									{
-										string current3 = enumerator3.Current;
-										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", current3, num2, current);
+										string childTable = childTableEnumerator.Current;
+										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", childTable, serverPlanId, localPlanId);
 										list.Add(text);
 									}
 								}
@@ -234,30 +234,30 @@ namespace AGBaseDao.agdata
 				}
 				if (allAddUnitDataDic != null)
 				{
-					using (Dictionary<long, Dictionary<long, NameValuePair>>.KeyCollection.Enumerator enumerator4 = allAddUnitDataDic.Keys.GetEnumerator())
+					using (Dictionary<long, Dictionary<long, NameValuePair>>.KeyCollection.Enumerator unitPlanEnumerator = allAddUnitDataDic.Keys.GetEnumerator())
 					{
-						while (enumerator4.MoveNext())
+						while (unitPlanEnumerator.MoveNext())
 						{
-							long current4 = enumerator4.Current;
-							dictionary = allAddUnitDataDic[current4];
-							using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator enumerator5 = dictionary.Keys.GetEnumerator())
+							long planId = unitPlanEnumerator.Current;
+							dictionary = allAddUnitDataDic[planId];
+							using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator unitEnumerator = dictionary.Keys.GetEnumerator())
 							{
-								while (enumerator5.MoveNext())
+								while (unitEnumerator.MoveNext())
 								{
-									long current5 = enumerator5.Current;
-									long.TryParse(dictionary[current5].Value.ToString(), out num3);
-									if (num3 > 0L)
+									long localUnitId = unitEnumerator.Current;
+									long.TryParse(dictionary[localUnitId].Value.ToString(), out serverUnitId);
+									if (serverUnitId > 0L)
 									{
 										// Unit IDs are rewritten only in the child-level tables,
 										// since group tables are keyed by src1 alone here.
 										// Matching uses src2 only, without the outer plan key
-										// current4.
-										using (List<string>.Enumerator enumerator6 = list3.GetEnumerator())
+										// planId.
+										using (List<string>.Enumerator childTableEnumerator = childTables.GetEnumerator())
 										{
-											while (enumerator6.MoveNext())
+											while (childTableEnumerator.MoveNext())
 											{
-												string current6 = enumerator6.Current;
-												text = string.Format("UPDATE {0} SET src2 = {1} WHERE src2 = {2}", current6, num3, current5);
+												string childTable = childTableEnumerator.Current;
+												text = string.Format("UPDATE {0} SET src2 = {1} WHERE src2 = {2}", childTable, serverUnitId, localUnitId);
 												list.Add(text);
 											}
 										}
@@ -267,34 +267,34 @@ namespace AGBaseDao.agdata
 						}
 					}
 				}
-				// This appends the update and delete table names to list2 and list3 rather than
+				// This appends the update and delete table names to groupTables and childTables rather than
 				// replacing them. The delete loops therefore also hit the add tables, after the ID
 				// rewrites have been queued.
-				this.GetLocalUpdateAndDelTablename(accid, list2, list3);
+				this.GetLocalUpdateAndDelTablename(accid, groupTables, childTables);
 				if (allDeletePlanId != null)
 				{
-					using (List<long>.Enumerator enumerator7 = allDeletePlanId.GetEnumerator())
+					using (List<long>.Enumerator deletedPlanEnumerator = allDeletePlanId.GetEnumerator())
 					{
-						while (enumerator7.MoveNext())
+						while (deletedPlanEnumerator.MoveNext())
 						{
-							long current7 = enumerator7.Current;
-							if (current7 > 0L)
+							long deletedPlanId = deletedPlanEnumerator.Current;
+							if (deletedPlanId > 0L)
 							{
-								using (List<string>.Enumerator enumerator2 = list2.GetEnumerator())
+								using (List<string>.Enumerator groupTableEnumerator = groupTables.GetEnumerator())
 								{
-									while (enumerator2.MoveNext())
+									while (groupTableEnumerator.MoveNext())
 									{
-										string current8 = enumerator2.Current;
-										text = string.Format("DELETE FROM {0} WHERE src1= {1}", current8, current7);
+										string groupTable = groupTableEnumerator.Current;
+										text = string.Format("DELETE FROM {0} WHERE src1= {1}", groupTable, deletedPlanId);
 										list.Add(text);
 									}
 								}
-								using (List<string>.Enumerator enumerator3 = list3.GetEnumerator())
+								using (List<string>.Enumerator childTableEnumerator = childTables.GetEnumerator())
 								{
-									while (enumerator3.MoveNext())
+									while (childTableEnumerator.MoveNext())
 									{
-										string current9 = enumerator3.Current;
-										text = string.Format("DELETE FROM {0} WHERE src1= {1}", current9, current7);
+										string childTable = childTableEnumerator.Current;
+										text = string.Format("DELETE FROM {0} WHERE src1= {1}", childTable, deletedPlanId);
 										list.Add(text);
 									}
 								}
@@ -304,27 +304,27 @@ namespace AGBaseDao.agdata
 				}
 				if (allDeleteUnitId != null)
 				{
-					using (Dictionary<long, List<long>>.KeyCollection.Enumerator enumerator10 = allDeleteUnitId.Keys.GetEnumerator())
+					using (Dictionary<long, List<long>>.KeyCollection.Enumerator deletedUnitPlanEnumerator = allDeleteUnitId.Keys.GetEnumerator())
 					{
-						while (enumerator10.MoveNext())
+						while (deletedUnitPlanEnumerator.MoveNext())
 						{
-							long current10 = enumerator10.Current;
-							if (current10 > 0L)
+							long planId = deletedUnitPlanEnumerator.Current;
+							if (planId > 0L)
 							{
-								using (List<long>.Enumerator enumerator11 = allDeleteUnitId[current10].GetEnumerator())
+								using (List<long>.Enumerator deletedUnitEnumerator = allDeleteUnitId[planId].GetEnumerator())
 								{
-									while (enumerator11.MoveNext())
+									while (deletedUnitEnumerator.MoveNext())
 									{
-										long current11 = enumerator11.Current;
-										using (List<string>.Enumerator enumerator6 = list3.GetEnumerator())
+										long deletedUnitId = deletedUnitEnumerator.Current;
+										using (List<string>.Enumerator childTableEnumerator = childTables.GetEnumerator())
 										{
-											while (enumerator6.MoveNext())
+											while (childTableEnumerator.MoveNext())
 											{
-												string current12 = enumerator6.Current;
+												string childTable = childTableEnumerator.Current;
 												// A unit is matched by both its plan ID and its unit
 												// ID. Units under a non-positive plan key are
 												// skipped.
-												text = string.Format("DELETE FROM {0} WHERE src1= {1} and src2= {2}", current12, current10, current11);
+												text = string.Format("DELETE FROM {0} WHERE src1= {1} and src2= {2}", childTable, planId, deletedUnitId);
 												list.Add(text);
 											}
 										}
