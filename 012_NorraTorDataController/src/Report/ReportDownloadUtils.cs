@@ -52,7 +52,7 @@ namespace NorraTor.DataController.Report
                     string key = null;
                     // The route-data flag is stored as an integer, 1 or 0, to fit the Int32
                     // haveRouteData column.
-                    int num = jobTask.HaveRouteData ? 1 : 0;
+                    int haveRouteData = jobTask.HaveRouteData ? 1 : 0;
                     int num2 = -1;
                     int index = 0;
                     DateTime startDate = jobTask.StartDate.Date;
@@ -60,15 +60,15 @@ namespace NorraTor.DataController.Report
                     AGDownLoadInfo downLoadInfo = null;
                     List<SQLiteParameter> agparas = new List<SQLiteParameter>();
                     string[] agsqls = new string[1];
-                    string str3 = string.Empty;
-                    foreach (ZallaBexInfo info2 in jobTask.AccountList)
+                    string valueGroups = string.Empty;
+                    foreach (ZallaBexInfo account in jobTask.AccountList)
                     {
                         // Each account walks the whole StartDate..EndDate range, but startDate is
                         // never reset between accounts, so only the first account gets rows here;
                         // later accounts see startDate already past endDate.
                         while (startDate <= endDate)
                         {
-                            key = string.Format("{0}_{1}_{2}", info2.Accid, startDate.ToString("yyyyMMdd"), jobTask.Device);
+                            key = string.Format("{0}_{1}_{2}", account.Accid, startDate.ToString("yyyyMMdd"), jobTask.Device);
                             // The indexer throws KeyNotFoundException when an account/day/device
                             // key is missing; the catch below then logs it and no row from this
                             // task is inserted, because the statement is only sent after the loop.
@@ -76,8 +76,8 @@ namespace NorraTor.DataController.Report
                             // All days are appended into one multi-row INSERT, and each row's
                             // parameter names carry the row index as a suffix (@ckey0, @ckey1,
                             // ...), so the names never collide inside the single statement.
-                            str3 = str3 + this.GetDownLoadInfoValues(index);
-                            agparas.AddRange(this.GetDownLoadInfoParas(index.ToString(), downLoadInfo, num));
+                            valueGroups = valueGroups + this.GetDownLoadInfoValues(index);
+                            agparas.AddRange(this.GetDownLoadInfoParas(index.ToString(), downLoadInfo, haveRouteData));
                             startDate = startDate.AddDays(1.0);
                             index++;
                         }
@@ -85,7 +85,7 @@ namespace NorraTor.DataController.Report
                     // Drops the trailing comma left by the last VALUES group. If no row was added,
                     // the statement ends right after "VALUES" and the transaction fails into the
                     // catch.
-                    agsqls[0] = str + str3.TrimEnd(new char[] { ',' });
+                    agsqls[0] = str + valueGroups.TrimEnd(new char[] { ',' });
                     SQLiteParameter[][] agparalist = new SQLiteParameter[1][];
                     agparalist[0] = agparas.ToArray();
                     sqlite.Transaction(agsqls, agparalist);
@@ -218,9 +218,9 @@ namespace NorraTor.DataController.Report
                 this.getCreateTableSql();
                 SQLite.SQLite sqlite = new SQLite.SQLite();
                 sqlite.OpenDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
-                foreach (string str2 in list)
+                foreach (string monthYear in list)
                 {
-                    this.BuildDateTable(sqlite, str2);
+                    this.BuildDateTable(sqlite, monthYear);
                 }
                 sqlite.CloseDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
             }
@@ -294,19 +294,19 @@ namespace NorraTor.DataController.Report
             string ckeyFilter = null;
             try
             {
-                foreach (string str2 in delDataDic.Keys)
+                foreach (string monthYear in delDataDic.Keys)
                 {
                     // GetCkeys returns an empty string for an empty list, and such months add no
                     // statements.
-                    ckeyFilter = this.GetCkeys(delDataDic[str2]);
+                    ckeyFilter = this.GetCkeys(delDataDic[monthYear]);
                     if (!string.IsNullOrEmpty(ckeyFilter))
                     {
                         // The same ckey filter removes the download-info row and the rows of both
                         // month tables, all inside one transaction, so either all three go or none
                         // do.
                         list.Add("DELETE FROM TrackingREVDownLoadInfo WHERE " + ckeyFilter);
-                        list.Add("DELETE FROM TrackingREVReport_" + str2 + " WHERE " + ckeyFilter);
-                        list.Add("DELETE FROM TrackingLevelInfo_" + str2 + " WHERE " + ckeyFilter);
+                        list.Add("DELETE FROM TrackingREVReport_" + monthYear + " WHERE " + ckeyFilter);
+                        list.Add("DELETE FROM TrackingLevelInfo_" + monthYear + " WHERE " + ckeyFilter);
                     }
                 }
                 // Every month's deletes run as one transaction. A failure in any month rolls back
@@ -496,11 +496,11 @@ namespace NorraTor.DataController.Report
         private string GetCkeys(List<string> ckeyList)
         {
             string str = string.Empty;
-            foreach (string str2 in ckeyList)
+            foreach (string ckey in ckeyList)
             {
                 // Single quotes are doubled to escape them inside the SQL literal. A null key
                 // turns into '', which matches nothing real.
-                str = str + "ckey = '" + (str2 ?? string.Empty).Replace("'", "''") + "' or ";
+                str = str + "ckey = '" + (ckey ?? string.Empty).Replace("'", "''") + "' or ";
             }
             if (!string.IsNullOrEmpty(str))
             {
@@ -539,41 +539,41 @@ namespace NorraTor.DataController.Report
 
         private SQLiteParameter[] GetDownLoadInfoParas(string index, AGDownLoadInfo downLoadInfo, int haveRouteData)
         {
-            SQLiteParameter[] parameterArray1 = new SQLiteParameter[8];
-            parameterArray1[0] = new SQLiteParameter("ckey" + index, downLoadInfo.CKey);
-            SQLiteParameter local1 = new SQLiteParameter {
+            SQLiteParameter[] parameters = new SQLiteParameter[8];
+            parameters[0] = new SQLiteParameter("ckey" + index, downLoadInfo.CKey);
+            SQLiteParameter cidParameter = new SQLiteParameter {
                 ParameterName = "cid" + index,
                 DbType = DbType.Int32,
                 Value = UserInfoHelper.GetInstance().Account.UserCID
             };
-            parameterArray1[1] = local1;
-            SQLiteParameter local2 = new SQLiteParameter {
+            parameters[1] = cidParameter;
+            SQLiteParameter accidParameter = new SQLiteParameter {
                 ParameterName = "accid" + index,
                 DbType = DbType.Int32,
                 Value = downLoadInfo.Accid
             };
-            parameterArray1[2] = local2;
-            parameterArray1[3] = new SQLiteParameter("updateTime" + index, downLoadInfo.UpdateTime.ToString("s"));
-            parameterArray1[4] = new SQLiteParameter("reportDate" + index, downLoadInfo.RptDate.ToString("s"));
-            SQLiteParameter local3 = new SQLiteParameter {
+            parameters[2] = accidParameter;
+            parameters[3] = new SQLiteParameter("updateTime" + index, downLoadInfo.UpdateTime.ToString("s"));
+            parameters[4] = new SQLiteParameter("reportDate" + index, downLoadInfo.RptDate.ToString("s"));
+            SQLiteParameter haveRouteDataParameter = new SQLiteParameter {
                 ParameterName = "haveRouteData" + index,
                 DbType = DbType.Int32,
                 Value = haveRouteData
             };
-            parameterArray1[5] = local3;
-            SQLiteParameter local4 = new SQLiteParameter {
+            parameters[5] = haveRouteDataParameter;
+            SQLiteParameter deviceParameter = new SQLiteParameter {
                 ParameterName = "device" + index,
                 DbType = DbType.Int32,
                 Value = downLoadInfo.Device
             };
-            parameterArray1[6] = local4;
-            SQLiteParameter local5 = new SQLiteParameter {
+            parameters[6] = deviceParameter;
+            SQLiteParameter statusParameter = new SQLiteParameter {
                 ParameterName = "status" + index,
                 DbType = DbType.Int32,
                 Value = 0
             };
-            parameterArray1[7] = local5;
-            return parameterArray1;
+            parameters[7] = statusParameter;
+            return parameters;
         }
 
         private void getCreateTableSql()
@@ -658,7 +658,7 @@ namespace NorraTor.DataController.Report
             try
             {
                 Dictionary<ZallaBexInfo, List<DateTime>> allAccNameAndDate = this.GetAllAccNameAndDate(curDownloadTask);
-                Dictionary<string, AGUpdateTimeInfo> dictionary3 = this.GetUpdateTimeInfoFromServer(curDownloadTask);
+                Dictionary<string, AGUpdateTimeInfo> updateTimeInfoDic = this.GetUpdateTimeInfoFromServer(curDownloadTask);
                 Dictionary<string, AGDownLoadInfo> existDownloadInfoDic = new Dictionary<string, AGDownLoadInfo>();
                 // NoCache skips the local records completely, so every day in the range counts as
                 // needing a download.
@@ -673,20 +673,20 @@ namespace NorraTor.DataController.Report
                     AGDownLoadInfo info = null;
                     string str = null;
                     int accid = -1;
-                    foreach (ZallaBexInfo info2 in allAccNameAndDate.Keys)
+                    foreach (ZallaBexInfo account in allAccNameAndDate.Keys)
                     {
-                        foreach (DateTime time in allAccNameAndDate[info2])
+                        foreach (DateTime time in allAccNameAndDate[account])
                         {
-                            accid = info2.Accid;
+                            accid = account.Accid;
                             str = string.Format("{0}_{1}_{2}", accid, time.ToString("yyyyMMdd"), curDownloadTask.Device);
-                            if (this.IsNeedDownLoad(curDownloadTask.HaveRouteData, str, dictionary3, existDownloadInfoDic, ref historyData, ref delData, ref needSaveDBInfoDic))
+                            if (this.IsNeedDownLoad(curDownloadTask.HaveRouteData, str, updateTimeInfoDic, existDownloadInfoDic, ref historyData, ref delData, ref needSaveDBInfoDic))
                             {
-                                if (!dictionary.ContainsKey(info2))
+                                if (!dictionary.ContainsKey(account))
                                 {
-                                    dictionary.Add(info2, new List<AGDownLoadInfo>());
+                                    dictionary.Add(account, new List<AGDownLoadInfo>());
                                 }
                                 AGUpdateTimeInfo updateTimeInfo = null;
-                                dictionary3.TryGetValue(str, out updateTimeInfo);
+                                updateTimeInfoDic.TryGetValue(str, out updateTimeInfo);
                                 info = new AGDownLoadInfo {
                                     TaskType = 0,
                                     Cid = (updateTimeInfo != null) ? updateTimeInfo.Cid : UserInfoHelper.GetInstance().Account.UserCID,
@@ -697,12 +697,12 @@ namespace NorraTor.DataController.Report
                                     IsContainsRouteData = curDownloadTask.HaveRouteData,
                                     Device = curDownloadTask.Device
                                 };
-                                dictionary[info2].Add(info);
+                                dictionary[account].Add(info);
                                 if (!downloadInfo.ContainsKey(str))
                                 {
                                     downloadInfo.Add(str, info);
                                 }
-                                CLLog.Debug("GetNeedUpdateData() --  accName -- " + info2.AccNameWithMediaTag + " -- rptDate --" + time);
+                                CLLog.Debug("GetNeedUpdateData() --  accName -- " + account.AccNameWithMediaTag + " -- rptDate --" + time);
                             }
                         }
                     }
@@ -742,13 +742,13 @@ namespace NorraTor.DataController.Report
         protected bool IsNeedDownLoad(bool haveRouteData, string key, Dictionary<string, AGUpdateTimeInfo> updateTimeInfoDic, Dictionary<string, AGDownLoadInfo> existDownloadInfoDic, ref Dictionary<string, List<string>> historyInfo, ref Dictionary<string, List<string>> delInfo, ref Dictionary<string, AGDownLoadInfo> needSaveDBInfoDic)
         {
             bool flag = false;
-            string str2 = string.Empty;
+            string monthYear = string.Empty;
             // Days with no local record always need a download. Days with a local record are
             // re-downloaded only when the server also reports an update time for them.
             if (existDownloadInfoDic.ContainsKey(key))
             {
                 AGDownLoadInfo info = existDownloadInfoDic[key];
-                str2 = info.RptDate.ToString("yyyyMM");
+                monthYear = info.RptDate.ToString("yyyyMM");
                 if (updateTimeInfoDic.ContainsKey(key))
                 {
                     // A newer server update time, missing route data that is now wanted, status 0,
@@ -769,22 +769,22 @@ namespace NorraTor.DataController.Report
                 }
                 if (flag)
                 {
-                    if (!delInfo.ContainsKey(str2))
+                    if (!delInfo.ContainsKey(monthYear))
                     {
-                        delInfo.Add(str2, new List<string>());
+                        delInfo.Add(monthYear, new List<string>());
                     }
-                    delInfo[str2].Add(info.CKey);
+                    delInfo[monthYear].Add(info.CKey);
                     return flag;
                 }
                 // Status 2 marks finished data that can be reused. Its ckey goes to history, so
                 // the stored rows are read back instead of downloaded.
                 if (info.Status == 2)
                 {
-                    if (!historyInfo.ContainsKey(str2))
+                    if (!historyInfo.ContainsKey(monthYear))
                     {
-                        historyInfo.Add(str2, new List<string>());
+                        historyInfo.Add(monthYear, new List<string>());
                     }
-                    historyInfo[str2].Add(info.CKey);
+                    historyInfo[monthYear].Add(info.CKey);
                     return flag;
                 }
                 // Any other state that does not need a download is kept only for saving back to
@@ -813,40 +813,40 @@ namespace NorraTor.DataController.Report
                 table = sqlite.GetDataTable(sql);
                 if (table != null)
                 {
-                    DateTime minValue = DateTime.MinValue;
-                    DateTime time2 = DateTime.MinValue;
-                    int result = -1;
-                    int num2 = 0;
-                    int num3 = 0;
-                    int num4 = 0;
-                    int num5 = 0;
+                    DateTime reportDate = DateTime.MinValue;
+                    DateTime updateTime = DateTime.MinValue;
+                    int cid = -1;
+                    int accid = 0;
+                    int haveRouteData = 0;
+                    int status = 0;
+                    int device = 0;
                     AGDownLoadInfo info = null;
                     foreach (DataRow row in table.Rows)
                     {
                         // Failed parses leave 0 or DateTime.MinValue, so bad rows still load under
                         // a key built from those defaults. The first row for each key wins.
-                        int.TryParse(row["cid"].ToString(), out result);
-                        int.TryParse(row["accid"].ToString(), out num2);
-                        int.TryParse(row["haveRouteData"].ToString(), out num3);
-                        int.TryParse(row["status"].ToString(), out num4);
-                        int.TryParse(row["device"].ToString(), out num5);
-                        DateTime.TryParse(row["reportDate"].ToString(), out minValue);
-                        DateTime.TryParse(row["updateTime"].ToString(), out time2);
+                        int.TryParse(row["cid"].ToString(), out cid);
+                        int.TryParse(row["accid"].ToString(), out accid);
+                        int.TryParse(row["haveRouteData"].ToString(), out haveRouteData);
+                        int.TryParse(row["status"].ToString(), out status);
+                        int.TryParse(row["device"].ToString(), out device);
+                        DateTime.TryParse(row["reportDate"].ToString(), out reportDate);
+                        DateTime.TryParse(row["updateTime"].ToString(), out updateTime);
                         // The key format matches the one used for server update times and download
                         // info: accid_yyyyMMdd_device.
-                        key = string.Concat(new object[] { num2, "_", minValue.ToString("yyyyMMdd"), "_", num5 });
+                        key = string.Concat(new object[] { accid, "_", reportDate.ToString("yyyyMMdd"), "_", device });
                         info = new AGDownLoadInfo {
                             TaskType = 0,
-                            Cid = result,
-                            Accid = num2,
-                            AccName = AGAPICache.GetAccName(num2),
+                            Cid = cid,
+                            Accid = accid,
+                            AccName = AGAPICache.GetAccName(accid),
                             CKey = row["ckey"].ToString(),
-                            RptDate = minValue,
-                            UpdateTime = time2
+                            RptDate = reportDate,
+                            UpdateTime = updateTime
                         };
-                        info.IsContainsRouteData = num3 == 1;
-                        info.Device = num5;
-                        info.Status = num4;
+                        info.IsContainsRouteData = haveRouteData == 1;
+                        info.Device = device;
+                        info.Status = status;
                         info.FileName = row["fileName"].ToString();
                         if (!dictionary.ContainsKey(key))
                         {
@@ -890,21 +890,21 @@ namespace NorraTor.DataController.Report
                     }
                 }
                 AGUpdateTimeInfo[] updateTimeList = reader.GetUpdateTime(list.ToArray());
-                foreach (AGUpdateTimeInfo info2 in updateTimeList)
+                foreach (AGUpdateTimeInfo updateTimeInfo in updateTimeList)
                 {
-                    AGUpdateTimeInfo info3 = info2;
-                    AGUpdateTimeInfo info4 = new AGUpdateTimeInfo {
-                        Cid = info3.Cid,
-                        Accid = info3.Accid,
-                        RptDate = info3.RptDate,
-                        UpdateTime = info3.UpdateTime
+                    AGUpdateTimeInfo serverInfo = updateTimeInfo;
+                    AGUpdateTimeInfo keyedInfo = new AGUpdateTimeInfo {
+                        Cid = serverInfo.Cid,
+                        Accid = serverInfo.Accid,
+                        RptDate = serverInfo.RptDate,
+                        UpdateTime = serverInfo.UpdateTime
                     };
                     // The device is not part of the server reply, so the task's device is added to
                     // the key to match local records.
-                    string str = string.Concat(new object[] { info3.Accid, "_", info3.RptDate.ToString("yyyyMMdd"), "_", curDownloadTask.Device });
+                    string str = string.Concat(new object[] { serverInfo.Accid, "_", serverInfo.RptDate.ToString("yyyyMMdd"), "_", curDownloadTask.Device });
                     if (!dictionary.ContainsKey(str))
                     {
-                        dictionary.Add(str, info4);
+                        dictionary.Add(str, keyedInfo);
                     }
                 }
             }
@@ -1001,25 +1001,25 @@ namespace NorraTor.DataController.Report
                         else
                         {
                             dataType = column.DataType;
-                            string str2 = dataType.Name.Trim().ToLower();
-                            if (str2 != null)
+                            string typeName = dataType.Name.Trim().ToLower();
+                            if (typeName != null)
                             {
-                                if (str2 == "int32")
+                                if (typeName == "int32")
                                 {
                                     row[key] = 0;
                                     continue;
                                 }
-                                if (str2 == "double")
+                                if (typeName == "double")
                                 {
                                     row[key] = 0.0;
                                     continue;
                                 }
-                                if (str2 == "datetime")
+                                if (typeName == "datetime")
                                 {
                                     row[key] = DateTime.MinValue;
                                     continue;
                                 }
-                                if (str2 == "string")
+                                if (typeName == "string")
                                 {
                                     row[key] = null;
                                     continue;
@@ -1054,8 +1054,8 @@ namespace NorraTor.DataController.Report
             if (length > num)
             {
                 List<string> list = arr.ToList<string>();
-                int num2 = length - num;
-                for (int i = 0; i < num2; i++)
+                int missingCount = length - num;
+                for (int i = 0; i < missingCount; i++)
                 {
                     list.Add("");
                 }
@@ -1102,11 +1102,11 @@ namespace NorraTor.DataController.Report
             string str = null;
             int num = 0;
             int index = -1;
-            int result = -1;
-            int num4 = -1;
-            int num5 = 0;
-            DateTime minValue = DateTime.MinValue;
-            DateTime time2 = DateTime.MinValue;
+            int cid = -1;
+            int accid = -1;
+            int columnCount = 0;
+            DateTime reportDate = DateTime.MinValue;
+            DateTime updateTime = DateTime.MinValue;
             Dictionary<string, int> dictionary = null;
             List<AGDownLoadInfo> list = new List<AGDownLoadInfo>();
             using (StreamReader reader = new StreamReader(fileName, Encoding.GetEncoding("GB2312")))
@@ -1117,37 +1117,37 @@ namespace NorraTor.DataController.Report
                     if (num == 0)
                     {
                         dictionary = this.BuildHeaderIndexMap(strArray);
-                        num5 = strArray.Length;
+                        columnCount = strArray.Length;
                         num++;
                         continue;
                     }
-                    strArray = this.FormatArrayLength(strArray, num5);
+                    strArray = this.FormatArrayLength(strArray, columnCount);
                     AGDownLoadInfo item = new AGDownLoadInfo();
                     index = this.GetValue("cid", dictionary);
                     if (index >= 0)
                     {
                         // Missing or unparseable fields keep the value from the previous row,
-                        // because result, num4 and the dates are reused across rows.
-                        int.TryParse(strArray[index], out result);
-                        item.Cid = result;
+                        // because cid, accid and the dates are reused across rows.
+                        int.TryParse(strArray[index], out cid);
+                        item.Cid = cid;
                     }
                     index = this.GetValue("accid", dictionary);
                     if (index >= 0)
                     {
-                        int.TryParse(strArray[index], out num4);
-                        item.Accid = num4;
+                        int.TryParse(strArray[index], out accid);
+                        item.Accid = accid;
                     }
                     index = this.GetValue("dateline", dictionary);
                     if (index >= 0)
                     {
-                        DateTime.TryParse(strArray[index], out minValue);
-                        item.RptDate = minValue;
+                        DateTime.TryParse(strArray[index], out reportDate);
+                        item.RptDate = reportDate;
                     }
                     index = this.GetValue("updatetime", dictionary);
                     if (index >= 0)
                     {
-                        DateTime.TryParse(strArray[index], out time2);
-                        item.UpdateTime = time2;
+                        DateTime.TryParse(strArray[index], out updateTime);
+                        item.UpdateTime = updateTime;
                     }
                     index = this.GetValue("url", dictionary);
                     if (index >= 0)
@@ -1323,19 +1323,19 @@ namespace NorraTor.DataController.Report
                         string src3 = null;
                         this.AddColumns(dataTable);
                         sql = string.Format("SELECT * FROM TrackingLevelInfo_" + dateFix + " WHERE ckey = '{0}'", ckey.Replace("'", "''"));
-                        DataTable dataTable2 = sqlite.GetDataTable(sql);
+                        DataTable levelTable = sqlite.GetDataTable(sql);
                         foreach (DataRow dataRow in dataTable.Rows)
                         {
                             src3 = dataRow["src3"].ToString();
                             // Level rows are joined to report rows by src3, and only positive
                             // levels are copied. A level above 5 has no matching columns and makes
                             // AddRows throw.
-                            foreach (DataRow dataRow1 in dataTable2.Select("src3 = '" + src3.Replace("'", "''") + "'"))
+                            foreach (DataRow levelRow in levelTable.Select("src3 = '" + src3.Replace("'", "''") + "'"))
                             {
-                                int.TryParse(dataRow1["level"].ToString(), out level);
+                                int.TryParse(levelRow["level"].ToString(), out level);
                                 if (level > 0)
                                 {
-                                    this.AddRows(dataRow, level, dataRow1);
+                                    this.AddRows(dataRow, level, levelRow);
                                 }
                             }
                         }
