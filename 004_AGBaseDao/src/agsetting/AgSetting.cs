@@ -136,26 +136,26 @@ namespace AGBaseDao.agsetting
 			bool result = false;
 			try
 			{
-				string item = string.Format("delete from Settings where cid={0} and itemType='{1}' and itemKey='{2}'", info.Cid, EscapeSql(info.ItemType), EscapeSql(info.ItemKey));
+				string deleteSql = string.Format("delete from Settings where cid={0} and itemType='{1}' and itemKey='{2}'", info.Cid, EscapeSql(info.ItemType), EscapeSql(info.ItemKey));
 				int cid = info.Cid;
-				string text = string.IsNullOrEmpty(info.ItemType) ? string.Empty : info.ItemType.Replace("'", "''");
-				string text2 = string.IsNullOrEmpty(info.ItemKey) ? string.Empty : info.ItemKey.Replace("'", "''");
-				string text3 = string.IsNullOrEmpty(info.ItemName) ? string.Empty : info.ItemName.Replace("'", "''");
-				string text4 = string.IsNullOrEmpty(info.ItemValue) ? string.Empty : info.ItemValue.Replace("'", "''");
+				string itemType = string.IsNullOrEmpty(info.ItemType) ? string.Empty : info.ItemType.Replace("'", "''");
+				string itemKey = string.IsNullOrEmpty(info.ItemKey) ? string.Empty : info.ItemKey.Replace("'", "''");
+				string itemName = string.IsNullOrEmpty(info.ItemName) ? string.Empty : info.ItemName.Replace("'", "''");
+				string itemValue = string.IsNullOrEmpty(info.ItemValue) ? string.Empty : info.ItemValue.Replace("'", "''");
 				// updateTime is stored in the sortable ISO format ("s"), e.g. 2020-03-05T09:07:00,
 				// taken from local time.
-				string item2 = string.Format("insert into Settings (id,cid,itemType,itemKey,itemName,itemValue,updateTime) VALUES (null,{0},'{1}','{2}','{3}','{4}','{5}')", new object[]
+				string insertSql = string.Format("insert into Settings (id,cid,itemType,itemKey,itemName,itemValue,updateTime) VALUES (null,{0},'{1}','{2}','{3}','{4}','{5}')", new object[]
 				{
 					info.Cid,
-					text,
-					text2,
-					text3,
-					text4,
+					itemType,
+					itemKey,
+					itemName,
+					itemValue,
 					DateTime.Now.ToString("s")
 				});
 				List<string> list = new List<string>();
-				list.Add(item);
-				list.Add(item2);
+				list.Add(deleteSql);
+				list.Add(insertSql);
 				if (this.sqlite.Transaction(list.ToArray(), new SQLiteParameter[0][]) > 0)
 				{
 					result = true;
@@ -175,23 +175,23 @@ namespace AGBaseDao.agsetting
 		{
 			try
 			{
-				string item = string.Format("delete from Settings where itemKey='{0}'", EscapeSql(info.ItemKey));
-				string text = string.IsNullOrEmpty(info.ItemType) ? string.Empty : info.ItemType.Replace("'", "''");
-				string text2 = string.IsNullOrEmpty(info.ItemKey) ? string.Empty : info.ItemKey.Replace("'", "''");
-				string text3 = string.IsNullOrEmpty(info.ItemName) ? string.Empty : info.ItemName.Replace("'", "''");
-				string text4 = string.IsNullOrEmpty(info.ItemValue) ? string.Empty : info.ItemValue.Replace("'", "''");
-				string item2 = string.Format("insert into Settings (id,cid,itemType,itemKey,itemName,itemValue,updateTime) VALUES (null,{0},'{1}','{2}','{3}','{4}','{5}')", new object[]
+				string deleteSql = string.Format("delete from Settings where itemKey='{0}'", EscapeSql(info.ItemKey));
+				string itemType = string.IsNullOrEmpty(info.ItemType) ? string.Empty : info.ItemType.Replace("'", "''");
+				string itemKey = string.IsNullOrEmpty(info.ItemKey) ? string.Empty : info.ItemKey.Replace("'", "''");
+				string itemName = string.IsNullOrEmpty(info.ItemName) ? string.Empty : info.ItemName.Replace("'", "''");
+				string itemValue = string.IsNullOrEmpty(info.ItemValue) ? string.Empty : info.ItemValue.Replace("'", "''");
+				string insertSql = string.Format("insert into Settings (id,cid,itemType,itemKey,itemName,itemValue,updateTime) VALUES (null,{0},'{1}','{2}','{3}','{4}','{5}')", new object[]
 				{
 					0,
-					text,
-					text2,
-					text3,
-					text4,
+					itemType,
+					itemKey,
+					itemName,
+					itemValue,
 					DateTime.Now.ToString("s")
 				});
 				List<string> list = new List<string>();
-				list.Add(item);
-				list.Add(item2);
+				list.Add(deleteSql);
+				list.Add(insertSql);
 				this.sqlite.Transaction(list.ToArray(), new SQLiteParameter[0][]);
 			}
 			catch (Exception e)
