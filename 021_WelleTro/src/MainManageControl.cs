@@ -729,35 +729,35 @@ namespace WelleTro
         /// </summary>
         private void RemoveNodeInfoByNodeId(BindingList<NodeInfo> niList, long nodeid)
         {
-            List<NodeInfo> list1 = new List<NodeInfo>();
+            List<NodeInfo> matchedNodes = new List<NodeInfo>();
             foreach (NodeInfo info in niList)
             {
                 if (info.ParentId == nodeid)
-                    list1.Add(info);
+                    matchedNodes.Add(info);
                 if (info.NodeId == nodeid)
-                    list1.Add(info);
+                    matchedNodes.Add(info);
             }
 
-            List<NodeInfo> list2 = new List<NodeInfo>();//账户
-            List<NodeInfo> list3 = new List<NodeInfo>();//计划
-            List<NodeInfo> list4 = new List<NodeInfo>();//组
-            foreach (NodeInfo info in list1)
+            List<NodeInfo> accountNodes = new List<NodeInfo>();//账户
+            List<NodeInfo> planNodes = new List<NodeInfo>();//计划
+            List<NodeInfo> groupNodes = new List<NodeInfo>();//组
+            foreach (NodeInfo info in matchedNodes)
             {
                 if (info.Level == 0)
-                    list2.Add(info);
+                    accountNodes.Add(info);
                 if (info.Level == 1)
-                    list3.Add(info);
+                    planNodes.Add(info);
                 if (info.Level == 2)
-                    list4.Add(info);
+                    groupNodes.Add(info);
             }
 
             // Rebinding after the removals makes the tree show the trimmed list once.
             accTreeList.DataSource = null;
-            foreach (NodeInfo info in list4)
+            foreach (NodeInfo info in groupNodes)
             {
                 niList.Remove(info);
             }
-            foreach (NodeInfo info in list3)
+            foreach (NodeInfo info in planNodes)
             {
                 niList.Remove(info);
             }
