@@ -618,16 +618,16 @@ namespace NorraTor.DataController.AccData
                         {
                             // The end is written as the last hour plus one, so a run covering
                             // hours 10 through 23 is written as 10**24.
-                            string str = string.Format("{0}**{1}**{2}", week, weekAndTimeList[starttime], weekAndTimeList[endtime] + 1);
-                            if (s == null) s = str;
-                            else s += "||" + str;
+                            string segment = string.Format("{0}**{1}**{2}", week, weekAndTimeList[starttime], weekAndTimeList[endtime] + 1);
+                            if (s == null) s = segment;
+                            else s += "||" + segment;
                             starttime = endtime = i;
                         }
                     }
                     // Writes the last run of the day, which the loop above never closes.
-                    string str2 = string.Format("{0}**{1}**{2}", week, weekAndTimeList[starttime], weekAndTimeList[endtime] + 1);
-                    if (s == null) s = str2;
-                    else s += "||" + str2;
+                    string lastSegment = string.Format("{0}**{1}**{2}", week, weekAndTimeList[starttime], weekAndTimeList[endtime] + 1);
+                    if (s == null) s = lastSegment;
+                    else s += "||" + lastSegment;
                 }
             }
 

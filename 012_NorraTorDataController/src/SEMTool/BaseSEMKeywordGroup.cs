@@ -814,9 +814,9 @@ namespace NorraTor.DataController.SEMTool
                 foreach (KeyValuePair<string, Dictionary<string, double>> item in dictTF)
                 {
                     pair = item;
-                    foreach (KeyValuePair<string, double> item2 in pair.Value)
+                    foreach (KeyValuePair<string, double> wordTF in pair.Value)
                     {
-                        li.Add(item2.Key);
+                        li.Add(wordTF.Key);
                     }
                 }
             }
