@@ -658,12 +658,12 @@ namespace NorraTor.Controls
         private DataTable getDataFromClipboard()
         {
             string text = System.Windows.Forms.Clipboard.GetText();
-            string[] strArray = text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             int length = 0;
             List<string[]> list = new List<string[]>();
-            foreach (string str2 in strArray)
+            foreach (string line in lines)
             {
-                string[] item = str2.Split(new char[] { '\t' });
+                string[] item = line.Split(new char[] { '\t' });
                 if (length < item.Length)
                 {
                     length = item.Length;
@@ -671,9 +671,9 @@ namespace NorraTor.Controls
                 list.Add(item);
             }
             DataTable table = this.initDT(length);
-            foreach (string[] strArray3 in list)
+            foreach (string[] cells in list)
             {
-                table.Rows.Add(strArray3);
+                table.Rows.Add(cells);
             }
             return table;
         }
