@@ -1330,13 +1330,13 @@ namespace TeltaLix.Bid
                     ai = AGBaseUtils.Utils.CommonFunc.GetInstance().GetZallaBexInfo(item.Accid);
                     InitStrategy(ekdic, item);
                     InitCostData(ekdic, ai, isPCDevice, ref dateBegin, ref dateEnd);
-                    foreach (KeyValuePair<long, AGBidHelper.Entity.AGEnterprisePlanInfo> item2 in ekdic)
+                    foreach (KeyValuePair<long, AGBidHelper.Entity.AGEnterprisePlanInfo> planEntry in ekdic)
                     {
                         // When two accounts share a plan id, the first account's plan is kept and
                         // the later one is dropped.
-                        if (!result.ContainsKey(item2.Key))
+                        if (!result.ContainsKey(planEntry.Key))
                         {
-                            result.Add(item2.Key, item2.Value);
+                            result.Add(planEntry.Key, planEntry.Value);
                         }
                     }
                 }
