@@ -108,8 +108,8 @@ namespace GarraVia
                     string keyword = string.Empty;
                     if (xmlWenTopics.Name == "Status")
                     {
-                        string str2 = string.Format("{0}", xmlWenTopics.ChildNodes[0].InnerText);
-                        pageRecord.Description = str2;
+                        string statusText = string.Format("{0}", xmlWenTopics.ChildNodes[0].InnerText);
+                        pageRecord.Description = statusText;
                     }
                     if (xmlWenTopics.Name == "KeyWord")
                     {

@@ -210,7 +210,7 @@ namespace NorraTor.Function
             string hostNameLess = string.Empty;
             string tmpHostname = string.Empty;
             string domain = ".com.cn|.net.cn|.org.cn|.gov.cn|.com|.net|.cn|.org|.cc|.me|.tel|.mobi|.asia|.biz|.info|.name|.tv|.hk|.公司|.中国|.网络";
-            string str3;
+            string hostPart;
             string[] strArray = domain.Split(new[] { '|' });
             int i = 0;
             while (i < strArray.Length)
@@ -223,14 +223,14 @@ namespace NorraTor.Function
                     hostNameLess = URL.Substring(0, URL.Length - tbSub.Length);
                     if (hostNameLess.IndexOf('.') > 0)
                     {
-                        str3 = hostNameLess;
-                        string[] strArray2 = str3.Split(new[] { '.' });
-                        tmpHostname = strArray2.GetValue(strArray2.Length - 1) + tbString;
-                        if (!onlyHost&& strArray2.Length>1)
+                        hostPart = hostNameLess;
+                        string[] hostLabels = hostPart.Split(new[] { '.' });
+                        tmpHostname = hostLabels.GetValue(hostLabels.Length - 1) + tbString;
+                        if (!onlyHost&& hostLabels.Length>1)
                         {
-                            if (strArray2.GetValue(strArray2.Length - 2).ToString().ToLower().Trim() != "www")
+                            if (hostLabels.GetValue(hostLabels.Length - 2).ToString().ToLower().Trim() != "www")
                             {
-                                tmpHostname = strArray2.GetValue(strArray2.Length - 2) + "." + tmpHostname;
+                                tmpHostname = hostLabels.GetValue(hostLabels.Length - 2) + "." + tmpHostname;
                             }
                         }
                         returnHost = tmpHostname;

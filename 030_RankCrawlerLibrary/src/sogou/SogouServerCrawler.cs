@@ -206,9 +206,9 @@ namespace RankCrawlerLibrary.sogou {
             if (sCookieArray != null) {
                 int length = sCookieArray.Length;
                 for (int i = 0; i < length; i++) {
-                    string text2 = sCookieArray[i];
+                    string cookie = sCookieArray[i];
                     string subCookie = string.Empty;
-                    string[] subCookies = text2.Split(',');
+                    string[] subCookies = cookie.Split(',');
                     if (subCookies != null) {
                         foreach (var item in subCookies) {
                             // This test matches "path=" and "domain=" anywhere in the piece, so a
