@@ -325,21 +325,21 @@ namespace AGBaseUtils.Utils
             string unitname = data[dic2["推广组名称"]].Trim();
             for (int i = 1; i <= cnt; i++)
             {
-                string s1 = ismobile ? string.Format("移动子链{0}文字", i) : string.Format("比翼子链{0}文字", i);
-                string s2 = ismobile ? string.Format("移动子链{0}url", i) : string.Format("比翼子链{0}url", i);
-                string s3 = ismobile ? string.Format("移动子链{0}启用暂停", i) : string.Format("比翼子链{0}启用暂停", i);
-                string s4 = ismobile ? string.Format("移动子链{0}状态", i) : string.Format("比翼子链{0}状态", i);
+                string textColumn = ismobile ? string.Format("移动子链{0}文字", i) : string.Format("比翼子链{0}文字", i);
+                string urlColumn = ismobile ? string.Format("移动子链{0}url", i) : string.Format("比翼子链{0}url", i);
+                string pauseColumn = ismobile ? string.Format("移动子链{0}启用暂停", i) : string.Format("比翼子链{0}启用暂停", i);
+                string statusColumn = ismobile ? string.Format("移动子链{0}状态", i) : string.Format("比翼子链{0}状态", i);
 
                 SublinkInfo sla = new SublinkInfo();
 
                 sla.SublinkId = Convert.ToInt64(sublinkIds[i - 1]);
-                sla.Sublink1 = data[dic2[s2]];
+                sla.Sublink1 = data[dic2[urlColumn]];
                 sla.Src1 = GetPlanID(planname);
                 sla.Src2 = GetUnitID(planname, unitname);
-                sla.Subdes1 = data[dic2[s1]];
-                sla.Pause = data[dic2[s3]].Trim() == "暂停" ? 1 : 0;
+                sla.Subdes1 = data[dic2[textColumn]];
+                sla.Pause = data[dic2[pauseColumn]].Trim() == "暂停" ? 1 : 0;
                 sla.Device = ismobile ? 1 : 0;
-                sla.Status = data[dic2[s4]];
+                sla.Status = data[dic2[statusColumn]];
 
                 list.Add(sla);
             }
@@ -352,9 +352,9 @@ namespace AGBaseUtils.Utils
             bool b = false;
             for (int i = 1; i <= 8; i++)
             {
-                string s1 = string.Format("比翼子链{0}文字", i);
-                string s2 = string.Format("移动子链{0}文字", i);
-                if (!string.IsNullOrEmpty(data[dic2[s1]]))
+                string pcTextColumn = string.Format("比翼子链{0}文字", i);
+                string mobileTextColumn = string.Format("移动子链{0}文字", i);
+                if (!string.IsNullOrEmpty(data[dic2[pcTextColumn]]))
                 {
                     b = true;
                     break;
@@ -372,9 +372,9 @@ namespace AGBaseUtils.Utils
             bool b = false;
             for (int i = 1; i <= 8; i++)
             {
-                string s1 = string.Format("比翼子链{0}文字", i);
-                string s2 = string.Format("移动子链{0}文字", i);
-                if (!string.IsNullOrEmpty(data[dic[s1]]) || !string.IsNullOrEmpty(data[dic[s2]]))
+                string pcTextColumn = string.Format("比翼子链{0}文字", i);
+                string mobileTextColumn = string.Format("移动子链{0}文字", i);
+                if (!string.IsNullOrEmpty(data[dic[pcTextColumn]]) || !string.IsNullOrEmpty(data[dic[mobileTextColumn]]))
                 {
                     b = true;
                     break;
@@ -402,11 +402,11 @@ namespace AGBaseUtils.Utils
             idea.DisplayUrl = data[dic2["显示网址"]].Trim();
             idea.Url = data[dic2["链接网址"]].Trim();
 
-            string s2 = data[dic2["创意移动链接网址"]].Trim();
-            string s3 = data[dic2["创意移动显示网址"]].Trim();
+            string mobileDestinationUrl = data[dic2["创意移动链接网址"]].Trim();
+            string mobileDisplayUrl = data[dic2["创意移动显示网址"]].Trim();
             // The export uses "-" to mean no value, which becomes null.
-            idea.MobileDestinationUrl = ToTrim(s2);
-            idea.MobileDisplayUrl = ToTrim(s3);
+            idea.MobileDestinationUrl = ToTrim(mobileDestinationUrl);
+            idea.MobileDisplayUrl = ToTrim(mobileDisplayUrl);
 
             idea.Pause = data[dic2["创意状态"]].Trim() == "暂停" ? 1 : 0;
             idea.Status = data[dic2["创意系统状态"]].Trim();
@@ -467,10 +467,10 @@ namespace AGBaseUtils.Utils
             keyword.Url = NorraTor.Common.Function.DecodeURL(data[dic2["链接网址"]].Trim());
 
 
-            string s2 = data[dic2["关键词移动链接网址"]].Trim();
-            string s3 = NorraTor.Common.Function.DecodeURL(s2);
-            keyword.MobileDestinationUrl = ToTrim(s2);
-            keyword.MobileURL = ToTrim(s3);
+            string mobileDestinationUrl = data[dic2["关键词移动链接网址"]].Trim();
+            string mobileUrl = NorraTor.Common.Function.DecodeURL(mobileDestinationUrl);
+            keyword.MobileDestinationUrl = ToTrim(mobileDestinationUrl);
+            keyword.MobileURL = ToTrim(mobileUrl);
 
 
             keyword.Src1 = GetPlanID(planname);
@@ -733,16 +733,16 @@ namespace AGBaseUtils.Utils
             string planname = data[dic2["推广计划名称"]];
             PlanInfo plan = planDic[planname];
 
-            string s1 = data[dic2["计划否定关键词"]];
-            string s2 = data[dic2["计划精确否定关键词"]];
-            if (!string.IsNullOrEmpty(s1))
+            string negativeWords = data[dic2["计划否定关键词"]];
+            string exactNegativeWords = data[dic2["计划精确否定关键词"]];
+            if (!string.IsNullOrEmpty(negativeWords))
             {
                 // Converts the ';' separators into "||".
-                plan.NegativeWords = s1.Replace(";", "||");
+                plan.NegativeWords = negativeWords.Replace(";", "||");
             }
-            if (!string.IsNullOrEmpty(s2))
+            if (!string.IsNullOrEmpty(exactNegativeWords))
             {
-                plan.ExactNegativeWords = s2.Replace(";", "||");
+                plan.ExactNegativeWords = exactNegativeWords.Replace(";", "||");
             }
 
             return plan;
@@ -760,16 +760,16 @@ namespace AGBaseUtils.Utils
             // Throws if the plan or group row with these names was not read earlier.
             UnitInfo unitInfo = unitDic[planname][unitname];
 
-            string s1 = data[dic2["组否定关键词"]];
-            string s2 = data[dic2["组精确否定关键词"]];
-            if (!string.IsNullOrEmpty(s1))
+            string negativeWords = data[dic2["组否定关键词"]];
+            string exactNegativeWords = data[dic2["组精确否定关键词"]];
+            if (!string.IsNullOrEmpty(negativeWords))
             {
-                unitInfo.NegativeWords = s1.Replace(";", "||");
+                unitInfo.NegativeWords = negativeWords.Replace(";", "||");
             }
 
-            if (!string.IsNullOrEmpty(s2))
+            if (!string.IsNullOrEmpty(exactNegativeWords))
             {
-                unitInfo.ExactNegativeWords = s2.Replace(";", "||");
+                unitInfo.ExactNegativeWords = exactNegativeWords.Replace(";", "||");
             }
 
             return unitInfo;
