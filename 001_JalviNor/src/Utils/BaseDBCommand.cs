@@ -1966,16 +1966,16 @@ namespace JalviNor.Utils {
 
                 // Unit IDs are remapped by src2 alone, whatever the src1 value. This relies on
                 // temporary unit IDs being distinct across all plans.
-                foreach (long key1 in allAddUnitDataDic.Keys) {
-                    apid = key1;
+                foreach (long planIdKey in allAddUnitDataDic.Keys) {
+                    apid = planIdKey;
                     nvpDic = allAddUnitDataDic[apid];
-                    foreach (long key2 in nvpDic.Keys) {
-                        long.TryParse(nvpDic[key2].Value.ToString(), out auid);
+                    foreach (long unitIdKey in nvpDic.Keys) {
+                        long.TryParse(nvpDic[unitIdKey].Value.ToString(), out auid);
                         if (auid > 0) {
                             foreach (string tName in kwAndIdeaTableNameList) {
                                 // A unit remap only changes src2, because src1 was already fixed
                                 // by the plan pass.
-                                sqlStr = string.Format(@"UPDATE {0} SET src2 = {1} WHERE src2 = {2}", tName, auid, key2);
+                                sqlStr = string.Format(@"UPDATE {0} SET src2 = {1} WHERE src2 = {2}", tName, auid, unitIdKey);
                                 sqlList.Add(sqlStr);
                             }
                         }
@@ -2004,8 +2004,8 @@ namespace JalviNor.Utils {
 
                 // For each deleted unit, pending keyword and ad-text rows under that plan and unit
                 // are removed from every listed table.
-                foreach (long key1 in allDeleteUnitId.Keys) {
-                    auid = key1;
+                foreach (long planIdKey in allDeleteUnitId.Keys) {
+                    auid = planIdKey;
                     if (auid > 0) {
                         foreach (long unitIdKey in allDeleteUnitId[auid]) {
                             foreach (string tName in kwAndIdeaTableNameList) {
