@@ -228,16 +228,16 @@ namespace AGBaiduViewer
         private void initNGwords()
         {
             string description = "未设置";
-            string value1 = GetDefaultValue("negativeWords");
-            string value2 = GetDefaultValue("exactNegativeWords");
+            string negativeWords = GetDefaultValue("negativeWords");
+            string exactNegativeWords = GetDefaultValue("exactNegativeWords");
 
             // If either word list differs across the selected rows, the whole field shows as
             // differing.
-            if (value1 == _multiDefault || value2 == _multiDefault)
+            if (negativeWords == _multiDefault || exactNegativeWords == _multiDefault)
             {
                 description = _multiDefault;
             }
-            else if (!string.IsNullOrEmpty(value1) || !string.IsNullOrEmpty(value2))
+            else if (!string.IsNullOrEmpty(negativeWords) || !string.IsNullOrEmpty(exactNegativeWords))
             {
                 description = "已设置";
             }
@@ -409,24 +409,24 @@ namespace AGBaiduViewer
         {
             // GetOldValue reads the current column values. A value equal to _multiDefault is not
             // passed on, so the dialog opens empty when the selected rows differ.
-            string value1 = GetOldValue("negativeWords");
-            string value2 = GetOldValue("exactNegativeWords");
+            string negativeWords = GetOldValue("negativeWords");
+            string exactNegativeWords = GetOldValue("exactNegativeWords");
 
             FrmNegativeWords frm = new FrmNegativeWords();
-            if (!string.IsNullOrEmpty(value1) && value1 != _multiDefault)
+            if (!string.IsNullOrEmpty(negativeWords) && negativeWords != _multiDefault)
             {
                 // Splitting on '|' with RemoveEmptyEntries turns the stored "a||b" back into
                 // {"a","b"}.
-                frm.NegativeWords = value1.Split(new char[2] { '|', '|' }, StringSplitOptions.RemoveEmptyEntries);
+                frm.NegativeWords = negativeWords.Split(new char[2] { '|', '|' }, StringSplitOptions.RemoveEmptyEntries);
             }
-            if (!string.IsNullOrEmpty(value2) && value2 != _multiDefault)
+            if (!string.IsNullOrEmpty(exactNegativeWords) && exactNegativeWords != _multiDefault)
             {
-                frm.ExactNegativeWords = value2.Split(new char[2] { '|', '|' }, StringSplitOptions.RemoveEmptyEntries);
+                frm.ExactNegativeWords = exactNegativeWords.Split(new char[2] { '|', '|' }, StringSplitOptions.RemoveEmptyEntries);
             }
             if (this.Data != null && this.Data.Count > 0 && frm.ShowDialog() == DialogResult.OK)
             {
-                value1 = string.Empty;
-                value2 = string.Empty;
+                negativeWords = string.Empty;
+                exactNegativeWords = string.Empty;
 
                 int negativeWordsCount = 0;
                 int exactNegativeWordsCount = 0;
@@ -434,8 +434,8 @@ namespace AGBaiduViewer
                 Dictionary<string, string> valueChangedList = new Dictionary<string, string>();
                 // The counts are stored next to the joined words, so both columns must be written
                 // together.
-                value1 = GetWords(frm.NegativeWords, out negativeWordsCount);
-                value2 = GetWords(frm.ExactNegativeWords, out exactNegativeWordsCount);
+                negativeWords = GetWords(frm.NegativeWords, out negativeWordsCount);
+                exactNegativeWords = GetWords(frm.ExactNegativeWords, out exactNegativeWordsCount);
 
                 string description = "未设置";
                 // The label shows "已设置" when either list has at least one word.
@@ -445,9 +445,9 @@ namespace AGBaiduViewer
                 }
 
 
-                valueChangedList.Add("negativeWords", value1);
+                valueChangedList.Add("negativeWords", negativeWords);
                 valueChangedList.Add("negativeWordsCount", negativeWordsCount.ToString());
-                valueChangedList.Add("exactNegativeWords", value2);
+                valueChangedList.Add("exactNegativeWords", exactNegativeWords);
                 valueChangedList.Add("exactNegativeWordsCount", exactNegativeWordsCount.ToString());
 
                 for (int i = 0; i < this.Data.Count; i++)
@@ -457,9 +457,9 @@ namespace AGBaiduViewer
                         continue;
                     }
 
-                    this.Data[i]["negativeWords"] = value1;
+                    this.Data[i]["negativeWords"] = negativeWords;
                     this.Data[i]["negativeWordsCount"] = negativeWordsCount;
-                    this.Data[i]["exactNegativeWords"] = value2;
+                    this.Data[i]["exactNegativeWords"] = exactNegativeWords;
                     this.Data[i]["exactNegativeWordsCount"] = exactNegativeWordsCount;
                     this.Data[i].EndEdit();
                 }
