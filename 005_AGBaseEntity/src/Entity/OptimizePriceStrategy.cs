@@ -189,12 +189,12 @@ namespace AGBaseEntity.Entity
                                 // 0.01 times the ratio: with a ratio of 2 and a Price of 0.004 it
                                 // shows 0.02. Otherwise Price itself is shown.
                                 var tmp = Math.Round(Price /LocalPriceRatio , 2);
-                                var tmp1 = Price;
+                                var shownPrice = Price;
                                 if (tmp < 0.01)
                                 {
-                                    tmp1 = Math.Round(0.01 * LocalPriceRatio , 2);
+                                    shownPrice = Math.Round(0.01 * LocalPriceRatio , 2);
                                 }
-                                info = "指定出价：" + Math.Round(tmp1, 2).ToString() + "元";
+                                info = "指定出价：" + Math.Round(shownPrice, 2).ToString() + "元";
                             }
                         }
                         break;
