@@ -536,17 +536,17 @@ namespace NorraTor.Controls
         private void builtHeaderBy2(IWorksheet worksheet)
         {
             int count = 0;
-            int count2 = 0;
+            int childIndex = 0;
             for (int i = 0; i < galvaLixHeader.Count; i++)
             {
                 if (galvaLixHeader[i].ChildcolsCaption != null)
                 {
-                    count2 = 0;
-                    while (count2 < galvaLixHeader[i].ChildcolsCaption.Count)
+                    childIndex = 0;
+                    while (childIndex < galvaLixHeader[i].ChildcolsCaption.Count)
                     {
-                        worksheet.Cells[0, count].Value = galvaLixHeader[i].ChildcolsCaption[count2];
+                        worksheet.Cells[0, count].Value = galvaLixHeader[i].ChildcolsCaption[childIndex];
                         count++;
-                        count2++;
+                        childIndex++;
                     }
                 }
             }
