@@ -187,10 +187,10 @@ namespace NorraTor.DataController.AccData
                 // identical downDate to both the download and the load steps.
                 string downloaddate = downDate.ToString("yyyyMMddHHmmss");
                 string[] downloadURL = new string[dtBaiduResult.Rows.Count];
-                for (int b1 = 0; b1 < dtBaiduResult.Rows.Count; b1++)
+                for (int rowIndex = 0; rowIndex < dtBaiduResult.Rows.Count; rowIndex++)
                 {
 
-                    DataRow dr = dtBaiduResult.Rows[b1];
+                    DataRow dr = dtBaiduResult.Rows[rowIndex];
                     // Indexing [0] assumes the settings table has a row for every report type; a
                     // missing row throws IndexOutOfRangeException, which the catch turns into the
                     // message string.
@@ -201,7 +201,7 @@ namespace NorraTor.DataController.AccData
                     // The file names here must match the ones the *DataToDataBase methods rebuild
                     // from the same account name, type name and downDate, or those methods find no
                     // file and silently return.
-                    downloadURL[b1] = path + "\\" + NorraTor.Common.Function.GetReportFileName(dr["AccName"].ToString(), drApiReportType["reportTypeName"].ToString(), downloaddate);
+                    downloadURL[rowIndex] = path + "\\" + NorraTor.Common.Function.GetReportFileName(dr["AccName"].ToString(), drApiReportType["reportTypeName"].ToString(), downloaddate);
                 }
 
                 // The report window is always the current time for both start and end; downDate

@@ -316,18 +316,18 @@ namespace NorraTor.DataController.Condition
             // is clicks divided by impressions.
             string[] strCol = colIndex(reportSettings, agcondition.Target).Split('_');
             string condition = strCol.Length == 2 ? "CTR" : ColumnName(reportSettings, int.Parse(strCol[0]));
-            float value1 = -1;
-            float value2 = -1;
+            float clicks = -1;
+            float impressions = -1;
             object valeDate = string.Empty;
             bool temp = false;
             if (strCol.Length == 2)
             {
-                value1 = float.Parse(allBaseData[key][int.Parse(strCol[0])]);
-                value2 = float.Parse(allBaseData[key][int.Parse(strCol[1])]);
+                clicks = float.Parse(allBaseData[key][int.Parse(strCol[0])]);
+                impressions = float.Parse(allBaseData[key][int.Parse(strCol[1])]);
             }
             // For CTR a zero on either side gives 0 instead of dividing; for example 5 clicks over
             // 200 impressions gives 0.025.
-            valeDate = strCol.Length == 2?(object)(value1 != 0 && value2 != 0?value1/value2:0):allBaseData[key][int.Parse(strCol[0])];
+            valeDate = strCol.Length == 2?(object)(clicks != 0 && impressions != 0?clicks/impressions:0):allBaseData[key][int.Parse(strCol[0])];
             temp = NorraTor.Function.CLFunction.CheckValue(valeDate, agcondition.LogicSymbol, agcondition.TargetValue, "float");
             if (temp)
             {

@@ -957,11 +957,11 @@ namespace NorraTor.DataController.Report
 
             dr["sumimp"] = sumimp;
 
-            double tmp1 = -1;
+            double cost = -1;
             double revenue = -1;
             double click = -1;
-            double.TryParse(sumcost.ToString(), out tmp1);
-            dr["sumcost"] = tmp1;
+            double.TryParse(sumcost.ToString(), out cost);
+            dr["sumcost"] = cost;
 
             double.TryParse(sumclick.ToString(), out click);
             dr["sumclick"] = click;
@@ -969,8 +969,8 @@ namespace NorraTor.DataController.Report
             double.TryParse(sumorev.ToString(), out revenue);
             dr["orev"] = revenue;
 
-            dr["totalCPC"] = (tmp1 == 0 || click == 0) ? 0 : tmp1 / click;
-            dr["ROI"] = (revenue == 0 || tmp1 == 0) ? 0 : revenue / tmp1;
+            dr["totalCPC"] = (cost == 0 || click == 0) ? 0 : cost / click;
+            dr["ROI"] = (revenue == 0 || cost == 0) ? 0 : revenue / cost;
 
             dr["position"] = avgPosition;
 
