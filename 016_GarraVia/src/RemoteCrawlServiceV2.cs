@@ -144,9 +144,9 @@ namespace GarraVia
                         {
                             pageRecord.Se = SearchEngine.SOGOU;
                         }
-                        foreach (XmlNode node2 in xmlWenTopics.ChildNodes)
+                        foreach (XmlNode rankInfoNode in xmlWenTopics.ChildNodes)
                         {
-                            if (node2.Name == "RankInfo")
+                            if (rankInfoNode.Name == "RankInfo")
                             {
                                 RecordItem item = new RecordItem();
                                 string webName = string.Empty;//网站名称
@@ -163,18 +163,18 @@ namespace GarraVia
                                 // The fields are reassigned after every child node, so once the
                                 // loop ends the item holds the values of all children. A field
                                 // whose text is not an integer keeps its constructor value.
-                                foreach (XmlNode node3 in node2.ChildNodes)
+                                foreach (XmlNode fieldNode in rankInfoNode.ChildNodes)
                                 {
-                                    if (node3.Name == "WebName") webName = node3.InnerText;
-                                    if (node3.Name == "Url") urlStr = node3.InnerText;
-                                    if (node3.Name == "SeoPos") seoPos = node3.InnerText;
-                                    if (node3.Name == "SemPos") semPos = node3.InnerText;
-                                    if (node3.Name == "SemNum") semNum = node3.InnerText;
-                                    if (node3.Name == "Position") position = node3.InnerText;
-                                    if (node3.Name == "IsLeft") isLeft = node3.InnerText;
-                                    if (node3.Name == "RedWords") redWords = node3.InnerText;
-                                    if (node3.Name == "Title") title = node3.InnerText;
-                                    if (node3.Name == "Idea") idea = node3.InnerText;
+                                    if (fieldNode.Name == "WebName") webName = fieldNode.InnerText;
+                                    if (fieldNode.Name == "Url") urlStr = fieldNode.InnerText;
+                                    if (fieldNode.Name == "SeoPos") seoPos = fieldNode.InnerText;
+                                    if (fieldNode.Name == "SemPos") semPos = fieldNode.InnerText;
+                                    if (fieldNode.Name == "SemNum") semNum = fieldNode.InnerText;
+                                    if (fieldNode.Name == "Position") position = fieldNode.InnerText;
+                                    if (fieldNode.Name == "IsLeft") isLeft = fieldNode.InnerText;
+                                    if (fieldNode.Name == "RedWords") redWords = fieldNode.InnerText;
+                                    if (fieldNode.Name == "Title") title = fieldNode.InnerText;
+                                    if (fieldNode.Name == "Idea") idea = fieldNode.InnerText;
                                     int temp = -1;
                                     if (int.TryParse(seoPos, out temp)) item.Seopos = temp;
                                     temp = -1;
