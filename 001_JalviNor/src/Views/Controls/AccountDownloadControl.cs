@@ -347,7 +347,7 @@ namespace JalviNor.Views.Controls
                 so = myrp.GetResponseStream();
                 st = new FileStream(filename, FileMode.Create);
                 byte[] by = new byte[1024];
-                int osize = so.Read(by, 0, (int)by.Length);
+                int osize = so.Read(by, 0, by.Length);
                 // The response is copied in 1 KB chunks, and a cancel is checked between chunks.
                 // Progress is reported only after the whole body is written.
                 while (osize > 0)
@@ -361,7 +361,7 @@ namespace JalviNor.Views.Controls
                         return true;
                     }
                     st.Write(by, 0, osize);
-                    osize = so.Read(by, 0, (int)by.Length);
+                    osize = so.Read(by, 0, by.Length);
                 }
                 this.SetStatusProgress(progress);
                 flag = true;

@@ -94,7 +94,7 @@ namespace JalviNor.Views.Forms
 
                             if ((int)this.progressBar.EditValue < this.progressBar.Properties.Maximum - 1)
                             {
-                                this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                                this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                             }
                         });
                         // Invoke runs this on the UI thread and waits, once per row. The bar stops
@@ -112,7 +112,7 @@ namespace JalviNor.Views.Forms
                     // one for this stage.
                     MethodInvoker endProgress = new MethodInvoker(() =>
                     {
-                        this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                        this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                     });
                     this.Invoke(endProgress);
                 }
@@ -286,7 +286,7 @@ namespace JalviNor.Views.Forms
 
                             if ((int)this.progressBar.EditValue < this.progressBar.Properties.Maximum - 1)
                             {
-                                this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                                this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                             }
                         });
                         this.Invoke(progress);
@@ -299,7 +299,7 @@ namespace JalviNor.Views.Forms
 
                     MethodInvoker endProgress = new MethodInvoker(() =>
                     {
-                        this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                        this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                     });
                     this.Invoke(endProgress);
                 }
@@ -628,7 +628,7 @@ namespace JalviNor.Views.Forms
 
                             if ((int)this.progressBar.EditValue < this.progressBar.Properties.Maximum - 1)
                             {
-                                this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                                this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                             }
                         });
                         this.Invoke(progress);
@@ -641,7 +641,7 @@ namespace JalviNor.Views.Forms
 
                     MethodInvoker endProgress = new MethodInvoker(() =>
                     {
-                        this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                        this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                     });
                     this.Invoke(endProgress);
                 }
@@ -1003,7 +1003,7 @@ namespace JalviNor.Views.Forms
 
                             if ((int)this.progressBar.EditValue < this.progressBar.Properties.Maximum - 1)
                             {
-                                this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                                this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                             }
                         });
                         this.Invoke(progress);
@@ -1016,7 +1016,7 @@ namespace JalviNor.Views.Forms
 
                     MethodInvoker endProgress = new MethodInvoker(() =>
                     {
-                        this.progressBar.EditValue = (object)((int)this.progressBar.EditValue + 1);
+                        this.progressBar.EditValue = (int)this.progressBar.EditValue + 1;
                     });
                     this.Invoke(endProgress);
                 }
