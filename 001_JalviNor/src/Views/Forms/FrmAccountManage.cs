@@ -354,7 +354,7 @@ namespace JalviNor.Views.Forms
             info.Accname = userName;
             info.Accpass = password;
             info.ChannelTypeId = 1;
-            info.MediaId = 10;
+            info.MediaId = (int)MediaType.Qihoo;
             NorraTor.RENTETIX.AGAPI maws = new NorraTor.RENTETIX.AGAPI();
             maws.SetAuthHead(info);
 
