@@ -799,19 +799,19 @@ namespace AG360Viewer
         //单元状态OP
         public string GetUnitStatus(string seStatus)
         {
-            return ((SEAPICommons.common.BaseService)this.infoService).GetUnitStatus(seStatus);
+            return this.infoService.GetUnitStatus(seStatus);
         }
 
         //关键词状态OP
         public string GetKeywordStatus(string seStatus)
         {
-            return ((SEAPICommons.common.BaseService)this.infoService).GetKeywordStatus(seStatus);
+            return this.infoService.GetKeywordStatus(seStatus);
         }
 
         //创意状态OP
         public string GetCreativeStatus(string seStatus)
         {
-            return ((SEAPICommons.common.BaseService)this.infoService).GetCreativeStatus(seStatus);
+            return this.infoService.GetCreativeStatus(seStatus);
         }
 
         //将地域编码列表转换为CPPC地域ID串
