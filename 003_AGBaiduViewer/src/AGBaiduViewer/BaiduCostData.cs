@@ -445,11 +445,11 @@ namespace AGBaiduViewer
                 byte[] by = new byte[1024];
                 // Copies the body in 1024-byte chunks until Read returns 0, which marks the end of
                 // the stream.
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 while (osize > 0)
                 {
                     so.Write(by, 0, osize);
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
                 }
                 so.Flush();
                 so.Close();

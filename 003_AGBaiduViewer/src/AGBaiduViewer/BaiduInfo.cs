@@ -501,19 +501,19 @@ namespace AGBaiduViewer
         // 转换成AG推广单元状态
         public string GetUnitStatus(string seStatus)
         {
-            return ((BaseService)infoService).GetUnitStatus(seStatus);
+            return infoService.GetUnitStatus(seStatus);
         }
 
         // 转换成AG关键词状态
         public string GetKeywordStatus(string seStatus)
         {
-            return ((BaseService)infoService).GetKeywordStatus(seStatus);
+            return infoService.GetKeywordStatus(seStatus);
         }
 
         // 转换成AG创意状态
         public string GetCreativeStatus(string seStatus)
         {
-            return ((BaseService)infoService).GetCreativeStatus(seStatus);
+            return infoService.GetCreativeStatus(seStatus);
         }
 
         // 拼接地域定向的名称
