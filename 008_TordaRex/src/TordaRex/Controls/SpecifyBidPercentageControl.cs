@@ -145,8 +145,8 @@ namespace TordaRex.Controls
                 objectiveBid = value;
                 if (value > 0)
                 {
-                    if (value < (double)BaseAppSetting.GetInstance().MinPrice)
-                        value = (double)BaseAppSetting.GetInstance().MinPrice;
+                    if (value < BaseAppSetting.GetInstance().MinPrice)
+                        value = BaseAppSetting.GetInstance().MinPrice;
                     else if (value > 999.99)
                         value = 999.99;
                 }
@@ -174,8 +174,8 @@ namespace TordaRex.Controls
                 pcPriceNum = value;
                 if (value > 0)
                 {
-                    if (value < (double)BaseAppSetting.GetInstance().MinPrice)
-                        value = (double)BaseAppSetting.GetInstance().MinPrice;
+                    if (value < BaseAppSetting.GetInstance().MinPrice)
+                        value = BaseAppSetting.GetInstance().MinPrice;
                     else if (value > 999.99)
                         value = 999.99;
                 }
