@@ -49,7 +49,7 @@ namespace NorraTor.Common
         /// not textual.
         /// </summary>
         public static float CurrentVersion = 3.23f; //如果版本号连续数值后为0，则需写成X.X0格式，如3.10，因为版本为3.1
-        public static float CurrentDBVersion = (float)1.65F;
+        public static float CurrentDBVersion = 1.65F;
 
 
         /// <summary>

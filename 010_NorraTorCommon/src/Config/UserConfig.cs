@@ -32,7 +32,7 @@ namespace NorraTor.Common.Config
             set
             {
                 generalSignList = value;
-                GeneralSignHelper.GetInstance().Generalstring = (Dictionary<int, string>)value;
+                GeneralSignHelper.GetInstance().Generalstring = value;
             }
         }
         #endregion
