@@ -578,7 +578,7 @@ namespace NorraTor.Controls
         {
             for (int i = 0; i < data.Count; i++)
             {
-                base.Invoke(new Action<int, int, DataTable>(this.CopyFromDataTable), new object[] { (int)((i * maxCountOfOneDT) + 1), 0, data[i] });
+                base.Invoke(new Action<int, int, DataTable>(this.CopyFromDataTable), new object[] { (i * maxCountOfOneDT) + 1, 0, data[i] });
                 System.Threading.Thread.Sleep(100);
             }
         }
