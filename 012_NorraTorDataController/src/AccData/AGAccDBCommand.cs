@@ -532,7 +532,7 @@ namespace NorraTor.DataController.AccData
                         planInfo.Name = unitInfo.PlanName;
                         planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(unitInfo.MediaID).ToString();
                         planInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
-                        newPlanList.Add((OperateInfo)planInfo);
+                        newPlanList.Add(planInfo);
                         addUnit(tableName, sqlList, parList, keyStr2, accId, planid, unitid, unitname
                             , maxprice, pause, negativeWords, exactNegativeWords, negativeWordsCount, exactNegativeWordsCount, cate, accuPriceFactor, wordPriceFactor
                             , widePriceFactor, matchPriceStatus, priceRatio, pcPriceRatio);
@@ -786,7 +786,7 @@ namespace NorraTor.DataController.AccData
                         planInfo.Name = keyWordInfo.PlanName;
                         planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(keyWordInfo.MediaID).ToString();
                         planInfo.Pause = DefaultSettings.GetDefaultPause(keyWordInfo.MediaID).ToString();
-                        newPlanList.Add((OperateInfo)planInfo);
+                        newPlanList.Add(planInfo);
                     }
                     // With flag 1, a keyword whose unit is unknown is inserted right away, and its
                     // key then blocks the second insert below.
@@ -802,7 +802,7 @@ namespace NorraTor.DataController.AccData
                         unitInfo.Name = keyWordInfo.UnitName;
                         unitInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unitInfo.MediaID).ToString();
                         unitInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
-                        newUnitList.Add((OperateInfo)unitInfo);
+                        newUnitList.Add(unitInfo);
                         addKeyword(tableName, sqlList, parList, keyStr2, accId, planid, unitid, keywordid,
                                 keywordStr, cate, maxprice, realURL, URL, pause, pcQuality, unitStatus,
                             MobileDestinationUrl, mobileQuality, MobileURL, temp, pcreliable, pcreason, mobilereliable, mobilereason);
@@ -992,7 +992,7 @@ namespace NorraTor.DataController.AccData
                         planInfo.Name = creativeInfo.PlanName;
                         planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(planInfo.MediaID).ToString();
                         planInfo.Pause = DefaultSettings.GetDefaultPause(planInfo.MediaID).ToString();
-                        newPlanList.Add((OperateInfo)planInfo);
+                        newPlanList.Add(planInfo);
                     }
                     if (!unitIDDic.ContainsKey(keyStr1) && flag == 1)
                     {
@@ -1006,7 +1006,7 @@ namespace NorraTor.DataController.AccData
                         unitInfo.Name = creativeInfo.UnitName;
                         unitInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unitInfo.MediaID).ToString();
                         unitInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
-                        newUnitList.Add((OperateInfo)unitInfo);
+                        newUnitList.Add(unitInfo);
                         addCreative(tableName, sqlList, parList, keyStr2,
                             accId, planid, unitid, creativeid, creativeName, Description1, Description2, DestinationUrl,
                             DisplayUrl, pause, cate, MobileDestinationUrl, MobileDisplayUrl, temp);
@@ -1433,7 +1433,7 @@ namespace NorraTor.DataController.AccData
                     planInfo.Name = keywordInfo.PlanName;
                     planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(keywordInfo.MediaID).ToString();
                     planInfo.Pause = DefaultSettings.GetDefaultPause(keywordInfo.MediaID).ToString();
-                    newPlanList.Add((OperateInfo)planInfo);
+                    newPlanList.Add(planInfo);
                 }
                 // When the unit is known but the keyword is not, the keyword is routed through
                 // AddKeywordToDB. Flag 1 there re-checks its parents.
@@ -1512,7 +1512,7 @@ namespace NorraTor.DataController.AccData
                     //不存在则表作增加关键字的操作
                     else
                     {
-                        newKeywordList.Add((OperateInfo)keywordInfo);
+                        newKeywordList.Add(keywordInfo);
                     }
                 }
                 //不存在则同时创建推广组及关键字(创建推广组-创建关键字一起就好了)
@@ -1527,10 +1527,10 @@ namespace NorraTor.DataController.AccData
                     unitInfo.Name = keywordInfo.UnitName;
                     unitInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unitInfo.MediaID).ToString();
                     unitInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
-                    newUnitList.Add((OperateInfo)unitInfo);
+                    newUnitList.Add(unitInfo);
                     if (!keywordIDDic.ContainsKey(keyStr3))
                     {
-                        newKeywordList.Add((OperateInfo)keywordInfo);
+                        newKeywordList.Add(keywordInfo);
                     }
                 }
                 #endregion 判断主键是否存在

@@ -295,11 +295,11 @@ namespace NorraTor.DataController.Report
                 Stream respStream = httpResp.GetResponseStream();
                 Stream stream = new FileStream(filename, FileMode.Create);
                 byte[] bArr = new byte[1024];
-                int size = respStream.Read(bArr, 0, (int)bArr.Length);
+                int size = respStream.Read(bArr, 0, bArr.Length);
                 while (size > 0)
                 {
                     stream.Write(bArr, 0, size);
-                    size = respStream.Read(bArr, 0, (int)bArr.Length);
+                    size = respStream.Read(bArr, 0, bArr.Length);
                 }
                 stream.Close();
                 respStream.Close();

@@ -169,9 +169,9 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                         return false;
 
                     CLLog.Debug(string.Format("WriteDataToFile() begins. cid:{0} accid:{1} reportDate:{2} ckey:{3}",
-                                (nonSaveToDBInfoDic[key] as AGUpdateTimeInfo).Cid, 
-                                (nonSaveToDBInfoDic[key] as AGUpdateTimeInfo).Accid, 
-                                (nonSaveToDBInfoDic[key] as AGUpdateTimeInfo).RptDate,
+                                nonSaveToDBInfoDic[key].Cid, 
+                                nonSaveToDBInfoDic[key].Accid, 
+                                nonSaveToDBInfoDic[key].RptDate,
                                 nonSaveToDBInfoDic[key].CKey));
 
                     // This is an assignment inside the condition, not a comparison. A file is
@@ -182,8 +182,8 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                         BackGroundProManager.GetInstance().AddWaitingTaskInfo(nonSaveToDBInfoDic[key]);
 
                         CLLog.Debug(string.Format("WriteDataToFile() ends. cid:{0} accid:{1} reportDate:{2} ckey:{3}",
-                                (nonSaveToDBInfoDic[key] as AGUpdateTimeInfo).Cid, (nonSaveToDBInfoDic[key] as AGUpdateTimeInfo).Accid,
-                                (nonSaveToDBInfoDic[key] as AGUpdateTimeInfo).RptDate, nonSaveToDBInfoDic[key].CKey));
+                                nonSaveToDBInfoDic[key].Cid, nonSaveToDBInfoDic[key].Accid,
+                                nonSaveToDBInfoDic[key].RptDate, nonSaveToDBInfoDic[key].CKey));
                     }
                 }
             }
@@ -481,7 +481,7 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                 foreach (AGDownLoadInfo info in infoList)
                 {
                     allEntriesOk = allEntriesOk && bSuccess;
-                    AGUpdateTimeInfo timeInfo = (AGUpdateTimeInfo)info;
+                    AGUpdateTimeInfo timeInfo = info;
 
                     //  下载zip文件
                     zip = sourceFileName + "DataFromServer_" + timeInfo.Accid + "_" + timeInfo.RptDate.ToString("yyyyMMdd") + ".zip";
