@@ -392,7 +392,7 @@ namespace NorraTor.DataController.SEMTool
             EncodeOption encodeOption = new EncodeOption();
             // The run mode follows refreshMode: mode 1 maps to OprMode 2, and every other mode
             // maps to OprMode 0.
-            encodeOption.RunMode = refreshMode == 1 ? (OprMode)2 : (OprMode)0;
+            encodeOption.RunMode = refreshMode == 1 ? OprMode.Global : OprMode.Normal;
             encodeOption.AGTrackingMode = 1;
             encodeOption.UseBaiduPPC = true;
             encodeOption.BaiduPPC = "&kwid={keywordid}&creative={creative}&pl={placement}&pkid={packid}&kw={keyword}";
