@@ -158,7 +158,7 @@ namespace TeltaLix.Bid
             {
                 PageRecord curPageRecord = bidRecord.CurrentPageRecord;
                 PageRecord oriPageRecord = bidRecord.originalPageRecord;
-                string ourDomain = ((KeywordRecord)bidRecord).OurDomain;
+                string ourDomain = bidRecord.OurDomain;
                 string zhDomain = BaseAppSetting.GetInstance().ZHDomain;
                 bool mobile = !SchemeUtil.GetInstance().IsPcDevice(bidRecord.SchemeId);
 
@@ -170,7 +170,7 @@ namespace TeltaLix.Bid
                 // in without losing increments.
                 lock (BidStatLocker)
                 {
-                    BaseStrategy strategy = ((BidKeywordRecord)bidRecord).BidStragegy;
+                    BaseStrategy strategy = bidRecord.BidStragegy;
 
                     switch (strategy.SpecificType)
                     {
@@ -218,13 +218,13 @@ namespace TeltaLix.Bid
                             // Rounding to cents avoids counting floating-point noise as a change.
                             // Only a lowered bid counts as optimised, for example 1.504 to 1.49
                             // gives 1.50 > 1.49.
-                            if (Math.Round(((BidKeywordRecord)bidRecord).OriginalBid, 2) > Math.Round(((BidKeywordRecord)bidRecord).CurrentBid, 2)) this.Cnt_Opt_Keep++;
+                            if (Math.Round(bidRecord.OriginalBid, 2) > Math.Round(bidRecord.CurrentBid, 2)) this.Cnt_Opt_Keep++;
                             break;
                         case SpecificStrategyType.MultiplyPercent:    //percent
                             this.Cnt_Finish_percent++;
                             // For this type and for Pricespec, success only means the bid moved by
                             // at least a cent in either direction.
-                            if (Math.Round(((BidKeywordRecord)bidRecord).OriginalBid, 2) != Math.Round(((BidKeywordRecord)bidRecord).CurrentBid, 2)) this.Cnt_Suc_percent++;
+                            if (Math.Round(bidRecord.OriginalBid, 2) != Math.Round(bidRecord.CurrentBid, 2)) this.Cnt_Suc_percent++;
                             break;
                         case SpecificStrategyType.RankPos:
                             this.Cnt_Finish_Posspec++;
@@ -243,7 +243,7 @@ namespace TeltaLix.Bid
                             break;
                         case SpecificStrategyType.SpecifyPrice:
                             this.Cnt_Finish_pricespec++;
-                            if (Math.Round(((BidKeywordRecord)bidRecord).OriginalBid, 2) != Math.Round(((BidKeywordRecord)bidRecord).CurrentBid, 2)) this.Cnt_Suc_pricespec++;
+                            if (Math.Round(bidRecord.OriginalBid, 2) != Math.Round(bidRecord.CurrentBid, 2)) this.Cnt_Suc_pricespec++;
                             break;
                         case SpecificStrategyType.SurpassRivals:
                             this.Cnt_Finish_surpass++;
@@ -309,11 +309,11 @@ namespace TeltaLix.Bid
         {
             int result = 0;
 
-            string ourDomain = ((KeywordRecord)(keywordRecord)).OurDomain;
+            string ourDomain = keywordRecord.OurDomain;
             string zhDomain = BaseAppSetting.GetInstance().ZHDomain;
             PageRecord pageRecord = keywordRecord.CurrentPageRecord;
 
-            PosSpecStrategy posSpecBidStrategy = ((BidKeywordRecord)keywordRecord).BidStragegy as PosSpecStrategy;
+            PosSpecStrategy posSpecBidStrategy = keywordRecord.BidStragegy as PosSpecStrategy;
             PosSpecStrategy.SpecOption specOption = posSpecBidStrategy.Option;
 
             // The device test here uses a different helper from ComputeStatistics, which derives
@@ -356,16 +356,16 @@ namespace TeltaLix.Bid
                         // status, or the one for this device, counts as a miss.
                         if (mobile)//mobile
                         {
-                            if (((BidKeywordRecord)keywordRecord).KeywordStatus == CAP_SearchInvalid ||
-                                ((BidKeywordRecord)keywordRecord).KeywordStatus == CAP_SearchInvalid_Mobile)
+                            if (keywordRecord.KeywordStatus == CAP_SearchInvalid ||
+                                keywordRecord.KeywordStatus == CAP_SearchInvalid_Mobile)
                             {
                                 result = -1;
                             }
                         }
                         else
                         {//pc
-                            if (((BidKeywordRecord)keywordRecord).KeywordStatus == CAP_SearchInvalid ||
-                                ((BidKeywordRecord)keywordRecord).KeywordStatus == CAP_SearchInvalid_PC)
+                            if (keywordRecord.KeywordStatus == CAP_SearchInvalid ||
+                                keywordRecord.KeywordStatus == CAP_SearchInvalid_PC)
                             {
                                 result = -1;
                             }
@@ -399,14 +399,14 @@ namespace TeltaLix.Bid
         {
             int result = 0;
 
-            string ourDomain = ((KeywordRecord)bidRecord).OurDomain;
+            string ourDomain = bidRecord.OurDomain;
             string zhDomain = BaseAppSetting.GetInstance().ZHDomain;
             SchemeUtil su = SchemeUtil.GetInstance();
             bool mobile = (su.IsPcDevice(bidRecord.SchemeId)) ? false : true;
 
-            LocRivalStrategy strategy = ((BidKeywordRecord)bidRecord).BidStragegy as LocRivalStrategy;
+            LocRivalStrategy strategy = bidRecord.BidStragegy as LocRivalStrategy;
 
-            if (((PageRecord)bidRecord.CurrentPageRecord).RecordItems != null)
+            if (bidRecord.CurrentPageRecord.RecordItems != null)
             {
                 List<RecordItem> rivals = getRivals(bidRecord.CurrentPageRecord, strategy.RivalDomain);
                 RecordItem curSemRecord = CrawlUtil.Get1stSemDomainRecordItem(ourDomain, zhDomain, bidRecord.CurrentPageRecord, mobile);

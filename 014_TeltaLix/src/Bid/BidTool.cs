@@ -90,7 +90,7 @@ namespace TeltaLix.Bid
         private string CAP_SearchInvalid_Partial = "部分无效";
         private string CAP_SearchValid = "有效";
         //最低价为0.01
-        private double minPrice = (double)0.01;
+        private double minPrice = 0.01;
 
         private string remoteForbiddenMsg = "输入验证码";
 
@@ -449,7 +449,7 @@ namespace TeltaLix.Bid
                 // the current bid and maxPrice.
                 if (compareValue >= 0)
                 {
-                    minBid = (double)0.1;
+                    minBid = 0.1;
                     maxBid = bidRecord.CurrentBid;
                 }
                 else if (compareValue < 0)
@@ -782,7 +782,7 @@ namespace TeltaLix.Bid
         {
             double result = Get2pValue(specMobilePrice / localRatio);
             if (result < 0.01)
-                result = (double)0.01;
+                result = 0.01;
             return result;
         }
         /// <summary>
@@ -849,7 +849,7 @@ namespace TeltaLix.Bid
                 SmbPageRecord originalPageRecord = bidRecord.CurrentPageRecord;
                 int compareValue = 0;
                 double maxBid = bidRecord.CurrentBid;
-                double minBid = Get2pValue(bidRecord.CurrentBid * (double)0.8);
+                double minBid = Get2pValue(bidRecord.CurrentBid * 0.8);
                 SmbPageRecord validPageRecord = bidRecord.CurrentPageRecord;
                 double differ = GetPriceOfPCDevice(0.5, mobile, bidRecord.Ratio);
                 double validBid = bidRecord.CurrentBid;

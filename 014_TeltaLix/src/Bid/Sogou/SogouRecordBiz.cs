@@ -65,7 +65,7 @@ namespace TeltaLix.Bid.Sogou
                             sbr.Target2 = strategy.TargetInfo2;
                             sbr.Maxprice1 = strategy.max1;
                             sbr.Maxprice2 = strategy.max2;
-                            sbr.IsPc = ((AGBaseEntity.Entity.BaseStrategy)strategy).Device == 0;
+                            sbr.IsPc = strategy.Device == 0;
                         }
                         else
                         {
@@ -74,7 +74,7 @@ namespace TeltaLix.Bid.Sogou
                             // the catch then returns only the records built so far.
                             AGBaseEntity.Entity.OptimizePriceStrategy optStrategy = strategyInfo as AGBaseEntity.Entity.OptimizePriceStrategy;
                             sbr.Target1 = strategyInfo.StrategyInfo;
-                            sbr.IsPc = ((AGBaseEntity.Entity.BaseStrategy)optStrategy).Device == 0;
+                            sbr.IsPc = optStrategy.Device == 0;
                         }
                         sbr.Strategy = strategyInfo;
                         sbrList.Add(sbr);
