@@ -2125,7 +2125,7 @@ namespace TeltaLix.Editor
                 // The account is brought down again first, so its downloaded tables hold what the
                 // engine now holds (the changes it took, added rows under its ids); the local edits
                 // it refused stay pending. The upload's record below is then the latest one.
-                BaseAccDownLoadController download = accInfo.MediaId == 10 ? (BaseAccDownLoadController)new QihooAccDownLoadController() : new BaiduAccDownLoadController();
+                BaseAccDownLoadController download = accInfo.MediaId == (int)MediaType.Qihoo ? (BaseAccDownLoadController)new QihooAccDownLoadController() : new BaiduAccDownLoadController();
                 download.KeepLocalEdits = true;
                 bool downloaded = false;
                 download.DownLoadFinished += () => downloaded = true;

@@ -62,7 +62,7 @@ namespace JaldaTix.Forms.BizForms
 
         private static BaseUpLoadController CreateController(ZallaBexInfo account)
         {
-            if (account.MediaId == 10) return new QihooUpLoadController();
+            if (account.MediaId == (int)MediaType.Qihoo) return new QihooUpLoadController();
             return new BaiduUpLoadController();
         }
 
