@@ -645,8 +645,8 @@ namespace JaldaTix.Forms.BizForms.Bid {
                 System.Data.DataRow costRow = costTable.Rows.Find(new object[] { info.PlanId, info.UnitId, info.KeywordId });
                 if (costRow != null)
                 {
-                    long clicks = (long)0;
-                    long views = (long)0;
+                    long clicks = 0;
+                    long views = 0;
                     double cost = 0d;
                     double ctr = 0d;
                     double cpc = 0d;
