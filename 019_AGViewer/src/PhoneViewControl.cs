@@ -305,7 +305,7 @@ namespace AGViewer
             // accepts the row, 1 otherwise, which the grid shows with the row-error image.
             newDr["CheckState"] = TeltaLix.AGEditorUtility.GetInstance().CheckInputInfo_Phone(newDr) ? 0 : 1;
             //在树上定位到所属单元
-            TreeList targetTreeList = global.CurTreeListNode.TreeList as TreeList;
+            TreeList targetTreeList = global.CurTreeListNode.TreeList;
             // Focusing the tree on the group may reload the grid, so the new row is then found
             // again by phoneId rather than by a row handle kept from before.
             targetTreeList.FocusedNode = targetTreeList.FindNodeByFieldValue("NodeId", grpID);
