@@ -499,8 +499,7 @@ namespace JalviNor.Views.Controls
             IAccountTreeData ad = AccDataFactory.GetInstance().CreateAccountTreeData(10);
             ad.AccName = accName;
             ad.SE = 10;
-            bool result = ad.DownLoad(ref urls, ref errMsg, accName, downDate);
-            return result;
+            return ad.DownLoad(ref urls, ref errMsg, accName, downDate);
         }
         private bool isNetworkConnection()
         {
