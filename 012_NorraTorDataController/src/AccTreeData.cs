@@ -1843,8 +1843,7 @@ namespace NorraTor.DataController
         public static DataTable DBToPlanDataByCondition(int mediaId, string curAccname, string condition)
         {
             createDBCommand();
-            DataTable dt = accDBCommand.DBToPlanDataByCondition(mediaId, curAccname, condition);
-            return dt;
+            return accDBCommand.DBToPlanDataByCondition(mediaId, curAccname, condition);
         }
 
         /// <summary>
@@ -1856,8 +1855,7 @@ namespace NorraTor.DataController
         public static DataTable DBToUnitDataByCondition(int mediaId, string curAccname, string condition)
         {
             createDBCommand();
-            DataTable dt = accDBCommand.DBToUnitDataByCondition(mediaId, curAccname, condition);
-            return dt;
+            return accDBCommand.DBToUnitDataByCondition(mediaId, curAccname, condition);
         }
 
         /// <summary>
@@ -1869,8 +1867,7 @@ namespace NorraTor.DataController
         public static DataTable DBToKeywordDataByCondition(int mediaId, string curAccname, string condition)
         {
             createDBCommand();
-            DataTable dt = accDBCommand.DBToKeywordDataByCondition(mediaId, curAccname, condition);
-            return dt;
+            return accDBCommand.DBToKeywordDataByCondition(mediaId, curAccname, condition);
         }
 
         /// <summary>
@@ -1906,8 +1903,7 @@ namespace NorraTor.DataController
         public static DataTable DBToCreativeDataByCondition(int mediaId, string curAccname, string condition)
         {
             createDBCommand();
-            DataTable dt = accDBCommand.DBToCreativeDataByCondition(mediaId, curAccname, condition);
-            return dt;
+            return accDBCommand.DBToCreativeDataByCondition(mediaId, curAccname, condition);
         }
         /// <summary>
         /// 账户资料查看搜索功能
@@ -1953,8 +1949,7 @@ namespace NorraTor.DataController
         public static int getDBToKeywordDataCnt(Dictionary<int, List<string>> accNameDic, string searchKey)
         {
             createDBCommand();
-            int Cnt = accDBCommand.getDBToKeywordDataCnt(accNameDic, searchKey);
-            return Cnt;
+            return accDBCommand.getDBToKeywordDataCnt(accNameDic, searchKey);
         }
         /// <summary>
         /// 账户资料查看搜索功能

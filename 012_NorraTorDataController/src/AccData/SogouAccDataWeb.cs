@@ -480,8 +480,7 @@ namespace NorraTor.DataController.AccData
             // With a page size of 1000: 2500 records give 2 + 1 = 3 pages, and 2000 records give
             // exactly 2 pages. A count of 0 or -1 gives no pages.
             if (recordCount <= 0) return 0;
-            int pagesCount = recordCount / pagesize + ((recordCount % pagesize == 0) ? 0 : 1);
-            return pagesCount;
+            return recordCount / pagesize + ((recordCount % pagesize == 0) ? 0 : 1);
         }
 
         #region 匹配列

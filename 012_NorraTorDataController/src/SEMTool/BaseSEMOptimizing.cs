@@ -62,8 +62,7 @@ namespace NorraTor.DataController.SEMTool
             optAttrib.ParamName = paramname;
             optAttrib.ParamValue = paramvalue;
 
-            int result = dataReader.DelOptAttrib(uid, optAttrib);
-            return result;
+            return dataReader.DelOptAttrib(uid, optAttrib);
         }
 
         /// <summary>
@@ -75,8 +74,7 @@ namespace NorraTor.DataController.SEMTool
             optAttrib.ParamName = paramname;
             optAttrib.ParamValue = paramvalue;
 
-            int result = dataReader.AddOptAttrib(uid, optAttrib);
-            return result;
+            return dataReader.AddOptAttrib(uid, optAttrib);
         }
 
         /// <summary>

@@ -432,8 +432,7 @@ namespace NorraTor.DataController.TaskManager
                 CLLog.Error("上传文件的时候出错！", ex);
                 throw ex;
             }
-            string watchHouse = System.Text.Encoding.UTF8.GetString(responseArray);
-            return watchHouse;
+            return System.Text.Encoding.UTF8.GetString(responseArray);
         }
         /// <summary>
         /// 压缩文件
