@@ -53,8 +53,7 @@ namespace TeltaLix.Bid
         public DataTable GetSogouKeywordTable(int accid)
         {
             var customdao = new CustomDao1();
-            var dt = customdao.GetSogouAccKeywords(accid);
-            return dt;
+            return customdao.GetSogouAccKeywords(accid);
         }
 
 

@@ -158,8 +158,7 @@ namespace TeltaLix.Bid
         public bool DelectTimingTaskInfo()
         {
             TimingTaskDao timingTaskDao = new TimingTaskDao();
-            bool result = timingTaskDao.DelectTimingTaskInfo();
-            return result;
+            return timingTaskDao.DelectTimingTaskInfo();
         }
 
         /// <summary>
@@ -376,8 +375,7 @@ namespace TeltaLix.Bid
             // Deletes every strategy of the scheme in the account.
             int accid = AGAPICache.GetAccID(1, accname);
             BaseAgbiddingrankdata bd = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            bool result = bd.DeleteBidStrategy(accid, scheme);
-            return result;
+            return bd.DeleteBidStrategy(accid, scheme);
         }
 
         /// <summary>
@@ -390,8 +388,7 @@ namespace TeltaLix.Bid
             // Same scheme-wide delete as DelectBidStrategy, but it takes the account id directly
             // instead of resolving a name.
             BaseAgbiddingrankdata bd = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            bool result = bd.DeleteBidStrategy(accid, scheme);
-            return result;
+            return bd.DeleteBidStrategy(accid, scheme);
         }
 
         /// <summary>
@@ -417,8 +414,7 @@ namespace TeltaLix.Bid
                 bidkwdinfo.Src3 = item.KeywordId;
                 bidkwdinfoList.Add(bidkwdinfo);
             }
-            bool result = bd.DeleteBidStrategy(accid, bidkwdinfoList);
-            return result;
+            return bd.DeleteBidStrategy(accid, bidkwdinfoList);
         }
 
         /// <summary>

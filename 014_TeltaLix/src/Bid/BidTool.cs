@@ -833,8 +833,7 @@ namespace TeltaLix.Bid
         /// </summary>
         public double GetPriceOfPCDevice(double price, bool mobile, double ratio)
         {
-            double result = !mobile ? Get2pValue(price) : Get2pValue(price / ratio);
-            return result;
+            return !mobile ? Get2pValue(price) : Get2pValue(price / ratio);
         }
 
         /// <summary>

@@ -302,8 +302,7 @@ namespace TeltaLix.Editor
             var accTreeData = AccDataFactory.GetInstance().CreateAccountTreeData(media);
             accTreeData.AccName = accName;
             accTreeData.SE = media;
-            bool blndown = accTreeData.DownLoad(ref urls, ref errMsg, accName, downDate);
-            return blndown;
+            return accTreeData.DownLoad(ref urls, ref errMsg, accName, downDate);
         }
         protected bool isNetworkConnection()
         {

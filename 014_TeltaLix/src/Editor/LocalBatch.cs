@@ -185,8 +185,7 @@ namespace TeltaLix.Editor
         /// </summary>
         private string GetAccidBranchedTableName(int accid, string baseTable)
         {
-            string tableName = string.Format("{0}_{1}", baseTable, accid);
-            return tableName;
+            return string.Format("{0}_{1}", baseTable, accid);
         }
 
 
