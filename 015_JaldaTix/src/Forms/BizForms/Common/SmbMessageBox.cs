@@ -48,8 +48,7 @@ namespace JaldaTix.Forms.BizForms.Common
 				title = string.Empty;
 			}
 			// The icon is always Asterisk, whatever the message.
-			DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show(UserLookAndFeel.Default, text, title, buttons, MessageBoxIcon.Asterisk);
-			return result;
+			return DevExpress.XtraEditors.XtraMessageBox.Show(UserLookAndFeel.Default, text, title, buttons, MessageBoxIcon.Asterisk);
 		}
 	}
 }
