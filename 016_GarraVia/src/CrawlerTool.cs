@@ -466,8 +466,7 @@ namespace GarraVia
             RemoteCrawlServiceV2 remoteService = new RemoteCrawlServiceV2();
             remoteService.MaxTryCnt = MaxRemoteRetryCnt;
             remoteService.RemoteSleepTime = RemoteSleepTime;
-            Entity.PageRecord pageRecord = remoteService.GetAsnychPageRecord(keywordRecord, page, monitorType);
-            return pageRecord;
+            return remoteService.GetAsnychPageRecord(keywordRecord, page, monitorType);
         }
 
         /// <summary>
@@ -829,8 +828,7 @@ namespace GarraVia
             RemoteCrawlService remoteService = new RemoteCrawlService();
             remoteService.MaxTryCnt = MaxRemoteRetryCnt;
             remoteService.RemoteSleepTime = RemoteSleepTime;
-            Entity.PageRecord pageRecord = remoteService.GetAsnychPageRecord(keywordRecord, page, monitorType);
-            return pageRecord;
+            return remoteService.GetAsnychPageRecord(keywordRecord, page, monitorType);
         }
 
         /// <summary>
