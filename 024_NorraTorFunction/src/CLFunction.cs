@@ -436,8 +436,7 @@ namespace NorraTor.Function
             //反序列化为对象
             MemoryStream ms1 = new MemoryStream(bb);
             BinaryFormatter bf = new BinaryFormatter();
-            object o = bf.Deserialize(ms1);
-            return o;
+            return bf.Deserialize(ms1);
         }
 
         public static T UnzipProtoBuf<T>(byte[] zipResult)
@@ -463,8 +462,7 @@ namespace NorraTor.Function
             //反序列化为对象
             MemoryStream ms1 = new MemoryStream(bb);
             BinaryFormatter bf = new BinaryFormatter();
-            T o = Serializer.Deserialize<T>(ms1);
-            return o;
+            return Serializer.Deserialize<T>(ms1);
         }
 
         public static bool CheckValue(object value, string logicSymbol, string targetValue, string targetType)
