@@ -140,8 +140,7 @@ namespace NorraTor.DDL
                 AGRuleService proxy = this.GetInstance();
                 // -1 marks failure, so a real version of -1 from the service would look the same
                 // to the caller.
-                float retAGSchemaVer = proxy.GetServiceVer(UserInfoHelper.GetInstance().Account.UserCID, schemaKey);
-                return retAGSchemaVer;
+                return proxy.GetServiceVer(UserInfoHelper.GetInstance().Account.UserCID, schemaKey);
 
             }
             catch (Exception e)
@@ -158,8 +157,7 @@ namespace NorraTor.DDL
             try
             {
                 AGRuleService proxy = this.GetInstance();
-                string retAGSchemaName = proxy.GetName(UserInfoHelper.GetInstance().Account.UserCID, schemaKey);
-                return retAGSchemaName;
+                return proxy.GetName(UserInfoHelper.GetInstance().Account.UserCID, schemaKey);
 
             }
             catch (Exception e)
@@ -208,8 +206,7 @@ namespace NorraTor.DDL
                 AGRuleService proxy = this.GetInstance();
                 // The service result is passed through as is; -1 from the catch below is the only
                 // value this client adds.
-                int success = proxy.UpLoadfileData(UserInfoHelper.GetInstance().Account.UserCID, data, fileName);
-                return success;
+                return proxy.UpLoadfileData(UserInfoHelper.GetInstance().Account.UserCID, data, fileName);
 
             }
             catch (Exception e)
@@ -242,8 +239,7 @@ namespace NorraTor.DDL
                     agSchemaService.RuleCount = agSchema.RuleCount;
                     agSchemaService.Version = agSchema.Version;
                     agSchemaService.Status = agSchema.Status;
-                    int success = proxy.AddAGSchema(UserInfoHelper.GetInstance().Account.UserCID, agSchemaService);
-                    return success;
+                    return proxy.AddAGSchema(UserInfoHelper.GetInstance().Account.UserCID, agSchemaService);
                 }
             }
             catch (Exception e)

@@ -24,8 +24,7 @@ namespace NorraTor.DDL
             remoteService.AsyncSoapHeaderValue = GetAsyncSoapHeader();
             // Builds the job from the task, then submits it under the current user's CID and
             // returns the remote task id.
-            int taskID = remoteService.AddAsyncReportJob(transReportJobInfo(agTask), UserInfoHelper.GetInstance().Account.UserCID);
-            return taskID;
+            return remoteService.AddAsyncReportJob(transReportJobInfo(agTask), UserInfoHelper.GetInstance().Account.UserCID);
         }
 
         /// <summary>

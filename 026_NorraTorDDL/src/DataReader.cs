@@ -1060,8 +1060,7 @@ namespace NorraTor.DDL
         {
             AsyncJobWebServiceDataSource ds = new AsyncJobWebServiceDataSource();
             // The URL is passed through unchanged.
-            string url = ds.GetAGReportUrl(jobID);
-            return url;
+            return ds.GetAGReportUrl(jobID);
         }
 
 

@@ -88,8 +88,7 @@ namespace NorraTor.DDL
                 AGTaskService ws = GetInstance();
                 taskService.AGTaskInfo agTaskInfoService = transAGTaskInfoServiceData(agTaskInfo);
                 // Returns whatever string the service sends back, or null if the call throws.
-                String ret = ws.AddTaskInfo(UserInfoHelper.GetInstance().Account.UserCID, agTaskInfoService);
-                return ret;
+                return ws.AddTaskInfo(UserInfoHelper.GetInstance().Account.UserCID, agTaskInfoService);
             }
             catch (Exception ex)
             {
@@ -149,8 +148,7 @@ namespace NorraTor.DDL
             {
                 AGTaskService ws = GetInstance();
                 taskService.AGTaskGroup agTaskGroup2 = transAGTaskGroupData(agTaskGroup);
-                int ret = ws.AddTaskGroup(UserInfoHelper.GetInstance().Account.UserCID, agTaskGroup2);
-                return ret;
+                return ws.AddTaskGroup(UserInfoHelper.GetInstance().Account.UserCID, agTaskGroup2);
             }
             catch (Exception ex)
             {
@@ -227,8 +225,7 @@ namespace NorraTor.DDL
             {
                 AGTaskService ws = GetInstance();
                 taskService.AGTaskInfo agTaskInfoService = transAGTaskInfoServiceData(agTaskInfo);
-                int ret = ws.UpdateTaskInfo(UserInfoHelper.GetInstance().Account.UserCID, agTaskInfoService);
-                return ret;
+                return ws.UpdateTaskInfo(UserInfoHelper.GetInstance().Account.UserCID, agTaskInfoService);
             }
             catch (Exception ex)
             {
@@ -243,8 +240,7 @@ namespace NorraTor.DDL
             {
                 AGTaskService ws = GetInstance();
                 taskService.AGTaskGroup agTaskGroupService = transAGTaskGroupData(agTaskGroup);
-                int ret = ws.UpdateTaskGroup(UserInfoHelper.GetInstance().Account.UserCID, agTaskGroupService);
-                return ret;
+                return ws.UpdateTaskGroup(UserInfoHelper.GetInstance().Account.UserCID, agTaskGroupService);
             }
             catch (Exception ex)
             {
@@ -260,8 +256,7 @@ namespace NorraTor.DDL
                 AGTaskService ws = GetInstance();
                 taskService.AGTaskScheduleConfig agTaskScheduleConfigService=transAGTaskScheduleConfigData(agTaskScheduleConfig);
 
-                int ret = ws.AddTaskScheduleConfig(UserInfoHelper.GetInstance().Account.UserCID, agTaskScheduleConfigService);
-                return ret;
+                return ws.AddTaskScheduleConfig(UserInfoHelper.GetInstance().Account.UserCID, agTaskScheduleConfigService);
             }
             catch (Exception ex)
             {
@@ -277,8 +272,7 @@ namespace NorraTor.DDL
                
                 AGTaskService ws = GetInstance();
                 taskService.AGTaskScheduleConfig agTaskScheduleConfigService = transAGTaskScheduleConfigData(agTaskScheduleConfig);
-                int ret = ws.UpdateTaskScheduleConfig(UserInfoHelper.GetInstance().Account.UserCID, agTaskScheduleConfigService);
-                return ret;
+                return ws.UpdateTaskScheduleConfig(UserInfoHelper.GetInstance().Account.UserCID, agTaskScheduleConfigService);
             }
             catch (Exception ex)
             {
@@ -296,8 +290,7 @@ namespace NorraTor.DDL
             {
                
                 AGTaskService ws = GetInstance();
-                int ret = ws.DelTaskScheduleConfig(UserInfoHelper.GetInstance().Account.UserCID, id);
-                return ret;
+                return ws.DelTaskScheduleConfig(UserInfoHelper.GetInstance().Account.UserCID, id);
             }
             catch (Exception ex)
             {
@@ -397,8 +390,7 @@ namespace NorraTor.DDL
             {
                 AGTaskService ws = GetInstance();
                 // The pause value is passed through as given. This class does not check its range.
-                int ret = ws.UpdateTaskGroupPause(UserInfoHelper.GetInstance().Account.UserCID, id, pause);
-                return ret;
+                return ws.UpdateTaskGroupPause(UserInfoHelper.GetInstance().Account.UserCID, id, pause);
             }
             catch (Exception ex)
             {
@@ -414,8 +406,7 @@ namespace NorraTor.DDL
                 AGTaskService ws = GetInstance();
                 // The group id and its task-ID string are both sent. This class does not check
                 // that they match.
-                int ret = ws.DelTaskGroup(UserInfoHelper.GetInstance().Account.UserCID, id, taskIDs);
-                return ret;
+                return ws.DelTaskGroup(UserInfoHelper.GetInstance().Account.UserCID, id, taskIDs);
             }
             catch (Exception ex)
             {
