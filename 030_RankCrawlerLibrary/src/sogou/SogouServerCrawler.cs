@@ -749,8 +749,7 @@ namespace RankCrawlerLibrary.sogou {
         public List<string> GetDomains() {
             string text = GetAccountInfo();
             HtmlParser parser = new HtmlParser();
-            List<string> domains = parser.GetDomains(text);
-            return domains;
+            return parser.GetDomains(text);
         }
 
         private string GetAccountInfo() {
