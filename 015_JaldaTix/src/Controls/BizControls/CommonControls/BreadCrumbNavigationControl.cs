@@ -138,11 +138,11 @@ namespace JaldaTix.Controls.BizControls.CommonControls
 
             // Levels map 0 to account, 1 to plan and 2 to unit; any other level gives an empty
             // string.
-            if (node.Level == 0)
+            if (node.Level == (int)UIConstant.TreeNodeLevel.Account)
                 nodeType = "account";
-            else if (node.Level == 1)
+            else if (node.Level == (int)UIConstant.TreeNodeLevel.Campagin)
                 nodeType = "plan";
-            else if (node.Level == 2)
+            else if (node.Level == (int)UIConstant.TreeNodeLevel.Group)
                 nodeType = "unit";
 
             return nodeType;

@@ -641,7 +641,7 @@ namespace JaldaTix.Forms.BizForms.Account
                 if (node != null)
                 {
                     int level = node.Level;
-                    if (level == 0)
+                    if (level == (int)UIConstant.TreeNodeLevel.Account)
                     {
                         treeList1.CheckAll();
                     }
@@ -650,7 +650,7 @@ namespace JaldaTix.Forms.BizForms.Account
                         long srcid = Convert.ToInt64(node.GetValue("NodeId"));
                         foreach (TreeListNode tn in this.treeList1.Nodes)
                         {
-                            if (level == 1)
+                            if (level == (int)UIConstant.TreeNodeLevel.Campagin)
                             {
                                 long id = Convert.ToInt64(tn.GetValue("id"));
                                 if (id == srcid)
