@@ -15,7 +15,7 @@ namespace AGBaseDao.agdata
 		/// <summary>
 		/// Queues one DOWNLOAD_INFO insert per account and runs them all in a single transaction. A
 		/// null list returns false. An empty list still reaches Transaction with no statements. Any
-		/// exception is logged and sets num to -1, so the method then returns false, as a
+		/// exception is logged and sets transactionResult to -1, so the method then returns false, as a
 		/// negative result from Transaction does.
 		/// </summary>
 		public bool AddDownloadAccountResultInfo(List<AGBaseEntity.Entity.AGSmbAccountInfo> downLoadaccInfoList)
@@ -24,36 +24,36 @@ namespace AGBaseDao.agdata
 			{
 				return false;
 			}
-			int num = 0;
+			int transactionResult = 0;
 			try
 			{
-				string text = null;
+				string sql = null;
 				SQLiteParameter[] values = null;
-				List<string> list = new List<string>();
+				List<string> sqls = new List<string>();
 				List<SQLiteParameter[]> parameterArrays = new List<SQLiteParameter[]>();
-				foreach (AGBaseEntity.Entity.AGSmbAccountInfo current in downLoadaccInfoList)
+				foreach (AGBaseEntity.Entity.AGSmbAccountInfo accountInfo in downLoadaccInfoList)
 				{
 					// The leading null lets SQLite assign the ID column. GetAccountSyncInfoFromDB
 					// relies on that ID growing with each insert to find the latest row.
-					text = "insert into DOWNLOAD_INFO values(null,@ACCID,@DOWNLOADTIME,@STATUS,@MSG)";
+					sql = "insert into DOWNLOAD_INFO values(null,@ACCID,@DOWNLOADTIME,@STATUS,@MSG)";
 					values = new SQLiteParameter[]
 					{
-						new SQLiteParameter("ACCID", current.Accid),
-						new SQLiteParameter("DOWNLOADTIME", current.DownLoadTime),
-						new SQLiteParameter("STATUS", current.Status),
-						new SQLiteParameter("MSG", current.Msg)
+						new SQLiteParameter("ACCID", accountInfo.Accid),
+						new SQLiteParameter("DOWNLOADTIME", accountInfo.DownLoadTime),
+						new SQLiteParameter("STATUS", accountInfo.Status),
+						new SQLiteParameter("MSG", accountInfo.Msg)
 					};
-					list.Add(text);
+					sqls.Add(sql);
 					parameterArrays.Add(values);
 				}
-				num = this.sqlite.Transaction(list.ToArray(), parameterArrays.ToArray());
+				transactionResult = this.sqlite.Transaction(sqls.ToArray(), parameterArrays.ToArray());
 			}
 			catch (Exception e)
 			{
 				CLLog.Error(e.Message, e);
-				num = -1;
+				transactionResult = -1;
 			}
-			return (num < 0) ? false : true;
+			return (transactionResult < 0) ? false : true;
 		}
 		/// <summary>
 		/// Returns at most one entry, keyed by accid, describing the newest DOWNLOAD_INFO row for
@@ -62,30 +62,30 @@ namespace AGBaseDao.agdata
 		/// </summary>
 		public Dictionary<int, NameValuePair> GetAccountSyncInfoFromDB(int accid)
 		{
-			Dictionary<int, NameValuePair> dictionary = null;
+			Dictionary<int, NameValuePair> syncInfo = null;
 			try
 			{
 				// ORDER BY ID DESC puts the most recent row first. Together with the ContainsKey
 				// check below, that keeps only the newest status. accid is an int, so
 				// concatenating it cannot inject SQL text.
 				string sqlString = "SELECT * FROM DOWNLOAD_INFO WHERE accid = " + accid.ToString() + " ORDER BY ID DESC";
-				DataTable dataTable = this.sqlite.GetDataTable(sqlString);
-				if (dataTable != null && dataTable.Rows.Count > 0)
+				DataTable downloadInfoTable = this.sqlite.GetDataTable(sqlString);
+				if (downloadInfoTable != null && downloadInfoTable.Rows.Count > 0)
 				{
-					foreach (DataRow dataRow in dataTable.Rows)
+					foreach (DataRow downloadInfoRow in downloadInfoTable.Rows)
 					{
-						if (dictionary == null)
+						if (syncInfo == null)
 						{
-							dictionary = new Dictionary<int, NameValuePair>();
+							syncInfo = new Dictionary<int, NameValuePair>();
 						}
-						if (!dictionary.ContainsKey(accid))
+						if (!syncInfo.ContainsKey(accid))
 						{
 							NameValuePair nameValuePair = new NameValuePair();
-							int num = int.Parse(dataRow["STATUS"].ToString());
+							int statusCode = int.Parse(downloadInfoRow["STATUS"].ToString());
 							string name = string.Empty;
 							// Status codes 2 and 5 share one label. Any code not listed leaves the
 							// name empty rather than failing.
-							switch (num)
+							switch (statusCode)
 							{
 							case 0:
 								name = "下载成功";
@@ -108,9 +108,9 @@ namespace AGBaseDao.agdata
 							// The date is re-rendered with literal CJK separators and a 24-hour
 							// clock without padding, e.g. 2020-03-05 09:07 becomes the year, 3, 5
 							// with those separators, then 9:07.
-							nameValuePair.Value = DateTime.Parse(dataRow["DOWNLOADTIME"].ToString()).ToString("yyyy'年'M'月'd'日' H:mm");
-							nameValuePair.AddtionalValue = dataRow["MSG"].ToString();
-							dictionary.Add(accid, nameValuePair);
+							nameValuePair.Value = DateTime.Parse(downloadInfoRow["DOWNLOADTIME"].ToString()).ToString("yyyy'年'M'月'd'日' H:mm");
+							nameValuePair.AddtionalValue = downloadInfoRow["MSG"].ToString();
+							syncInfo.Add(accid, nameValuePair);
 						}
 					}
 				}
@@ -118,9 +118,9 @@ namespace AGBaseDao.agdata
 			catch (Exception e)
 			{
 				CLLog.Error("执行GetAccountSyncStatusFromDB()时发生错误，错误原因为：" + e);
-				dictionary = null;
+				syncInfo = null;
 			}
-			return dictionary;
+			return syncInfo;
 		}
 		/// <summary>
 		/// Finds keyword rows whose des3 equals the given text, ignoring case for ASCII letters.
@@ -180,15 +180,15 @@ namespace AGBaseDao.agdata
 		/// </summary>
 		public bool UpdateLocalDataParentID(int accid, Dictionary<long, NameValuePair> allAddPlanDataDic, Dictionary<long, Dictionary<long, NameValuePair>> allAddUnitDataDic, List<long> allDeletePlanId, Dictionary<long, List<long>> allDeleteUnitId)
 		{
-			int num = 0;
+			int transactionResult = 0;
 			try
 			{
-				string text = null;
+				string sql = null;
 				long serverPlanId = 0L;
 				long serverUnitId = 0L;
 				NameValuePair nameValuePair = null;
-				Dictionary<long, NameValuePair> dictionary = null;
-				List<string> list = new List<string>();
+				Dictionary<long, NameValuePair> planUnitIds = null;
+				List<string> sqls = new List<string>();
 				List<string> groupTables = new List<string>();
 				List<string> childTables = new List<string>();
 				// groupTables receives the group-level tables and childTables receives the keyword, idea,
@@ -215,8 +215,8 @@ namespace AGBaseDao.agdata
 									while (groupTableEnumerator.MoveNext())
 									{
 										string groupTable = groupTableEnumerator.Current;
-										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", groupTable, serverPlanId, localPlanId);
-										list.Add(text);
+										sql = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", groupTable, serverPlanId, localPlanId);
+										sqls.Add(sql);
 									}
 								}
 								using (List<string>.Enumerator childTableEnumerator = childTables.GetEnumerator())
@@ -224,8 +224,8 @@ namespace AGBaseDao.agdata
 									while (childTableEnumerator.MoveNext())
 									{
 										string childTable = childTableEnumerator.Current;
-										text = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", childTable, serverPlanId, localPlanId);
-										list.Add(text);
+										sql = string.Format("UPDATE {0} SET src1 = {1} WHERE src1= {2}", childTable, serverPlanId, localPlanId);
+										sqls.Add(sql);
 									}
 								}
 							}
@@ -239,13 +239,13 @@ namespace AGBaseDao.agdata
 						while (unitPlanEnumerator.MoveNext())
 						{
 							long planId = unitPlanEnumerator.Current;
-							dictionary = allAddUnitDataDic[planId];
-							using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator unitEnumerator = dictionary.Keys.GetEnumerator())
+							planUnitIds = allAddUnitDataDic[planId];
+							using (Dictionary<long, NameValuePair>.KeyCollection.Enumerator unitEnumerator = planUnitIds.Keys.GetEnumerator())
 							{
 								while (unitEnumerator.MoveNext())
 								{
 									long localUnitId = unitEnumerator.Current;
-									long.TryParse(dictionary[localUnitId].Value.ToString(), out serverUnitId);
+									long.TryParse(planUnitIds[localUnitId].Value.ToString(), out serverUnitId);
 									if (serverUnitId > 0L)
 									{
 										// Unit IDs are rewritten only in the child-level tables,
@@ -257,8 +257,8 @@ namespace AGBaseDao.agdata
 											while (childTableEnumerator.MoveNext())
 											{
 												string childTable = childTableEnumerator.Current;
-												text = string.Format("UPDATE {0} SET src2 = {1} WHERE src2 = {2}", childTable, serverUnitId, localUnitId);
-												list.Add(text);
+												sql = string.Format("UPDATE {0} SET src2 = {1} WHERE src2 = {2}", childTable, serverUnitId, localUnitId);
+												sqls.Add(sql);
 											}
 										}
 									}
@@ -285,8 +285,8 @@ namespace AGBaseDao.agdata
 									while (groupTableEnumerator.MoveNext())
 									{
 										string groupTable = groupTableEnumerator.Current;
-										text = string.Format("DELETE FROM {0} WHERE src1= {1}", groupTable, deletedPlanId);
-										list.Add(text);
+										sql = string.Format("DELETE FROM {0} WHERE src1= {1}", groupTable, deletedPlanId);
+										sqls.Add(sql);
 									}
 								}
 								using (List<string>.Enumerator childTableEnumerator = childTables.GetEnumerator())
@@ -294,8 +294,8 @@ namespace AGBaseDao.agdata
 									while (childTableEnumerator.MoveNext())
 									{
 										string childTable = childTableEnumerator.Current;
-										text = string.Format("DELETE FROM {0} WHERE src1= {1}", childTable, deletedPlanId);
-										list.Add(text);
+										sql = string.Format("DELETE FROM {0} WHERE src1= {1}", childTable, deletedPlanId);
+										sqls.Add(sql);
 									}
 								}
 							}
@@ -324,8 +324,8 @@ namespace AGBaseDao.agdata
 												// A unit is matched by both its plan ID and its unit
 												// ID. Units under a non-positive plan key are
 												// skipped.
-												text = string.Format("DELETE FROM {0} WHERE src1= {1} and src2= {2}", childTable, planId, deletedUnitId);
-												list.Add(text);
+												sql = string.Format("DELETE FROM {0} WHERE src1= {1} and src2= {2}", childTable, planId, deletedUnitId);
+												sqls.Add(sql);
 											}
 										}
 									}
@@ -334,16 +334,16 @@ namespace AGBaseDao.agdata
 						}
 					}
 				}
-				// An exception thrown while building the statements is logged and sets num to -1,
+				// An exception thrown while building the statements is logged and sets transactionResult to -1,
 				// so the method returns false.
-				num = this.sqlite.Transaction(list.ToArray(), null);
+				transactionResult = this.sqlite.Transaction(sqls.ToArray(), null);
 			}
 			catch (Exception e)
 			{
 				CLLog.Error(e.Message, e);
-				num = -1;
+				transactionResult = -1;
 			}
-			return (num < 0) ? false : true;
+			return (transactionResult < 0) ? false : true;
 		}
 		private void GetLocalAddTablename(int accid, List<string> uTableNameList, List<string> kwAndideaTableNameList)
 		{
@@ -401,19 +401,19 @@ namespace AGBaseDao.agdata
 				{
 					return result;
 				}
-				StringBuilder stringBuilder = new StringBuilder();
-				stringBuilder.Append("distinct ");
-				string[] array = distinct;
-				for (int i = 0; i < array.Length; i++)
+				StringBuilder selectList = new StringBuilder();
+				selectList.Append("distinct ");
+				string[] columns = distinct;
+				for (int i = 0; i < columns.Length; i++)
 				{
-					string arg = array[i];
-					stringBuilder.AppendFormat(" {0} ,", arg);
+					string arg = columns[i];
+					selectList.AppendFormat(" {0} ,", arg);
 				}
-				string sqlString = string.Format("select {0} from {1}", stringBuilder.Remove(stringBuilder.Length - 1, 1).ToString(), tableName);
-				DataTable dataTable = this.sqlite.GetDataTable(sqlString);
-				if (dataTable != null)
+				string sqlString = string.Format("select {0} from {1}", selectList.Remove(selectList.Length - 1, 1).ToString(), tableName);
+				DataTable distinctRows = this.sqlite.GetDataTable(sqlString);
+				if (distinctRows != null)
 				{
-					result = dataTable.Rows.Count;
+					result = distinctRows.Rows.Count;
 				}
 			}
 			catch (Exception e)
@@ -432,10 +432,10 @@ namespace AGBaseDao.agdata
 			try
 			{
 				string sqlString = string.Format("select count(*) as cnt from {0}", table);
-				DataTable dataTable = this.sqlite.GetDataTable(sqlString);
-				if (dataTable != null && dataTable.Rows.Count == 1)
+				DataTable countTable = this.sqlite.GetDataTable(sqlString);
+				if (countTable != null && countTable.Rows.Count == 1)
 				{
-					result = Convert.ToInt32(dataTable.Rows[0]["cnt"]);
+					result = Convert.ToInt32(countTable.Rows[0]["cnt"]);
 				}
 			}
 			catch (Exception e)
@@ -454,10 +454,10 @@ namespace AGBaseDao.agdata
 				if (this.sqlite.IsTableExisted(string.Format("Monitor_{0}", accid)))
 				{
 					string sqlString = string.Format("select count(distinct(folderId)) as cnt from Monitor_{0}", accid);
-					DataTable dataTable = this.sqlite.GetDataTable(sqlString);
-					if (dataTable != null && dataTable.Rows.Count == 1)
+					DataTable countTable = this.sqlite.GetDataTable(sqlString);
+					if (countTable != null && countTable.Rows.Count == 1)
 					{
-						result = Convert.ToInt32(dataTable.Rows[0]["cnt"]);
+						result = Convert.ToInt32(countTable.Rows[0]["cnt"]);
 					}
 				}
 			}
