@@ -287,23 +287,23 @@ namespace RankCrawlerLibrary.sogou {
         /// <param name="res"></param>
         /// <returns></returns>
         private string GetTextFromResponse(HttpWebResponse res) {
-            string text = null;
+            string body = null;
             if (res.ContentEncoding.ToLower().Contains("gzip")) {
                 using (Stream webStream = res.GetResponseStream()) {
                     using (GZipStream gzipStream = new GZipStream(webStream, CompressionMode.Decompress)) {
                         using (StreamReader streamReader = new StreamReader(gzipStream, Encoding.UTF8)) {
-                            text = streamReader.ReadToEnd();
+                            body = streamReader.ReadToEnd();
                         }
                     }
                 }
             } else {
                 using (Stream webStream = res.GetResponseStream()) {
                     using (StreamReader streamReader = new StreamReader(webStream, Encoding.UTF8)) {
-                        text = streamReader.ReadToEnd();
+                        body = streamReader.ReadToEnd();
                     }
                 }
             }
-            return text;
+            return body;
         }
 
         /// <summary>
@@ -312,15 +312,15 @@ namespace RankCrawlerLibrary.sogou {
         /// <returns></returns>
         private string FirstStep() {
             HttpResponseResult res = null;
-            string text = null;
+            string loginPage = null;
             Dictionary<string, string> headers = GetDefaultHeader();
             try {
                 res = GetHttpWebResponse(SogouAuthHost + "/login?service=http://xuri.p4p.sogou.com", "GET",
                    headers, null, null);
                 if (res.Success) {
                     CurrentCookie = GetCookieString(GetCookieFromResHeaders(res.Response.Headers));
-                    text = GetTextFromResponse(res.Response);
-                    SaveFile(text, "sogouLogin.html");
+                    loginPage = GetTextFromResponse(res.Response);
+                    SaveFile(loginPage, "sogouLogin.html");
                 }
             } catch (Exception e) {
                 log.Error(e.Message, e);
@@ -328,7 +328,7 @@ namespace RankCrawlerLibrary.sogou {
                 if (res.Response != null)
                     res.Response.Close();
             }
-            return text;
+            return loginPage;
         }
 
         /// <summary>
@@ -397,8 +397,8 @@ namespace RankCrawlerLibrary.sogou {
                 res = GetHttpWebResponse(SogouAuthHost + "/login?service=http://xuri.p4p.com", "POST",
                     GetHeader1(), parms, null);
                 if (res.Success) {
-                    string text = GetTextFromResponse(res.Response);
-                    SaveFile(text, "sogouLogin2.html");
+                    string loginResultPage = GetTextFromResponse(res.Response);
+                    SaveFile(loginResultPage, "sogouLogin2.html");
                     string cookie = GetCookieFromResHeaders(res.Response.Headers);
                     if (!string.IsNullOrEmpty(cookie)) {
                         string newCookie = GetCookieString(cookie);
@@ -426,10 +426,10 @@ namespace RankCrawlerLibrary.sogou {
             try {
                 res = GetHttpWebResponse(SogouXuriHost + "/index/init.action", "GET", GetHeader1(), null, null);
                 if (res.Success) {
-                    string text = GetTextFromResponse(res.Response);
-                    SaveFile(text, "init.action.html");
+                    string initPage = GetTextFromResponse(res.Response);
+                    SaveFile(initPage, "init.action.html");
                     HtmlParser htmlParser = new HtmlParser();
-                    string title = htmlParser.GetTitle(text);
+                    string title = htmlParser.GetTitle(initPage);
                     if (title != null) {
                         isLogined = title.Contains("搜狗推广服务管理系统");
                     }
@@ -572,13 +572,13 @@ namespace RankCrawlerLibrary.sogou {
         public List<ISogouRankCrawler.entity.KwInfo> GetKwInfo(long src2, string keyword, int keyMatchType) {
             List<ISogouRankCrawler.entity.KwInfo> lists = null;
             JsonParser jsonParser = new JsonParser();
-            string text = GetKeyword(src2, keyword, keyMatchType);
+            string keywordJson = GetKeyword(src2, keyword, keyMatchType);
             try {
-                lists = jsonParser.ParseKeywordJosn(text);
+                lists = jsonParser.ParseKeywordJosn(keywordJson);
             } catch (Exception e) {
                 log.Error(e.Message, e);
                 HtmlParser htmlParser = new HtmlParser();
-                string msg = htmlParser.GetTitle(text);
+                string msg = htmlParser.GetTitle(keywordJson);
                 throw new Exception(msg);
             }
             return lists;
@@ -592,7 +592,7 @@ namespace RankCrawlerLibrary.sogou {
         /// <param name="keyMatchType"></param>
         /// <returns></returns>
         private string GetKeyword(long src2, string keyword, int keyMatchType) {
-            string text = null;
+            string keywordJson = null;
             HttpResponseResult res = null;
             try {
                 Dictionary<string, string> parms = new Dictionary<string, string>();
@@ -605,7 +605,7 @@ namespace RankCrawlerLibrary.sogou {
                 res = GetHttpWebResponse(url, "POST", GetHeader1(), parms,
                     "http://xuri.p4p.sogou.com/cpcadindex/init.action");
                 if (res.Success) {
-                    text = GetTextFromResponse(res.Response);
+                    keywordJson = GetTextFromResponse(res.Response);
                 } else {
                     throw new Exception(res.ErrMsg);
                 }
@@ -618,7 +618,7 @@ namespace RankCrawlerLibrary.sogou {
                 if (res.Response != null)
                     res.Response.Close();
             }
-            return text;
+            return keywordJson;
         }
 
         /// <summary>
@@ -628,7 +628,7 @@ namespace RankCrawlerLibrary.sogou {
         /// <param name="price"></param>
         /// <returns></returns>
         private string ModifyKeywordPrice(long src3, double price) {
-            string text = null;
+            string responseText = null;
             HttpResponseResult res = null;
             try {
                 Dictionary<string, string> parms = new Dictionary<string, string>();
@@ -640,7 +640,7 @@ namespace RankCrawlerLibrary.sogou {
                 res = GetHttpWebResponse(url, "POST", GetHeader1(), parms,
                     "http://xuri.p4p.sogou.com/cpcadindex/init.action");
                 if (res.Success)
-                    text = GetTextFromResponse(res.Response);
+                    responseText = GetTextFromResponse(res.Response);
                 else
                     throw new Exception(res.ErrMsg);
             } catch (Exception e) {
@@ -650,7 +650,7 @@ namespace RankCrawlerLibrary.sogou {
                 if (res.Response != null)
                     res.Response.Close();
             }
-            return text;
+            return responseText;
         }
 
         /// <summary>
@@ -663,13 +663,13 @@ namespace RankCrawlerLibrary.sogou {
             ISogouRankCrawler.entity.KwInfo kwInfo = null;
             msg = null;
             try {
-                string text = ModifyKeywordPrice(src3, price);
-                if (text.StartsWith("{")) {
+                string responseText = ModifyKeywordPrice(src3, price);
+                if (responseText.StartsWith("{")) {
                     JsonParser jsonParser = new JsonParser();
-                    kwInfo = jsonParser.ParseModifypriceInfo(text, out msg);
+                    kwInfo = jsonParser.ParseModifypriceInfo(responseText, out msg);
                 } else {
                     HtmlParser parse = new HtmlParser();
-                    msg = parse.GetTitle(text);
+                    msg = parse.GetTitle(responseText);
                 }
             } catch (Exception e) {
                 log.Error(e.Message, e);
@@ -684,12 +684,12 @@ namespace RankCrawlerLibrary.sogou {
         /// <returns></returns>
         public string GetCodeFileName() {
             string fileName = null;
-            string text = FirstStep();
-            if (!string.IsNullOrEmpty(text)) {
+            string loginPage = FirstStep();
+            if (!string.IsNullOrEmpty(loginPage)) {
                 // A new parser is created on every call, so Login always uses the hidden fields
                 // from the latest login page.
                 parser = new HtmlParser();
-                if (parser.ParseLogin(text)) {
+                if (parser.ParseLogin(loginPage)) {
                     fileName = SecondStep();
                 }
             }
@@ -747,13 +747,13 @@ namespace RankCrawlerLibrary.sogou {
         }
 
         public List<string> GetDomains() {
-            string text = GetAccountInfo();
+            string accountPage = GetAccountInfo();
             HtmlParser parser = new HtmlParser();
-            return parser.GetDomains(text);
+            return parser.GetDomains(accountPage);
         }
 
         private string GetAccountInfo() {
-            string text = null;
+            string accountPage = null;
             HttpResponseResult res = null;
             try {
                 string url1 = SogouXuriHost + "/index/p4pAccountManage.action?http_request_head_menu_param=12";
@@ -772,8 +772,8 @@ namespace RankCrawlerLibrary.sogou {
 
                         res = GetHttpWebResponse(url3, "GET", GetHeader1(), null, url2);
                         if (res.Success) {
-                            text = GetTextFromResponse(res.Response);
-                            SaveFile(text, "account.html");
+                            accountPage = GetTextFromResponse(res.Response);
+                            SaveFile(accountPage, "account.html");
                         }
                         res.Response.Close();                        
                     }                    
@@ -781,7 +781,7 @@ namespace RankCrawlerLibrary.sogou {
             } catch (Exception e) {
                 log.Error(e.Message, e);
             }
-            return text;
+            return accountPage;
         }
 
         private string GetField(HttpWebResponse res, string fieldName) {
