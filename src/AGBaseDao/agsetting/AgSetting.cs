@@ -63,59 +63,59 @@ namespace AGBaseDao.agsetting
 			DataTable result = null;
 			try
 			{
-				string text = "select cid,itemType,itemKey,itemName,itemValue, updateTime from Settings {0}";
+				string sqlFormat = "select cid,itemType,itemKey,itemName,itemValue, updateTime from Settings {0}";
 				if (condition != null)
 				{
-					StringBuilder stringBuilder = new StringBuilder();
+					StringBuilder whereClause = new StringBuilder();
 					if (condition.IsCidSpecified)
 					{
-						stringBuilder.Append(string.Format(" where cid={0}", condition.Cid));
+						whereClause.Append(string.Format(" where cid={0}", condition.Cid));
 					}
 					if (condition.IsItemTypeSpecified)
 					{
-						if (stringBuilder.Length == 0)
+						if (whereClause.Length == 0)
 						{
-							stringBuilder.Append(string.Format(" where itemType='{0}'", EscapeSql(condition.ItemType)));
+							whereClause.Append(string.Format(" where itemType='{0}'", EscapeSql(condition.ItemType)));
 						}
 						else
 						{
-							stringBuilder.Append(string.Format(" and itemType='{0}'", EscapeSql(condition.ItemType)));
+							whereClause.Append(string.Format(" and itemType='{0}'", EscapeSql(condition.ItemType)));
 						}
 					}
 					if (condition.IsItemKeySpecified)
 					{
-						if (stringBuilder.Length == 0)
+						if (whereClause.Length == 0)
 						{
-							stringBuilder.Append(string.Format(" where itemKey='{0}'", EscapeSql(condition.ItemKey)));
+							whereClause.Append(string.Format(" where itemKey='{0}'", EscapeSql(condition.ItemKey)));
 						}
 						else
 						{
-							stringBuilder.Append(string.Format(" and itemKey='{0}'", EscapeSql(condition.ItemKey)));
+							whereClause.Append(string.Format(" and itemKey='{0}'", EscapeSql(condition.ItemKey)));
 						}
 					}
 					if (condition.IsItemNameSpecified)
 					{
-						if (stringBuilder.Length == 0)
+						if (whereClause.Length == 0)
 						{
-							stringBuilder.Append(string.Format(" where itemName='{0}'", EscapeSql(condition.ItemName)));
+							whereClause.Append(string.Format(" where itemName='{0}'", EscapeSql(condition.ItemName)));
 						}
 						else
 						{
-							stringBuilder.Append(string.Format(" and itemName='{0}'", EscapeSql(condition.ItemName)));
+							whereClause.Append(string.Format(" and itemName='{0}'", EscapeSql(condition.ItemName)));
 						}
 					}
 					if (condition.IsItemValueSpecified)
 					{
-						if (stringBuilder.Length == 0)
+						if (whereClause.Length == 0)
 						{
-							stringBuilder.Append(string.Format(" where itemValue='{0}'", EscapeSql(condition.ItemValue)));
+							whereClause.Append(string.Format(" where itemValue='{0}'", EscapeSql(condition.ItemValue)));
 						}
 						else
 						{
-							stringBuilder.Append(string.Format(" and itemValue='{0}'", EscapeSql(condition.ItemValue)));
+							whereClause.Append(string.Format(" and itemValue='{0}'", EscapeSql(condition.ItemValue)));
 						}
 					}
-					string sqlString = string.Format(text, stringBuilder.ToString());
+					string sqlString = string.Format(sqlFormat, whereClause.ToString());
 					result = this.sqlite.GetDataTable(sqlString);
 				}
 			}
@@ -153,10 +153,10 @@ namespace AGBaseDao.agsetting
 					itemValue,
 					DateTime.Now.ToString("s")
 				});
-				List<string> list = new List<string>();
-				list.Add(deleteSql);
-				list.Add(insertSql);
-				if (this.sqlite.Transaction(list.ToArray(), new SQLiteParameter[0][]) > 0)
+				List<string> sqls = new List<string>();
+				sqls.Add(deleteSql);
+				sqls.Add(insertSql);
+				if (this.sqlite.Transaction(sqls.ToArray(), new SQLiteParameter[0][]) > 0)
 				{
 					result = true;
 				}
@@ -189,10 +189,10 @@ namespace AGBaseDao.agsetting
 					itemValue,
 					DateTime.Now.ToString("s")
 				});
-				List<string> list = new List<string>();
-				list.Add(deleteSql);
-				list.Add(insertSql);
-				this.sqlite.Transaction(list.ToArray(), new SQLiteParameter[0][]);
+				List<string> sqls = new List<string>();
+				sqls.Add(deleteSql);
+				sqls.Add(insertSql);
+				this.sqlite.Transaction(sqls.ToArray(), new SQLiteParameter[0][]);
 			}
 			catch (Exception e)
 			{
@@ -207,10 +207,10 @@ namespace AGBaseDao.agsetting
 		{
 			try
 			{
-				string text = string.Format("update Settings set itemValue = '{0}', updateTime = '{1}' where itemKey = '{2}'", EscapeSql(info.ItemValue), info.UpdateTime.ToString("s"), EscapeSql(info.ItemKey));
+				string updateSql = string.Format("update Settings set itemValue = '{0}', updateTime = '{1}' where itemKey = '{2}'", EscapeSql(info.ItemValue), info.UpdateTime.ToString("s"), EscapeSql(info.ItemKey));
 				this.sqlite.Transaction(new string[]
 				{
-					text
+					updateSql
 				}, new SQLiteParameter[0][]);
 			}
 			catch (Exception e)
@@ -225,10 +225,10 @@ namespace AGBaseDao.agsetting
 		{
 			try
 			{
-				string text = string.Format("delete from Settings where itemKey='{0}' or itemKey = '{1}'", "access_token", "refresh_token");
+				string deleteSql = string.Format("delete from Settings where itemKey='{0}' or itemKey = '{1}'", "access_token", "refresh_token");
 				this.sqlite.Transaction(new string[]
 				{
-					text
+					deleteSql
 				}, new SQLiteParameter[0][]);
 			}
 			catch (Exception e)
