@@ -1141,10 +1141,10 @@ namespace AGViewer
         private void SearchButtonEdit_EditValueChanged(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            var text = searchButtonEdit.Text;
+            var searchText = searchButtonEdit.Text;
             // Button 0 is the search glyph and button 1 the clear glyph; exactly one is visible at
             // a time.
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(searchText))
             {
                 searchButtonEdit.Properties.Buttons[0].Visible = true;
                 searchButtonEdit.Properties.Buttons[1].Visible = false;
@@ -1156,7 +1156,7 @@ namespace AGViewer
             }
 
             // EditValueChanged is buffered for 500 ms, so Find runs once per pause in typing.
-            Find(text);
+            Find(searchText);
             OnInfoChanged(null);
             Cursor.Current = Cursors.Default;
         }

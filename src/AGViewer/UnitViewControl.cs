@@ -260,9 +260,9 @@ namespace AGViewer
         {
             // Expects the list built by the click handler: index 0 is the account name, index 1 is
             // a List<UnitInfo>. An empty unit list sends nothing.
-            ArrayList list = o as ArrayList;
-            string accname = list[0].ToString();
-            List<UnitInfo> unitInfoList = list[1] as List<UnitInfo>;
+            ArrayList threadArgs = o as ArrayList;
+            string accname = threadArgs[0].ToString();
+            List<UnitInfo> unitInfoList = threadArgs[1] as List<UnitInfo>;
             if (unitInfoList != null && unitInfoList.Count > 0)
             {
                 OnControlLoading(true);
@@ -277,9 +277,9 @@ namespace AGViewer
         /// <param name="o"></param>
         private void DoBatchRejectGroup(Object o)
         {
-            ArrayList list = o as ArrayList;
-            string accname = list[0].ToString();
-            List<UnitInfo> unitInfoList = list[1] as List<UnitInfo>;
+            ArrayList threadArgs = o as ArrayList;
+            string accname = threadArgs[0].ToString();
+            List<UnitInfo> unitInfoList = threadArgs[1] as List<UnitInfo>;
             if (unitInfoList != null && unitInfoList.Count > 0)
             {
                 OnControlLoading(true);
@@ -760,10 +760,10 @@ namespace AGViewer
             // The worker gets an ArrayList of [account name, unit list]. The account name is read
             // when the click happens, so the later call targets the account that was current at
             // that moment.
-            ArrayList list = new ArrayList();
-            list.Add(accname);
-            list.Add(unitInfoList);
-            thread.Start(list);
+            ArrayList threadArgs = new ArrayList();
+            threadArgs.Add(accname);
+            threadArgs.Add(unitInfoList);
+            thread.Start(threadArgs);
         }
 
         /// <summary>
@@ -826,10 +826,10 @@ namespace AGViewer
             Cursor.Current = Cursors.Default;
 
             Thread thread = new Thread(new ParameterizedThreadStart(DoBatchRejectGroup));
-            ArrayList list = new ArrayList();
-            list.Add(accname);
-            list.Add(unitInfoList);
-            thread.Start(list);
+            ArrayList threadArgs = new ArrayList();
+            threadArgs.Add(accname);
+            threadArgs.Add(unitInfoList);
+            thread.Start(threadArgs);
         }
 
         #endregion //按钮点击事件
