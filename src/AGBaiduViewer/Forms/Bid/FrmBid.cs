@@ -265,12 +265,12 @@ namespace AGBaiduViewer.Forms.Bid
         /// </summary>
         private void btn_execute_Click(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool canExecute = true;
             if (!this.bidInstantly)
             {
-                flag = CheckRegionValid();
+                canExecute = CheckRegionValid();
             }
-            if (flag)
+            if (canExecute)
             {
                 this.xtraTabControl1.SelectedTabPage = this.tabPage_execute;
                 this.execute_startTime = DateTime.Now;
@@ -438,8 +438,8 @@ namespace AGBaiduViewer.Forms.Bid
         /// </summary>
         private void btn_cycleExecute_Click(object sender, EventArgs e)
         {
-            bool flag = CheckRegionValid();
-            if (flag)
+            bool canExecute = CheckRegionValid();
+            if (canExecute)
             {
                 this.xtraTabControl1.SelectedTabPage = this.tabPage_execute;
                 this.execute_startTime = DateTime.Now;
@@ -574,7 +574,7 @@ namespace AGBaiduViewer.Forms.Bid
         /// <returns></returns>
         private bool CheckRegionValid()
         {
-            bool flag = true;
+            bool isValid = true;
             try
             {
                 List<AGEnterpriseKeywordInfo> errorList = new List<AGEnterpriseKeywordInfo>();
@@ -602,14 +602,14 @@ namespace AGBaiduViewer.Forms.Bid
                 {
                     FrmRegionPrompt frm = new FrmRegionPrompt(errorList);
                     if (frm.ShowDialog() == DialogResult.Cancel)
-                        flag = false;
+                        isValid = false;
                 }
             }
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
             }
-            return flag;
+            return isValid;
         }
         #endregion
         #region

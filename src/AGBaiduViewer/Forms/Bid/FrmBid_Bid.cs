@@ -25,7 +25,7 @@ namespace AGBaiduViewer.Forms.Bid
             DateTime dt = DateTime.Now;
             txt_finish_time.Text = dt.ToString("yyyy/MM/dd HH:mm:ss");
             TimeSpan span = dt.Subtract(execute_startTime);
-            string text = string.Empty;
+            string elapsedText = string.Empty;
             int hours = span.Hours;
             int minutes = span.Minutes;
             int seconds = span.Seconds;
@@ -41,30 +41,30 @@ namespace AGBaiduViewer.Forms.Bid
             }
             // Hours and minutes appear only when nonzero, but seconds always do. So 3725 s gives
             // "1小时2分5秒" and 0 s gives "0秒".
-            if (hours > 0) text += span.Hours.ToString() + "小时";
-            if (minutes > 0) text += span.Minutes.ToString() + "分";
+            if (hours > 0) elapsedText += span.Hours.ToString() + "小时";
+            if (minutes > 0) elapsedText += span.Minutes.ToString() + "分";
 
-            text += seconds + "秒";
+            elapsedText += seconds + "秒";
 
-            txt_inerval.Text = text;
+            txt_inerval.Text = elapsedText;
         }
         private void updateTimeMsg_employRefreshTime()
         {
             DateTime dt = DateTime.Now;
             txt_finish_time.Text = dt.ToString("yyyy/MM/dd HH:mm:ss");
             TimeSpan span = dt.Subtract(execute_startTime);
-            string text = string.Empty;
-            if (span.Hours > 0) text += span.Hours.ToString() + "小时";
-            if (span.Minutes > 0) text += span.Minutes.ToString() + "分";
+            string elapsedText = string.Empty;
+            if (span.Hours > 0) elapsedText += span.Hours.ToString() + "小时";
+            if (span.Minutes > 0) elapsedText += span.Minutes.ToString() + "分";
 
             // Rounds a partial second up: if the start was at 10:00:00.900 and now is
             // 10:00:05.100, Seconds is 4 but "5秒" is shown.
             if (dt.Millisecond < execute_startTime.Millisecond)
-                text += (span.Seconds + 1).ToString() + "秒";
+                elapsedText += (span.Seconds + 1).ToString() + "秒";
             else
-                text += span.Seconds + "秒";
+                elapsedText += span.Seconds + "秒";
 
-            txt_inerval.Text = text;
+            txt_inerval.Text = elapsedText;
         }
         TeltaLix.Bid.BidStatistics bidStatistics;
         private void refreshBidStatistics()

@@ -294,7 +294,7 @@ namespace AGBaiduViewer.Forms.Bid
         /// </summary>
         private List<AGEnterpriseKeywordInfo> GetSchemeKeywordList(int schemeId)
         {
-            List<AGEnterpriseKeywordInfo> list = new List<AGEnterpriseKeywordInfo>();
+            List<AGEnterpriseKeywordInfo> schemeKeywords = new List<AGEnterpriseKeywordInfo>();
             DateTime dateBegin = DateTime.MinValue;
             DateTime dateEnd = DateTime.MinValue;
             Dictionary<long, AGEnterprisePlanInfo> planDic = new BidController().GetSchemeDataByID(schemeId, ref dateBegin, ref dateEnd);
@@ -308,11 +308,11 @@ namespace AGBaiduViewer.Forms.Bid
                     {
                         if (keyword.BidStrategy == null) continue;
                         keyword.ScheamId = schemeId;
-                        list.Add(keyword);
+                        schemeKeywords.Add(keyword);
                     }
                 }
             }
-            return list;
+            return schemeKeywords;
         }
 
         /// <summary>
@@ -325,13 +325,13 @@ namespace AGBaiduViewer.Forms.Bid
             strategyDic = new Dictionary<string, IList<AGEnterpriseKeywordInfo>>();
             foreach (AGEnterpriseKeywordInfo keyword in keywordList)
             {
-                IList<AGEnterpriseKeywordInfo> list;
-                if (!strategyDic.TryGetValue(keyword.AccName, out list))
+                IList<AGEnterpriseKeywordInfo> accountKeywords;
+                if (!strategyDic.TryGetValue(keyword.AccName, out accountKeywords))
                 {
-                    list = new List<AGEnterpriseKeywordInfo>();
-                    strategyDic.Add(keyword.AccName, list);
+                    accountKeywords = new List<AGEnterpriseKeywordInfo>();
+                    strategyDic.Add(keyword.AccName, accountKeywords);
                 }
-                list.Add(keyword);
+                accountKeywords.Add(keyword);
             }
             this.Invoke(new MethodInvoker(() =>
             {
@@ -370,7 +370,7 @@ namespace AGBaiduViewer.Forms.Bid
         /// </summary>
         private List<AGEnterpriseKeywordInfo> GetBidKeywordList(int regionId)
         {
-            List<AGEnterpriseKeywordInfo> list = new List<AGEnterpriseKeywordInfo>();
+            List<AGEnterpriseKeywordInfo> bidKeywords = new List<AGEnterpriseKeywordInfo>();
             foreach (string accName in strategyDic.Keys)
             {
                 if (!strategyPnlDic[accName].Checked) continue;
@@ -378,10 +378,10 @@ namespace AGBaiduViewer.Forms.Bid
                 {
                     keyword.BidStrategy.RegionCode = regionId;
                     keyword.ScheamId = scheme;
-                    list.Add(keyword);
+                    bidKeywords.Add(keyword);
                 }
             }
-            return list;
+            return bidKeywords;
         }
 
         /// <summary>
