@@ -83,15 +83,15 @@ namespace AGViewer
             }
             else
             {
-                string text = "'" + value.Replace("'", "''") + "'";
+                string quotedValue = "'" + value.Replace("'", "''") + "'";
                 switch (cmbOperator.SelectedIndex)
                 {
-                    case 0: info = string.Format("Contains({0}, {1})", field, text); break;
-                    case 1: info = string.Format("Not Contains({0}, {1})", field, text); break;
-                    case 2: info = string.Format("{0} = {1}", field, text); break;
-                    case 3: info = string.Format("{0} <> {1}", field, text); break;
-                    case 4: info = string.Format("StartsWith({0}, {1})", field, text); break;
-                    default: info = string.Format("EndsWith({0}, {1})", field, text); break;
+                    case 0: info = string.Format("Contains({0}, {1})", field, quotedValue); break;
+                    case 1: info = string.Format("Not Contains({0}, {1})", field, quotedValue); break;
+                    case 2: info = string.Format("{0} = {1}", field, quotedValue); break;
+                    case 3: info = string.Format("{0} <> {1}", field, quotedValue); break;
+                    case 4: info = string.Format("StartsWith({0}, {1})", field, quotedValue); break;
+                    default: info = string.Format("EndsWith({0}, {1})", field, quotedValue); break;
                 }
             }
             DialogResult = DialogResult.OK;

@@ -1153,10 +1153,10 @@ namespace AGViewer
         private void SearchButtonEdit_EditValueChanged(object sender, EventArgs e)
         {
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-            string text = this.searchButtonEdit.Text;
+            string searchText = this.searchButtonEdit.Text;
             // Button 0 is the search glyph and button 1 the clear glyph. Only one of them is
             // visible, depending on whether there is text.
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(searchText))
             {
                 searchButtonEdit.Properties.Buttons[0].Visible = true;
                 searchButtonEdit.Properties.Buttons[1].Visible = false;
@@ -1166,7 +1166,7 @@ namespace AGViewer
                 searchButtonEdit.Properties.Buttons[0].Visible = false;
                 searchButtonEdit.Properties.Buttons[1].Visible = true;
             }
-            Find(text);
+            Find(searchText);
             OnInfoChanged(null);
             System.Windows.Forms.Cursor.Current = Cursors.Default;
         }

@@ -660,12 +660,12 @@ namespace AGViewer
             else
             {
                 bool isChanged = false;
-                List<DataRowView> list = null;
+                List<DataRowView> selectedRows = null;
                 int[] selIndex = imageGridView.GetSelectedRows();
 
                 if (selIndex != null && selIndex.Length > 0)
                 {
-                    list = new List<DataRowView>();
+                    selectedRows = new List<DataRowView>();
                     for (int i = 0; i < selIndex.Length; i++)
                     {
                         var dr = imageGridView.GetRow(selIndex[i]) as DataRowView;
@@ -673,12 +673,12 @@ namespace AGViewer
                         if (dr != null && (!isChanged && !TeltaLix.Function.IsInfoDeleted(dr.Row)))
                             isChanged = true;
                         if (dr != null)
-                            list.Add(dr);
+                            selectedRows.Add(dr);
                     }
                 }
 
                 // The panel receives null when nothing is selected.
-                _imageInfoPanel.SetData(list);
+                _imageInfoPanel.SetData(selectedRows);
             }
         }
 

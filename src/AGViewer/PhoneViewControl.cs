@@ -873,8 +873,8 @@ namespace AGViewer
             // Input is buffered for 500 ms in the designer, so this runs once after typing pauses
             // rather than on every key.
             Cursor.Current = Cursors.WaitCursor;
-            string text = this.searchButtonEdit.Text;
-            if (string.IsNullOrEmpty(text))
+            string searchText = this.searchButtonEdit.Text;
+            if (string.IsNullOrEmpty(searchText))
             {
                 this.searchButtonEdit.Properties.Buttons[0].Visible = true;
                 this.searchButtonEdit.Properties.Buttons[1].Visible = false;
@@ -884,7 +884,7 @@ namespace AGViewer
                 this.searchButtonEdit.Properties.Buttons[0].Visible = false;
                 this.searchButtonEdit.Properties.Buttons[1].Visible = true;
             }
-            this.Find(text);
+            this.Find(searchText);
             this.OnInfoChanged(null);
             Cursor.Current = Cursors.Default;
         }
