@@ -48,13 +48,13 @@ namespace JalviNor.dao
             // Only strings are checked. Text must parse as an invariant-culture number, such as
             // "1.5" or "1e3", or as "true"/"false". Non-string values and null are returned
             // unchanged.
-            var text = value as string;
-            if (text != null)
+            var stringValue = value as string;
+            if (stringValue != null)
             {
                 double number;
-                bool flag;
-                if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) && !bool.TryParse(text, out flag))
-                    throw new FormatException(string.Format("Invalid numeric value: {0}", text));
+                bool boolValue;
+                if (!double.TryParse(stringValue, NumberStyles.Float, CultureInfo.InvariantCulture, out number) && !bool.TryParse(stringValue, out boolValue))
+                    throw new FormatException(string.Format("Invalid numeric value: {0}", stringValue));
             }
             return value;
         }

@@ -215,17 +215,17 @@ namespace JalviNor.Utils.ImPort
         /// </summary>
         protected string ClearSingleSymbol(string data)
         {
-            string text = null;
+            string escaped = null;
             if (data.Contains("'"))
             {
-                text = data.Replace("'", "''");
+                escaped = data.Replace("'", "''");
             }
             else
             {
-                text = data;
+                escaped = data;
             }
 
-            return text;
+            return escaped;
         }
     }
 }

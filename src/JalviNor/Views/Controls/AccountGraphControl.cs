@@ -449,9 +449,9 @@ namespace JalviNor.Views.Controls
             {
                 int maxValueInt = Convert.ToInt32(maxValue);
                 int maxValueIntLength = maxValueInt.ToString().Length;
-                int num = 10;
+                int decimalBase = 10;
                 int indexLength = maxValueIntLength - 1;
-                double paddingValue = Math.Pow(num, indexLength);
+                double paddingValue = Math.Pow(decimalBase, indexLength);
                 double maxValueRatio = ((double)maxValue / paddingValue);
                 maxValue = paddingValue * (maxValueRatio + 1);
             }
