@@ -597,18 +597,18 @@ namespace AGEditor.Views.Controls
 
         private List<DataRow> sortTableByDate(DataTable dataTable)
         {
-            List<DataRow> list = new List<DataRow>();
+            List<DataRow> sortedRows = new List<DataRow>();
             List<DateTime> dateList = new List<DateTime>();
             foreach (DataRow dr in dataTable.Rows)
             {
                 var date = Convert.ToDateTime(dr[col_date]);
                 // Insertion sort by date. getInsertIndex also inserts the date into dateList,
                 // which getLackDateList then uses.
-                list.Insert(getInsertIndex(dateList, date), dr);
+                sortedRows.Insert(getInsertIndex(dateList, date), dr);
             }
             var lackDateList = getLackDateList(dateList);
-            paddingDate(list, lackDateList, dataTable);
-            return list;
+            paddingDate(sortedRows, lackDateList, dataTable);
+            return sortedRows;
         }
 
         private void paddingDate(List<DataRow> sortedList, List<DateTime> lackDateList, DataTable table)
