@@ -142,13 +142,13 @@ namespace SEAPICommons.common
 
         private SEUnit[] UnitsOf(long planId)
         {
-            SEUnit[] list;
-            if (!units.TryGetValue(planId, out list))
+            SEUnit[] planUnits;
+            if (!units.TryGetValue(planId, out planUnits))
             {
-                list = service.GetUnitByPlanId(planId) ?? new SEUnit[0];
-                units[planId] = list;
+                planUnits = service.GetUnitByPlanId(planId) ?? new SEUnit[0];
+                units[planId] = planUnits;
             }
-            return list;
+            return planUnits;
         }
 
         /// <summary>The plans of those names, as the engine has them now (all plans for null).</summary>
@@ -196,13 +196,13 @@ namespace SEAPICommons.common
         {
             long unitId = GetUnitIdByName(planName, unitName);
             if (unitId <= 0) return null;
-            SEKeyword[] list;
-            if (!keywords.TryGetValue(unitId, out list))
+            SEKeyword[] unitKeywords;
+            if (!keywords.TryGetValue(unitId, out unitKeywords))
             {
-                list = service.GetKeywordByUnitId(unitId) ?? new SEKeyword[0];
-                keywords[unitId] = list;
+                unitKeywords = service.GetKeywordByUnitId(unitId) ?? new SEKeyword[0];
+                keywords[unitId] = unitKeywords;
             }
-            foreach (SEKeyword k in list)
+            foreach (SEKeyword k in unitKeywords)
             {
                 if (k.Keyword == keyword)
                 {
@@ -225,13 +225,13 @@ namespace SEAPICommons.common
         {
             long unitId = GetUnitIdByName(planName, unitName);
             if (unitId <= 0) return null;
-            SECreative[] list;
-            if (!creatives.TryGetValue(unitId, out list))
+            SECreative[] unitCreatives;
+            if (!creatives.TryGetValue(unitId, out unitCreatives))
             {
-                list = service.GetCreativeByUnitId(unitId) ?? new SECreative[0];
-                creatives[unitId] = list;
+                unitCreatives = service.GetCreativeByUnitId(unitId) ?? new SECreative[0];
+                creatives[unitId] = unitCreatives;
             }
-            foreach (SECreative c in list)
+            foreach (SECreative c in unitCreatives)
             {
                 if (c.Title == title)
                 {

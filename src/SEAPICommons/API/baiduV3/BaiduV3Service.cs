@@ -733,12 +733,12 @@ namespace SEAPICommons.API.baiduV3
         private static TResult[] ToArray<TSource, TResult>(TSource[] items, Func<TSource, TResult> convert)
         {
             if (items == null) return null;
-            List<TResult> list = new List<TResult>();
+            List<TResult> converted = new List<TResult>();
             foreach (TSource item in items)
             {
-                if (item != null) list.Add(convert(item));
+                if (item != null) converted.Add(convert(item));
             }
-            return list.ToArray();
+            return converted.ToArray();
         }
     }
 }
