@@ -316,7 +316,7 @@ namespace AGBaseUtils.Utils
         {
             // The ID cell lists IDs separated by '|'. The i-th ID is paired with the columns
             // numbered i. For example, "11|12" reads link columns 1 and 2.
-            List<SublinkInfo> list = new List<SublinkInfo>();
+            List<SublinkInfo> sublinks = new List<SublinkInfo>();
 
             string d = data[dic2["ID"]].Trim();
             string[] sublinkIds = d.Split("|".ToCharArray());
@@ -341,10 +341,10 @@ namespace AGBaseUtils.Utils
                 sla.Device = ismobile ? 1 : 0;
                 sla.Status = data[dic2[statusColumn]];
 
-                list.Add(sla);
+                sublinks.Add(sla);
             }
 
-            return list;
+            return sublinks;
         }
 
         private bool IsSublinkMobile(string[] data)

@@ -408,12 +408,12 @@ namespace AGBidHelper.Utils
 
         public bool IsPcDevice(int schemeId)
         {
-            List<SchemeInfo> list = this.SchemeList;
+            List<SchemeInfo> schemes = this.SchemeList;
             bool res = true;
             bool existScheme = false;
-            if (list != null)
+            if (schemes != null)
             {
-                foreach (SchemeInfo info in list)
+                foreach (SchemeInfo info in schemes)
                 {
                     if (info.SchemeId == schemeId)
                     {

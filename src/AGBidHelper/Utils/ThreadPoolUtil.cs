@@ -194,7 +194,7 @@ namespace AGBidHelper.Utils
 
                 CLLog.Error("workitemList.Count=" + cnt);
 
-                int flag = 0;//已经完成或者取消数
+                int doneCount = 0;//已经完成或者取消数
                 List<IWorkItemResult<object>> runedWorkitemList = new List<IWorkItemResult<object>>();
                 while (true)
                 {
@@ -203,11 +203,11 @@ namespace AGBidHelper.Utils
                         if ((item.IsCompleted || item.IsCanceled) && !runedWorkitemList.Contains(item))
                         {
                             runedWorkitemList.Add(item);
-                            flag++;
+                            doneCount++;
                         }
                     }
 
-                    if (flag == cnt) break;
+                    if (doneCount == cnt) break;
                     System.Threading.Thread.Sleep(500);
                 }
             }

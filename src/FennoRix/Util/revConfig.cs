@@ -76,15 +76,15 @@ namespace FennoRix.Util
         }
 
         public List<int> getEvtCountList() {
-            List<int> list = new List<int>();
+            List<int> evtCounts = new List<int>();
            
             // The counts follow the enumeration order of detailMap's values. Each count is the
             // number of parameters stored for one event.
             for (int i = 0; i < detailMap.Count; i++)
             {
-                list.Add((detailMap.Values.ToArray()[i]).Count);
+                evtCounts.Add((detailMap.Values.ToArray()[i]).Count);
             }
-            return list;
+            return evtCounts;
            
         }
 
