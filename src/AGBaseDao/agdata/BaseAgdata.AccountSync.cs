@@ -161,10 +161,10 @@ namespace AGBaseDao.agdata
 			try
 			{
 				string table = "AD3_" + accid.ToString();
-				SQLite.SQLite sQLite = this.sqlite;
+				SQLite.SQLite database = this.sqlite;
 				List<string> indexColumns = new List<string>();
 				indexColumns.Add("des3");
-				result = AGSqliteProps.CreateIndex(sQLite, table, indexColumns);
+				result = AGSqliteProps.CreateIndex(database, table, indexColumns);
 			}
 			catch (Exception e)
 			{
