@@ -316,13 +316,13 @@ namespace GalbeRo.controls
 
         private bool GetBandVisible(DevExpress.XtraGrid.Views.BandedGrid.GridBand gridband)
         {
-            bool flag = false;
+            bool anyColumnVisible = false;
             if (gridband != null)
             {
                 foreach (DevExpress.XtraGrid.Columns.GridColumn col in gridband.Columns)
-                    if (col.Visible) { flag = true; break; }
+                    if (col.Visible) { anyColumnVisible = true; break; }
             }
-            return flag;
+            return anyColumnVisible;
         }
 
         /// <summary>
@@ -454,9 +454,9 @@ namespace GalbeRo.controls
                 {
                     // The tooltip key combines the hit area and the row handle, so moving to
                     // another row counts as a new object and the tooltip content is refreshed.
-                    Object obj = hi.HitTest.ToString() + hi.RowHandle.ToString();
+                    Object tooltipKey = hi.HitTest.ToString() + hi.RowHandle.ToString();
                     String content = NewLineByDollar(keyword.ShowOfflineReason);
-                    info = new DevExpress.Utils.ToolTipControlInfo(obj, content, "原因", false, DevExpress.Utils.ToolTipIconType.Information);
+                    info = new DevExpress.Utils.ToolTipControlInfo(tooltipKey, content, "原因", false, DevExpress.Utils.ToolTipIconType.Information);
                     info.ToolTipLocation = DevExpress.Utils.ToolTipLocation.RightCenter;
                 }
             }
@@ -467,13 +467,13 @@ namespace GalbeRo.controls
                 // explains that icon.
                 if( keyword != null && keyword.Quality == 0) 
                 { 
-                    Object obj = hi.HitTest.ToString() + hi.RowHandle.ToString();
+                    Object tooltipKey = hi.HitTest.ToString() + hi.RowHandle.ToString();
                     String content = "该关键词长期搜索量极低，被设置为“搜索量过低”状态，关键词已停止推"
                                         + Environment.NewLine
                                         + "广。您不需要删除关键词，一旦有更多网民开始搜索关键词，关键词将自"
                                         + Environment.NewLine
                                         + "动回复推广。";
-                    info = new ToolTipControlInfo(obj, content, "搜索量过低", false, DevExpress.Utils.ToolTipIconType.Information);
+                    info = new ToolTipControlInfo(tooltipKey, content, "搜索量过低", false, DevExpress.Utils.ToolTipIconType.Information);
                     info.ToolTipLocation = DevExpress.Utils.ToolTipLocation.RightCenter;
                 }
             }
@@ -482,13 +482,13 @@ namespace GalbeRo.controls
                 Keyword keyword = view.GetRow(hi.RowHandle) as Keyword; 
                 if( keyword != null && keyword.MobileQuality == 0) 
                 { 
-                    Object obj = hi.HitTest.ToString() + hi.RowHandle.ToString();
+                    Object tooltipKey = hi.HitTest.ToString() + hi.RowHandle.ToString();
                     String content = "该关键词长期搜索量极低，被设置为“搜索量过低”状态，关键词已停止推"
                                         + Environment.NewLine
                                         + "广。您不需要删除关键词，一旦有更多网民开始搜索关键词，关键词将自"
                                         + Environment.NewLine
                                         + "动回复推广。";
-                    info = new ToolTipControlInfo(obj, content, "搜索量过低", false, DevExpress.Utils.ToolTipIconType.Information);
+                    info = new ToolTipControlInfo(tooltipKey, content, "搜索量过低", false, DevExpress.Utils.ToolTipIconType.Information);
                     info.ToolTipLocation = DevExpress.Utils.ToolTipLocation.RightCenter;
                 }
             }

@@ -735,7 +735,7 @@ namespace TeltaLix.Editor
         /// </summary>
         protected virtual Schedule[] GetSchedule(string schedule, int oprType)
         {
-            List<Schedule> list = new List<Schedule>();
+            List<Schedule> schedules = new List<Schedule>();
             string[] numbers = System.Text.RegularExpressions.Regex.Split(schedule ?? string.Empty, "[^0-9]+");
             List<long> values = new List<long>();
             long value;
@@ -745,10 +745,10 @@ namespace TeltaLix.Editor
             }
             for (int i = 0; i + 2 < values.Count; i += 3)
             {
-                list.Add(new Schedule { WeekDay = values[i], StartHour = values[i + 1], EndHour = values[i + 2] });
+                schedules.Add(new Schedule { WeekDay = values[i], StartHour = values[i + 1], EndHour = values[i + 2] });
             }
-            if (list.Count == 0 && oprType == BaseGlobalData.GetInstance().OpType_Add) return null;
-            return list.ToArray();
+            if (schedules.Count == 0 && oprType == BaseGlobalData.GetInstance().OpType_Add) return null;
+            return schedules.ToArray();
         }
 
         protected virtual string GetSchedule(Schedule[] schedule)

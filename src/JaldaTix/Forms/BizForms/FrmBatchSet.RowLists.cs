@@ -42,7 +42,7 @@ namespace JaldaTix.Forms.BizForms
 
         private List<System.Data.DataRow> getPlanRowList_360(out List<System.Data.DataRow> repeatPlanList)
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> planRows = new List<System.Data.DataRow>();
             int minCols = 3;
             int cols = 4;
             System.Data.DataRow drow = null;
@@ -103,7 +103,7 @@ namespace JaldaTix.Forms.BizForms
                                 drow["priceRatio"] = getDoubleValue(cells[i, 3].Value.ToString().Trim());
                             }
                         }
-                        list.Add(drow);
+                        planRows.Add(drow);
                     }
 
                 }
@@ -121,12 +121,12 @@ namespace JaldaTix.Forms.BizForms
                     agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return planRows;
         }
 
         private List<System.Data.DataRow> getPlanRowList(out List<System.Data.DataRow> repeatPlanList)
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> planRows = new List<System.Data.DataRow>();
             int minCols = 2;
             int cols = 3;
             System.Data.DataRow drow = null;
@@ -169,7 +169,7 @@ namespace JaldaTix.Forms.BizForms
                             if (cells[i, 2].Value != null)
                                 drow["budget"] = getDoubleValue(cells[i, 2].Value.ToString().Trim());
                         }
-                        list.Add(drow);
+                        planRows.Add(drow);
                     }
 
                 }
@@ -185,7 +185,7 @@ namespace JaldaTix.Forms.BizForms
                     agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return planRows;
         }
 
         private void refreshDelPlanCnt()
@@ -204,7 +204,7 @@ namespace JaldaTix.Forms.BizForms
 
         private List<System.Data.DataRow> getUnitRowList(out List<System.Data.DataRow> repeatUnitList, out List<System.Data.DataRow> repeatPlanList)
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> unitRows = new List<System.Data.DataRow>();
             repeatUnitList = null;
             repeatPlanList = null;
             int minCols = 3;
@@ -259,7 +259,7 @@ namespace JaldaTix.Forms.BizForms
                             if (cells[i, 3].Value != null)
                                 drow["pause"] = Convert.ToInt16(getPauseCode(cells[i, 3].Value.ToString().Trim()));
                         }
-                        list.Add(drow);
+                        unitRows.Add(drow);
                     }
 
                 }
@@ -275,7 +275,7 @@ namespace JaldaTix.Forms.BizForms
                     agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return unitRows;
         }
 
         private double getDoubleValue(string value)
@@ -315,7 +315,7 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private List<System.Data.DataRow> GetKeywordRowListById_360()
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> keywordRows = new List<System.Data.DataRow>();
             System.Data.DataRow drow = null;
             int minCols = 6;
             int cols = 7;
@@ -350,7 +350,7 @@ namespace JaldaTix.Forms.BizForms
                         if (cells[i, 6].Value != null)
                             drow["pause"] = Convert.ToInt16(getPauseCode(cells[i, 6].Value.ToString().Trim()));
                     }
-                    list.Add(drow);
+                    keywordRows.Add(drow);
                 }
 
             }
@@ -363,7 +363,7 @@ namespace JaldaTix.Forms.BizForms
                 agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return keywordRows;
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private List<System.Data.DataRow> GetKeywordRowList_360()
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> keywordRows = new List<System.Data.DataRow>();
             System.Data.DataRow drow = null;
             int minCols = 6;
             int cols = 7;
@@ -405,7 +405,7 @@ namespace JaldaTix.Forms.BizForms
                         if (cells[i, 6].Value != null)
                             drow["pause"] = Convert.ToInt16(getPauseCode(cells[i, 6].Value.ToString().Trim()));
                     }
-                    list.Add(drow);
+                    keywordRows.Add(drow);
                 }
 
             }
@@ -418,7 +418,7 @@ namespace JaldaTix.Forms.BizForms
                 agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return keywordRows;
         }
 
         /// <summary>
@@ -427,7 +427,7 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private bool CheckKeywordRepeat(int se, System.Data.DataRow dr)
         {
-            bool flag = false;
+            bool isRepeated = false;
             if (repeatKeywordCache != null)
             {
                 // Plan and unit names are compared lower-cased, so "Plan A" and "plan a" count as
@@ -441,12 +441,12 @@ namespace JaldaTix.Forms.BizForms
                     if (repeatKeywordCache[planName].ContainsKey(groupName))
                     {
                         if (repeatKeywordCache[planName][groupName].Contains(keyword))
-                            flag = true;
+                            isRepeated = true;
                     }
                 }
             }
 
-            return flag;
+            return isRepeated;
         }
 
         /// <summary>
@@ -454,7 +454,7 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private bool CheckUnitRepeat(System.Data.DataRow dr)
         {
-            bool flag = false;
+            bool isRepeated = false;
             if (repeatUnitCache != null)
             {
                 string planName = Convert.ToString(dr["des1"]).ToLower();
@@ -463,11 +463,11 @@ namespace JaldaTix.Forms.BizForms
                 if (repeatUnitCache.ContainsKey(planName))
                 {
                     if (repeatUnitCache[planName].Contains(unitName))
-                        flag = true;
+                        isRepeated = true;
                 }
             }
 
-            return flag;
+            return isRepeated;
         }
 
         /// <summary>
@@ -476,21 +476,21 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private bool CheckPlanRepeat(System.Data.DataRow dr)
         {
-            bool flag = false;
+            bool isRepeated = false;
             if (repeatPlanCache != null)
             {
                 string planName = Convert.ToString(dr["des1"]).ToLower();
 
                 if (repeatPlanCache.Contains(planName))
-                    flag = true;
+                    isRepeated = true;
             }
 
-            return flag;
+            return isRepeated;
         }
 
         private List<System.Data.DataRow> GetKeywordRowList_baidu(int se, out List<System.Data.DataRow> repeatList, out List<System.Data.DataRow> repeatUnitList, out List<System.Data.DataRow> repeatPlanList)
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> keywordRows = new List<System.Data.DataRow>();
             System.Data.DataRow drow = null;
             // Baidu keyword layout, columns 0 to 7: plan, unit, keyword, match type, price,
             // tracking URL, mobile URL and pause.
@@ -550,7 +550,7 @@ namespace JaldaTix.Forms.BizForms
                             if (cells[i, 7].Value != null)
                                 drow["pause"] = Convert.ToInt16(getPauseCode(cells[i, 7].Value.ToString().Trim()));
                         }
-                        list.Add(drow);
+                        keywordRows.Add(drow);
                     }
                 }
 
@@ -564,7 +564,7 @@ namespace JaldaTix.Forms.BizForms
                 agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return keywordRows;
         }
 
         private void refreshDelKeywordCnt()
@@ -598,7 +598,7 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private List<System.Data.DataRow> GetIdeaRowList_360()
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> ideaRows = new List<System.Data.DataRow>();
             int minCols = 7;
             int cols = 8;
             try
@@ -633,7 +633,7 @@ namespace JaldaTix.Forms.BizForms
                             drow["pause"] = Convert.ToInt16(getPauseCode(cells[i, 9].Value.ToString().Trim()));
                     }
 
-                    list.Add(drow);
+                    ideaRows.Add(drow);
                 }
             }
             catch (Exception e)
@@ -645,7 +645,7 @@ namespace JaldaTix.Forms.BizForms
                 agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return ideaRows;
         }
 
         /// <summary>
@@ -653,7 +653,7 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private List<System.Data.DataRow> GetIdeaRowListById_360()
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> ideaRows = new List<System.Data.DataRow>();
             int minCols = 8;
             int cols = 9;
             try
@@ -689,7 +689,7 @@ namespace JaldaTix.Forms.BizForms
                         if (cells[i, 8].Value != null)
                             drow["pause"] = Convert.ToInt16(getPauseCode(cells[i, 8].Value.ToString().Trim()));
                     }
-                    list.Add(drow);
+                    ideaRows.Add(drow);
                 }
             }
             catch (Exception e)
@@ -701,7 +701,7 @@ namespace JaldaTix.Forms.BizForms
                 agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return ideaRows;
         }
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private List<System.Data.DataRow> GetIdeaRowList_baidu()
         {
-            List<System.Data.DataRow> list = new List<System.Data.DataRow>();
+            List<System.Data.DataRow> ideaRows = new List<System.Data.DataRow>();
             int minCols = 9;
             int cols = 10;
             try
@@ -745,7 +745,7 @@ namespace JaldaTix.Forms.BizForms
                             drow["pause"] = Convert.ToInt16(getPauseCode(cells[i, 9].Value.ToString().Trim()));
                     }
 
-                    list.Add(drow);
+                    ideaRows.Add(drow);
                 }
             }
             catch (Exception e)
@@ -757,7 +757,7 @@ namespace JaldaTix.Forms.BizForms
                 agCell1.Workbook.ReleaseLock();
             }
 
-            return list;
+            return ideaRows;
         }
 
         private void RefreshDelSublinkCnt()

@@ -52,7 +52,7 @@ namespace TeltaLix.Bid.Sogou
         public  bool SaveBidStrategy(IList<Keyword> keywordlist, int accid)
         {
             // Set to true once the DAO calls for a non-null list complete without throwing.
-            bool flag = false;
+            bool saved = false;
             if (keywordlist != null)
             {
                 List<BidStrategyInfo> saveList = new List<BidStrategyInfo>();
@@ -79,10 +79,10 @@ namespace TeltaLix.Bid.Sogou
                 {
                     BidDao.SetBidStrategy(accid, saveList);
                 }
-                flag = true;
+                saved = true;
             }
 
-            return flag;
+            return saved;
         }
         private  BidStrategyInfo GetBidStrategyInfo(Keyword keywordInfo)
         {
@@ -138,7 +138,7 @@ namespace TeltaLix.Bid.Sogou
         {
             // Stays true only if every keyword's plan covers its strategy region. Each keyword
             // that fails is added to des1List.
-            bool flag = true;
+            bool allInRegion = true;
 
             des1List = new List<Keyword>(); // 推广计划
             planRegionDic = new Dictionary<long, List<string>>();
@@ -165,13 +165,13 @@ namespace TeltaLix.Bid.Sogou
                     bool isin = IsInRegion(planRegionDic[src1], regionDic[strategy.RegionCode]);
                     if (!isin)
                     {
-                        flag = false;
+                        allInRegion = false;
                         des1List.Add(key);
                     }
                 }
             }
 
-            return flag;
+            return allInRegion;
         }
 
         /// <summary>
@@ -181,12 +181,12 @@ namespace TeltaLix.Bid.Sogou
         /// </summary>
         private  bool IsInRegion(List<string> regionList, string targetRegion)
         {
-            bool flag = false;
+            bool inRegion = false;
             try
             {
                 if (targetRegion == "本地")
                 {
-                    flag = true;
+                    inRegion = true;
                 }
                 else
                 {
@@ -198,13 +198,13 @@ namespace TeltaLix.Bid.Sogou
                         {
                             if (reg == targetRegion || reg == "所有地区")
                             {
-                                flag = true;
+                                inRegion = true;
                                 break;
                             }
                         }
                     }
                     else
-                        flag = true;
+                        inRegion = true;
                 }
             }
             catch (Exception ex)
@@ -212,10 +212,10 @@ namespace TeltaLix.Bid.Sogou
                 CLLog.Error(ex.Message, ex);
                 // On error the keyword is treated as in region, so a failed check never blocks a
                 // bid.
-                flag = true;
+                inRegion = true;
             }
 
-            return flag;
+            return inRegion;
         }
 
         private  List<string> GetRegionTarget(int accid, long src1)
@@ -266,7 +266,7 @@ namespace TeltaLix.Bid.Sogou
         public  bool InsertOldPrice(int accid,long src1,long src2,long src3,double price)
         {
             // The result of InsertPriceBeforeBid is returned as it is.
-            bool flag = false;
+            bool inserted = false;
             LatestPriceBeforeBid bid = new LatestPriceBeforeBid();
             bid.Accid = accid;
             bid.Src1 = src1;
@@ -274,8 +274,8 @@ namespace TeltaLix.Bid.Sogou
             bid.Src3 = src3;
             bid.Price = price;
 
-            flag = BidDao.InsertPriceBeforeBid(bid);
-            return flag;
+            inserted = BidDao.InsertPriceBeforeBid(bid);
+            return inserted;
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace TeltaLix.Bid.Sogou
         {
             // Same behaviour as SaveBidStrategy(keywordlist, accid), with the parameter order
             // swapped.
-            bool flag = false;
+            bool saved = false;
             if (keywordlist != null)
             {
                 List<BidStrategyInfo> saveList = new List<BidStrategyInfo>();
@@ -312,10 +312,10 @@ namespace TeltaLix.Bid.Sogou
                 {
                     BidDao.SetBidStrategy(accid, saveList);
                 }
-                flag = true;
+                saved = true;
             }
 
-            return flag;
+            return saved;
         }
 
         /// <summary>
