@@ -583,9 +583,9 @@ namespace WelleTro {
                                     // The keywords are copied into a new List. Later adds to or
                                     // removals from the BindingList then do not change the list
                                     // FrmBid works on; the keyword objects themselves are shared.
-                                    List<AGEnterpriseKeywordInfo> list = new List<AGEnterpriseKeywordInfo>();
-                                    list.AddRange(bindingList);
-                                    f1.KeywordList = list;
+                                    List<AGEnterpriseKeywordInfo> keywords = new List<AGEnterpriseKeywordInfo>();
+                                    keywords.AddRange(bindingList);
+                                    f1.KeywordList = keywords;
                                     // The completion handler is attached before Show, so a bid
                                     // that finishes quickly still reports back to the bid control.
                                     f1.BidCompleteEvent += new BidCompleteEventDelegate(mainManageControl.bidManageControl.FrmBid_BidCompleteEvent);

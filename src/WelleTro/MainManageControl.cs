@@ -170,15 +170,15 @@ namespace WelleTro
         private bool SwitchAccountByName(string accname)
         {
             CLLog.Info("函数调用：MainManageControl.SwitchAccountByName");
-            bool flag = false;
+            bool seChanged = false;
             BaseGlobalData gdInstance = BaseGlobalData.GetInstance();
             if (gdInstance.AccountList != null && gdInstance.AccountList.Count > 0)
             {
                 ZallaBexInfo tempAcc = GetAccInfoByAccName(accname);
-                flag = (gdInstance.CurrentAccountInfo == null || gdInstance.CurrentAccountInfo.SE != tempAcc.SE);
+                seChanged = (gdInstance.CurrentAccountInfo == null || gdInstance.CurrentAccountInfo.SE != tempAcc.SE);
                 gdInstance.CurrentAccountInfo = tempAcc;
             }
-            return flag;
+            return seChanged;
         }
 
         /// <summary>
@@ -190,10 +190,10 @@ namespace WelleTro
             ZallaBexInfo oriAcc = null;
             if (!string.IsNullOrEmpty(accname))
             {
-                List<ZallaBexInfo> list = BaseGlobalData.GetInstance().AccountList;
-                if (list != null && list.Count > 0)
+                List<ZallaBexInfo> accounts = BaseGlobalData.GetInstance().AccountList;
+                if (accounts != null && accounts.Count > 0)
                 {
-                    foreach (ZallaBexInfo temp in list)
+                    foreach (ZallaBexInfo temp in accounts)
                         if (temp.Accname == accname)
                         {
                             oriAcc = temp;
@@ -332,8 +332,8 @@ namespace WelleTro
         {
             CLLog.Info("函数调用：MainManageControl.GetAccTreeDataSource4Bid");
             BindingList<NodeInfo> niList = null;
-            DataTable dataTable = CommonDaoUtil.GetInstance().GetAccTreeDataTable4Bid(BaseGlobalData.GetInstance().AccountList);
-            if (dataTable != null && dataTable.Rows.Count > 0)
+            DataTable accTreeTable = CommonDaoUtil.GetInstance().GetAccTreeDataTable4Bid(BaseGlobalData.GetInstance().AccountList);
+            if (accTreeTable != null && accTreeTable.Rows.Count > 0)
             {
                 niList = new BindingList<NodeInfo>();
                 NodeInfo nodeInfo;
@@ -341,7 +341,7 @@ namespace WelleTro
                 long parentId, nodeId;
                 int pause;
 
-                foreach (DataRow row in dataTable.Rows)
+                foreach (DataRow row in accTreeTable.Rows)
                 {
                     nodeInfo = new NodeInfo();
                     level = 0;
@@ -378,8 +378,8 @@ namespace WelleTro
         {
             CLLog.Info("函数调用：MainManageControl.GetAccTreeDataSource4Edit");
             BindingList<NodeInfo> niList = null;
-            DataTable dataTable = CommonDaoUtil.GetInstance().GetAccTreeDataTable4Edit(BaseGlobalData.GetInstance().AccountList);
-            if (dataTable != null && dataTable.Rows.Count > 0)
+            DataTable accTreeTable = CommonDaoUtil.GetInstance().GetAccTreeDataTable4Edit(BaseGlobalData.GetInstance().AccountList);
+            if (accTreeTable != null && accTreeTable.Rows.Count > 0)
             {
                 niList = new BindingList<NodeInfo>();
                 NodeInfo nodeInfo;
@@ -387,7 +387,7 @@ namespace WelleTro
                 long parentId, nodeId;
                 int pause, optype, se;
 
-                foreach (DataRow row in dataTable.Rows)
+                foreach (DataRow row in accTreeTable.Rows)
                 {
                     nodeInfo = new NodeInfo();
                     level = 0;

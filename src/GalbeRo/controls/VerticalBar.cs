@@ -180,9 +180,9 @@ namespace GalbeRo.controls
 
         private void SchemeClicked()
         {
-            var list = CommonDao.GetSchemeGridDataSource(SogouGlobalData.GetInstance().CurAGInfo);
+            var schemes = CommonDao.GetSchemeGridDataSource(SogouGlobalData.GetInstance().CurAGInfo);
 
-            SetSchemeGridDataSource(list);
+            SetSchemeGridDataSource(schemes);
 
             // Called by hand after rebinding, because setting a new data source may not raise
             // FocusedRowChanged, and subscribers still need the scheme that is now focused. It can
@@ -294,7 +294,7 @@ namespace GalbeRo.controls
                 {
                     var sc = schemeGridView.GetRow(rowHandle) as SchemeInfo;
 
-                    var list = schemeGridView.DataSource as List<SchemeInfo>;
+                    var schemes = schemeGridView.DataSource as List<SchemeInfo>;
 
                     // The scheme is removed from SchemeUtil and its strategy deleted for the
                     // current account before the bound list changes. If either call throws, the
@@ -304,7 +304,7 @@ namespace GalbeRo.controls
                     SogouBidController sbc = new SogouBidController();
                     sbc.DeleteSchemeStrategy(SogouGlobalData.GetInstance().CurAGInfo.Accid, sc.SchemeId);
 
-                    list.Remove(sc);
+                    schemes.Remove(sc);
 
                     schemeGridView.RefreshData();
 

@@ -21,11 +21,11 @@ namespace GalbeRo.dao
         /// </summary>
         public static List<TimingTaskInfo> GetTimingTaskList(int accid)
         {
-            List<TimingTaskInfo> list = null;
+            List<TimingTaskInfo> tasks = null;
             SQLite.SQLite sqlite = null;
             try
             {
-                list = new List<TimingTaskInfo>();
+                tasks = new List<TimingTaskInfo>();
                 sqlite = new SQLite.SQLite();
                 sqlite.OpenDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
                 string infoTable = CommonDao.GetTableName("TimingTaskInfo", accid);
@@ -58,13 +58,13 @@ namespace GalbeRo.dao
                                 info.RunTime.Minute = Convert.ToInt32(arr[1]);
                             }
                         }
-                        list.Add(info);
+                        tasks.Add(info);
                     }
                 }
             }
             catch (Exception)
             {
-                list = null;
+                tasks = null;
                 // The exception is discarded and an empty message is logged, so the caller sees
                 // only the null result.
                 CLLog.Error("");
@@ -73,7 +73,7 @@ namespace GalbeRo.dao
             {
                 sqlite.CloseDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
             }
-            return list;
+            return tasks;
         }
 
         /// <summary>
@@ -163,11 +163,11 @@ namespace GalbeRo.dao
 
         public static List<TimingTaskSetting> GetTimingTaskSettingList(int accid)
         {
-            List<TimingTaskSetting> list = null;
+            List<TimingTaskSetting> settings = null;
             SQLite.SQLite sqlite = null;
             try
             {
-                list = new List<TimingTaskSetting>();
+                settings = new List<TimingTaskSetting>();
                 sqlite = new SQLite.SQLite();
                 sqlite.OpenDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
                 string infoTable = CommonDao.GetTableName("TimingTaskInfo", accid);
@@ -199,20 +199,20 @@ namespace GalbeRo.dao
                             info.StopTime.Minute = Convert.ToInt32(CommonDao.ReaderGetValue(reader, 7));
                         }
                         info.Interval = Convert.ToInt32(CommonDao.ReaderGetValue(reader, 8));
-                        list.Add(info);
+                        settings.Add(info);
                     }
                 }
             }
             catch (Exception e)
             {
-                list = null;
+                settings = null;
                 CLLog.Error(e.Message, e);
             }
             finally
             {
                 sqlite.CloseDB(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
             }
-            return list;
+            return settings;
         }
 
         /// <summary>
@@ -221,9 +221,9 @@ namespace GalbeRo.dao
         public static TimingTaskSetting GetTimingTaskSetting(int accid)
         {
             TimingTaskSetting info = null;
-            List<TimingTaskSetting> list = GetTimingTaskSettingList(accid);
-            if (list != null && list.Count > 0)
-                info = list[0];
+            List<TimingTaskSetting> settings = GetTimingTaskSettingList(accid);
+            if (settings != null && settings.Count > 0)
+                info = settings[0];
 
             return info;
         }

@@ -127,15 +127,15 @@ namespace JaldaTix.Tools
 		private void changeWeekStatus(LabelControl lc)
 		{
 			var tagInfo = lc.Tag.ToString().Split('|');
-			int num = 0;
-			Int32.TryParse(tagInfo[0], out num);
+			int day = 0;
+			Int32.TryParse(tagInfo[0], out day);
 
             int position = 0;
             Int32.TryParse(tagInfo[1], out position);
 				
             if (lc.Appearance.ImageIndex == 1)
             {
-                lcWeekArray[num].Appearance.ImageIndex = num + 7; 
+                lcWeekArray[day].Appearance.ImageIndex = day + 7; 
             }
             else
             {
@@ -143,13 +143,13 @@ namespace JaldaTix.Tools
                 int i;
                 for (i = 0; i < 24; i++)
                 {
-                    if (lcArray[num, i].Appearance.ImageIndex == 0)
+                    if (lcArray[day, i].Appearance.ImageIndex == 0)
                         count++;
                 }
                 if (count == 24)
-                    lcWeekArray[num].Appearance.ImageIndex = num;
+                    lcWeekArray[day].Appearance.ImageIndex = day;
                 else
-                    lcWeekArray[num].Appearance.ImageIndex = num + 7; 
+                    lcWeekArray[day].Appearance.ImageIndex = day + 7; 
             }
 		}
 		/// <summary>
@@ -709,7 +709,7 @@ namespace JaldaTix.Tools
         {
             // This returns true when the two dictionaries differ in day keys, in list length, or
             // in hour order.
-            bool flag = false;
+            bool differs = false;
             if (preDic.Count == postDic.Count)//如果选择的关键词条数都一样,但是时间段未知，那么不一定一样
             {
                 foreach (var item in preDic.Keys)
@@ -722,27 +722,27 @@ namespace JaldaTix.Tools
                         {
                             // SequenceEqual is order sensitive, so the same hours listed in a
                             // different order count as different.
-                            flag = !preHourList.SequenceEqual(postHourList);
-                            if (flag) break;
+                            differs = !preHourList.SequenceEqual(postHourList);
+                            if (differs) break;
                         }
                         else
                         {
-                            flag = true;
+                            differs = true;
                             break;
                         }
                     }
                     else
                     {
-                        flag = true;
+                        differs = true;
                         break;
                     }
                 }
             }
             else //不相等就直接返回true
             {
-                flag = true;
+                differs = true;
             }
-            return flag;
+            return differs;
         }
 
 		/// <summary>

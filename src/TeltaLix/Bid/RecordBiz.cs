@@ -25,7 +25,7 @@ namespace TeltaLix.Bid
         /// <returns></returns>
         public List<AGEnterpriseKeywordInfo> GetLocalBidRecord(int mediaId, string accName, DateTime fromDt, DateTime toDt)
         {
-            List<AGEnterpriseKeywordInfo> list = new List<AGEnterpriseKeywordInfo>();
+            List<AGEnterpriseKeywordInfo> bidRecords = new List<AGEnterpriseKeywordInfo>();
             // Any bad row (a non-numeric id, a null ratio) throws into the catch below, which logs
             // and returns only the rows parsed before it; callers get a partial list, not an
             // error.
@@ -40,7 +40,7 @@ namespace TeltaLix.Bid
                     // These locals are reused across rows and never reset; a failed TryParse
                     // writes 0 into its out argument, so no value leaks from the previous row.
                     int strategyType = -1;
-                    int result = -1;
+                    int bidSuccess = -1;
                     int schamId = -1;
                     string strategyParameters = null;
                     float maxBid = 0.0f;
@@ -96,13 +96,13 @@ namespace TeltaLix.Bid
                         }
                         // Only a stored value of exactly 1 counts as success; empty, null or any
                         // other number is a failure.
-                        int.TryParse(row["bidSuccessYn"].ToString(), out result);
-                        if (result == 1)
+                        int.TryParse(row["bidSuccessYn"].ToString(), out bidSuccess);
+                        if (bidSuccess == 1)
                             info.BidSuccessYn = true;
                         else
                             info.BidSuccessYn = false;
 
-                        list.Add(info);
+                        bidRecords.Add(info);
                     }
                 }
             }
@@ -110,7 +110,7 @@ namespace TeltaLix.Bid
             {
                 CLLog.Error(ex.Message, ex);
             }
-            return list;
+            return bidRecords;
         }
 
         /// <summary>
@@ -133,10 +133,10 @@ namespace TeltaLix.Bid
                     mUrl = string.Empty,
                     status = string.Empty,
                     price = string.Empty;
-            int result = 0;
+            int resultCode = 0;
             DateTime executeTime = DateTime.MinValue;
             BaseAgbiddingrankdata data = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            List<AGSmbRefreshURLRecord> list = new List<AGSmbRefreshURLRecord>();
+            List<AGSmbRefreshURLRecord> trackingRecords = new List<AGSmbRefreshURLRecord>();
 
             // Accounts whose engine is not among the configured media are skipped, so their
             // records never appear even if stored locally.
@@ -160,7 +160,7 @@ namespace TeltaLix.Bid
                         url = row["trackingURL"].ToString();
                         mUrl = row["trackingURL_Mobile"].ToString();
                         status = row["status"].ToString();
-                        int.TryParse(row["result"].ToString(), out result);
+                        int.TryParse(row["result"].ToString(), out resultCode);
                         price = row["price"].ToString();
                         // On parse failure executeTime becomes DateTime.MinValue for this row
                         // rather than keeping the previous row's time.
@@ -178,14 +178,14 @@ namespace TeltaLix.Bid
                         // Failure text appends the stored reason after the colon; it stays empty
                         // when resultInfo is null.
                         record.IsRefreshSuccess =
-                            result == 1 ? "成功" : "失败：" + row["resultInfo"].ToString();
+                            resultCode == 1 ? "成功" : "失败：" + row["resultInfo"].ToString();
                         record.RefreshTime = executeTime;
 
-                        list.Add(record);
+                        trackingRecords.Add(record);
                     }
                 }
             }
-            return list;
+            return trackingRecords;
         }
 
         /// <summary>
@@ -206,10 +206,10 @@ namespace TeltaLix.Bid
                     mUrl = string.Empty,
                     status = string.Empty,
                     price = string.Empty;
-            int result = 0;
+            int resultCode = 0;
             DateTime executeTime = DateTime.MinValue;
             BaseAgbiddingrankdata data = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            List<AGSmbRefreshURLRecord> list = new List<AGSmbRefreshURLRecord>();
+            List<AGSmbRefreshURLRecord> trackingRecords = new List<AGSmbRefreshURLRecord>();
 
             foreach (ZallaBexInfo account in BaseGlobalData.GetInstance().AccountList)
             {
@@ -229,7 +229,7 @@ namespace TeltaLix.Bid
                         url = row["trackingURL"].ToString();
                         mUrl = row["trackingURL_Mobile"].ToString();
                         status = row["status"].ToString();
-                        int.TryParse(row["result"].ToString(), out result);
+                        int.TryParse(row["result"].ToString(), out resultCode);
                         price = row["price"].ToString();
                         DateTime.TryParse(row["executeTime"].ToString(), out executeTime);
                         record = new AGSmbRefreshURLRecord();
@@ -243,14 +243,14 @@ namespace TeltaLix.Bid
                         record.URL = url;
                         record.Status = status;
                         record.IsRefreshSuccess =
-                            result == 1 ? "成功" : "失败：" + row["resultInfo"].ToString();
+                            resultCode == 1 ? "成功" : "失败：" + row["resultInfo"].ToString();
                         record.RefreshTime = executeTime;
 
-                        list.Add(record);
+                        trackingRecords.Add(record);
                     }
                 }
             }
-            return list;
+            return trackingRecords;
         }
 
         /// <summary>
@@ -270,11 +270,11 @@ namespace TeltaLix.Bid
                     url = string.Empty,
                     device = string.Empty,
                     status = string.Empty;
-            int result = 0;
+            int resultCode = 0;
             int device_int = 0;
             DateTime executeTime = DateTime.MinValue;
             BaseAgbiddingrankdata data = new BaseAgbiddingrankdata(Const.DB_AGBIDDINGRANKDATA, Const.DB_PASSWORD);
-            List<AnGSmbRefreshUrlRecord_Sublink> list = new List<AnGSmbRefreshUrlRecord_Sublink>();
+            List<AnGSmbRefreshUrlRecord_Sublink> sublinkRecords = new List<AnGSmbRefreshUrlRecord_Sublink>();
 
             foreach (ZallaBexInfo account in BaseGlobalData.GetInstance().AccountList)
             {
@@ -291,7 +291,7 @@ namespace TeltaLix.Bid
                         subdes = row["subdes"].ToString();
                         url = row["trackingURL"].ToString();
                         status = row["status"].ToString();
-                        int.TryParse(row["result"].ToString(), out result);
+                        int.TryParse(row["result"].ToString(), out resultCode);
                         DateTime.TryParse(row["executeTime"].ToString(), out executeTime);
                         // A missing or non-numeric device is stored as 0.
                         int.TryParse(row["device"].ToString(), out device_int);
@@ -305,14 +305,14 @@ namespace TeltaLix.Bid
                         record.Status = status;
                         record.Device = device_int;
                         record.IsRefreshSuccess =
-                            result == 1 ? "成功" : "失败：" + row["resultInfo"].ToString();
+                            resultCode == 1 ? "成功" : "失败：" + row["resultInfo"].ToString();
                         record.RefreshTime = executeTime;
 
-                        list.Add(record);
+                        sublinkRecords.Add(record);
                     }
                 }
             }
-            return list;
+            return sublinkRecords;
         }
         
         /// <summary>
@@ -396,8 +396,8 @@ namespace TeltaLix.Bid
         private ZallaBexInfo GetZallaBexInfo(int accid)
         {
             ZallaBexInfo result = null;
-            List<ZallaBexInfo> list = BaseGlobalData.GetInstance().AccountList;
-            foreach (ZallaBexInfo temp in list)
+            List<ZallaBexInfo> accounts = BaseGlobalData.GetInstance().AccountList;
+            foreach (ZallaBexInfo temp in accounts)
             {
                 if (temp.Accid == accid)
                 {

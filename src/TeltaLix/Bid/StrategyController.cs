@@ -79,14 +79,14 @@ namespace TeltaLix.Bid
                                             string[] desArr = null;
                                             for (int i = 0; i < keyCount; i++)
                                             {
-                                                string obj = keywordList[i];
+                                                string line = keywordList[i];
                                                 // Duplicate input lines are skipped within each
                                                 // account, so a repeated line does not add its rows
                                                 // twice.
-                                                if (!keywordDic.ContainsKey(obj))
+                                                if (!keywordDic.ContainsKey(line))
                                                 {
-                                                    keywordDic.Add(obj, obj);
-                                                    desArr = obj.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                                                    keywordDic.Add(line, line);
+                                                    desArr = line.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
                                                     SetDes(desArr, ref accName, ref des1, ref des2, ref des3);
                                                     // Lines that split into 2 parts, or into more than
                                                     // 4, leave des3 null and are ignored.
@@ -177,14 +177,14 @@ namespace TeltaLix.Bid
             if (keywordList != null && keywordList.Count > 0)
             {
                 int count = keywordList.Count;
-                string obj = null;
+                string line = null;
                 string[] desArr = null;
                 for (int i = 0; i < count; i++)
                 {
-                    obj = keywordList[i];
+                    line = keywordList[i];
                     // RemoveEmptyEntries drops empty fields. A line like "acc\t\tunit\tkw"
                     // therefore has 3 parts, not 4, and turns off the account filter.
-                    desArr = obj.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    desArr = line.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     if (desArr != null)
                     {
                         if (desArr.Length == 4)

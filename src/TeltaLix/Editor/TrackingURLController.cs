@@ -749,7 +749,7 @@ namespace TeltaLix.Editor
                     allCount = table.Rows.Count;
                     kwList = new List<SMB_SEKeyword>();
                     
-                    int num = 1;
+                    int keywordLine = 1;
                     //获取关键词编码参数
                     EncodeOption opOption = GetEncodeOption();
                     int tsum;
@@ -771,7 +771,7 @@ namespace TeltaLix.Editor
                         AddProgress(ref tsum, i, ref allProgress, maxProgress);
 
                         DataRow dr = table.Rows[i];
-                        SetKwData(opOption, dr, kwList,ref num);
+                        SetKwData(opOption, dr, kwList,ref keywordLine);
 
                     }
                     // This tops the stage up to 10 points, whatever number of ticks AddProgress

@@ -323,14 +323,14 @@ namespace JaldaTix.Forms.BizForms.Account
 
                 // Only keywords whose PC or mobile URL changed are sent. A batch where every URL
                 // already carries tracking returns before any upload.
-                int num = trackingController.UpdateKeywordURL(wordList);
+                int updatedCount = trackingController.UpdateKeywordURL(wordList);
                 // Success and failure both accumulate from label text. The failed count is the
                 // batch size sent minus the count reported updated, so a batch of 500 with 480
                 // updated adds 480 to success and 20 to failure.
                 int s = Convert.ToInt32(lc_success.Text.Trim("个".ToCharArray()));
                 int f = Convert.ToInt32(lc_fail.Text.Trim("个".ToCharArray()));
-                SetCount(lc_success, s + num);
-                SetCount(lc_fail, f + wordList.Count - num);
+                SetCount(lc_success, s + updatedCount);
+                SetCount(lc_fail, f + wordList.Count - updatedCount);
             }
             catch (Exception ex)
             {
@@ -407,11 +407,11 @@ namespace JaldaTix.Forms.BizForms.Account
                     return no_opr_count;
                 }
 
-                int num = trackingController.UpdateSublinkURL(wordList);
+                int updatedCount = trackingController.UpdateSublinkURL(wordList);
                 int s = Convert.ToInt32(lc_success.Text.Trim("个".ToCharArray()));
                 int f = Convert.ToInt32(lc_fail.Text.Trim("个".ToCharArray()));
-                SetCount(lc_success, s + num);
-                SetCount(lc_fail, f + wordList.Count - num);
+                SetCount(lc_success, s + updatedCount);
+                SetCount(lc_fail, f + wordList.Count - updatedCount);
             }
             catch (Exception ex)
             {
@@ -488,7 +488,7 @@ namespace JaldaTix.Forms.BizForms.Account
         {
             var sublinkDic = new Dictionary<long, SMB_SubLinkInfo>();
             var subDic = new Dictionary<long, List<SEAPICommons.common.Entity.SESublinkInfo>>();
-            var list = new List<SMB_SubLinkInfo>();
+            var sublinks = new List<SMB_SubLinkInfo>();
             if (kdt != null && kdt.Rows.Count > 0)
             {
                 // The plan id is taken from the first row only; the table is fetched per plan, so
@@ -532,15 +532,15 @@ namespace JaldaTix.Forms.BizForms.Account
                 {
                     sublink = sublinkDic[sublinkid];
                     sublink.SublinkInfos = subDic[sublinkid].ToArray();
-                    list.Add(sublink);
+                    sublinks.Add(sublink);
                 }
             }
-            return list;
+            return sublinks;
         }
 
         private List<SMB_SEKeyword> GetKeywordByUnit(DataTable dt, string des1, Dictionary<long, string> unitSet)
         {
-            var list = new List<SMB_SEKeyword>();
+            var seKeywords = new List<SMB_SEKeyword>();
             if (dt != null && dt.Rows.Count > 0)
             {
                 // As for sub-links, the plan id comes from the first row of a per-plan table.
@@ -566,11 +566,11 @@ namespace JaldaTix.Forms.BizForms.Account
                             kw.PcDestinationUrl = dr["trackingUrl"].ToString();
                         if (!dr.IsNull("mobileDestinationUrl"))
                             kw.MobileDestinationUrl = dr["mobileDestinationUrl"].ToString();
-                        list.Add(kw);
+                        seKeywords.Add(kw);
                     }
                 }
             }
-            return list;
+            return seKeywords;
         }
 
         private void labelControl1_Click(object sender, EventArgs e)
