@@ -346,7 +346,7 @@ namespace TeltaLix
         /// <returns></returns>
         public static bool SetAccountBudget(ZallaBexInfo acc, double budget, int budgetType)
         {
-            bool flag = true;
+            bool updated = true;
             AGAPI api = AGAPICache.GetAPIPro(acc.MediaId, acc.Accname);
             if (api == null) return false;
             //设置账户信息：预算
@@ -360,10 +360,10 @@ namespace TeltaLix
             OperResult rt = api.clService.UpdateAccountInfo(seAccInfo);
             if (rt.Code != AGSTATUS.Success)
             {
-                flag = false;
+                updated = false;
                 CLLog.Error(rt.Message);
             }
-            return flag;
+            return updated;
         }
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace TeltaLix
         /// <returns></returns>
         public static bool SetAccountIPExclude(ZallaBexInfo acc, string[] ipList)
         {
-            bool flag = true;
+            bool updated = true;
             AGAPI api = AGAPICache.GetAPIPro(acc.MediaId, acc.Accname);
             if (api == null) return false;
             //设置账户信息：IP排除
@@ -383,10 +383,10 @@ namespace TeltaLix
             OperResult rt = api.clService.UpdateAccountInfo(seAccInfo);
             if (rt.Code != AGSTATUS.Success)
             {
-                flag = false;
+                updated = false;
                 CLLog.Error(rt.Message);
             }
-            return flag;
+            return updated;
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace TeltaLix
         /// <returns></returns>
         public static bool SetAccountRegion(ZallaBexInfo acc, int[] regions)
         {
-            bool flag = true;
+            bool updated = true;
             AGAPI api = AGAPICache.GetAPIPro(acc.MediaId, acc.Accname);
             if (api == null) return false;
             //设置账户信息：投放地域
@@ -406,10 +406,10 @@ namespace TeltaLix
             OperResult rt = api.clService.UpdateAccountInfo(seAccInfo);
             if (rt.Code != AGSTATUS.Success)
             {
-                flag = false;
+                updated = false;
                 CLLog.Error(rt.Message);
             }
-            return flag;
+            return updated;
         }
 
         /// <summary>

@@ -45,22 +45,22 @@ namespace GalbeRo.dao
             if (null == sqlite || string.IsNullOrEmpty(tableName))
                 return false;
 
-            bool flag = false;
+            bool exists = false;
             try
             {
                 // Every table name is read from sqlite_master and compared after lower-casing both
                 // sides, so "ad1_5" matches "AD1_5". A failed query is logged and reported as "not
                 // found".
                 string selectSql = "SELECT * FROM sqlite_master WHERE type='table'";
-                DataTable dataTable = sqlite.GetDataTable(selectSql);
-                if (dataTable != null
-                    && dataTable.Rows.Count != 0)
+                DataTable tables = sqlite.GetDataTable(selectSql);
+                if (tables != null
+                    && tables.Rows.Count != 0)
                 {
-                    foreach (DataRow dr in dataTable.Rows)
+                    foreach (DataRow dr in tables.Rows)
                     {
                         if (tableName.ToLower().Equals(dr["name"].ToString().ToLower()))
                         {
-                            flag = true;
+                            exists = true;
                             break;
                         }
                     }
@@ -70,7 +70,7 @@ namespace GalbeRo.dao
             {
                 CLLog.Error("执行IsTableExistIgnoreCase()时发生错误，错误原因为：" + e);
             }
-            return flag;
+            return exists;
         }
 
         /// <summary>
@@ -197,10 +197,10 @@ namespace GalbeRo.dao
         {
             // DBNull is turned into null because Convert.ToInt32(DBNull.Value) throws, while
             // Convert.ToInt32(null) gives 0 and Convert.ToString(null) gives an empty string.
-            object obj = reader.GetValue(i);
-            if (obj is DBNull)
-                obj = null;
-            return obj;
+            object value = reader.GetValue(i);
+            if (value is DBNull)
+                value = null;
+            return value;
         }
 
         /// <summary>

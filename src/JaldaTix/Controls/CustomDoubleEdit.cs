@@ -44,9 +44,9 @@ namespace JaldaTix.Controls
             // Empty counts as valid, so the box may be left blank.
             if (string.IsNullOrEmpty(txt))
                 return true;
-            double num = 0;
+            double parsed = 0;
             // Parses with the current culture's number format.
-            return double.TryParse(txt, out num);
+            return double.TryParse(txt, out parsed);
         }
 
         /// <summary>
@@ -58,12 +58,12 @@ namespace JaldaTix.Controls
         {
             if (!string.IsNullOrEmpty(txt))
             {
-                double num = 0;
-                if (double.TryParse(txt, out num))
+                double parsed = 0;
+                if (double.TryParse(txt, out parsed))
                 {
                     // "3.456" becomes "3.46" and "5" becomes "5.00"; Math.Round here rounds
                     // midpoints to even.
-                    txt = Math.Round(num, 2).ToString("F2");
+                    txt = Math.Round(parsed, 2).ToString("F2");
                 }
             }
             return txt;
@@ -77,12 +77,12 @@ namespace JaldaTix.Controls
         {
             if (!string.IsNullOrEmpty(txt))
             {
-                double num = 0;
-                if (double.TryParse(txt, out num))
+                double parsed = 0;
+                if (double.TryParse(txt, out parsed))
                 {
                     // The cast drops the fraction toward zero: "3.9" gives "3" and "-3.9" gives
                     // "-3".
-                    txt = ((int)num).ToString();
+                    txt = ((int)parsed).ToString();
                 }
             }
             return txt;

@@ -25,7 +25,7 @@ namespace TeltaLix.Bid
         /// paused. A lookup that does not return exactly one row leaves the flag at 0.
         /// </summary>
         public int GetPause(int accid, long src1, long src2) {
-            int flag = 0;
+            int pause = 0;
 
             PlanInfo pinfo = new PlanInfo();
             pinfo.Src1=src1;
@@ -37,18 +37,18 @@ namespace TeltaLix.Bid
             DataTable tableInfo = agdataDao.GetPlanO(accid, new List<PlanInfo>() { pinfo });
             if (tableInfo != null && tableInfo.Rows.Count == 1)
             {
-                flag = Convert.ToInt32(tableInfo.Rows[0]["pause"]);
+                pause = Convert.ToInt32(tableInfo.Rows[0]["pause"]);
             }
 
-            if (flag == 0) {
+            if (pause == 0) {
                 DataTable tableUInfo = agdataDao.GetUnitO(accid, new List<UnitInfo>() { uinfo });
                 if (tableUInfo != null && tableUInfo.Rows.Count == 1)
                 {
-                    flag = Convert.ToInt32(tableUInfo.Rows[0]["pause"]);
+                    pause = Convert.ToInt32(tableUInfo.Rows[0]["pause"]);
                 }
             }
 
-            return flag;
+            return pause;
         }
 
         public DataTable GetStrategyTable(int accid, int scheme) {

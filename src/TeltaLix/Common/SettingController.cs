@@ -67,15 +67,15 @@ namespace TeltaLix.Common
 
         public SettingsInfo GetSettingsInfo(string itemKey, string itemValue)
         {
-            SettingsInfo obj = new SettingsInfo();
+            SettingsInfo setting = new SettingsInfo();
             // Rows are scoped to the user CID, while the domain cache file is scoped to the
             // customer CID.
-            obj.Cid = UserInfoHelper.GetInstance().Account.UserCID;
-            obj.ItemKey = itemKey;
-            obj.ItemType = itemType;
-            obj.ItemName = this.itemDesDic[itemKey];
-            obj.ItemValue = itemValue;
-            return obj;
+            setting.Cid = UserInfoHelper.GetInstance().Account.UserCID;
+            setting.ItemKey = itemKey;
+            setting.ItemType = itemType;
+            setting.ItemName = this.itemDesDic[itemKey];
+            setting.ItemValue = itemValue;
+            return setting;
         }
 
         //更新配置信息

@@ -84,13 +84,13 @@ namespace JaldaTix.Forms.Tools
             string updateInfo = GetUpdateInfo();
             if (!string.IsNullOrEmpty(updateInfo))
             {
-                string[] array = updateInfo.Split(new char[]
+                string[] parts = updateInfo.Split(new char[]
 				{
 					','
 				});
-                if (array != null && array.Length == 4)
+                if (parts != null && parts.Length == 4)
                 {
-                    float.TryParse(array[0], out result);
+                    float.TryParse(parts[0], out result);
                 }
             }
             return result;
@@ -182,10 +182,10 @@ namespace JaldaTix.Forms.Tools
             Process[] processesByName = Process.GetProcessesByName(processName);
             if (processesByName != null && processesByName.Length > 0)
             {
-                Process[] array = processesByName;
-                for (int i = 0; i < array.Length; i++)
+                Process[] processes = processesByName;
+                for (int i = 0; i < processes.Length; i++)
                 {
-                    Process process = array[i];
+                    Process process = processes[i];
                     if (!process.HasExited)
                     {
                         process.Kill();
@@ -200,8 +200,8 @@ namespace JaldaTix.Forms.Tools
 
         private bool Download(string url, string filename)
         {
-            int num = 0;
-            while (num < 2)
+            int attempt = 0;
+            while (attempt < 2)
             {
                 try
                 {
@@ -211,8 +211,8 @@ namespace JaldaTix.Forms.Tools
                 }
                 catch (Exception ex)
                 {
-                    CLLog.Error("执行Download(" + url + ")时发生错误！numofretry=" + num, ex);
-                    num++;
+                    CLLog.Error("执行Download(" + url + ")时发生错误！numofretry=" + attempt, ex);
+                    attempt++;
                 }
                 Thread.Sleep(5000);
             }
@@ -243,14 +243,14 @@ namespace JaldaTix.Forms.Tools
                         if (!Directory.Exists(dirName))
                             Directory.CreateDirectory(dirName);
                         FileStream fileStream = System.IO.File.Create(outFilename);
-                        int num = 2048;
-                        byte[] array = new byte[2048];
+                        int bytesRead = 2048;
+                        byte[] buffer = new byte[2048];
                         while (true)
                         {
-                            num = zipInputStream.Read(array, 0, array.Length);
-                            if (num > 0)
+                            bytesRead = zipInputStream.Read(buffer, 0, buffer.Length);
+                            if (bytesRead > 0)
                             {
-                                fileStream.Write(array, 0, num);
+                                fileStream.Write(buffer, 0, bytesRead);
                             }
                             else
                             {
