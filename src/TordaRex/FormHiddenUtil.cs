@@ -50,9 +50,9 @@ namespace TordaRex
         private void SetText(BidProgressInfo info)
         {
             if (info == null) return;
-            string text = string.Format("竞价进度：{0}/{1}", info.BidOverCount, info.Total);
+            string progressText = string.Format("竞价进度：{0}/{1}", info.BidOverCount, info.Total);
             // A tray icon's text holds at most 63 characters.
-            notifyIcon.Text = text.Length > 63 ? text.Substring(0, 63) : text;
+            notifyIcon.Text = progressText.Length > 63 ? progressText.Substring(0, 63) : progressText;
         }
 
         private void Restore()

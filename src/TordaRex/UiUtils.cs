@@ -17,12 +17,12 @@ namespace TordaRex
         /// </summary>
         public static void InitRemoteRegionList()
         {
-            List<RemoteRegion> list = new List<RemoteRegion>();
+            List<RemoteRegion> regions = new List<RemoteRegion>();
             foreach (KeyValuePair<int, string> area in BaseAppSetting.GetInstance().AreaDic)
             {
-                list.Add(new RemoteRegion(area.Key, area.Value));
+                regions.Add(new RemoteRegion(area.Key, area.Value));
             }
-            BaseAppSetting.GetInstance().RemoteRegionList = list;
+            BaseAppSetting.GetInstance().RemoteRegionList = regions;
         }
 
         /// <summary>

@@ -290,7 +290,7 @@ namespace JaldaTix.BizForms
         }
         private List<ZallaBexInfo> getAccInfo()
         {
-            List<ZallaBexInfo> list = new List<ZallaBexInfo>();
+            List<ZallaBexInfo> accounts = new List<ZallaBexInfo>();
             foreach (ZallaBexInfo item in UserInfoHelper.GetInstance()
                                               .Account.CurUserAccountInfo)
             { 
@@ -298,9 +298,9 @@ namespace JaldaTix.BizForms
                 if (!AppCommonSettingsHelper.GetInstance().Medias.Contains(item.SE))
                     continue;
 
-                list.Add(item);
+                accounts.Add(item);
             }
-            return list;
+            return accounts;
         }
         private void simpleButton1_Click(object sender, EventArgs e)
         {

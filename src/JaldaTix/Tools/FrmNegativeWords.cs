@@ -192,12 +192,12 @@ namespace JaldaTix.Tools {
             // Splitting on both '\r' and '\n' with empty entries removed accepts CRLF, LF or CR
             // endings and skips blank lines.
             string[] words = input.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-            List<string> list = CheckWords(words); //处理重复、去空值和空格等
-            if (list.Count > _maxCount) {
+            List<string> checkedWords = CheckWords(words); //处理重复、去空值和空格等
+            if (checkedWords.Count > _maxCount) {
                 //大于指定个数后，进行处理
-                words = list.Take(_maxCount).ToArray();
+                words = checkedWords.Take(_maxCount).ToArray();
             } else {
-                words = list.ToArray();
+                words = checkedWords.ToArray();
             }
 
             return words;

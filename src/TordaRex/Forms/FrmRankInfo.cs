@@ -59,8 +59,8 @@ namespace TordaRex.Forms {
                 // Used as the name when no remote region matches the scheme number.
                 String region = "本地";
                 BaseAppSetting baseAppSetting = BaseAppSetting.GetInstance();
-                List<RemoteRegion> list = BaseAppSetting.GetInstance().RemoteRegionList;
-                foreach (RemoteRegion rr in list) {
+                List<RemoteRegion> regions = BaseAppSetting.GetInstance().RemoteRegionList;
+                foreach (RemoteRegion rr in regions) {
                     if (rr.RegionId == schemeNo) {
                         region = rr.RegionName;
                         break;

@@ -44,7 +44,7 @@ namespace TordaRex.Forms
             // 15-character limit nor make a name unique. SchemeName trims the same way.
             string schemeName = this.SchemeNameTE.Text.Trim();
             int len= schemeName.Length;
-            bool flag = false;
+            bool isValid = false;
             string err= string.Empty;
             if (len == 0)
             {
@@ -60,9 +60,9 @@ namespace TordaRex.Forms
             }
             else 
             {
-                flag = true;
+                isValid = true;
             }
-            if (flag)
+            if (isValid)
             {
                 // Setting DialogResult closes the modal dialog. On any error the form stays open
                 // and shows the message.
@@ -71,7 +71,7 @@ namespace TordaRex.Forms
             else
             {
                 ErrMsgLbl.Text = err;
-                ErrMsgLbl.Visible = !flag;
+                ErrMsgLbl.Visible = !isValid;
             }
 
         }

@@ -361,16 +361,16 @@ namespace JaldaTix.Forms.BizForms
         /// </summary>
         private void LoadBidDatasource()
         {
-            List<AGEnterpriseKeywordInfo> list = null;
+            List<AGEnterpriseKeywordInfo> bidRecords = null;
             List<ZallaBexInfo> AccountList = BaseGlobalData.GetInstance().AccountList;
             foreach (ZallaBexInfo acc in AccountList)
             {
                 // Start and end are taken from two separate DateTime.Now reads.
-                list = recordBiz.GetLocalBidRecord(acc.MediaId, acc.Accname, DateTime.Now, DateTime.Now);
+                bidRecords = recordBiz.GetLocalBidRecord(acc.MediaId, acc.Accname, DateTime.Now, DateTime.Now);
                 // An account with no list is skipped rather than treated as an error.
-                if (list != null)
+                if (bidRecords != null)
                 {
-                    foreach (AGEnterpriseKeywordInfo enterKeyWord in list)
+                    foreach (AGEnterpriseKeywordInfo enterKeyWord in bidRecords)
                     {
                         // A ratio within 0.001 of zero counts as PC. For example, 0.0005 goes to
                         // PC and 1.2 goes to mobile.

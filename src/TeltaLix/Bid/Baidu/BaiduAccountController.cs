@@ -130,7 +130,7 @@ namespace TeltaLix.Bid.Baidu
         {
             try
             {
-                bool flag = false;
+                bool found = false;
                 if (domainItems != null)
                 {
                     foreach (DomainItem item in domainItems)
@@ -138,13 +138,13 @@ namespace TeltaLix.Bid.Baidu
                         if (item.AccName == accName)
                         {
                             item.Domains = domains;
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
                 }
                 if (domainItems == null) domainItems = new List<DomainItem>();
-                if (!flag)
+                if (!found)
                 {
                     DomainItem item = new DomainItem();
                     item.AccName = accName;

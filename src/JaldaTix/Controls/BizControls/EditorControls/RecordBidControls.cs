@@ -48,12 +48,12 @@ namespace JaldaTix.Controls.BizControls.EditorControls
         /// </summary>
         public void LoadBidDatasource()
         {
-            List<AGEnterpriseKeywordInfo> list = new List<AGEnterpriseKeywordInfo>();
+            List<AGEnterpriseKeywordInfo> bidRecords = new List<AGEnterpriseKeywordInfo>();
             foreach (ZallaBexInfo acc in BaseGlobalData.GetInstance().AccountList)
             {
-                list.AddRange(recordBiz.GetLocalBidRecord(acc.MediaId, acc.Accname, recordTimeCbe.StartDate, recordTimeCbe.EndDate));
+                bidRecords.AddRange(recordBiz.GetLocalBidRecord(acc.MediaId, acc.Accname, recordTimeCbe.StartDate, recordTimeCbe.EndDate));
             }
-            cache_bidHist = list;
+            cache_bidHist = bidRecords;
         }
 
         /// <summary>

@@ -407,11 +407,11 @@ namespace JaldaTix.Forms.BizForms.Bid
             List<string> result = new List<string>();
             try
             {
-                string text = memoEdit.Text;
+                string memoText = memoEdit.Text;
                 Dictionary<string, string> tmpDic = new Dictionary<string, string>();
-                if (!string.IsNullOrEmpty(text))
+                if (!string.IsNullOrEmpty(memoText))
                 {
-                    string[] arr = text.Split("\r\n".ToCharArray(),
+                    string[] arr = memoText.Split("\r\n".ToCharArray(),
                                               StringSplitOptions.RemoveEmptyEntries);
                     if (arr != null)
                     {
@@ -504,11 +504,11 @@ namespace JaldaTix.Forms.BizForms.Bid
         /// </summary>
         private DataTable GetDatasource()
         {
-            List<ZallaBexInfo> list = BaseGlobalData.GetInstance().AccountList;
+            List<ZallaBexInfo> accounts = BaseGlobalData.GetInstance().AccountList;
             DataTable result = null;
-            if (list != null)
+            if (accounts != null)
             {
-                foreach (ZallaBexInfo info in list)
+                foreach (ZallaBexInfo info in accounts)
                 {
                     if (info.SE != 1)
                         continue;
