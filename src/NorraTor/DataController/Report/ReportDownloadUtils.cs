@@ -35,9 +35,9 @@ namespace NorraTor.DataController.Report
         {
             SQLite.SQLite sqlite = new SQLite.SQLite();
             sqlite.OpenDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
-            foreach (int num in jobsDic.Keys)
+            foreach (int jobId in jobsDic.Keys)
             {
-                this.addTrackingREVDownLoadInfoDataToDB(sqlite, jobsDic[num], downloadInfoDic);
+                this.addTrackingREVDownLoadInfoDataToDB(sqlite, jobsDic[jobId], downloadInfoDic);
             }
             sqlite.CloseDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
         }
@@ -159,7 +159,7 @@ namespace NorraTor.DataController.Report
 
         protected bool CheckJobStatus(int jobId, AGReportDownloadTask job, List<AGReportDownloadTask> failTaskList, ref string msg)
         {
-            bool flag = false;
+            bool isComplete = false;
             DataReader reader = new DataReader();
             AGReportDownloadStatus aGReportDownloadTaskStatus = reader.GetAGReportDownloadTaskStatus(jobId);
             // The error text may be null, so it is swapped for an empty string before
@@ -173,24 +173,24 @@ namespace NorraTor.DataController.Report
                 if ((aGReportDownloadTaskStatus.Error != null) && (aGReportDownloadTaskStatus.Error.ToUpper() == "time_out".ToUpper()))
                 {
                     msg = "下载失败原因：服务器下载超时";
-                    return flag;
+                    return isComplete;
                 }
                 msg = "下载失败原因：服务器下载失败";
-                return flag;
+                return isComplete;
             }
             if (aGReportDownloadTaskStatus.StatusCode == DownLoadStatus.NoData)
             {
                 failTaskList.Add(job);
                 msg = "下载失败原因：没有此报表记录";
-                return flag;
+                return isComplete;
             }
             // Any status other than Fail, NoData or Complete, such as still running, returns false
             // without adding the job to failTaskList. The caller can then poll again.
             if (aGReportDownloadTaskStatus.StatusCode == DownLoadStatus.Complete)
             {
-                flag = true;
+                isComplete = true;
             }
-            return flag;
+            return isComplete;
         }
 
         protected AGReportDownloadTask CloneReportTask(AGReportDownloadTask task, ZallaBexInfo accInfo, DateTime startDate, DateTime endDate)
@@ -203,22 +203,22 @@ namespace NorraTor.DataController.Report
 
         protected void CreateDataTable(Dictionary<string, AGDownLoadInfo> downloadInfoDic)
         {
-            List<string> list = new List<string>();
+            List<string> monthYears = new List<string>();
             string datefix = string.Empty;
             foreach (AGDownLoadInfo info in downloadInfoDic.Values)
             {
                 datefix = info.RptDate.ToString("yyyyMM");
-                if (!list.Contains(datefix))
+                if (!monthYears.Contains(datefix))
                 {
-                    list.Add(datefix);
+                    monthYears.Add(datefix);
                 }
             }
-            if (list.Count > 0)
+            if (monthYears.Count > 0)
             {
                 this.getCreateTableSql();
                 SQLite.SQLite sqlite = new SQLite.SQLite();
                 sqlite.OpenDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
-                foreach (string monthYear in list)
+                foreach (string monthYear in monthYears)
                 {
                     this.BuildDateTable(sqlite, monthYear);
                 }
@@ -287,10 +287,10 @@ namespace NorraTor.DataController.Report
             {
                 return true;
             }
-            bool flag = true;
+            bool isDeleted = true;
             SQLite.SQLite sqlite = new SQLite.SQLite();
             sqlite.OpenDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
-            List<string> list = new List<string>();
+            List<string> deleteSqls = new List<string>();
             string ckeyFilter = null;
             try
             {
@@ -304,31 +304,31 @@ namespace NorraTor.DataController.Report
                         // The same ckey filter removes the download-info row and the rows of both
                         // month tables, all inside one transaction, so either all three go or none
                         // do.
-                        list.Add("DELETE FROM TrackingREVDownLoadInfo WHERE " + ckeyFilter);
-                        list.Add("DELETE FROM TrackingREVReport_" + monthYear + " WHERE " + ckeyFilter);
-                        list.Add("DELETE FROM TrackingLevelInfo_" + monthYear + " WHERE " + ckeyFilter);
+                        deleteSqls.Add("DELETE FROM TrackingREVDownLoadInfo WHERE " + ckeyFilter);
+                        deleteSqls.Add("DELETE FROM TrackingREVReport_" + monthYear + " WHERE " + ckeyFilter);
+                        deleteSqls.Add("DELETE FROM TrackingLevelInfo_" + monthYear + " WHERE " + ckeyFilter);
                     }
                 }
                 // Every month's deletes run as one transaction. A failure in any month rolls back
                 // all of them and returns false.
-                sqlite.Transaction(list.ToArray(), null);
-                flag = true;
+                sqlite.Transaction(deleteSqls.ToArray(), null);
+                isDeleted = true;
             }
             catch (Exception exception)
             {
                 CLLog.Error("DeleteTrackingREVDataFromDB() : ", exception);
-                flag = false;
+                isDeleted = false;
             }
             finally
             {
                 sqlite.CloseDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
             }
-            return flag;
+            return isDeleted;
         }
 
         protected bool DownloadFile(string url, string fileName)
         {
-            bool flag = true;
+            bool isDownloaded = true;
             try
             {
                 HttpWebRequest request = (HttpWebRequest) WebRequest.Create(url);
@@ -349,7 +349,7 @@ namespace NorraTor.DataController.Report
                 }
                 else
                 {
-                    flag = false;
+                    isDownloaded = false;
                 }
                 destination.Close();
                 responseStream.Close();
@@ -360,10 +360,10 @@ namespace NorraTor.DataController.Report
             }
             catch (Exception exception)
             {
-                flag = false;
+                isDownloaded = false;
                 CLLog.Error("执行DownloadFile()时发生错误，文件名称为：" + fileName + "，下载URL为" + url + "，错误原因为：",exception);
             }
-            return flag;
+            return isDownloaded;
         }
 
         private static void UnPackFile(string filePath, string fileName)
@@ -599,12 +599,12 @@ namespace NorraTor.DataController.Report
             {
                 return null;
             }
-            List<DateTime> list = new List<DateTime>();
+            List<DateTime> dateList = new List<DateTime>();
             foreach (AGDownLoadInfo info in downLoadInfoList)
             {
-                list.Add(info.RptDate);
+                dateList.Add(info.RptDate);
             }
-            return list;
+            return dateList;
         }
 
         protected Dictionary<DateTime, DateTime> getDownloadDate(List<DateTime> updateDateList)
@@ -613,7 +613,7 @@ namespace NorraTor.DataController.Report
             {
                 return null;
             }
-            Dictionary<DateTime, DateTime> dictionary = new Dictionary<DateTime, DateTime>();
+            Dictionary<DateTime, DateTime> dateRanges = new Dictionary<DateTime, DateTime>();
             // The list is sorted in place, so the caller's list is reordered. Sorting is what
             // makes the run detection work.
             updateDateList.Sort();
@@ -632,16 +632,16 @@ namespace NorraTor.DataController.Report
                 // because nextDate is DateTime.MaxValue.
                 if ((curDate.AddDays(1.0) < nextDate) || (startDate.AddDays(6.0) == curDate))
                 {
-                    if (!dictionary.ContainsKey(startDate))
+                    if (!dateRanges.ContainsKey(startDate))
                     {
-                        dictionary.Add(startDate, curDate);
+                        dateRanges.Add(startDate, curDate);
                     }
                     // The next run starts at the following date. After the last element this
                     // becomes MaxValue, but the loop ends at that point.
                     startDate = nextDate;
                 }
             }
-            return dictionary;
+            return dateRanges;
         }
 
         protected Dictionary<ZallaBexInfo, List<AGDownLoadInfo>> GetNeededDownloadInfo(AGReportDownloadTask curDownloadTask, ref Dictionary<string, AGDownLoadInfo> downloadInfo, ref Dictionary<string, List<string>> historyData, ref Dictionary<string, List<string>> delData, ref Dictionary<string, AGDownLoadInfo> needSaveDBInfoDic)
@@ -650,7 +650,7 @@ namespace NorraTor.DataController.Report
             {
                 return null;
             }
-            Dictionary<ZallaBexInfo, List<AGDownLoadInfo>> dictionary = new Dictionary<ZallaBexInfo, List<AGDownLoadInfo>>();
+            Dictionary<ZallaBexInfo, List<AGDownLoadInfo>> neededDownloadInfo = new Dictionary<ZallaBexInfo, List<AGDownLoadInfo>>();
             downloadInfo = new Dictionary<string, AGDownLoadInfo>();
             historyData = new Dictionary<string, List<string>>();
             delData = new Dictionary<string, List<string>>();
@@ -681,9 +681,9 @@ namespace NorraTor.DataController.Report
                             str = string.Format("{0}_{1}_{2}", accid, time.ToString("yyyyMMdd"), curDownloadTask.Device);
                             if (this.IsNeedDownLoad(curDownloadTask.HaveRouteData, str, updateTimeInfoDic, existDownloadInfoDic, ref historyData, ref delData, ref needSaveDBInfoDic))
                             {
-                                if (!dictionary.ContainsKey(account))
+                                if (!neededDownloadInfo.ContainsKey(account))
                                 {
-                                    dictionary.Add(account, new List<AGDownLoadInfo>());
+                                    neededDownloadInfo.Add(account, new List<AGDownLoadInfo>());
                                 }
                                 AGUpdateTimeInfo updateTimeInfo = null;
                                 updateTimeInfoDic.TryGetValue(str, out updateTimeInfo);
@@ -697,7 +697,7 @@ namespace NorraTor.DataController.Report
                                     IsContainsRouteData = curDownloadTask.HaveRouteData,
                                     Device = curDownloadTask.Device
                                 };
-                                dictionary[account].Add(info);
+                                neededDownloadInfo[account].Add(info);
                                 if (!downloadInfo.ContainsKey(str))
                                 {
                                     downloadInfo.Add(str, info);
@@ -712,7 +712,7 @@ namespace NorraTor.DataController.Report
             {
                 CLLog.Error("GetNeedUpdateData() Error.", exception);
             }
-            return dictionary;
+            return neededDownloadInfo;
         }
 
         private Dictionary<ZallaBexInfo, List<DateTime>> GetAllAccNameAndDate(AGReportDownloadTask agTask)
@@ -721,27 +721,27 @@ namespace NorraTor.DataController.Report
             {
                 return null;
             }
-            Dictionary<ZallaBexInfo, List<DateTime>> dictionary = new Dictionary<ZallaBexInfo, List<DateTime>>();
+            Dictionary<ZallaBexInfo, List<DateTime>> accountDates = new Dictionary<ZallaBexInfo, List<DateTime>>();
             foreach (ZallaBexInfo info in agTask.AccountList)
             {
-                if (!dictionary.ContainsKey(info))
+                if (!accountDates.ContainsKey(info))
                 {
-                    dictionary.Add(info, new List<DateTime>());
+                    accountDates.Add(info, new List<DateTime>());
                 }
                 for (DateTime time = agTask.StartDate; time.CompareTo(agTask.EndDate) <= 0; time = time.AddDays(1.0))
                 {
-                    if (dictionary.ContainsKey(info))
+                    if (accountDates.ContainsKey(info))
                     {
-                        dictionary[info].Add(time);
+                        accountDates[info].Add(time);
                     }
                 }
             }
-            return dictionary;
+            return accountDates;
         }
 
         protected bool IsNeedDownLoad(bool haveRouteData, string key, Dictionary<string, AGUpdateTimeInfo> updateTimeInfoDic, Dictionary<string, AGDownLoadInfo> existDownloadInfoDic, ref Dictionary<string, List<string>> historyInfo, ref Dictionary<string, List<string>> delInfo, ref Dictionary<string, AGDownLoadInfo> needSaveDBInfoDic)
         {
-            bool flag = false;
+            bool isNeeded = false;
             string monthYear = string.Empty;
             // Days with no local record always need a download. Days with a local record are
             // re-downloaded only when the server also reports an update time for them.
@@ -756,25 +756,25 @@ namespace NorraTor.DataController.Report
                     // then queued for deletion under its month.
                     if (info.UpdateTime < updateTimeInfoDic[key].UpdateTime)
                     {
-                        flag = true;
+                        isNeeded = true;
                     }
                     else if (haveRouteData && !info.IsContainsRouteData)
                     {
-                        flag = true;
+                        isNeeded = true;
                     }
                     else if ((info.Status == 0) || ((info.Status == 1) && (string.IsNullOrEmpty(info.FileName) || !File.Exists(info.FileName))))
                     {
-                        flag = true;
+                        isNeeded = true;
                     }
                 }
-                if (flag)
+                if (isNeeded)
                 {
                     if (!delInfo.ContainsKey(monthYear))
                     {
                         delInfo.Add(monthYear, new List<string>());
                     }
                     delInfo[monthYear].Add(info.CKey);
-                    return flag;
+                    return isNeeded;
                 }
                 // Status 2 marks finished data that can be reused. Its ckey goes to history, so
                 // the stored rows are read back instead of downloaded.
@@ -785,7 +785,7 @@ namespace NorraTor.DataController.Report
                         historyInfo.Add(monthYear, new List<string>());
                     }
                     historyInfo[monthYear].Add(info.CKey);
-                    return flag;
+                    return isNeeded;
                 }
                 // Any other state that does not need a download is kept only for saving back to
                 // the DB. On a duplicate key the first entry wins.
@@ -793,15 +793,15 @@ namespace NorraTor.DataController.Report
                 {
                     needSaveDBInfoDic.Add(key, info);
                 }
-                return flag;
+                return isNeeded;
             }
-            flag = true;
-            return flag;
+            isNeeded = true;
+            return isNeeded;
         }
 
         protected Dictionary<string, AGDownLoadInfo> GetExistDownloadInfoFromDB()
         {
-            Dictionary<string, AGDownLoadInfo> dictionary = new Dictionary<string, AGDownLoadInfo>();
+            Dictionary<string, AGDownLoadInfo> existDownloadInfoDic = new Dictionary<string, AGDownLoadInfo>();
             string sql = null;
             string key = null;
             DataTable table = null;
@@ -848,9 +848,9 @@ namespace NorraTor.DataController.Report
                         info.Device = device;
                         info.Status = status;
                         info.FileName = row["fileName"].ToString();
-                        if (!dictionary.ContainsKey(key))
+                        if (!existDownloadInfoDic.ContainsKey(key))
                         {
-                            dictionary.Add(key, info);
+                            existDownloadInfoDic.Add(key, info);
                         }
                     }
                 }
@@ -863,12 +863,12 @@ namespace NorraTor.DataController.Report
             {
                 sqlite.CloseDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
             }
-            return dictionary;
+            return existDownloadInfoDic;
         }
 
         protected Dictionary<string, AGUpdateTimeInfo> GetUpdateTimeInfoFromServer(AGReportDownloadTask curDownloadTask)
         {
-            Dictionary<string, AGUpdateTimeInfo> dictionary = new Dictionary<string, AGUpdateTimeInfo>();
+            Dictionary<string, AGUpdateTimeInfo> updateTimeInfoDic = new Dictionary<string, AGUpdateTimeInfo>();
             try
             {
                 if (curDownloadTask == null)
@@ -876,7 +876,7 @@ namespace NorraTor.DataController.Report
                     return null;
                 }
                 DataReader reader = new DataReader();
-                List<AGUpdateTimeInfo> list = new List<AGUpdateTimeInfo>();
+                List<AGUpdateTimeInfo> requestInfoList = new List<AGUpdateTimeInfo>();
                 foreach (ZallaBexInfo info in curDownloadTask.AccountList)
                 {
                     for (DateTime time = curDownloadTask.StartDate; time.CompareTo(curDownloadTask.EndDate) <= 0; time = time.AddDays(1.0))
@@ -886,10 +886,10 @@ namespace NorraTor.DataController.Report
                             Accid = info.Accid,
                             RptDate = time.Date
                         };
-                        list.Add(item);
+                        requestInfoList.Add(item);
                     }
                 }
-                AGUpdateTimeInfo[] updateTimeList = reader.GetUpdateTime(list.ToArray());
+                AGUpdateTimeInfo[] updateTimeList = reader.GetUpdateTime(requestInfoList.ToArray());
                 foreach (AGUpdateTimeInfo updateTimeInfo in updateTimeList)
                 {
                     AGUpdateTimeInfo serverInfo = updateTimeInfo;
@@ -902,9 +902,9 @@ namespace NorraTor.DataController.Report
                     // The device is not part of the server reply, so the task's device is added to
                     // the key to match local records.
                     string str = string.Concat(new object[] { serverInfo.Accid, "_", serverInfo.RptDate.ToString("yyyyMMdd"), "_", curDownloadTask.Device });
-                    if (!dictionary.ContainsKey(str))
+                    if (!updateTimeInfoDic.ContainsKey(str))
                     {
-                        dictionary.Add(str, keyedInfo);
+                        updateTimeInfoDic.Add(str, keyedInfo);
                     }
                 }
             }
@@ -912,7 +912,7 @@ namespace NorraTor.DataController.Report
             {
                 CLLog.Error("getUpdateTime() : ", exception);
             }
-            return dictionary;
+            return updateTimeInfoDic;
         }
 
         protected DataTable GetReportData(bool haveRouteData, string filename, ref bool isSuc)
@@ -927,7 +927,7 @@ namespace NorraTor.DataController.Report
                 }
                 itemArray = null;
                 string str = null;
-                int num = 0;
+                int headerLineCount = 0;
                 int length = 0;
                 Dictionary<string, int> headerDic = null;
                 // initDT must define "orev" and "rev1".."rev24", because AddRows reads those names
@@ -945,11 +945,11 @@ namespace NorraTor.DataController.Report
                         // header, and later rows are matched to columns by header name, ignoring
                         // case.
                         itemArray = str.Split(new char[] { '\t' });
-                        if (num == 0)
+                        if (headerLineCount == 0)
                         {
                             headerDic = this.BuildHeaderIndexMap(itemArray);
                             length = itemArray.Length;
-                            num++;
+                            headerLineCount++;
                         }
                         else
                         {
@@ -976,7 +976,7 @@ namespace NorraTor.DataController.Report
             if ((data.Length != 0) && (dt != null))
             {
                 string key = null;
-                int num = -1;
+                int columnIndex = -1;
                 DataRow row = dt.NewRow();
                 DataColumn column = null;
                 Type dataType = null;
@@ -989,14 +989,14 @@ namespace NorraTor.DataController.Report
                     // for strings and for any type not listed.
                     if ((key != "ckey") && (key != "haveroutedata"))
                     {
-                        num = this.GetValue(key, headerDic);
-                        if (num >= 0)
+                        columnIndex = this.GetValue(key, headerDic);
+                        if (columnIndex >= 0)
                         {
                             // Values are assigned as strings, and DataTable converts them to the
                             // column type. Text that will not convert, or an empty cell in a
                             // numeric column, throws, and GetReportData's catch then discards the
                             // whole file.
-                            row[key] = data[num];
+                            row[key] = data[columnIndex];
                         }
                         else
                         {
@@ -1034,32 +1034,32 @@ namespace NorraTor.DataController.Report
 
         protected Dictionary<string, int> BuildHeaderIndexMap(string[] headerArr)
         {
-            Dictionary<string, int> dictionary = new Dictionary<string, int>();
+            Dictionary<string, int> headerIndexMap = new Dictionary<string, int>();
             string key = string.Empty;
             for (int i = 0; i < headerArr.Length; i++)
             {
                 key = headerArr[i].Trim().ToLower();
                 // On duplicate header names the first column wins.
-                if (!dictionary.ContainsKey(key))
+                if (!headerIndexMap.ContainsKey(key))
                 {
-                    dictionary.Add(key, i);
+                    headerIndexMap.Add(key, i);
                 }
             }
-            return dictionary;
+            return headerIndexMap;
         }
 
         protected string[] FormatArrayLength(string[] arr, int length)
         {
-            int num = arr.Length;
-            if (length > num)
+            int arrLength = arr.Length;
+            if (length > arrLength)
             {
-                List<string> list = arr.ToList<string>();
-                int missingCount = length - num;
+                List<string> paddedList = arr.ToList<string>();
+                int missingCount = length - arrLength;
                 for (int i = 0; i < missingCount; i++)
                 {
-                    list.Add("");
+                    paddedList.Add("");
                 }
-                arr = list.ToArray();
+                arr = paddedList.ToArray();
             }
             return arr;
         }
@@ -1075,21 +1075,21 @@ namespace NorraTor.DataController.Report
 
         protected int GetProgressStep(Dictionary<string, List<string>> historyInfoDic, Dictionary<int, AGReportDownloadTask> jobsDic)
         {
-            int num = jobsDic.Keys.Count;
+            int itemCount = jobsDic.Keys.Count;
             foreach (string str in historyInfoDic.Keys)
             {
-                num += historyInfoDic[str].Count;
+                itemCount += historyInfoDic[str].Count;
             }
             // 85 percent of the progress bar is split across all jobs plus the history entries.
             // With 3 jobs and 14 history keys the step is 85/17 = 5, and the result never drops
             // below 1.
-            return Math.Max(1, (num == 0) ? 0 : (0x55 / num));
+            return Math.Max(1, (itemCount == 0) ? 0 : (0x55 / itemCount));
         }
 
         protected int GetProgressStep(Dictionary<int, AGReportDownloadTask> jobsDic)
         {
-            int num = jobsDic.Keys.Count;
-            return Math.Max(1, (num == 0) ? 0 : (0x55 / num));
+            int jobCount = jobsDic.Keys.Count;
+            return Math.Max(1, (jobCount == 0) ? 0 : (0x55 / jobCount));
         }
 
         protected List<AGDownLoadInfo> GetDownloadInfoFromFile(string fileName)
@@ -1100,30 +1100,30 @@ namespace NorraTor.DataController.Report
             }
             string[] strArray = null;
             string str = null;
-            int num = 0;
+            int headerLineCount = 0;
             int index = -1;
             int cid = -1;
             int accid = -1;
             int columnCount = 0;
             DateTime reportDate = DateTime.MinValue;
             DateTime updateTime = DateTime.MinValue;
-            Dictionary<string, int> dictionary = null;
-            List<AGDownLoadInfo> list = new List<AGDownLoadInfo>();
+            Dictionary<string, int> headerDic = null;
+            List<AGDownLoadInfo> downloadInfoList = new List<AGDownLoadInfo>();
             using (StreamReader reader = new StreamReader(fileName, Encoding.GetEncoding("GB2312")))
             {
                 while ((str = reader.ReadLine()) != null)
                 {
                     strArray = str.Split(new char[] { '\t' });
-                    if (num == 0)
+                    if (headerLineCount == 0)
                     {
-                        dictionary = this.BuildHeaderIndexMap(strArray);
+                        headerDic = this.BuildHeaderIndexMap(strArray);
                         columnCount = strArray.Length;
-                        num++;
+                        headerLineCount++;
                         continue;
                     }
                     strArray = this.FormatArrayLength(strArray, columnCount);
                     AGDownLoadInfo item = new AGDownLoadInfo();
-                    index = this.GetValue("cid", dictionary);
+                    index = this.GetValue("cid", headerDic);
                     if (index >= 0)
                     {
                         // Missing or unparseable fields keep the value from the previous row,
@@ -1131,33 +1131,33 @@ namespace NorraTor.DataController.Report
                         int.TryParse(strArray[index], out cid);
                         item.Cid = cid;
                     }
-                    index = this.GetValue("accid", dictionary);
+                    index = this.GetValue("accid", headerDic);
                     if (index >= 0)
                     {
                         int.TryParse(strArray[index], out accid);
                         item.Accid = accid;
                     }
-                    index = this.GetValue("dateline", dictionary);
+                    index = this.GetValue("dateline", headerDic);
                     if (index >= 0)
                     {
                         DateTime.TryParse(strArray[index], out reportDate);
                         item.RptDate = reportDate;
                     }
-                    index = this.GetValue("updatetime", dictionary);
+                    index = this.GetValue("updatetime", headerDic);
                     if (index >= 0)
                     {
                         DateTime.TryParse(strArray[index], out updateTime);
                         item.UpdateTime = updateTime;
                     }
-                    index = this.GetValue("url", dictionary);
+                    index = this.GetValue("url", headerDic);
                     if (index >= 0)
                     {
                         item.FileName = strArray[index];
                     }
-                    list.Add(item);
+                    downloadInfoList.Add(item);
                 }
             }
-            return list;
+            return downloadInfoList;
         }
 
         protected void SetDownloadProgress(AGReportDownloadTask task, BindingList<AGReportDownloadTask> dataSourceList, int value)
@@ -1175,7 +1175,7 @@ namespace NorraTor.DataController.Report
 
         protected bool WriteFileheader(string readFileName, string writeFileName)
         {
-            bool flag = false;
+            bool isWritten = false;
             if (File.Exists(writeFileName))
             {
                 // Any existing output file is replaced. No header is written when the source's
@@ -1192,19 +1192,19 @@ namespace NorraTor.DataController.Report
                     writer.Flush();
                     writer.Close();
                     writer.Dispose();
-                    flag = true;
+                    isWritten = true;
                 }
             }
-            return flag;
+            return isWritten;
         }
 
         protected void WriteDataToFile(string readFileName, string writeFileName, ref TextWriter writer, ref bool isHeaderWritten)
         {
             if (!isHeaderWritten)
             {
-                bool flag = this.WriteFileheader(readFileName, writeFileName);
-                isHeaderWritten = flag;
-                if (flag)
+                bool isWritten = this.WriteFileheader(readFileName, writeFileName);
+                isHeaderWritten = isWritten;
+                if (isWritten)
                 {
                     writer = new StreamWriter(writeFileName, true, Encoding.GetEncoding("GB2312"));
                 }
@@ -1215,7 +1215,7 @@ namespace NorraTor.DataController.Report
             }
             if (isHeaderWritten)
             {
-                int num = 0;
+                int headerLineCount = 0;
                 string str = null;
                 using (TextReader reader = new StreamReader(readFileName, Encoding.GetEncoding("GB2312")))
                 {
@@ -1223,13 +1223,13 @@ namespace NorraTor.DataController.Report
                     {
                         // The header line is skipped here because WriteFileheader wrote it once.
                         // Data lines from each file are appended to the shared writer.
-                        if (num != 0)
+                        if (headerLineCount != 0)
                         {
                             writer.WriteLine(str);
                         }
                         else
                         {
-                            num++;
+                            headerLineCount++;
                         }
                     }
                 }
@@ -1264,19 +1264,19 @@ namespace NorraTor.DataController.Report
             {
                 return null;
             }
-            Dictionary<int, AGReportDownloadTask> dictionary = new Dictionary<int, AGReportDownloadTask>();
+            Dictionary<int, AGReportDownloadTask> jobsDic = new Dictionary<int, AGReportDownloadTask>();
             int key = -1;
             AGReportDownloadTask jobTask = null;
             foreach (ZallaBexInfo info in agTask.AccountList)
             {
                 key = this.SubmitReportTaskToServer(agTask, info, agTask.StartDate, agTask.EndDate, failJobList, ref jobTask, ref msg);
                 // A job id the server returns twice is kept only once, and the first task is kept.
-                if ((key > 0) && !dictionary.ContainsKey(key))
+                if ((key > 0) && !jobsDic.ContainsKey(key))
                 {
-                    dictionary.Add(key, jobTask);
+                    jobsDic.Add(key, jobTask);
                 }
             }
-            return dictionary;
+            return jobsDic;
         }
 
         protected void UpdateDownLoadInfoData(AGDownLoadInfo downloadInfo)
@@ -1287,14 +1287,14 @@ namespace NorraTor.DataController.Report
                 {
                     SQLite.SQLite sqlite = new SQLite.SQLite();
                     sqlite.OpenDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
-                    List<string> list = new List<string>();
+                    List<string> sqlList = new List<string>();
                     List<SQLiteParameter[]> paralist = new List<SQLiteParameter[]>();
                     string s = "UPDATE TrackingREVDownLoadInfo SET status=@status,fileName=@fileName WHERE ckey=@ckey";
-                    list.Add(s);
+                    sqlList.Add(s);
                     SQLiteParameter[] parameters = new SQLiteParameter[] { new SQLiteParameter("ckey", downloadInfo.CKey), new SQLiteParameter("status", downloadInfo.Status), new SQLiteParameter("fileName", downloadInfo.FileName) };
                     paralist.Add(parameters);
-                    sqlite.Transaction(list.ToArray(), paralist.ToArray());
-                    list = null;
+                    sqlite.Transaction(sqlList.ToArray(), paralist.ToArray());
+                    sqlList = null;
                     paralist = null;
                     sqlite.CloseDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
                     GC.Collect();
@@ -1316,17 +1316,17 @@ namespace NorraTor.DataController.Report
                 if (!string.IsNullOrEmpty(ckey))
                 {
                     string sql = string.Format("SELECT * FROM TrackingREVReport_" + dateFix + " WHERE ckey = '{0}'", ckey.Replace("'", "''"));
-                    DataTable dataTable = sqlite.GetDataTable(sql);
-                    if ((dataTable != null) && isContainsRouteData)
+                    DataTable reportTable = sqlite.GetDataTable(sql);
+                    if ((reportTable != null) && isContainsRouteData)
                     {
                         int level = -1;
                         string src3 = null;
-                        this.AddColumns(dataTable);
+                        this.AddColumns(reportTable);
                         sql = string.Format("SELECT * FROM TrackingLevelInfo_" + dateFix + " WHERE ckey = '{0}'", ckey.Replace("'", "''"));
                         DataTable levelTable = sqlite.GetDataTable(sql);
-                        foreach (DataRow dataRow in dataTable.Rows)
+                        foreach (DataRow reportRow in reportTable.Rows)
                         {
-                            src3 = dataRow["src3"].ToString();
+                            src3 = reportRow["src3"].ToString();
                             // Level rows are joined to report rows by src3, and only positive
                             // levels are copied. A level above 5 has no matching columns and makes
                             // AddRows throw.
@@ -1335,13 +1335,13 @@ namespace NorraTor.DataController.Report
                                 int.TryParse(levelRow["level"].ToString(), out level);
                                 if (level > 0)
                                 {
-                                    this.AddRows(dataRow, level, levelRow);
+                                    this.AddRows(reportRow, level, levelRow);
                                 }
                             }
                         }
                     }
                     sqlite.CloseDB(Const.DB_AGREPORTDATA, Const.DB_PASSWORD);
-                    return dataTable;
+                    return reportTable;
                 }
             }
             catch (Exception exception)
