@@ -184,15 +184,15 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
             // A null jobsDic means there was nothing to download, and it counts as complete.
             if (jobsDic != null)
             {
-                var num = 0;
+                var finishedJobCount = 0;
                 var maxNum = jobsDic.Keys.Count;
                 if (maxNum > 0)
                 {
                     var finishedDownloadList = new List<int>();    //记录完成下载
-                    while (num < maxNum)
+                    while (finishedJobCount < maxNum)
                     {
                         if (!BaseAGReportCommon.ContinueDownloadFlag) return false;
-                        bool falg = true;   //判断本次循环是否找到可以处理的Job
+                        bool noJobReady = true;   //判断本次循环是否找到可以处理的Job
                         CLLog.Debug("LoopJobStatus ---- " + DateTime.Now);
                         // Any failed job, including one recorded by an earlier stage, ends polling
                         // at once.
@@ -216,21 +216,21 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                                     break;
                                 }
                                 finishedDownloadList.Add(jobId);
-                                num++;
-                                falg = false;
+                                finishedJobCount++;
+                                noJobReady = false;
                             }
                         }
                         // When no job was ready in a full pass, the loop waits 2 seconds before
                         // polling again.
-                        if (falg)
+                        if (noJobReady)
                         {
                             Thread.Sleep(2000);
                         }
                     }
                 }
                 // The run is complete only if every job was downloaded. A failure or an early stop
-                // leaves num below maxNum.
-                isJobsOver = (num == maxNum);   //判断整个任务是否完整
+                // leaves finishedJobCount below maxNum.
+                isJobsOver = (finishedJobCount == maxNum);   //判断整个任务是否完整
                 this.SetDownloadProgress(curDownloadTask, dataSourceList, 60);  //进度60%
             }
 
@@ -814,7 +814,7 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
             try
             {
                 var sr = new StreamReader(srcFileName, Encoding.GetEncoding("GB2312"));
-                var num = 0;
+                var lineIndex = 0;
                 var maxHeaderCount = 0;
                 var line = string.Empty;
                 string[] items = null;
@@ -823,7 +823,7 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                 {
                     // Stopping here returns false without closing the reader.
                     if (!BaseAGReportCommon.ContinueDownloadFlag) return false;
-                    if (num == 0)
+                    if (lineIndex == 0)
                     {
                         var tmpLine = line.Split('\t');
                         // The column map is rebuilt from each source file's own header, and
@@ -831,23 +831,23 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                         headerDic = this.BuildHeaderIndexMap(tmpLine);
                         maxHeaderCount = tmpLine.Length;
                     }
-                    else if (num != 0)
+                    else if (lineIndex != 0)
                     {
                         items = line.Split('\t');
                         // Each row is brought to the header's width before columns are looked up
                         // by index from headerDic.
                         items = FormatArrayLength(items, maxHeaderCount);
                         dataArrList.Add(items);
-                        // num counts the header as line 0, so the first flush happens after
+                        // lineIndex counts the header as line 0, so the first flush happens after
                         // exactly 250 data rows. This bounds the number of rows held in memory.
-                        if (num % 250 == 0)
+                        if (lineIndex % 250 == 0)
                         {
                             WriteTrackingEventDataFromArrListToFile(destFileName, dataArrList, headerDic, eidDic,
                                                         transItemDic);
                             dataArrList.Clear();
                         }
                     }
-                    num++;
+                    lineIndex++;
                 }
                 // Writes the remaining rows, fewer than 250.
                 if (dataArrList != null && dataArrList.Count > 0)
@@ -1143,52 +1143,52 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                             retEvtList = new List<AGTrackingEvt>();
                         }
                         var tmpAgTrackingEvenList = new List<AGTrackingEvt>();
-                        foreach (DataRow dataRow in dt.Rows)
+                        foreach (DataRow eventRow in dt.Rows)
                         {
                             var agTrackingEven = new AGTrackingEvt();
 
-                            agTrackingEven.Rkey = dataRow["rkey"].ToString();
+                            agTrackingEven.Rkey = eventRow["rkey"].ToString();
                             agTrackingEven.Cid = UserInfoHelper.GetInstance().Account.UserCID;
-                            agTrackingEven.Accid = int.Parse(dataRow["accid"].ToString());
-                            agTrackingEven.AccName = dataRow["accname"].ToString();
-                            agTrackingEven.Des1 = dataRow["des1"].ToString();
-                            agTrackingEven.Des2 = dataRow["des2"].ToString();
-                            agTrackingEven.Des3 = dataRow["des3"].ToString();
-                            agTrackingEven.EvenTid = int.Parse(dataRow["eventid"].ToString());
-                            agTrackingEven.EvtDateTime = DateTime.Parse(dataRow["evtdatetime"].ToString());
-                            agTrackingEven.IndateTime = DateTime.Parse(dataRow["indatetime"].ToString());
-                            agTrackingEven.Evtp1 = dataRow["evtp1"].ToString();
-                            agTrackingEven.Evtp2 = dataRow["evtp2"].ToString();
-                            agTrackingEven.Evtp3 = dataRow["evtp3"].ToString();
-                            agTrackingEven.Evtp4 = dataRow["evtp4"].ToString();
-                            agTrackingEven.InURL = dataRow["inurl"].ToString();
-                            agTrackingEven.MatchType = int.Parse(dataRow["matchType"].ToString());
-                            agTrackingEven.Orev = double.Parse(dataRow["orev"].ToString());
+                            agTrackingEven.Accid = int.Parse(eventRow["accid"].ToString());
+                            agTrackingEven.AccName = eventRow["accname"].ToString();
+                            agTrackingEven.Des1 = eventRow["des1"].ToString();
+                            agTrackingEven.Des2 = eventRow["des2"].ToString();
+                            agTrackingEven.Des3 = eventRow["des3"].ToString();
+                            agTrackingEven.EvenTid = int.Parse(eventRow["eventid"].ToString());
+                            agTrackingEven.EvtDateTime = DateTime.Parse(eventRow["evtdatetime"].ToString());
+                            agTrackingEven.IndateTime = DateTime.Parse(eventRow["indatetime"].ToString());
+                            agTrackingEven.Evtp1 = eventRow["evtp1"].ToString();
+                            agTrackingEven.Evtp2 = eventRow["evtp2"].ToString();
+                            agTrackingEven.Evtp3 = eventRow["evtp3"].ToString();
+                            agTrackingEven.Evtp4 = eventRow["evtp4"].ToString();
+                            agTrackingEven.InURL = eventRow["inurl"].ToString();
+                            agTrackingEven.MatchType = int.Parse(eventRow["matchType"].ToString());
+                            agTrackingEven.Orev = double.Parse(eventRow["orev"].ToString());
                             // There are twelve revenue slots. A blank rev column leaves its slot
                             // at 0.
                             agTrackingEven.REV = new double[12];
                             for (var i = 1; i <= 12; i++)
                             {
-                                if (dataRow["rev" + i].ToString().Trim().Length > 0)
+                                if (eventRow["rev" + i].ToString().Trim().Length > 0)
                                 {
-                                    agTrackingEven.REV[i - 1] = double.Parse(dataRow["rev" + i].ToString());
+                                    agTrackingEven.REV[i - 1] = double.Parse(eventRow["rev" + i].ToString());
                                 }
                             }
-                            agTrackingEven.Param = dataRow["param"].ToString();
-                            agTrackingEven.RefURL = dataRow["refurl"].ToString();
-                            agTrackingEven.RefWebsite = dataRow["refwebsite"].ToString();
-                            agTrackingEven.Region1 = int.Parse(dataRow["region1"].ToString());
-                            agTrackingEven.Region2 = int.Parse(dataRow["region2"].ToString());
-                            agTrackingEven.Region3 = int.Parse(dataRow["region3"].ToString());
-                            agTrackingEven.SearchWord = dataRow["searchword"].ToString();
-                            agTrackingEven.Tid = dataRow["tid"].ToString();
-                            agTrackingEven.Uid = int.Parse(dataRow["uid"].ToString());
-                            agTrackingEven.Uname = dataRow["uname"].ToString();
-                            agTrackingEven.UserId = dataRow["userid"].ToString();
-                            agTrackingEven.UserIp = dataRow["userip"].ToString();
-                            agTrackingEven.Src3 = dataRow["src3"].ToString();
-                            agTrackingEven.Channel = dataRow["channel"].ToString();
-                            agTrackingEven.Media = dataRow["media"].ToString();
+                            agTrackingEven.Param = eventRow["param"].ToString();
+                            agTrackingEven.RefURL = eventRow["refurl"].ToString();
+                            agTrackingEven.RefWebsite = eventRow["refwebsite"].ToString();
+                            agTrackingEven.Region1 = int.Parse(eventRow["region1"].ToString());
+                            agTrackingEven.Region2 = int.Parse(eventRow["region2"].ToString());
+                            agTrackingEven.Region3 = int.Parse(eventRow["region3"].ToString());
+                            agTrackingEven.SearchWord = eventRow["searchword"].ToString();
+                            agTrackingEven.Tid = eventRow["tid"].ToString();
+                            agTrackingEven.Uid = int.Parse(eventRow["uid"].ToString());
+                            agTrackingEven.Uname = eventRow["uname"].ToString();
+                            agTrackingEven.UserId = eventRow["userid"].ToString();
+                            agTrackingEven.UserIp = eventRow["userip"].ToString();
+                            agTrackingEven.Src3 = eventRow["src3"].ToString();
+                            agTrackingEven.Channel = eventRow["channel"].ToString();
+                            agTrackingEven.Media = eventRow["media"].ToString();
                             tmpAgTrackingEvenList.Add(agTrackingEven);
                         }
                         retEvtList.AddRange(tmpAgTrackingEvenList);
@@ -1238,10 +1238,10 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                         }
 
                         var tmpClickList = new List<LevelClick>();
-                        foreach (DataRow dataRow in dt.Rows)
+                        foreach (DataRow routeRow in dt.Rows)
                         {
                             if (!BaseAGReportCommon.ContinueDownloadFlag) return null;
-                            var curRkey = dataRow["rkey"].ToString();
+                            var curRkey = routeRow["rkey"].ToString();
                             // Route rows are grouped by rkey and kept in table order. That order
                             // decides the click order in the report.
                             if (!retEvtDic.ContainsKey(curRkey))
@@ -1254,22 +1254,22 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                             var clickLevel = retEvtDic[curRkey];
 
                             var tmpTrackingRoute = new LevelClick();
-                            tmpTrackingRoute.Accid = int.Parse(dataRow["accid"].ToString());
-                            tmpTrackingRoute.AccName = dataRow["accname"].ToString();
-                            tmpTrackingRoute.Des1 = dataRow["des1"].ToString();
-                            tmpTrackingRoute.Des2 = dataRow["des2"].ToString();
-                            tmpTrackingRoute.Des3 = dataRow["des3"].ToString();
-                            tmpTrackingRoute.IdeaId = dataRow["ideaid"].ToString();
-                            tmpTrackingRoute.IndateTime = DateTime.Parse(dataRow["indatetime"].ToString());
-                            tmpTrackingRoute.Level = int.Parse(dataRow["level"].ToString());
-                            tmpTrackingRoute.MatchType = int.Parse(dataRow["matchtype"].ToString());
-                            tmpTrackingRoute.RefURL = dataRow["refurl"].ToString();
-                            tmpTrackingRoute.SearchWord = dataRow["searchword"].ToString();
-                            tmpTrackingRoute.Uid = int.Parse(dataRow["uid"].ToString());
-                            tmpTrackingRoute.Uname = dataRow["uname"].ToString();
-                            tmpTrackingRoute.Src3 = dataRow["src3"].ToString();
-                            tmpTrackingRoute.Channel = dataRow["channel"].ToString();
-                            tmpTrackingRoute.Media = dataRow["media"].ToString();
+                            tmpTrackingRoute.Accid = int.Parse(routeRow["accid"].ToString());
+                            tmpTrackingRoute.AccName = routeRow["accname"].ToString();
+                            tmpTrackingRoute.Des1 = routeRow["des1"].ToString();
+                            tmpTrackingRoute.Des2 = routeRow["des2"].ToString();
+                            tmpTrackingRoute.Des3 = routeRow["des3"].ToString();
+                            tmpTrackingRoute.IdeaId = routeRow["ideaid"].ToString();
+                            tmpTrackingRoute.IndateTime = DateTime.Parse(routeRow["indatetime"].ToString());
+                            tmpTrackingRoute.Level = int.Parse(routeRow["level"].ToString());
+                            tmpTrackingRoute.MatchType = int.Parse(routeRow["matchtype"].ToString());
+                            tmpTrackingRoute.RefURL = routeRow["refurl"].ToString();
+                            tmpTrackingRoute.SearchWord = routeRow["searchword"].ToString();
+                            tmpTrackingRoute.Uid = int.Parse(routeRow["uid"].ToString());
+                            tmpTrackingRoute.Uname = routeRow["uname"].ToString();
+                            tmpTrackingRoute.Src3 = routeRow["src3"].ToString();
+                            tmpTrackingRoute.Channel = routeRow["channel"].ToString();
+                            tmpTrackingRoute.Media = routeRow["media"].ToString();
                
                             clickLevel.LevelClickList.Add(tmpTrackingRoute);                            
                         }
