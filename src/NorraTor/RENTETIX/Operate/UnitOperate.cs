@@ -66,7 +66,7 @@ namespace NorraTor.RENTETIX.Operate
             // returned.
             while (tryCnt < 5)
             {
-                bool flag = true;
+                bool isPrepared = true;
 
                 //本次循环的新的OperateInfo
                 opInfo = new OperateInfo();
@@ -86,7 +86,7 @@ namespace NorraTor.RENTETIX.Operate
                     string accName, planName, unitName, pause;
                     AGAPI api;
                     long planId;
-                    SEUnit obj;
+                    SEUnit seUnit;
                     double ratio, ratioPc;
                     SEPlan plan;
 
@@ -167,22 +167,22 @@ namespace NorraTor.RENTETIX.Operate
                         {
                             #region 创建新对象
 
-                            obj = new SEUnit();
+                            seUnit = new SEUnit();
                             //计划名称
-                            obj.PlanName = planName;
+                            seUnit.PlanName = planName;
                             //单元名称
-                            obj.UnitName = unitName;
-                            obj.UnitNameSpecified = true;
+                            seUnit.UnitName = unitName;
+                            seUnit.UnitNameSpecified = true;
                             //出价
-                            obj.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unit.MediaID);
-                            obj.MaxPriceSpecified = true;
+                            seUnit.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unit.MediaID);
+                            seUnit.MaxPriceSpecified = true;
                             //unit优化小助手
-                            obj.UnitLine = unit.LineNum;
+                            seUnit.UnitLine = unit.LineNum;
                             //单元暂停
-                            obj.Pause = pause == "暂停";
+                            seUnit.Pause = pause == "暂停";
                             // Only "暂停" or "启用" marks the pause state for update. Any other value
                             // leaves it at -1, which means it is not sent as a change.
-                            obj.PauseStatus = (pause == "暂停" || pause == "启用") ? (int)ObjectUpdateStatus.Update : -1;
+                            seUnit.PauseStatus = (pause == "暂停" || pause == "启用") ? (int)ObjectUpdateStatus.Update : -1;
 
                             //移动出价比例
                             ratio = 1;
@@ -192,16 +192,16 @@ namespace NorraTor.RENTETIX.Operate
                             if (!string.IsNullOrEmpty(unit.PriceRatio)
                                 && double.TryParse(unit.PriceRatio, out ratio))
                             {
-                                obj.PriceRatio = Math.Round(ratio, 2);
-                                obj.PriceRatioSpecified = true;
+                                seUnit.PriceRatio = Math.Round(ratio, 2);
+                                seUnit.PriceRatioSpecified = true;
                             }
                             //PC出价比例
                             ratioPc = 1;
                             if (!string.IsNullOrEmpty(unit.PcPriceRatioStr)
                                 && double.TryParse(unit.PcPriceRatioStr, out ratioPc))
                             {
-                                obj.PcPriceRatio = Math.Round(ratioPc, 2);
-                                obj.PcPriceRatioSpecified = true;
+                                seUnit.PcPriceRatio = Math.Round(ratioPc, 2);
+                                seUnit.PcPriceRatioSpecified = true;
                             }
 
                             #endregion
@@ -214,7 +214,7 @@ namespace NorraTor.RENTETIX.Operate
                                 #region 已经存在的计划
 
                                 //计划ID
-                                obj.PlanId = planId;
+                                seUnit.PlanId = planId;
                                 #endregion
                             }
                             else if (!planDic[unit.MediaID][accName].Contains(planName, unit.MediaID))
@@ -272,7 +272,7 @@ namespace NorraTor.RENTETIX.Operate
                             }
 
                             //单元
-                            unitDic[unit.MediaID][accName].Add(obj);
+                            unitDic[unit.MediaID][accName].Add(seUnit);
                             // The unit is queued whether its plan exists or is still to be
                             // created.
                             infoList[unit.MediaID][accName].Add(unit);
@@ -289,7 +289,7 @@ namespace NorraTor.RENTETIX.Operate
                 }
                 catch (Exception exc)
                 {
-                    flag = false;
+                    isPrepared = false;
 
                     tryCnt++;
                     CLLog.Error("添加单元.预处理数据时发生错误！", exc);
@@ -300,7 +300,7 @@ namespace NorraTor.RENTETIX.Operate
                 #endregion
 
                 // Submission runs only when preprocessing completed without an exception.
-                if (flag)
+                if (isPrepared)
                 {
                     try
                     {
@@ -364,7 +364,7 @@ namespace NorraTor.RENTETIX.Operate
 
             while (tryCnt < 5)
             {
-                bool flag = true;
+                bool isPrepared = true;
 
                 //本次循环的新的OperateInfo
                 opInfo = new OperateInfo();
@@ -378,7 +378,7 @@ namespace NorraTor.RENTETIX.Operate
                     string accName, planName, unitName, pause;
                     AGAPI api;
                     long planId;
-                    SEUnit obj;
+                    SEUnit seUnit;
                     double ratio, ratioPc;
 
                     for (int i = 0; i < units.Count; i++)
@@ -422,46 +422,46 @@ namespace NorraTor.RENTETIX.Operate
                         {
                             #region 新建对象
 
-                            obj = new SEUnit();
+                            seUnit = new SEUnit();
                             //计划名称
-                            obj.PlanName = planName;
+                            seUnit.PlanName = planName;
                             //单元名称
-                            obj.UnitName = unitName;
+                            seUnit.UnitName = unitName;
                             //Unit优化小助手
-                            obj.UnitLine = unit.LineNum;
+                            seUnit.UnitLine = unit.LineNum;
                             //单元暂停
-                            obj.Pause = pause == "暂停";
+                            seUnit.Pause = pause == "暂停";
                             // Any non-empty pause value marks the pause state for update, and any
                             // value other than "暂停" means not paused. An empty value leaves the
                             // state unchanged.
-                            obj.PauseStatus = !string.IsNullOrEmpty(pause) ? (int)ObjectUpdateStatus.Update : -1;
+                            seUnit.PauseStatus = !string.IsNullOrEmpty(pause) ? (int)ObjectUpdateStatus.Update : -1;
 
                             //移动出价比例
                             ratio = 1;
                             if (!string.IsNullOrEmpty(unit.PriceRatio)
                                 && double.TryParse(unit.PriceRatio, out ratio))
                             {
-                                obj.PriceRatio = Math.Round(ratio, 2);
-                                obj.PriceRatioSpecified = true;
+                                seUnit.PriceRatio = Math.Round(ratio, 2);
+                                seUnit.PriceRatioSpecified = true;
                             }
                             else
                             {
                                 // Clears the flag explicitly, so an empty or unparseable mobile
                                 // ratio is not sent.
-                                obj.PriceRatioSpecified = false;
+                                seUnit.PriceRatioSpecified = false;
                             }
                             //PC出价比例
                             ratioPc = 1;
                             if (!string.IsNullOrEmpty(unit.PcPriceRatioStr)
                                 && double.TryParse(unit.PcPriceRatioStr, out ratioPc))
                             {
-                                obj.PcPriceRatio = Math.Round(ratioPc, 2);
-                                obj.PcPriceRatioSpecified = true;
+                                seUnit.PcPriceRatio = Math.Round(ratioPc, 2);
+                                seUnit.PcPriceRatioSpecified = true;
                             }
 
                             #endregion
 
-                            unitDic[unit.MediaID][accName].Add(obj);
+                            unitDic[unit.MediaID][accName].Add(seUnit);
                             infoList[unit.MediaID][accName].Add(unit);
                         }
                         else
@@ -476,7 +476,7 @@ namespace NorraTor.RENTETIX.Operate
                 }
                 catch (Exception exc)
                 {
-                    flag = false;
+                    isPrepared = false;
 
                     tryCnt++;
                     CLLog.Error("更新单元.预处理数据时发生错误！", exc);
@@ -486,7 +486,7 @@ namespace NorraTor.RENTETIX.Operate
                 }
                 #endregion
 
-                if (flag)
+                if (isPrepared)
                 {
                     try
                     {
@@ -572,7 +572,7 @@ namespace NorraTor.RENTETIX.Operate
 
             while (tryCnt < 5)
             {
-                bool flag = true;
+                bool isPrepared = true;
 
                 //本次循环的新的OperateInfo
                 opInfo = new OperateInfo();
@@ -586,7 +586,7 @@ namespace NorraTor.RENTETIX.Operate
                     string accName, planName, unitName;
                     AGAPI api;
                     long planId;
-                    SEUnit obj;
+                    SEUnit seUnit;
 
                     for (int i = 0; i < units.Count; i++)
                     {
@@ -627,18 +627,18 @@ namespace NorraTor.RENTETIX.Operate
                         if (planId > 0)
                         {
                             #region 创建新对象
-                            obj = new SEUnit();
+                            seUnit = new SEUnit();
                             //设置计划ID
-                            obj.PlanId = planId;
+                            seUnit.PlanId = planId;
                             //设置计划名称
-                            obj.PlanName = planName;
+                            seUnit.PlanName = planName;
                             //设置单元名称
-                            obj.UnitName = unitName;
+                            seUnit.UnitName = unitName;
                             //Unit优化小助手
-                            obj.UnitLine = unit.LineNum;
+                            seUnit.UnitLine = unit.LineNum;
                             #endregion
 
-                            unitDic[unit.MediaID][accName].Add(obj);
+                            unitDic[unit.MediaID][accName].Add(seUnit);
                             infoList[unit.MediaID][accName].Add(unit);
                         }
                         else
@@ -653,7 +653,7 @@ namespace NorraTor.RENTETIX.Operate
                 }
                 catch (Exception exc)
                 {
-                    flag = false;
+                    isPrepared = false;
 
                     tryCnt++;
                     CLLog.Error("删除单元.预处理数据时发生错误！", exc);
@@ -663,7 +663,7 @@ namespace NorraTor.RENTETIX.Operate
                 }
                 #endregion
 
-                if (flag)
+                if (isPrepared)
                 {
                     try
                     {
