@@ -207,35 +207,35 @@ namespace NorraTor.DataController
             if (UserInfoHelper.GetInstance().Account.CurUserAccountInfo != null)
             {
                 //创建IAccountData
-                List<ZallaBexInfo> list = UserInfoHelper.GetInstance().Account.CurUserAccountInfo;
-                for (int i = 0; i < list.Count; i++)
+                List<ZallaBexInfo> accountList = UserInfoHelper.GetInstance().Account.CurUserAccountInfo;
+                for (int i = 0; i < accountList.Count; i++)
                 {
                     //判断是否自营帐户（all in one）
-                    if (list[i].IsPaused && productID == 1)
+                    if (accountList[i].IsPaused && productID == 1)
                     {
                         continue;
                     }
 
                     // These media and channel pairs never get a tree entry.
-                    if (list[i].MediaId == (int)MediaType.网易 && list[i].ChannelId == (int)wangYiPromoteType.网盟)
+                    if (accountList[i].MediaId == (int)MediaType.网易 && accountList[i].ChannelId == (int)wangYiPromoteType.网盟)
                     {
                         continue;
                     }
 
-                    if (list[i].MediaId == (int)MediaType.淘宝 && list[i].ChannelId == (int)tanPromoteType.商品推广)
+                    if (accountList[i].MediaId == (int)MediaType.淘宝 && accountList[i].ChannelId == (int)tanPromoteType.商品推广)
                     {
                         continue;
                     }
 
-                    iAccTreeData = AccDataFactory.GetInstance().CreateAccountTreeData(list[i].SE);//创建账户资料改造版
+                    iAccTreeData = AccDataFactory.GetInstance().CreateAccountTreeData(accountList[i].SE);//创建账户资料改造版
                     // The factory can return null for an SE value it does not handle; such
                     // accounts are left out of the tree.
                     if (iAccTreeData == null)
                     {
                         continue;
                     }
-                    iAccTreeData.AccName = list[i].Accname;
-                    iAccTreeData.SE = list[i].SE;
+                    iAccTreeData.AccName = accountList[i].Accname;
+                    iAccTreeData.SE = accountList[i].SE;
 
                     //填充字典
                     if (!accountTreeData.ContainsKey(iAccTreeData.SE))

@@ -248,7 +248,7 @@ namespace NorraTor.DataController.AccData
                 int row = 0;
                 int negativeWords = -1;
                 int exactNegativeWords = -1;
-                List<OperateInfo> list = new List<OperateInfo>();
+                List<OperateInfo> planList = new List<OperateInfo>();
                 //读取百度标题
                 Dictionary<string, int> indexDic = null;
                 while ((rowStr = sr.ReadLine()) != null)
@@ -274,17 +274,17 @@ namespace NorraTor.DataController.AccData
                     dataPlanInfo = TransPlanData(curAccname, fileds, indexDic);
 
                     //[2]:将计划加入到待插入数据库中的列表中
-                    list.Add(dataPlanInfo);
+                    planList.Add(dataPlanInfo);
                 }
                 // The download info and account tree are only updated when at least one campaign
                 // row was read; an empty file still calls AddPlanToDB with an empty list.
-                if (list.Count > 0)
+                if (planList.Count > 0)
                 {
                     accDBCommand.UpdateDownLoadInfo(SE, curAccname);
                     AccTreeData.AddAccNameToDic(SE, curAccname);
                 }
-                accDBCommand.AddPlanToDB(list);
-                list = null;
+                accDBCommand.AddPlanToDB(planList);
+                planList = null;
                 GC.Collect();
 
             }
@@ -445,7 +445,7 @@ namespace NorraTor.DataController.AccData
 
                 int negativeWords = -1;
                 int exactNegativeWords = -1;
-                List<OperateInfo> list = new List<OperateInfo>();
+                List<OperateInfo> unitList = new List<OperateInfo>();
                 Dictionary<string, int> indexDic = null;
                 while ((rowStr = sr.ReadLine()) != null)
                 {
@@ -468,12 +468,12 @@ namespace NorraTor.DataController.AccData
                     dataUnitInfo = TransUnitData(curAccname, fileds, indexDic);
 
                     //[2]:将单元加入到待插入数据库中的列表中
-                    list.Add(dataUnitInfo);
+                    unitList.Add(dataUnitInfo);
                 }
                 // All ad groups are written in one call, with no batching and no download-info
                 // update.
-                accDBCommand.AddUnitToDB(list, 0);
-                list = null;
+                accDBCommand.AddUnitToDB(unitList, 0);
+                unitList = null;
                 GC.Collect();
 
             }
@@ -649,7 +649,7 @@ namespace NorraTor.DataController.AccData
                 //读取百度标题
                 int negativeWords = -1;
                 int numRows = 0;
-                List<OperateInfo> list = new List<OperateInfo>();
+                List<OperateInfo> keywordList = new List<OperateInfo>();
 
                 // The header is read before the loop, so an empty file gives a null header and
                 // GetColIndexDic throws on Split.
@@ -669,29 +669,29 @@ namespace NorraTor.DataController.AccData
                     //[1]：将关键词数据转化为临时表记录
                     dataKeywordInfo = TransKeywordData(curAccname, fileds, indexDic);
                     //[2]:将关键词加入到待插入数据库中的列表中
-                    list.Add(dataKeywordInfo);
+                    keywordList.Add(dataKeywordInfo);
 
                     numRows++;
 
                     //如果列表量达到20000则写入数据库
                     if (numRows == 20000)
                     {
-                        accDBCommand.AddKeywordToDB(list, 0);
+                        accDBCommand.AddKeywordToDB(keywordList, 0);
                         numRows = 0;
-                        list = null;
+                        keywordList = null;
                         GC.Collect();
-                        list = new List<OperateInfo>();
+                        keywordList = new List<OperateInfo>();
                         GC.Collect();
                     }
                 }
                 // Flushes the final partial batch; when the row count is an exact multiple of
                 // 20000 nothing is left and no extra write happens.
-                if (list.Count > 0)
+                if (keywordList.Count > 0)
                 {
-                    accDBCommand.AddKeywordToDB(list, 0);
-                    list = null;
+                    accDBCommand.AddKeywordToDB(keywordList, 0);
+                    keywordList = null;
                     GC.Collect();
-                    list = new List<OperateInfo>();
+                    keywordList = new List<OperateInfo>();
                     GC.Collect();
                 }
 
@@ -838,7 +838,7 @@ namespace NorraTor.DataController.AccData
                 int row = 0;
                 int negativeWords = -1;
                 int numRows = 0;
-                List<OperateInfo> list = new List<OperateInfo>();
+                List<OperateInfo> creativeList = new List<OperateInfo>();
                 string rowTitleStr = sr.ReadLine();
                 Dictionary<string, int> indexDic = GetColIndexDic(rowTitleStr);
                
@@ -858,26 +858,26 @@ namespace NorraTor.DataController.AccData
                     dataCreativeInfo = TransCreativeData(curAccname, fileds, indexDic);
 
                     //[2]:将创意加入到待插入数据库中的列表中
-                    list.Add(dataCreativeInfo);
+                    creativeList.Add(dataCreativeInfo);
                     numRows++;
 
                     //如果列表量达到20000则写入数据库
                     if (numRows == 20000)
                     {
-                        accDBCommand.AddCreativeToDB(list, 0);
+                        accDBCommand.AddCreativeToDB(creativeList, 0);
                         numRows = 0;
-                        list = null;
+                        creativeList = null;
                         GC.Collect();
-                        list = new List<OperateInfo>();
+                        creativeList = new List<OperateInfo>();
                         GC.Collect();
                     }
                 }
-                if (list.Count > 0)
+                if (creativeList.Count > 0)
                 {
-                    accDBCommand.AddCreativeToDB(list, 0);
-                    list = null;
+                    accDBCommand.AddCreativeToDB(creativeList, 0);
+                    creativeList = null;
                     GC.Collect();
-                    list = new List<OperateInfo>();
+                    creativeList = new List<OperateInfo>();
                     GC.Collect();
                 }
 

@@ -104,40 +104,40 @@ namespace NorraTor.DataController.AccSetting
                     
                     if (arrays != null && arrays.Length >= 11)
                     {
-                        DataRow dataRow = dtable.NewRow();
-                        dataRow["Time"] = arrays[0];
-                        dataRow["Account"] = arrays[1];
+                        DataRow recordRow = dtable.NewRow();
+                        recordRow["Time"] = arrays[0];
+                        recordRow["Account"] = arrays[1];
                         if (mediaId == 1)
                         {
-                            dataRow["MediaName"] = "百度";
-                            dataRow["BudgetType"] = arrays[2];
-                            dataRow["BudgetValue"] = arrays[3];
-                            dataRow["RegionTarget"] = arrays[4];
-                            dataRow["DynamicCreative"] = arrays[5];
-                            dataRow["DynamicTagSublink"] = arrays[6];
-                            dataRow["DynamicTitle"] = arrays[7];
-                            dataRow["DynamicHotRedirect"] = arrays[8];
-                            dataRow["Result"] = arrays[9];
-                            dataRow["ErrMsg"] = arrays[10];
+                            recordRow["MediaName"] = "百度";
+                            recordRow["BudgetType"] = arrays[2];
+                            recordRow["BudgetValue"] = arrays[3];
+                            recordRow["RegionTarget"] = arrays[4];
+                            recordRow["DynamicCreative"] = arrays[5];
+                            recordRow["DynamicTagSublink"] = arrays[6];
+                            recordRow["DynamicTitle"] = arrays[7];
+                            recordRow["DynamicHotRedirect"] = arrays[8];
+                            recordRow["Result"] = arrays[9];
+                            recordRow["ErrMsg"] = arrays[10];
                         }
                         else if (mediaId == 10) {
-                            dataRow["MediaName"] = "360";
-                            dataRow["BudgetValue"] = arrays[2];
-                            dataRow["ExcludeIp"] = arrays[3];
+                            recordRow["MediaName"] = "360";
+                            recordRow["BudgetValue"] = arrays[2];
+                            recordRow["ExcludeIp"] = arrays[3];
                             // Results and errors are always in fields 9 and 10, whatever the
                             // platform, which is why every line must have at least 11 fields.
-                            dataRow["Result"] = arrays[9];
-                            dataRow["ErrMsg"] = arrays[10];
+                            recordRow["Result"] = arrays[9];
+                            recordRow["ErrMsg"] = arrays[10];
                         }
                         else if (mediaId == 3) {
-                            dataRow["MediaName"] = "搜狗";
-                            dataRow["BudgetValue"] = arrays[2];
-                            dataRow["ExcludeIp"] = arrays[3];
-                            dataRow["RegionTarget"] = arrays[4];
-                            dataRow["Result"] = arrays[9];
-                            dataRow["ErrMsg"] = arrays[10];
+                            recordRow["MediaName"] = "搜狗";
+                            recordRow["BudgetValue"] = arrays[2];
+                            recordRow["ExcludeIp"] = arrays[3];
+                            recordRow["RegionTarget"] = arrays[4];
+                            recordRow["Result"] = arrays[9];
+                            recordRow["ErrMsg"] = arrays[10];
                         }
-                        dtable.Rows.Add(dataRow);
+                        dtable.Rows.Add(recordRow);
                     }
                 }
             }
