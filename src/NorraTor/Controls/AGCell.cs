@@ -441,7 +441,7 @@ namespace NorraTor.Controls
                 // The protection state is read first, protection is lifted for the save, and it is
                 // put back afterwards even when the save threw, since that exception is caught and
                 // logged.
-                bool flag = this.IsProtected();
+                bool wasProtected = this.IsProtected();
                 this.UnProtectWorkbook();
                 try
                 {
@@ -458,7 +458,7 @@ namespace NorraTor.Controls
                 {
                     this.wbv.ReleaseLock();
                 }
-                if (flag)
+                if (wasProtected)
                 {
                     this.ProtectWorkbook();
                 }
@@ -508,7 +508,7 @@ namespace NorraTor.Controls
                         return;
                     }
                 }
-                bool flag = this.IsProtected();
+                bool wasProtected = this.IsProtected();
                 this.UnProtectWorkbook();
                 try
                 {
@@ -523,7 +523,7 @@ namespace NorraTor.Controls
                 {
                     this.wbv.ReleaseLock();
                 }
-                if (flag)
+                if (wasProtected)
                 {
                     this.ProtectWorkbook();
                 }
@@ -547,7 +547,7 @@ namespace NorraTor.Controls
                     InfoBox.Show("文件正在被使用，请先关闭文件！");
                     return;
                 }
-                bool flag = this.IsProtected();
+                bool wasProtected = this.IsProtected();
                 this.UnProtectWorkbook();
                 try
                 {
@@ -562,7 +562,7 @@ namespace NorraTor.Controls
                 {
                     this.wbv.ReleaseLock();
                 }
-                if (flag)
+                if (wasProtected)
                 {
                     this.ProtectWorkbook();
                 }
@@ -657,10 +657,10 @@ namespace NorraTor.Controls
         /// </summary>
         private DataTable getDataFromClipboard()
         {
-            string text = System.Windows.Forms.Clipboard.GetText();
-            string[] lines = text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string clipboardText = System.Windows.Forms.Clipboard.GetText();
+            string[] lines = clipboardText.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             int length = 0;
-            List<string[]> list = new List<string[]>();
+            List<string[]> rows = new List<string[]>();
             foreach (string line in lines)
             {
                 string[] item = line.Split(new char[] { '\t' });
@@ -668,10 +668,10 @@ namespace NorraTor.Controls
                 {
                     length = item.Length;
                 }
-                list.Add(item);
+                rows.Add(item);
             }
             DataTable table = this.initDT(length);
-            foreach (string[] cells in list)
+            foreach (string[] cells in rows)
             {
                 table.Rows.Add(cells);
             }

@@ -138,12 +138,12 @@ namespace NorraTor.Controls
 			{
 				return ids;
 			}
-			List<long> list = new List<long>();
+			List<long> pageIds = new List<long>();
 			for (int i = iStartRow; i < iEndRow; i++)
 			{
-				list.Add(ids[i]);
+				pageIds.Add(ids[i]);
 			}
-			return list;
+			return pageIds;
 		}
 
 		/// <summary>
@@ -155,12 +155,12 @@ namespace NorraTor.Controls
 			{
 				return listData;
 			}
-			List<OperateInfo> list = new List<OperateInfo>();
+			List<OperateInfo> pageData = new List<OperateInfo>();
 			for (int i = iStartRow; i < iEndRow; i++)
 			{
-				list.Add(listData[i]);
+				pageData.Add(listData[i]);
 			}
-			return list;
+			return pageData;
 		}
 
 		/// <summary>
@@ -168,16 +168,16 @@ namespace NorraTor.Controls
 		/// </summary>
 		protected List<OperateInfo> getSuccessPerOperateData(List<OperateInfo> listData)
 		{
-			List<OperateInfo> list = new List<OperateInfo>();
+			List<OperateInfo> successData = new List<OperateInfo>();
 			for (int i = 0; i < listData.Count; i++)
 			{
 				// Only an exact match of "成功" counts as success.
 				if (listData[i].OperateResult == "成功")
 				{
-					list.Add(listData[i]);
+					successData.Add(listData[i]);
 				}
 			}
-			return list;
+			return successData;
 		}
 
 		/// <summary>
@@ -185,7 +185,7 @@ namespace NorraTor.Controls
 		/// </summary>
 		protected List<OperateInfo> getSuccessPerKWOperateData(List<OperateInfo> listData, bool isTracking)
 		{
-			List<OperateInfo> list = new List<OperateInfo>();
+			List<OperateInfo> successKeywords = new List<OperateInfo>();
 			for (int i = 0; i < listData.Count; i++)
 			{
 				if (listData[i].OperateResult == "成功")
@@ -226,10 +226,10 @@ namespace NorraTor.Controls
 						okw.URL = kw.RealURL;
 						okw.MobileDestinationUrl = kw.MobileURL;
 					}
-					list.Add(okw);
+					successKeywords.Add(okw);
 				}
 			}
-			return list;
+			return successKeywords;
 		}
 		/// <summary>
 		/// 转搜索下可识别的匹配方式
@@ -263,12 +263,12 @@ namespace NorraTor.Controls
 			{
 				return listData;
 			}
-			List<string[]> list = new List<string[]>();
+			List<string[]> pageRows = new List<string[]>();
 			for (int i = iStartRow; i < iEndRow; i++)
 			{
-				list.Add(listData[i]);
+				pageRows.Add(listData[i]);
 			}
-			return list;
+			return pageRows;
 		}
 
 		protected void ResetNum()

@@ -773,18 +773,18 @@ namespace NorraTor.Function
         public static string[] DevideCSVString(string s)
         {
             if (string.IsNullOrEmpty(s)) return null;
-            int flag = 0;
-            List<string> list = new List<string>();
+            int quoteCount = 0;
+            List<string> fields = new List<string>();
             string temp = string.Empty;
             for (int i = 0; i < s.Length; i++)
             {
                 char ch = s[i];
                 if (ch == '"')
                 {
-                    flag++;
+                    quoteCount++;
                 }
-                if (flag == 2) flag = 0;
-                if (ch == ',' && flag == 0)
+                if (quoteCount == 2) quoteCount = 0;
+                if (ch == ',' && quoteCount == 0)
                 {
                     if (temp.Length > 0 && temp.StartsWith("\"") && temp.EndsWith("\""))
                     {
@@ -792,7 +792,7 @@ namespace NorraTor.Function
                     }
                     if (temp.Contains("\"\""))
                         temp = temp.Replace("\"\"", "\"");
-                    list.Add(temp);
+                    fields.Add(temp);
                     temp = string.Empty;
                     continue;
                 }
@@ -801,13 +801,13 @@ namespace NorraTor.Function
             if (temp.Length > 0)
             {
                 if (temp.StartsWith("\"") && temp.EndsWith("\"")) temp = temp.Substring(1, temp.Length - 2);
-                list.Add(temp);
+                fields.Add(temp);
             }
             else if (s[s.Length - 1] == ',')
             {
-                list.Add(string.Empty);
+                fields.Add(string.Empty);
             }
-            return list.ToArray();
+            return fields.ToArray();
         }
 
         public static bool CheckIntegerFormat(object o, KeyPressEventArgs e)
@@ -991,18 +991,18 @@ namespace NorraTor.Function
 
         public static string TransToBidPriferStr(int bidPrefer)
         {
-            var text = "";
+            var bidPreferText = "";
             switch (bidPrefer)
             {
                 case 1:
-                    text = "计算机设备优先";
+                    bidPreferText = "计算机设备优先";
                     break;
 
                 case 2:
-                    text = "移动设备优先";
+                    bidPreferText = "移动设备优先";
                     break;
             }
-            return text;
+            return bidPreferText;
         }
     }
 }
