@@ -148,16 +148,16 @@ namespace NorraTor.DDL
                 if (levels != null)
                 {
                     List<AGTrackingEvt> levelList = new List<AGTrackingEvt>();
-                    // num counts every event, named or not. A blank rkey at position 3 with
+                    // eventIndex counts every event, named or not. A blank rkey at position 3 with
                     // preSymbol "T" becomes "T3", not the count of blank keys so far.
-                    int num = 0;
+                    int eventIndex = 0;
                     foreach (CustomerReportWebServiceV4.entity.TrackEvtDataRes level in levels)
                     {
                         AGTrackingEvt info = new AGTrackingEvt();
                         string name = level.rkey;
                         if (string.IsNullOrEmpty(level.rkey))
                         {
-                            name = preSymbol + num.ToString();
+                            name = preSymbol + eventIndex.ToString();
                         }
                         
                             info.Rkey =  name;
@@ -181,7 +181,7 @@ namespace NorraTor.DDL
 
                            
                             levelList.Add(info);
-                            num++;
+                            eventIndex++;
                     }
                     return levelList;
                 }

@@ -83,11 +83,11 @@ namespace NorraTor.DataController.SEMTool
         public List<AGDescription> GetOptKwData(int uid, string uname)
         {
             // A null or empty list is returned unchanged.
-            List<AGDescription> list = dataReader.GetOptKwData(uid);
+            List<AGDescription> optKeywords = dataReader.GetOptKwData(uid);
 
-            if (list != null && list.Count > 0)
+            if (optKeywords != null && optKeywords.Count > 0)
             {
-                foreach (AGDescription des in list)
+                foreach (AGDescription des in optKeywords)
                 {
                     des.AccName = AGAPICache.GetAccName(des.Accid);
                     // MediaId must be set before the match-type text below, which reads it.
@@ -99,16 +99,16 @@ namespace NorraTor.DataController.SEMTool
                 }
             }
 
-            return list;
+            return optKeywords;
         }
 
         public List<AGDescription> GetOptIdeaData(int uid, string uname)
         {
-            List<AGDescription> list = dataReader.GetOptIdeaData(uid);
+            List<AGDescription> optIdeas = dataReader.GetOptIdeaData(uid);
 
-            if (list != null && list.Count > 0)
+            if (optIdeas != null && optIdeas.Count > 0)
             {
-                foreach (AGDescription des in list)
+                foreach (AGDescription des in optIdeas)
                 {
                     // Ideas get the same account, media and plan name fill as keywords, but no
                     // match-type text.
@@ -118,7 +118,7 @@ namespace NorraTor.DataController.SEMTool
                 }
             }
 
-            return list;
+            return optIdeas;
         }
 
         /// <summary>
@@ -176,20 +176,20 @@ namespace NorraTor.DataController.SEMTool
         {
             // Null counts as a failed add. The first call is retried up to 3 times, so there are
             // at most 4 calls in all, and null can still be returned.
-            int[] flag = dataReader.AddOptKw(uid, agDescriptionList);
+            int[] addResult = dataReader.AddOptKw(uid, agDescriptionList);
             int asn = 0;
-            while (flag == null)
+            while (addResult == null)
             {
                 asn++;
                 // Each retry is logged with its count, 1 to 3.
                 CLLog.Error("AddOptWkw cnt=" + asn);
-                flag = dataReader.AddOptKw(uid, agDescriptionList);
+                addResult = dataReader.AddOptKw(uid, agDescriptionList);
                 if (asn == 3)
                 {
                     break;
                 }
             }
-            return flag;
+            return addResult;
         }
 
         /// <summary>

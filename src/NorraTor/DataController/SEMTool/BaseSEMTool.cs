@@ -470,7 +470,7 @@ namespace NorraTor.DataController.SEMTool
                                 oneRankTaskData.SeType = seType;
                                 oneRankTaskData.Agent = agentname;
                                 oneRankTaskData.AccountName = AccName;
-                                int num = 0;
+                                int columnOffset = 0;
                                 // In multi-account sheets column 0 holds the account, which shifts
                                 // plan, unit and keyword one column right.
                                 if (IsMultiAccount)
@@ -479,19 +479,19 @@ namespace NorraTor.DataController.SEMTool
                                     {
                                         oneRankTaskData.AccountName = wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 0].Text.ToString().Trim();
                                     }
-                                    num = 1;
+                                    columnOffset = 1;
                                 }
-                                if (wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 0 + num].Text != null)
+                                if (wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 0 + columnOffset].Text != null)
                                 {
-                                    oneRankTaskData.Plan = wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 0 + num].Text.ToString().Trim();
+                                    oneRankTaskData.Plan = wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 0 + columnOffset].Text.ToString().Trim();
                                 }
-                                if (wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 1 + num].Text != null)
+                                if (wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 1 + columnOffset].Text != null)
                                 {
-                                    oneRankTaskData.Unit = wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 1 + num].Text.ToString().Trim();
+                                    oneRankTaskData.Unit = wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 1 + columnOffset].Text.ToString().Trim();
                                 }
-                                if (wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 2 + num].Text != null)
+                                if (wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 2 + columnOffset].Text != null)
                                 {
-                                    oneRankTaskData.KeyWord = wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 2 + num].Text.ToString().Trim();
+                                    oneRankTaskData.KeyWord = wbvPrice.ActiveWorkbook.ActiveWorksheet.Cells[i, 2 + columnOffset].Text.ToString().Trim();
                                 }
                                 baseAGSEMToolList.Add(oneRankTaskData);
                             }

@@ -575,10 +575,10 @@ namespace NorraTor.RENTETIX.Operate
                             var line = t;
                             if (line is KeyWordInfo)
                             {
-                                var obj = line as KeyWordInfo;
-                                if (obj.Name == temp.Keyword)
+                                var keywordInfo = line as KeyWordInfo;
+                                if (keywordInfo.Name == temp.Keyword)
                                 {
-                                    obj.ID = temp.KeywordId.ToString();
+                                    keywordInfo.ID = temp.KeywordId.ToString();
                                     break;
                                 }
                             }
@@ -595,10 +595,10 @@ namespace NorraTor.RENTETIX.Operate
                                 var line = t;
                                 if (line is KeyWordInfo)
                                 {
-                                    var obj = line as KeyWordInfo;
-                                    if (obj.Name == temp.Keyword)
+                                    var keywordInfo = line as KeyWordInfo;
+                                    if (keywordInfo.Name == temp.Keyword)
                                     {
-                                        obj.ID = temp.KeywordId.ToString();
+                                        keywordInfo.ID = temp.KeywordId.ToString();
                                         break;
                                     }
                                 }
