@@ -30,8 +30,8 @@ namespace NorraTor.DataController.Report
                 //设置报表下载进度值(2% ：metadb读取成功)
                 base.SetDownloadProgress(agTask, dataSourceList, 2);
 
-                bool flag = this.DownLoadReportFile(agTask, dataSourceList, ref msg);
-                if (!flag)
+                bool isDownloaded = this.DownLoadReportFile(agTask, dataSourceList, ref msg);
+                if (!isDownloaded)
                     return false;
 
                 #region 初始化报表头到sqlite
@@ -62,7 +62,7 @@ namespace NorraTor.DataController.Report
             //进度跳转值=（100-5）/job的数量
             progressStep = GetProgressStep(jobIdDic);
             //循环处理直到获取到全部job_id的数据
-            int num = 0;
+            int finishedJobCount = 0;
             //保存要下载的job_id列表总数
             int paiqucount = jobIdDic.Keys.Count;
             // Polls until every job has been downloaded or one has failed. A job is retried on
@@ -71,7 +71,7 @@ namespace NorraTor.DataController.Report
             {
                 //保存已下载完成的job_id的列表
                 List<int> OKlist = new List<int>();
-                while (num < paiqucount)
+                while (finishedJobCount < paiqucount)
                 {
                     bool status = true;
                     if (falseJobIdList.Count > 0)
@@ -99,7 +99,7 @@ namespace NorraTor.DataController.Report
                                 // continues at once while jobs keep completing.
                                 status = false;
                                 OKlist.Add(jobId);
-                                num++;
+                                finishedJobCount++;
                                 // Each finished job adds progressStep. With four jobs this is
                                 // about (100-5)/4, so the total moves toward 100 from the 5%
                                 // reached earlier.
@@ -137,7 +137,7 @@ namespace NorraTor.DataController.Report
         /// </summary>
         private bool DownLoadReportFile(object param)
         {
-            bool flag = true;
+            bool isDownloaded = true;
             ArrayList arrayList = (ArrayList)param;
             int jobId = (int)arrayList[0];
             AGReportDownloadTask subAgTask = (AGReportDownloadTask)arrayList[1];
@@ -150,9 +150,9 @@ namespace NorraTor.DataController.Report
             File.Delete(datapath + subAgTask.ReportName + ".zip");
             File.Delete(datapath + subAgTask.ReportName + ".csv");
 
-            if (flag = DownloadFile(StrUrl, datapath + subAgTask.ReportName + ".zip")) //由URL下载文件
+            if (isDownloaded = DownloadFile(StrUrl, datapath + subAgTask.ReportName + ".zip")) //由URL下载文件
             {
-                if (flag = this.UnZipFile(datapath + subAgTask.ReportName + ".zip")) //解压文件（commprs压缩）为csv文件
+                if (isDownloaded = this.UnZipFile(datapath + subAgTask.ReportName + ".zip")) //解压文件（commprs压缩）为csv文件
                 {
                     //写入报存报表列名的文件（这里是获取列名的操作）
                     string tempfilepath = datapath + subAgTask.ReportName + ".csv";
@@ -162,7 +162,7 @@ namespace NorraTor.DataController.Report
                     WriteDataToFile(tempfilepath, tempfile, ref writer, ref isHeaderWritten);
                 }
             }
-            return flag;
+            return isDownloaded;
         }
         
     }

@@ -640,9 +640,9 @@ namespace NorraTor.DataController.SEMTool
                     }
                     else
                     {
-                        List<string> list = new List<string>();
-                        list.Add(str);
-                        dicTotal.Add(key, list);
+                        List<string> keywords = new List<string>();
+                        keywords.Add(str);
+                        dicTotal.Add(key, keywords);
                     }
                 }
 

@@ -255,12 +255,12 @@ namespace NorraTor.DataController.SEMTool
 
         public DataTable GetTreeDataTable()
         {
-            List<ZallaBexInfo> list = UserInfoHelper.GetInstance().Account.CurUserAccountInfo;
-            if (list == null) return null;
+            List<ZallaBexInfo> accountList = UserInfoHelper.GetInstance().Account.CurUserAccountInfo;
+            if (accountList == null) return null;
 
             DataTable retTable = new DataTable();
 
-            foreach (ZallaBexInfo accInfo in list) {
+            foreach (ZallaBexInfo accInfo in accountList) {
                 // 过滤暂停户头
                 if (accInfo.IsPaused) continue;
 

@@ -282,8 +282,8 @@ namespace NorraTor.DataController.SEMTool
                         // Clamped to the list length so the last batch does not read past the end.
                         // For example, batch 3 of 250 covers rows 200 to 249.
                         int iEndRow = Math.Min(length, perLength * (currentCount + 1));
-                        var list = getPerOperateData(creativeList, iStartRow, iEndRow);
-                        OperResult result = clService.UpdateNmsCreative(list.ToArray());
+                        var batchCreatives = getPerOperateData(creativeList, iStartRow, iEndRow);
+                        OperResult result = clService.UpdateNmsCreative(batchCreatives.ToArray());
                         #region 信息提示
 
                         if (result != null)

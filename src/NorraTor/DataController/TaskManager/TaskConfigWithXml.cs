@@ -305,8 +305,8 @@ namespace NorraTor.DataController.TaskManager
                 agReport.SendEmail = sendEmail;
                 agReport.EmailAddress = TaskElement.Attributes["EmailAddress"].Value;
 
-                XmlNodeList list = TaskElement.ChildNodes;
-                if (list != null && list.Count > 0)
+                XmlNodeList childNodes = TaskElement.ChildNodes;
+                if (childNodes != null && childNodes.Count > 0)
                 {
                     long ideaID = -1;
                     int intGrainName = 0;
@@ -402,11 +402,11 @@ namespace NorraTor.DataController.TaskManager
             // SaveAGTaskToXml writes xmlns="Task" on the root, so passing "Task" finds the root
             // element. This reads the shared taskXml field, so a document must be loaded into it
             // first.
-            XmlNodeList list = taskXml.GetElementsByTagName("*", ID);
-            if (list != null && list.Count > 0)
+            XmlNodeList matchingNodes = taskXml.GetElementsByTagName("*", ID);
+            if (matchingNodes != null && matchingNodes.Count > 0)
             {
-                if (list[0].NodeType == XmlNodeType.Element)
-                    return (list[0]) as XmlElement;
+                if (matchingNodes[0].NodeType == XmlNodeType.Element)
+                    return (matchingNodes[0]) as XmlElement;
             }
             return null;
         }

@@ -313,10 +313,10 @@ namespace NorraTor.DataController.Report.ReportDownloadFile
                 // Single quotes are doubled before the key is placed in the SQL string literal.
                 // For example, a'b becomes a''b.
                 sql = string.Format("SELECT * FROM TrackingREVDownLoadInfo WHERE ckey = '{0}'", (ckey ?? string.Empty).Replace("'", "''"));
-                DataTable dataTable = db.GetDataTable(sql);
-                if (dataTable != null)
+                DataTable downloadInfoTable = db.GetDataTable(sql);
+                if (downloadInfoTable != null)
                 {
-                    fileName = dataTable.Rows[0]["fileName"].ToString();
+                    fileName = downloadInfoTable.Rows[0]["fileName"].ToString();
                 }
             }
             catch (Exception ex)
