@@ -27,7 +27,7 @@ namespace NorraTor.DDL
         /// </summary>
         public BindingList<AGTaskListClass> getClientTaskBindingList()
         {
-            BindingList<AGTaskListClass> list = new BindingList<AGTaskListClass>();
+            BindingList<AGTaskListClass> taskList = new BindingList<AGTaskListClass>();
             try
             {
                 TaskConfWithTriggerList[] confs = GetInstance().GetTaskConfListByCid(UserInfoHelper.GetInstance().Account.UserCID);
@@ -35,7 +35,7 @@ namespace NorraTor.DDL
                 {
                     foreach (TaskConfWithTriggerList conf in confs)
                     {
-                        list.Add(transTaskListClass(conf));
+                        taskList.Add(transTaskListClass(conf));
                     }
                 }
             }
@@ -43,7 +43,7 @@ namespace NorraTor.DDL
             {
                 CLLog.Error("执行getClientTaskBindingList()时发生错误！", ex);
             }
-            return list;
+            return taskList;
         }
 
         public bool UpdateTaskConfigStatus(AGTaskListClass tasklist, bool pause)

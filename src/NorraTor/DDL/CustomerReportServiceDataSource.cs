@@ -397,8 +397,8 @@ namespace NorraTor.DDL
 
                 if (rt.status == 1000 && rt.value != null)
                 {
-                    List<CustomerReportWebServiceV4.entity.AnalysisDataRes> list = (List<CustomerReportWebServiceV4.entity.AnalysisDataRes>)CLFunction.UnzipResult(rt.value);
-                    return transAGAnalysisData(list);
+                    List<CustomerReportWebServiceV4.entity.AnalysisDataRes> analysisData = (List<CustomerReportWebServiceV4.entity.AnalysisDataRes>)CLFunction.UnzipResult(rt.value);
+                    return transAGAnalysisData(analysisData);
                 }
             }
             catch (Exception ex)

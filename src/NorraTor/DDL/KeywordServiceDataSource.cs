@@ -32,7 +32,7 @@ namespace NorraTor.DDL
                 if (response.status == 1000)
                 {
                     Keyword[] value = response.value;
-                    AGDescription[] list = new AGDescription[value.Length];
+                    AGDescription[] descriptions = new AGDescription[value.Length];
                     for (int i = 0; i < value.Length; i++)
                     {
                         AGDescription data = new AGDescription();
@@ -57,10 +57,10 @@ namespace NorraTor.DDL
                         data.Ukey = value[i].Src3;
                         data.UpdateTime = value[i].UpdateTime;
                         data.URL = value[i].Url;
-                        list[i] = data;
+                        descriptions[i] = data;
                     }
 
-                    return list;
+                    return descriptions;
                 }
             }
             catch (Exception ex)
@@ -111,15 +111,15 @@ namespace NorraTor.DDL
                 if (response.status == 1000)
                 {
                     int total = response.value.Length;
-                    AGDescription[] list = new AGDescription[total];
+                    AGDescription[] descriptions = new AGDescription[total];
                     for (int i = 0; i < total; i++)
                     {
                         // Same field mapping as GetKWInfoByUkey. A failed item conversion leaves a
                         // null entry rather than dropping the item.
                         AGDescription data = transGetKWData(response.value[i]);
-                        list[i] = data;
+                        descriptions[i] = data;
                     }
-                    return list;
+                    return descriptions;
                 }
             }
             catch (Exception ex)

@@ -156,11 +156,11 @@ namespace NorraTor.Common.Config
             // The second argument is matched against the namespace URI, not an ID attribute, so
             // this returns every element in that namespace in document order and the first is
             // taken as the root.
-            XmlNodeList list = _configXml.GetElementsByTagName("*", ID);//获取所有节点
-            if (list != null && list.Count > 0)
+            XmlNodeList matchingNodes = _configXml.GetElementsByTagName("*", ID);//获取所有节点
+            if (matchingNodes != null && matchingNodes.Count > 0)
             {
 
-                if (list[0].NodeType == XmlNodeType.Element) return list[0] as XmlElement;
+                if (matchingNodes[0].NodeType == XmlNodeType.Element) return matchingNodes[0] as XmlElement;
             }
             return null;
         }

@@ -324,7 +324,7 @@ namespace NorraTor.DataController.Report
         {
             int l = item.IndexOf("(");
             int r = item.IndexOf(")");
-            string flag = string.Empty;
+            string revColumn = string.Empty;
             //获取revName的顺序
             foreach (AGRevDef revDef in UserInfoHelper.GetInstance().Custom.CustomCols)
             {
@@ -334,8 +334,8 @@ namespace NorraTor.DataController.Report
                     temp = item.Substring(0, l).Trim();//rev0-1
                     if (revDef.Name.Equals(temp, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        string num = item.Substring(l + 1, 1);
-                        flag = "rev" + (revDef.RevIndex - 1) + "-" + num;
+                        string level = item.Substring(l + 1, 1);
+                        revColumn = "rev" + (revDef.RevIndex - 1) + "-" + level;
                         break;
                     }
                 }
@@ -343,12 +343,12 @@ namespace NorraTor.DataController.Report
                 {
                     if (revDef.Name.Equals(item, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        flag = "rev" + revDef.RevIndex;
+                        revColumn = "rev" + revDef.RevIndex;
                         break;
                     }
                 }
             }
-            return flag;
+            return revColumn;
         }
         #endregion
 

@@ -107,11 +107,11 @@ namespace NorraTor.DataController.Report
                         
                         if (CheckJobStatus(jobId, jobIDList[jobId], errorResult,ref msg))
                         {
-                            ArrayList list = new ArrayList();
-                            list.Add(jobId);
-                            list.Add(jobIDList[jobId]);
-                            list.Add(agTask);
-                            if (DownLoadReportFile(list))
+                            ArrayList param = new ArrayList();
+                            param.Add(jobId);
+                            param.Add(jobIDList[jobId]);
+                            param.Add(agTask);
+                            if (DownLoadReportFile(param))
                             {
                                 // A job is only counted once its file has been downloaded,
                                 // unzipped and merged.

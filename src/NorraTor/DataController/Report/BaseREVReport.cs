@@ -69,9 +69,9 @@ namespace NorraTor.DataController.Report
 
                 Dictionary<string, List<string>> historyInfoDic = null;
 
-                bool flag = ReportDownloadFile.ReportDownloadFileManager.GetInstance().DoDownLoadReportFile(agTask, dataSourceList, ref historyInfoDic, ref msg);
+                bool isDownloaded = ReportDownloadFile.ReportDownloadFileManager.GetInstance().DoDownLoadReportFile(agTask, dataSourceList, ref historyInfoDic, ref msg);
 
-                if (!flag)
+                if (!isDownloaded)
                     return false;
 
                 if (failJobList.Count > 0)
@@ -142,9 +142,9 @@ namespace NorraTor.DataController.Report
 
                 Dictionary<string, List<string>> historyInfoDic = null;
 
-                bool flag = DownLoadReportFile(task, dataSourceList, ref historyInfoDic, ref msg, false);
+                bool isDownloaded = DownLoadReportFile(task, dataSourceList, ref historyInfoDic, ref msg, false);
 
-                if (!flag)
+                if (!isDownloaded)
                     return null;
 
                 // Only "daily" and "sum" are handled, case-insensitively. Any other value returns

@@ -158,12 +158,12 @@ namespace NorraTor.DataController.Report
             string tmpFileName = dataPath + keyID + ".csv";
             if (result = DownloadFile(downloadUrl, tmpFileName))
             {
-                List<AGDownLoadInfo> list = GetDownloadInfoFromFile(tmpFileName);
+                List<AGDownLoadInfo> downloadInfoList = GetDownloadInfoFromFile(tmpFileName);
                 // A job listing file that is empty or cannot be read counts as a failure.
-                if (result = (list != null && list.Count > 0))
+                if (result = (downloadInfoList != null && downloadInfoList.Count > 0))
                 {
                     //循环处理下载文件，进入每个downloadId的过程
-                    foreach (AGDownLoadInfo downloadInfo in list)
+                    foreach (AGDownLoadInfo downloadInfo in downloadInfoList)
                     {
                         // Each file is named from the account ID and report date, for example
                         // account 42 on 2 January 2024 becomes 42_20240102.zip. Two entries with
