@@ -100,21 +100,21 @@ namespace NorraTor.DataController.AccData
         {
             if (accid < 0) return;
             string baseTableName = "AD1";  // planTable
-            string tableName1 = getDataTableName(accid, baseTableName);
+            string tableName = getDataTableName(accid, baseTableName);
 
             // Only the id column is read, which keeps the load light when an account has many
             // rows.
-            string planIduSqlStr = string.Format("SELECT src1 FROM {0}", tableName1);
+            string planIduSqlStr = string.Format("SELECT src1 FROM {0}", tableName);
 
-            DataTable planTable1 = sqlite.GetDataTable(planIduSqlStr);
+            DataTable planTable = sqlite.GetDataTable(planIduSqlStr);
             string keyStr = string.Empty;
-            if (planTable1 != null && planTable1.Rows.Count > 0)
+            if (planTable != null && planTable.Rows.Count > 0)
             {
-                foreach (DataRow theRow1 in planTable1.Rows)
+                foreach (DataRow row in planTable.Rows)
                 {
                     // src1 is read back as text. Keys built here must match the ones the add
                     // methods build from the entity ids, which are also strings.
-                    keyStr = accid + "_" + theRow1["src1"].ToString();
+                    keyStr = accid + "_" + row["src1"].ToString();
                     if (!planIDDic.ContainsKey(keyStr))
                     {
                         planIDDic.Add(keyStr, keyStr);
@@ -130,17 +130,17 @@ namespace NorraTor.DataController.AccData
         {
             if (accid < 0) return;
             string baseTableName = "AD2"; // unitTable
-            string tableName2 = getDataTableName(accid, baseTableName);
+            string tableName = getDataTableName(accid, baseTableName);
 
-            string unitIDSqlStr = string.Format("SELECT src1,src2 FROM {0}", tableName2);
+            string unitIDSqlStr = string.Format("SELECT src1,src2 FROM {0}", tableName);
 
-            DataTable unitTable1 = sqlite.GetDataTable(unitIDSqlStr);
+            DataTable unitTable = sqlite.GetDataTable(unitIDSqlStr);
             string keyStr = string.Empty;
-            if (unitTable1 != null && unitTable1.Rows.Count > 0)
+            if (unitTable != null && unitTable.Rows.Count > 0)
             {
-                foreach (DataRow theRow1 in unitTable1.Rows)
+                foreach (DataRow row in unitTable.Rows)
                 {
-                    keyStr = accid + "_" + theRow1["src1"].ToString() + "_" + theRow1["src2"].ToString();
+                    keyStr = accid + "_" + row["src1"].ToString() + "_" + row["src2"].ToString();
                     if (!unitIDDic.ContainsKey(keyStr))
                     {
                         unitIDDic.Add(keyStr, keyStr);
@@ -156,19 +156,19 @@ namespace NorraTor.DataController.AccData
         {
             if (accid < 0) return;
             string baseTableName = "AD3"; // keywordTable
-            string tableName3 = getDataTableName(accid, baseTableName);
+            string tableName = getDataTableName(accid, baseTableName);
 
-            string keywordIDSqlStr = string.Format("SELECT src1,src2,src3,temp FROM {0}", tableName3);
+            string keywordIDSqlStr = string.Format("SELECT src1,src2,src3,temp FROM {0}", tableName);
 
-            DataTable keywordTable1 = sqlite.GetDataTable(keywordIDSqlStr);
+            DataTable keywordTable = sqlite.GetDataTable(keywordIDSqlStr);
             string keyStr = string.Empty;
             // This method, unlike the other three, reads Rows without first checking the table for
             // null.
-            if (keywordTable1.Rows.Count > 0)
+            if (keywordTable.Rows.Count > 0)
             {
-                foreach (DataRow theRow1 in keywordTable1.Rows)
+                foreach (DataRow row in keywordTable.Rows)
                 {
-                    keyStr = accid + "_" + theRow1["src1"].ToString() + "_" + theRow1["src2"].ToString() + "_" + theRow1["src3"].ToString() + "_" + theRow1["temp"].ToString();
+                    keyStr = accid + "_" + row["src1"].ToString() + "_" + row["src2"].ToString() + "_" + row["src3"].ToString() + "_" + row["temp"].ToString();
                     if (!keywordIDDic.ContainsKey(keyStr))
                     {
                         keywordIDDic.Add(keyStr, keyStr);
@@ -184,17 +184,17 @@ namespace NorraTor.DataController.AccData
         {
             if (accid < 0) return;
             string baseTableName = "Idea"; // creativeTable
-            string tableName4 = getDataTableName(accid, baseTableName);
+            string tableName = getDataTableName(accid, baseTableName);
 
-            string creativeIDSqlStr = string.Format("SELECT src1,src2,src3,temp FROM {0}", tableName4);
+            string creativeIDSqlStr = string.Format("SELECT src1,src2,src3,temp FROM {0}", tableName);
 
-            DataTable creativeTable1 = sqlite.GetDataTable(creativeIDSqlStr);
+            DataTable creativeTable = sqlite.GetDataTable(creativeIDSqlStr);
             string keyStr = string.Empty;
-            if (creativeTable1 != null && creativeTable1.Rows.Count > 0)
+            if (creativeTable != null && creativeTable.Rows.Count > 0)
             {
-                foreach (DataRow theRow1 in creativeTable1.Rows)
+                foreach (DataRow row in creativeTable.Rows)
                 {
-                    keyStr = accid + "_" + theRow1["src1"].ToString() + "_" + theRow1["src2"].ToString() + "_" + theRow1["src3"].ToString() + "_" + theRow1["temp"].ToString();
+                    keyStr = accid + "_" + row["src1"].ToString() + "_" + row["src2"].ToString() + "_" + row["src3"].ToString() + "_" + row["temp"].ToString();
                     if (!creativeIDDic.ContainsKey(keyStr))
                     {
                         creativeIDDic.Add(keyStr, keyStr);
@@ -288,9 +288,9 @@ namespace NorraTor.DataController.AccData
             int showProb = 1;
             int bidPrefer = 0;
             long planid = -1;
-            double budget2 = -1;
-            double priceRatio2 = -1;
-            double pcPriceRatio2 = -1;
+            double budget = -1;
+            double priceRatio = -1;
+            double pcPriceRatio = -1;
             string planName = null;
             string negativeWords = null;
             string exactNegativeWords = null;
@@ -334,9 +334,9 @@ namespace NorraTor.DataController.AccData
                     planName = planInfo_.Name;
 
                     // A budget that is not a number becomes 0, and 0 is later stored as NULL.
-                    if (!double.TryParse(planInfo_.Budget, out budget2))
+                    if (!double.TryParse(planInfo_.Budget, out budget))
                     {
-                        budget2 = 0.0;
+                        budget = 0.0;
                     }
 
                     // Pause text counts as paused when it reads "true" in any letter case or the
@@ -360,7 +360,7 @@ namespace NorraTor.DataController.AccData
                     beginTime = planInfo_.BeginTime;
                     endTime = planInfo_.EndTime;
                     device = planInfo_.Device;
-                    priceRatio2 = planInfo_.PriceRatio;
+                    priceRatio = planInfo_.PriceRatio;
                     showProb = planInfo_.ShowProb;
                     excludeIp = planInfo_.ExcludeIp;
                     status = planInfo_.Status;
@@ -370,7 +370,7 @@ namespace NorraTor.DataController.AccData
 
                     // When bidPrefer or pcPriceRatio text does not parse, TryParse sets them to 0.
                     int.TryParse(planInfo_.BidPreferStr, out bidPrefer);
-                    double.TryParse(planInfo_.PcPriceRatioStr, out pcPriceRatio2);
+                    double.TryParse(planInfo_.PcPriceRatioStr, out pcPriceRatio);
 
                     #region [add] Data
                     // Only plans missing from the key set are inserted. A plan that is already
@@ -389,13 +389,13 @@ namespace NorraTor.DataController.AccData
                         colPars[2] = new SQLiteParameter("src1", planid);
                         colPars[3] = new SQLiteParameter("des1", planName);
                         // A budget of zero or less is stored as NULL rather than as a number.
-                        if (budget2 <= 0)
+                        if (budget <= 0)
                         {
                             colPars[4] = new SQLiteParameter("budget", null);
                         }
                         else
                         {
-                            colPars[4] = new SQLiteParameter("budget", budget2);
+                            colPars[4] = new SQLiteParameter("budget", budget);
                         }
                         colPars[5] = new SQLiteParameter("pause", pause);
                         colPars[6] = new SQLiteParameter("negativeWords", negativeWords);
@@ -411,10 +411,10 @@ namespace NorraTor.DataController.AccData
                         colPars[13] = new SQLiteParameter("endTime", endTime.ToString("s"));
                         colPars[14] = new SQLiteParameter("device", device);
                         // 报表调价设置为空或负数时保存空值
-                        if (priceRatio2 <= 0)
+                        if (priceRatio <= 0)
                             colPars[15] = new SQLiteParameter("priceRatio", null);
                         else
-                            colPars[15] = new SQLiteParameter("priceRatio", priceRatio2);
+                            colPars[15] = new SQLiteParameter("priceRatio", priceRatio);
                         colPars[16] = new SQLiteParameter("showProb", showProb);
                         colPars[17] = new SQLiteParameter("excludeIp", excludeIp);
                         colPars[18] = new SQLiteParameter("status", status);
@@ -422,7 +422,7 @@ namespace NorraTor.DataController.AccData
 
                         colPars[19] = new SQLiteParameter("bidPrefer", bidPrefer);
 
-                        colPars[20] = new SQLiteParameter("pcPriceRatio", pcPriceRatio2);
+                        colPars[20] = new SQLiteParameter("pcPriceRatio", pcPriceRatio);
 
                         parList.Add(colPars);
 
@@ -509,11 +509,11 @@ namespace NorraTor.DataController.AccData
                     int negativeWordsCount = unitInfo.NegativeWordsCount;
                     int exactNegativeWordsCount = unitInfo.ExactNegativeWordsCount;
                     cate = unitInfo.Status;
-                    // keyStr is the key of the parent plan, and keyStr2 is the key of the unit
+                    // keyStr is the key of the parent plan, and unitKey is the key of the unit
                     // itself.
                     string keyStr = accId + "_" + unitInfo.PID;
 
-                    string keyStr2 = accId + "_" + unitInfo.PID + "_" + unitInfo.ID;
+                    string unitKey = accId + "_" + unitInfo.PID + "_" + unitInfo.ID;
                     string accuPriceFactor = unitInfo.AccuPriceFactor;
                     string wordPriceFactor = unitInfo.WordPriceFactor;
                     string widePriceFactor = unitInfo.WidePriceFactor;
@@ -533,7 +533,7 @@ namespace NorraTor.DataController.AccData
                         planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(unitInfo.MediaID).ToString();
                         planInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
                         newPlanList.Add(planInfo);
-                        addUnit(tableName, sqlList, parList, keyStr2, accId, planid, unitid, unitname
+                        addUnit(tableName, sqlList, parList, unitKey, accId, planid, unitid, unitname
                             , maxprice, pause, negativeWords, exactNegativeWords, negativeWordsCount, exactNegativeWordsCount, cate, accuPriceFactor, wordPriceFactor
                             , widePriceFactor, matchPriceStatus, priceRatio, pcPriceRatio);
                     }
@@ -542,9 +542,9 @@ namespace NorraTor.DataController.AccData
                     if (planIDDic.ContainsKey(keyStr))
                     {
                         //判断主键是否存在
-                        if (!unitIDDic.ContainsKey(keyStr2))
+                        if (!unitIDDic.ContainsKey(unitKey))
                         {
-                            addUnit(tableName, sqlList, parList, keyStr2, accId, planid, unitid, unitname
+                            addUnit(tableName, sqlList, parList, unitKey, accId, planid, unitid, unitname
                                 , maxprice, pause, negativeWords, exactNegativeWords, negativeWordsCount, exactNegativeWordsCount, cate, accuPriceFactor, wordPriceFactor
                                 , widePriceFactor, matchPriceStatus, priceRatio, pcPriceRatio);
                         }
@@ -696,7 +696,7 @@ namespace NorraTor.DataController.AccData
                     string tableName = getTableName(tableNamesDic, accId, "AD3");
                     // The key includes Temp, so the same keyword id can be stored once for each
                     // temp value.
-                    string keyStr2 = accId + "_" + keyWordInfo.PID + "_" + keyWordInfo.UID + "_" + keyWordInfo.ID + "_" + keyWordInfo.Temp;
+                    string keywordKey = accId + "_" + keyWordInfo.PID + "_" + keyWordInfo.UID + "_" + keyWordInfo.ID + "_" + keyWordInfo.Temp;
 
                     #region
                     long planid;
@@ -772,7 +772,7 @@ namespace NorraTor.DataController.AccData
                     string offlineReason = string.Empty;
                     //判断主键是否存在
                     string keyStr = accId + "_" + keyWordInfo.PID;
-                    string keyStr1 = accId + "_" + keyWordInfo.PID + "_" + keyWordInfo.UID;
+                    string unitKey = accId + "_" + keyWordInfo.PID + "_" + keyWordInfo.UID;
                     #endregion
 
                     #region [add] PlanData + Data
@@ -790,7 +790,7 @@ namespace NorraTor.DataController.AccData
                     }
                     // With flag 1, a keyword whose unit is unknown is inserted right away, and its
                     // key then blocks the second insert below.
-                    if (!unitIDDic.ContainsKey(keyStr1) && flag == 1)
+                    if (!unitIDDic.ContainsKey(unitKey) && flag == 1)
                     {
                         //判断主键是否存在
                         UnitInfo unitInfo = new UnitInfo();
@@ -803,18 +803,18 @@ namespace NorraTor.DataController.AccData
                         unitInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unitInfo.MediaID).ToString();
                         unitInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
                         newUnitList.Add(unitInfo);
-                        addKeyword(tableName, sqlList, parList, keyStr2, accId, planid, unitid, keywordid,
+                        addKeyword(tableName, sqlList, parList, keywordKey, accId, planid, unitid, keywordid,
                                 keywordStr, cate, maxprice, realURL, URL, pause, pcQuality, unitStatus,
                             MobileDestinationUrl, mobileQuality, MobileURL, temp, pcreliable, pcreason, mobilereliable, mobilereason);
 
                     }
                     //已存在只添加投放关键字
-                    if (unitIDDic.ContainsKey(keyStr1))
+                    if (unitIDDic.ContainsKey(unitKey))
                     {
                         //判断主键是否存在
-                        if (!keywordIDDic.ContainsKey(keyStr2))
+                        if (!keywordIDDic.ContainsKey(keywordKey))
                         {
-                            addKeyword(tableName, sqlList, parList, keyStr2, accId, planid, unitid, keywordid,
+                            addKeyword(tableName, sqlList, parList, keywordKey, accId, planid, unitid, keywordid,
                                 keywordStr, cate, maxprice, realURL, URL, pause, pcQuality, unitStatus,
                                  MobileDestinationUrl, mobileQuality, MobileURL, temp, pcreliable, pcreason, mobilereliable, mobilereason);
                         }
@@ -923,7 +923,7 @@ namespace NorraTor.DataController.AccData
 
                     //表名
                     string tableName = getTableName(tableNamesDic, accId, "Idea");
-                    string keyStr2 = accId + "_" + creativeInfo.PID + "_" + creativeInfo.UID + "_" + creativeInfo.ID + "_" + creativeInfo.Temp;
+                    string creativeKey = accId + "_" + creativeInfo.PID + "_" + creativeInfo.UID + "_" + creativeInfo.ID + "_" + creativeInfo.Temp;
                     #region
                     long planid;
                     if (!long.TryParse(creativeInfo.PID, out planid))
@@ -978,7 +978,7 @@ namespace NorraTor.DataController.AccData
 
                     //判断主键是否存在
                     string keyStr = accId + "_" + creativeInfo.PID;
-                    string keyStr1 = accId + "_" + creativeInfo.PID + "_" + creativeInfo.UID;
+                    string unitKey = accId + "_" + creativeInfo.PID + "_" + creativeInfo.UID;
                     #endregion
 
                     #region [add] PlanData + Data
@@ -994,7 +994,7 @@ namespace NorraTor.DataController.AccData
                         planInfo.Pause = DefaultSettings.GetDefaultPause(planInfo.MediaID).ToString();
                         newPlanList.Add(planInfo);
                     }
-                    if (!unitIDDic.ContainsKey(keyStr1) && flag == 1)
+                    if (!unitIDDic.ContainsKey(unitKey) && flag == 1)
                     {
                         //判断主键是否存在
                         UnitInfo unitInfo = new UnitInfo();
@@ -1007,18 +1007,18 @@ namespace NorraTor.DataController.AccData
                         unitInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unitInfo.MediaID).ToString();
                         unitInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
                         newUnitList.Add(unitInfo);
-                        addCreative(tableName, sqlList, parList, keyStr2,
+                        addCreative(tableName, sqlList, parList, creativeKey,
                             accId, planid, unitid, creativeid, creativeName, Description1, Description2, DestinationUrl,
                             DisplayUrl, pause, cate, MobileDestinationUrl, MobileDisplayUrl, temp);
 
                     }
                     //已存在只添加创意
-                    if (unitIDDic.ContainsKey(keyStr1))
+                    if (unitIDDic.ContainsKey(unitKey))
                     {
                         //判断主键是否存在
-                        if (!creativeIDDic.ContainsKey(keyStr2))
+                        if (!creativeIDDic.ContainsKey(creativeKey))
                         {
-                            addCreative(tableName, sqlList, parList, keyStr2,
+                            addCreative(tableName, sqlList, parList, creativeKey,
                                 accId, planid, unitid, creativeid, creativeName, Description1, Description2, DestinationUrl,
                                 DisplayUrl, pause, cate, MobileDestinationUrl, MobileDisplayUrl, temp);
                         }
@@ -1327,11 +1327,11 @@ namespace NorraTor.DataController.AccData
                 string keyStr = string.Empty;
                 //判断主键是否存在
                 keyStr = accId + "_" + unitInfo.PID;
-                string keyStr1 = accId + "_" + unitInfo.PID + "_" + unitInfo.ID;
+                string unitKey = accId + "_" + unitInfo.PID + "_" + unitInfo.ID;
 
                 if (planIDDic.ContainsKey(keyStr))
                 {
-                    if (unitIDDic.ContainsKey(keyStr1))
+                    if (unitIDDic.ContainsKey(unitKey))
                     {
                         string setString = string.Empty;
                         if (double.TryParse(unitInfo.PriceRatio, out priceRatio) || priceRatio > 0)
@@ -1422,8 +1422,8 @@ namespace NorraTor.DataController.AccData
                 #region 判断主键是否存在
                 keyStr = accId + "_" + keywordInfo.PID;
 
-                string keyStr2 = accId + "_" + keywordInfo.PID + "_" + keywordInfo.UID;
-                string keyStr3 = accId + "_" + keywordInfo.PID + "_" + keywordInfo.UID + "_" + keywordInfo.ID + "_" + keywordInfo.Temp;
+                string unitKey = accId + "_" + keywordInfo.PID + "_" + keywordInfo.UID;
+                string keywordKey = accId + "_" + keywordInfo.PID + "_" + keywordInfo.UID + "_" + keywordInfo.ID + "_" + keywordInfo.Temp;
                 if (!planIDDic.ContainsKey(keyStr))//计划不存在则添加
                 {
                     PlanInfo planInfo = new PlanInfo();
@@ -1437,9 +1437,9 @@ namespace NorraTor.DataController.AccData
                 }
                 // When the unit is known but the keyword is not, the keyword is routed through
                 // AddKeywordToDB. Flag 1 there re-checks its parents.
-                if (unitIDDic.ContainsKey(keyStr2))//推广组存在
+                if (unitIDDic.ContainsKey(unitKey))//推广组存在
                 {
-                    if (keywordIDDic.ContainsKey(keyStr3))//关键字存在则更新
+                    if (keywordIDDic.ContainsKey(keywordKey))//关键字存在则更新
                     {
                         string setString = string.Empty;
                         if (!string.IsNullOrEmpty(matchType))
@@ -1528,7 +1528,7 @@ namespace NorraTor.DataController.AccData
                     unitInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(unitInfo.MediaID).ToString();
                     unitInfo.Pause = DefaultSettings.GetDefaultPause(unitInfo.MediaID).ToString();
                     newUnitList.Add(unitInfo);
-                    if (!keywordIDDic.ContainsKey(keyStr3))
+                    if (!keywordIDDic.ContainsKey(keywordKey))
                     {
                         newKeywordList.Add(keywordInfo);
                     }
@@ -1633,10 +1633,10 @@ namespace NorraTor.DataController.AccData
                 #region 判断主键是否存在
                 keyStr = accId + "_" + creativeInfo.PID + "_" + creativeInfo.UID;
                 //判断主键是否存在
-                string keyStr1 = accId + "_" + creativeInfo.PID + "_" + creativeInfo.UID + "_" + creativeInfo.ID + "_" + creativeInfo.Temp;
+                string creativeKey = accId + "_" + creativeInfo.PID + "_" + creativeInfo.UID + "_" + creativeInfo.ID + "_" + creativeInfo.Temp;
                 if (unitIDDic.ContainsKey(keyStr))//推广组存在
                 {
-                    if (creativeIDDic.ContainsKey(keyStr1))//创意存在则更新
+                    if (creativeIDDic.ContainsKey(creativeKey))//创意存在则更新
                     {
                         string setString = string.Empty;
                         if (!string.IsNullOrEmpty(creativeName))
