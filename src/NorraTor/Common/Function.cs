@@ -279,11 +279,11 @@ namespace NorraTor.Common
             int index = url.ToLower().IndexOf("redirect.example");
             // The last &d= is used. Everything after it is taken as the URL-encoded landing page
             // and decoded once.
-            int index2 = url.ToLower().LastIndexOf("&d=");
-            if (index > 0 && index2 > 0)
+            int landingIndex = url.ToLower().LastIndexOf("&d=");
+            if (index > 0 && landingIndex > 0)
             {
                 //带有ag域名 进行特殊解析
-                url = url.Substring(index2 + "&d=".Length);
+                url = url.Substring(landingIndex + "&d=".Length);
                 url = HttpUtility.UrlDecode(url);
             }
             else

@@ -171,30 +171,30 @@ namespace NorraTor.DDL
                             string isLeft = xmlNode.Attributes["isLeft"].Value;
                             sp.website = webName;
                             sp.url = url;
-                            // TryParse writes 0 to seopos1 on failure, but each field is assigned
+                            // TryParse writes 0 to parsedValue on failure, but each field is assigned
                             // only on success, so a non-numeric value leaves that field at its
                             // SEPosition default.
-                            int seopos1 = -1;
-                            if (Int32.TryParse(seoPos, out seopos1))
+                            int parsedValue = -1;
+                            if (Int32.TryParse(seoPos, out parsedValue))
                             {
-                                sp.seopos = seopos1;
+                                sp.seopos = parsedValue;
                             }
 
-                            if (Int32.TryParse(semPos, out seopos1))
+                            if (Int32.TryParse(semPos, out parsedValue))
                             {
-                                sp.semPos = seopos1;
+                                sp.semPos = parsedValue;
                             }
 
-                            if (Int32.TryParse(isLeft, out seopos1))
+                            if (Int32.TryParse(isLeft, out parsedValue))
                             {
                                 // Only the value 1 means left column; any other integer, such as 0
                                 // or 2, sets isLeft to false.
-                                sp.isLeft = seopos1 == 1;
+                                sp.isLeft = parsedValue == 1;
                             }
 
-                            if (Int32.TryParse(position, out seopos1))
+                            if (Int32.TryParse(position, out parsedValue))
                             {
-                                sp.position = seopos1;
+                                sp.position = parsedValue;
                             }
                             listSep.Add(sp);
                         }

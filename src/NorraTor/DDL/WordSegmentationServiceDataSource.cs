@@ -147,15 +147,15 @@ namespace NorraTor.DDL
                         // lines up with keyword[i].
                         if (tokenizedWordsList[i] != null)
                         {
-                            var tempList2 = new Entity.AGSegmention[tokenizedWordsList[i].Length];
+                            var wordSegments = new Entity.AGSegmention[tokenizedWordsList[i].Length];
                             for (int j = 0; j < tokenizedWordsList[i].Length; j++)
                             {
                                 var data = new Entity.AGSegmention();
                                 data.KeyWord = tokenizedWordsList[i][j].keyword;
                                 data.WordType = tokenizedWordsList[i][j].wordtype;
-                                tempList2[j] = data;
+                                wordSegments[j] = data;
                             }
-                            tempList[i] = tempList2;
+                            tempList[i] = wordSegments;
                         }
                     }
                     return tempList;

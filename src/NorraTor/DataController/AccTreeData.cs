@@ -927,17 +927,17 @@ namespace NorraTor.DataController
             DataTable dt = accDBCommand.GetPlanIDAndNameByAccName(mediaId, curAccname);
             if (dt != null)
             {
-                // Declared outside the loop. TryParse still sets src1 to 0 on failure, so a bad
+                // Declared outside the loop. TryParse still sets planId to 0 on failure, so a bad
                 // row never inherits the previous row's ID.
-                long src1 = 0;
-                string des1 = "";
+                long planId = 0;
+                string planName = "";
                 foreach (DataRow row in dt.Rows)
                 {
-                    long.TryParse(row["src1"].ToString(), out src1);
-                    des1 = row["des1"].ToString();
-                    if (!returnDic.ContainsKey(src1))
+                    long.TryParse(row["src1"].ToString(), out planId);
+                    planName = row["des1"].ToString();
+                    if (!returnDic.ContainsKey(planId))
                     {
-                        returnDic.Add(src1, des1);
+                        returnDic.Add(planId, planName);
                     }
                 }
             }
@@ -958,15 +958,15 @@ namespace NorraTor.DataController
             DataTable dt = accDBCommand.DBToUnitIDAndNameByPlan(mediaId, curAccname, planID);
             if (dt != null)
             {
-                long src2 = 0;
-                string des2 = "";
+                long unitId = 0;
+                string unitName = "";
                 foreach (DataRow row in dt.Rows)
                 {
-                    long.TryParse(row["src2"].ToString(), out src2);
-                    des2 = row["des2"].ToString();
-                    if (!returnDic.ContainsKey(src2))
+                    long.TryParse(row["src2"].ToString(), out unitId);
+                    unitName = row["des2"].ToString();
+                    if (!returnDic.ContainsKey(unitId))
                     {
-                        returnDic.Add(src2, des2);
+                        returnDic.Add(unitId, unitName);
                     }
                 }
             }
@@ -1421,7 +1421,7 @@ namespace NorraTor.DataController
         {
             if (keyword == null) return null;
             string temID = keyword.PID + "_" + keyword.UID + "_" + keyword.ID;
-            string temID1 = keyword.PID + "_" + keyword.UID;
+            string unitTemID = keyword.PID + "_" + keyword.UID;
             if (!accountTreeData[keyword.MediaID][keyword.AccName].PlanMap.ContainsKey(keyword.PID))
             {
                 PlanInfo plan = new PlanInfo();
@@ -1435,7 +1435,7 @@ namespace NorraTor.DataController
             }
             // Checks the unit key "PID_UID". AddUnit then makes sure UnitKeywordMap has the list
             // that the next step appends to.
-            if (!accountTreeData[keyword.MediaID][keyword.AccName].UnitMap.ContainsKey(temID1))
+            if (!accountTreeData[keyword.MediaID][keyword.AccName].UnitMap.ContainsKey(unitTemID))
             {
                 UnitInfo info = new UnitInfo();
                 info.AccName = keyword.AccName;
@@ -1448,12 +1448,12 @@ namespace NorraTor.DataController
                 info.Pause = DefaultSettings.GetDefaultPause(info.MediaID).ToString();
                 AddUnit(info);
             }
-            if (accountTreeData[keyword.MediaID][keyword.AccName].UnitKeywordMap.ContainsKey(temID1)
-                && !accountTreeData[keyword.MediaID][keyword.AccName].UnitKeywordMap[temID1].Contains(keyword.ID))
+            if (accountTreeData[keyword.MediaID][keyword.AccName].UnitKeywordMap.ContainsKey(unitTemID)
+                && !accountTreeData[keyword.MediaID][keyword.AccName].UnitKeywordMap[unitTemID].Contains(keyword.ID))
             {
                 // Only the bare keyword ID is listed under the unit; DelUnit rebuilds the full key
                 // when it cascades.
-                accountTreeData[keyword.MediaID][keyword.AccName].UnitKeywordMap[temID1].Add(keyword.ID);
+                accountTreeData[keyword.MediaID][keyword.AccName].UnitKeywordMap[unitTemID].Add(keyword.ID);
             }
             if (!accountTreeData[keyword.MediaID][keyword.AccName].KeywordMap.ContainsKey(temID))
             {
@@ -1525,7 +1525,7 @@ namespace NorraTor.DataController
         {
             if (creative == null) return null;
             string temID = creative.PID + "_" + creative.UID + "_" + creative.ID;
-            string temID1 = creative.PID + "_" + creative.UID;
+            string unitTemID = creative.PID + "_" + creative.UID;
             if (!accountTreeData[creative.MediaID][creative.AccName].PlanMap.ContainsKey(creative.PID))
             {
                 PlanInfo plan = new PlanInfo();
@@ -1537,7 +1537,7 @@ namespace NorraTor.DataController
                 plan.Pause = DefaultSettings.GetDefaultPause(plan.MediaID).ToString();
                 AddPlan(plan);
             }
-            if (!accountTreeData[creative.MediaID][creative.AccName].UnitMap.ContainsKey(temID1))
+            if (!accountTreeData[creative.MediaID][creative.AccName].UnitMap.ContainsKey(unitTemID))
             {
                 UnitInfo info = new UnitInfo();
                 info.AccName = creative.AccName;
@@ -1550,10 +1550,10 @@ namespace NorraTor.DataController
                 info.Pause = DefaultSettings.GetDefaultPause(info.MediaID).ToString();
                 AddUnit(info);
             }
-            if (accountTreeData[creative.MediaID][creative.AccName].UnitCreativeMap.ContainsKey(temID1)
-                && !accountTreeData[creative.MediaID][creative.AccName].UnitCreativeMap[temID1].Contains(creative.ID))
+            if (accountTreeData[creative.MediaID][creative.AccName].UnitCreativeMap.ContainsKey(unitTemID)
+                && !accountTreeData[creative.MediaID][creative.AccName].UnitCreativeMap[unitTemID].Contains(creative.ID))
             {
-                accountTreeData[creative.MediaID][creative.AccName].UnitCreativeMap[temID1].Add(creative.ID);
+                accountTreeData[creative.MediaID][creative.AccName].UnitCreativeMap[unitTemID].Add(creative.ID);
             }
 
             if (!accountTreeData[creative.MediaID][creative.AccName].CreativeMap.ContainsKey(temID))
