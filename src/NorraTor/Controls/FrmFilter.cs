@@ -197,14 +197,14 @@ namespace NorraTor.Controls
 
         void ctrl_ConditionDel(object sender)
         {
-            CtrlFilterCondition current = sender as CtrlFilterCondition;
+            CtrlFilterCondition deletedCondition = sender as CtrlFilterCondition;
             // Rows below the deleted one move up one row height to close the gap. Rows above keep
             // their place.
             foreach (Control c in panel1.Controls)
             {
                 if (c is CtrlFilterCondition)
                 {
-                    if (c.Top > current.Top)
+                    if (c.Top > deletedCondition.Top)
                     {
                         c.Top = c.Top - c.Height;
                     }
@@ -212,7 +212,7 @@ namespace NorraTor.Controls
                 }
 
             }
-            panel1.Controls.Remove(current);
+            panel1.Controls.Remove(deletedCondition);
 
             // Re-validate so the error count and markers match the remaining rows.
             checkcondition();

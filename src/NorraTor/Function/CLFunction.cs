@@ -211,13 +211,13 @@ namespace NorraTor.Function
             string tmpHostname = string.Empty;
             string domain = ".com.cn|.net.cn|.org.cn|.gov.cn|.com|.net|.cn|.org|.cc|.me|.tel|.mobi|.asia|.biz|.info|.name|.tv|.hk|.公司|.中国|.网络";
             string hostPart;
-            string[] strArray = domain.Split(new[] { '|' });
+            string[] suffixes = domain.Split(new[] { '|' });
             int i = 0;
-            while (i < strArray.Length)
+            while (i < suffixes.Length)
             {
-                if (URL.ToLower().EndsWith(strArray[i].ToLower()))
+                if (URL.ToLower().EndsWith(suffixes[i].ToLower()))
                 {
-                    string tbSub = strArray[i].ToLower();
+                    string tbSub = suffixes[i].ToLower();
                     smallURL = URL.ToLower();
                     tbString = URL.Substring(smallURL.LastIndexOf(tbSub));
                     hostNameLess = URL.Substring(0, URL.Length - tbSub.Length);
@@ -253,12 +253,12 @@ namespace NorraTor.Function
             //去掉.、@和&开头的Host
             domain = domain.TrimStart('.', '@', '&');
             string s = ".com.cn|.net.cn|.org.cn|.gov.cn|.com|.net|.cn|.org|.cc|.me|.tel|.mobi|.asia|.biz|.info|.name|.tv|.hk|.公司|.中国|.网络";
-            string[] strArray = s.Split(new[] { '|' });
-            for (int i = 0; i < strArray.Length; i++)
+            string[] suffixes = s.Split(new[] { '|' });
+            for (int i = 0; i < suffixes.Length; i++)
             {
-                if (domain.EndsWith(strArray[i].ToLower()))
+                if (domain.EndsWith(suffixes[i].ToLower()))
                 {
-                    string tbSub = strArray[i].ToString();
+                    string tbSub = suffixes[i].ToString();
                     string hostNameLess = domain.Replace(tbSub, "");
                     if (hostNameLess.IndexOf('.') > 0)
                     {

@@ -355,15 +355,15 @@ namespace NorraTor.DataController.AccData
                                                 // Empty entries are not counted, but the stored text
                                                 // keeps them. For example, "a;b;;c" stores "a|b||c"
                                                 // with a count of 3.
-                                                string[] strArray = negativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                                string[] words = negativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                                                 plainfo.NegativeWords = negativeWords.Replace(";", "|");
-                                                plainfo.NegativeWordsCount = strArray.Length;
+                                                plainfo.NegativeWordsCount = words.Length;
                                             }
                                             if (!string.IsNullOrEmpty(exactNegativeWords))
                                             {
-                                                string[] strArray = exactNegativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                                string[] words = exactNegativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                                                 plainfo.ExactNegativeWords = exactNegativeWords.Replace(";", "|");
-                                                plainfo.ExactNegativeWordsCount = strArray.Length;
+                                                plainfo.ExactNegativeWordsCount = words.Length;
                                             }
                                         }
                                     }
@@ -412,15 +412,15 @@ namespace NorraTor.DataController.AccData
                                                 string exactNegativeWords = dataArray[_headerMap["组精确否定关键词"]];
                                                 if (!string.IsNullOrEmpty(negativeWords))
                                                 {
-                                                    string[] strArray = negativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                                    string[] words = negativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                                                     uinfo.NegativeWords = negativeWords.Replace(";", "|");
-                                                    uinfo.NegativeWordsCount = strArray.Length;
+                                                    uinfo.NegativeWordsCount = words.Length;
                                                 }
                                                 if (!string.IsNullOrEmpty(exactNegativeWords))
                                                 {
-                                                    string[] strArray = exactNegativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                                    string[] words = exactNegativeWords.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                                                     uinfo.ExactNegativeWords = exactNegativeWords.Replace(";", "|");
-                                                    uinfo.ExactNegativeWordsCount = strArray.Length;
+                                                    uinfo.ExactNegativeWordsCount = words.Length;
                                                 }
                                             }
                                         }
@@ -566,15 +566,15 @@ namespace NorraTor.DataController.AccData
                 { //周一;0-2                      一天的  ||具体化成一个小时一个小时的
                     // The first entry is the day name. Each later entry is an inclusive
                     // "start-end" hour range, and the end hour is removed too.
-                    string[] strArray = schedule.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    string[] dayParts = schedule.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
                     // A day name not matched in GetWeekValue gives -1. Indexing oldWeekAndTime
                     // with -1 then throws, and the caller's catch ends the whole import.
-                    int week = GetWeekValue(strArray[0]);
-                    int count = strArray.Length;
+                    int week = GetWeekValue(dayParts[0]);
+                    int count = dayParts.Length;
                     for (int i = 1; i < count; i++)
                     {
-                        string[] timeArray = strArray[i].Split("-".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                        string[] timeArray = dayParts[i].Split("-".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                         // Convert.ToInt32 throws on a non-numeric hour, and a range with no "-"
                         // leaves timeArray with one element. Either way the exception reaches the
                         // caller's catch.

@@ -178,44 +178,44 @@ namespace NorraTor.DataController.AccData
                 {
                     // A plain comma split, so a quoted field that contains a comma shifts every
                     // later column; the creative parser uses DevideCSVString instead.
-                    string[] strArray = line.Split(",".ToCharArray());
+                    string[] fields = line.Split(",".ToCharArray());
                     if (rowCount == 0)
                     {
                         // The first row is the header. The negative-word columns and the
                         // name-to-index map are both taken from it before any data row is read.
-                        getNegativeIndex_plan(ref negativeWords, ref exactNegativeWords, strArray);
+                        getNegativeIndex_plan(ref negativeWords, ref exactNegativeWords, fields);
                         indexMap = GetHeaderIndexMap(line);
                         rowCount++;
                         continue;
                     }
                     // Rows with 11 or fewer fields are skipped. A header missing one of the named
                     // columns makes the indexMap lookup throw KeyNotFoundException.
-                    if (strArray.Length > 11)
+                    if (fields.Length > 11)
                     {
                         ewCollection = null;
                         //计划名称，计划预算 以及各种详情属性
                         long planId = 0;
-                        if (!long.TryParse(strArray[indexMap["推广计划ID"]], out planId))
+                        if (!long.TryParse(fields[indexMap["推广计划ID"]], out planId))
                         {
                             planId = 0;
                         }
-                        string planName = strArray[indexMap["推广计划名称"]];
+                        string planName = fields[indexMap["推广计划名称"]];
                         double planBudget = 0;
-                        if (!double.TryParse(strArray[indexMap["推广计划每日预算"]], out planBudget))
+                        if (!double.TryParse(fields[indexMap["推广计划每日预算"]], out planBudget))
                         {
                             planBudget = 0;
                         }
 
                         // A value that is not "true" or "false" counts as paused.
                         bool isPause = true;//计划是否暂停出价
-                        if (!bool.TryParse(strArray[indexMap["暂停/启用推广计划"]], out isPause))
+                        if (!bool.TryParse(fields[indexMap["暂停/启用推广计划"]], out isPause))
                         {
                             isPause = true;
                         }
 
                         double priceRatio = -1;//移动出价比例
                         // If parsing fails, TryParse sets priceRatio to 0, not the -1 set above.
-                        double.TryParse(strArray[indexMap["移动出价比例"]], out priceRatio);
+                        double.TryParse(fields[indexMap["移动出价比例"]], out priceRatio);
 
                         PlanInfo plan = new PlanInfo();
                         plan.AccName = curAccname;
@@ -225,11 +225,11 @@ namespace NorraTor.DataController.AccData
                         plan.Budget = planBudget.ToString();
                         plan.Pause = isPause.ToString();
                         plan.PriceRatio = priceRatio;
-                        plan.RegionTarget = strArray[indexMap["投放地区代码"]];
-                        plan.Schedule = strArray[indexMap["推广暂停时段"]];
+                        plan.RegionTarget = fields[indexMap["投放地区代码"]];
+                        plan.Schedule = fields[indexMap["推广暂停时段"]];
 
                         //否定关键词数量
-                        strLines = strArray[negativeWords];
+                        strLines = fields[negativeWords];
                         if (strLines.Contains("||"))
                         {
                             // Splitting on the char array splits on every single '|'. With
@@ -256,7 +256,7 @@ namespace NorraTor.DataController.AccData
 
                         //精确否定关键词数量
                         ewCollection = null;
-                        ewStr = strArray[exactNegativeWords];
+                        ewStr = fields[exactNegativeWords];
                         if (ewStr.Contains("||"))
                         {
                             ewCollection = ewStr.Split("||".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -342,30 +342,30 @@ namespace NorraTor.DataController.AccData
                 List<OperateInfo> unitList = new List<OperateInfo>();
                 while ((line = sr.ReadLine()) != null)
                 {
-                    string[] strArray = line.Split(",".ToCharArray());
+                    string[] fields = line.Split(",".ToCharArray());
                     if (rowCount == 0)
                     {
-                        getNegativeIndex_unit(ref negativeWords, ref exactNegativeWords, strArray);
+                        getNegativeIndex_unit(ref negativeWords, ref exactNegativeWords, fields);
                         rowCount++;
                         continue;
                     }
                     // Units use fixed positions: 0 plan id, 1 unit id, 2 name, 3 bid, 6 pause
                     // flag. Only the negative-word columns come from the header.
-                    if (strArray.Length > 6)
+                    if (fields.Length > 6)
                     {                      
                         ewCollection = null;
                         long planId = 0;
                         long unitId = 0;
-                        if (!long.TryParse(strArray[0], out planId))
+                        if (!long.TryParse(fields[0], out planId))
                         { planId = 0; }
-                        if (!long.TryParse(strArray[1], out unitId))
+                        if (!long.TryParse(fields[1], out unitId))
                         { unitId = 0; }
-                        string unitName = strArray[2];
+                        string unitName = fields[2];
                         double unitBudget = 0;
-                        if (!double.TryParse(strArray[3], out unitBudget))
+                        if (!double.TryParse(fields[3], out unitBudget))
                         { unitBudget = 0; }
                         bool isPause = true;
-                        if (!bool.TryParse(strArray[6], out isPause))
+                        if (!bool.TryParse(fields[6], out isPause))
                         {
                             isPause = true;
                         }
@@ -380,7 +380,7 @@ namespace NorraTor.DataController.AccData
                         unit.Pause = isPause.ToString();
 
                         //添加否定关键词
-                        strLines = strArray[negativeWords];
+                        strLines = fields[negativeWords];
                         if (strLines.Contains("||"))
                         {
                             ewCollection = strLines.Split("||".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -402,7 +402,7 @@ namespace NorraTor.DataController.AccData
 
                         //精确否定关键词数量
                         ewCollection = null;
-                        ewStr = strArray[exactNegativeWords];
+                        ewStr = fields[exactNegativeWords];
                         if (ewStr.Contains("||"))
                         {
                             ewCollection = ewStr.Split("||".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -459,46 +459,46 @@ namespace NorraTor.DataController.AccData
                         rowCount++;
                         continue;
                     }
-                    string[] strArray = line.Split(",".ToCharArray());
+                    string[] fields = line.Split(",".ToCharArray());
                     // The row needs more than 9 fields, yet columns 10, 11 and 14 are also read
                     // below, so a row with 10 to 14 fields throws IndexOutOfRangeException.
-                    if (strArray.Length > 9)
+                    if (fields.Length > 9)
                     {
                         string temp = "";
                         long planId = 0;
                         long unitId = 0;
                         long keywordId = 0;
-                        if (!long.TryParse(strArray[0], out planId))
+                        if (!long.TryParse(fields[0], out planId))
                         { planId = 0; }
-                        if (!long.TryParse(strArray[1], out unitId))
+                        if (!long.TryParse(fields[1], out unitId))
                         { unitId = 0; }
-                        if (!long.TryParse(strArray[2], out keywordId))
+                        if (!long.TryParse(fields[2], out keywordId))
                         { keywordId = 0; }
-                        string name = strArray[3];//关键词名称
+                        string name = fields[3];//关键词名称
                         //匹配方式
                         int wordType=-1;
                         // Always -1 here, so only column 7 affects the match type.
                         int negativeType=-1;
-                        int.TryParse(strArray[7],out wordType);
+                        int.TryParse(fields[7],out wordType);
                         string matchType =seService.GetAGMatchType(wordType,negativeType);
                         double price = 0;
-                        if (!double.TryParse(strArray[4], out price))
+                        if (!double.TryParse(fields[4], out price))
                         { price = 0; }
-                        string url = strArray[5];
+                        string url = fields[5];
                         string realurl = Common.Function.DecodeURL(url);
-                        string mobileurl = strArray[6];
+                        string mobileurl = fields[6];
                         string mobilerealurl = Common.Function.DecodeURL(mobileurl);
                         bool isPause = true;
-                        if (!bool.TryParse(strArray[8], out isPause))
+                        if (!bool.TryParse(fields[8], out isPause))
                         {
                             isPause = true;
                         }                                              
                         float quality=0;
-                        float.TryParse(strArray[10],out quality);
+                        float.TryParse(fields[10],out quality);
                         // The cast truncates, so a quality of 3.9 is stored as 3.
                         int realquality = (int)quality;
                         float mobilequality = 0;
-                        float.TryParse(strArray[14], out mobilequality);
+                        float.TryParse(fields[14], out mobilequality);
                         KeyWordInfo key = new KeyWordInfo();
                         key.AccName = curAccname;
                         key.MediaID = SE;
@@ -519,8 +519,8 @@ namespace NorraTor.DataController.AccData
                         // Convert.ToInt32 rounds to even, so 2.5 becomes 2 and 3.5 becomes 4,
                         // while the PC quality above is truncated.
                         key.Mobilequality = Convert.ToInt32(mobilequality);
-                        key.Status = seService.GetKeywordStatus(strArray[9]);
-                        key.Temp = strArray[11];
+                        key.Status = seService.GetKeywordStatus(fields[9]);
+                        key.Temp = fields[11];
                         keywordList.Add(key);                        
                         keywordCount++;
                         // Writes in batches of 20000 to limit memory use. The remainder is written
@@ -572,36 +572,36 @@ namespace NorraTor.DataController.AccData
                         continue;
                     }
                     // This split handles quoted CSV fields, because ad text may contain commas.
-                    string[] strArray = CLFunction.DevideCSVString(line);
+                    string[] fields = CLFunction.DevideCSVString(line);
                     // The row needs more than 10 fields, but indices 11 and 12 are read, so a row
                     // with exactly 11 fields throws.
-                    if (strArray.Length > 10)
+                    if (fields.Length > 10)
                     { 
                         string temp = "";
                         long planId = 0;
                         long unitId = 0;
                         long creativeId = 0;
-                        if (!long.TryParse(strArray[0], out planId))
+                        if (!long.TryParse(fields[0], out planId))
                         { planId = 0; }
-                        if (!long.TryParse(strArray[1], out unitId))
+                        if (!long.TryParse(fields[1], out unitId))
                         { unitId = 0; }
-                        if (!long.TryParse(strArray[2], out creativeId))
+                        if (!long.TryParse(fields[2], out creativeId))
                         { creativeId = 0; }
-                        string name = strArray[4];
-                        string Description1 = strArray[5];
+                        string name = fields[4];
+                        string Description1 = fields[5];
                         
-                        string Description2 = strArray[6];
-                        string destinationUrl = strArray[7];                        
-                        string displayUrl = strArray[8];
-                        string mobileDestinationUrl = strArray[9];                       
-                        string mobileDisplayUrl = strArray[10];
+                        string Description2 = fields[6];
+                        string destinationUrl = fields[7];                        
+                        string displayUrl = fields[8];
+                        string mobileDestinationUrl = fields[9];                       
+                        string mobileDisplayUrl = fields[10];
                         bool isPause = true;
-                        if (!bool.TryParse(strArray[11], out isPause))
+                        if (!bool.TryParse(fields[11], out isPause))
                         {
                             isPause = true;
                         }
                         
-                        string status = seService.GetCreativeStatus(strArray[12]);
+                        string status = seService.GetCreativeStatus(fields[12]);
                         CreativeInfo creative = new CreativeInfo();
                         creative.AccName = curAccname;
                         creative.MediaID = SE;

@@ -1098,7 +1098,7 @@ namespace NorraTor.DataController.Report
             {
                 return null;
             }
-            string[] strArray = null;
+            string[] fields = null;
             string str = null;
             int headerLineCount = 0;
             int index = -1;
@@ -1113,46 +1113,46 @@ namespace NorraTor.DataController.Report
             {
                 while ((str = reader.ReadLine()) != null)
                 {
-                    strArray = str.Split(new char[] { '\t' });
+                    fields = str.Split(new char[] { '\t' });
                     if (headerLineCount == 0)
                     {
-                        headerDic = this.BuildHeaderIndexMap(strArray);
-                        columnCount = strArray.Length;
+                        headerDic = this.BuildHeaderIndexMap(fields);
+                        columnCount = fields.Length;
                         headerLineCount++;
                         continue;
                     }
-                    strArray = this.FormatArrayLength(strArray, columnCount);
+                    fields = this.FormatArrayLength(fields, columnCount);
                     AGDownLoadInfo item = new AGDownLoadInfo();
                     index = this.GetValue("cid", headerDic);
                     if (index >= 0)
                     {
                         // Missing or unparseable fields keep the value from the previous row,
                         // because cid, accid and the dates are reused across rows.
-                        int.TryParse(strArray[index], out cid);
+                        int.TryParse(fields[index], out cid);
                         item.Cid = cid;
                     }
                     index = this.GetValue("accid", headerDic);
                     if (index >= 0)
                     {
-                        int.TryParse(strArray[index], out accid);
+                        int.TryParse(fields[index], out accid);
                         item.Accid = accid;
                     }
                     index = this.GetValue("dateline", headerDic);
                     if (index >= 0)
                     {
-                        DateTime.TryParse(strArray[index], out reportDate);
+                        DateTime.TryParse(fields[index], out reportDate);
                         item.RptDate = reportDate;
                     }
                     index = this.GetValue("updatetime", headerDic);
                     if (index >= 0)
                     {
-                        DateTime.TryParse(strArray[index], out updateTime);
+                        DateTime.TryParse(fields[index], out updateTime);
                         item.UpdateTime = updateTime;
                     }
                     index = this.GetValue("url", headerDic);
                     if (index >= 0)
                     {
-                        item.FileName = strArray[index];
+                        item.FileName = fields[index];
                     }
                     downloadInfoList.Add(item);
                 }
