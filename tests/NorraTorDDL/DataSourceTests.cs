@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.Serialization.Formatters.Binary;
 using NorraTor.Common;
 using NorraTor.DDL;
 using NorraTor.Entity;
@@ -48,6 +53,27 @@ namespace Tests.NorraTorDDL
             finally
             {
                 UserInfoHelper.GetInstance().Account = account;
+            }
+        }
+
+        [Fact]
+        public void RecommendedSearchWordsKeepTheirHourApartFromTheirEpv()
+        {
+            NorraTor.DDL.MongoDBWebService.BaiduSearchKeyword word = new NorraTor.DDL.MongoDBWebService.BaiduSearchKeyword() { query = "跑步鞋", epv = 40, hour = 9 };
+            MemoryStream zipped = new MemoryStream();
+            using (GZipStream gzip = new GZipStream(zipped, CompressionMode.Compress))
+            {
+                new BinaryFormatter().Serialize(gzip, new List<NorraTor.DDL.MongoDBWebService.BaiduSearchKeyword>() { word });
+            }
+            using (SoapListener service = new SoapListener())
+            {
+                service.Answer("WordsegmentationWebserviceAddr");
+                service.Bodies["GetSolrZipKeywordsByModeOrderLimit"] = "<GetSolrZipKeywordsByModeOrderLimitResult>" + Convert.ToBase64String(zipped.ToArray()) + "</GetSolrZipKeywordsByModeOrderLimitResult>";
+
+                BaiduSearchKeyword keyword = Assert.Single(new DataReader().GetKeywordsByModeOrderLimit(new string[] { "跑步鞋" }, 1, 10, 2));
+
+                Assert.Equal(40, keyword.EPV);
+                Assert.Equal(9, keyword.Hour);
             }
         }
     }

@@ -53,7 +53,7 @@ namespace NorraTor.DDL
                         data.Click = listSEkr[i].click;
                         data.DateLine = listSEkr[i].dateline;
                         data.EPV = listSEkr[i].epv;
-                        data.Hour = listSEkr[i].epv;
+                        data.Hour = listSEkr[i].hour;
                         data.IMP = listSEkr[i].imp;
                         data.PV = listSEkr[i].pv;
                         data.Query = listSEkr[i].query;

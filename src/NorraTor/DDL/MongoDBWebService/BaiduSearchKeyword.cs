@@ -14,6 +14,7 @@ namespace NorraTor.DDL.MongoDBWebService
         public string dateline;
         public int pv;
         public int epv;
+        public int hour;
         public int imp;
         public int click;
         public double charge;
