@@ -286,8 +286,8 @@ namespace AG360Viewer
         /// </summary>
         private void RefreshSublinkPreView()
         {
-            sublinkSnapShot1.SubDesText = this.textUrl.Text;
-            sublinkSnapShot1.SubLinkText = this.textLink.Text;
+            sublinkSnapShot1.SubDesText = this.textLink.Text;
+            sublinkSnapShot1.SubLinkText = this.textUrl.Text;
         }
 
         protected override void BindColumnEvent()

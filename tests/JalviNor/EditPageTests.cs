@@ -210,6 +210,9 @@ namespace Tests.JalviNor
                 Application.DoEvents();
 
                 Assert.Equal("RunShoeSale", session.Query("select subdes1 from ADSUBLINK_OpInfo_Add_10").Rows[0][0]);
+                // 子链预览 shows the typed text as the sub-link's text, not as its address.
+                AG360Viewer.InfoPnl.SublinkSnapShot preview = JalviNorSession.Field<AG360Viewer.InfoPnl.SublinkSnapShot>(JalviNorSession.Field<object>(tab, "_sublinkInfoPanel"), "sublinkSnapShot1");
+                Assert.Equal("RunShoeSale", preview.SubDesText);
             }
         }
 

@@ -4,34 +4,34 @@ using System.Windows.Forms;
 namespace AG360Viewer.InfoPnl
 {
     /// <summary>
-    /// 子链预览：shows a 360 sub-link as it is served, the link (SubLinkText) over its line of text
-    /// (SubDesText).
+    /// 子链预览：shows a 360 sub-link as it is served, its text (SubDesText) as a link over its address
+    /// (SubLinkText).
     /// </summary>
     public class SublinkSnapShot : UserControl
     {
         private readonly LinkLabel link = new LinkLabel();
-        private readonly Label des = new Label();
+        private readonly Label address = new Label();
 
         public SublinkSnapShot()
         {
             link.Dock = DockStyle.Top;
             link.Height = 22;
-            des.Dock = DockStyle.Fill;
-            des.ForeColor = Color.Green;
-            Controls.Add(des);
+            address.Dock = DockStyle.Fill;
+            address.ForeColor = Color.Green;
+            Controls.Add(address);
             Controls.Add(link);
         }
 
         public string SubLinkText
         {
-            get { return link.Text; }
-            set { link.Text = value; }
+            get { return address.Text; }
+            set { address.Text = value; }
         }
 
         public string SubDesText
         {
-            get { return des.Text; }
-            set { des.Text = value; }
+            get { return link.Text; }
+            set { link.Text = value; }
         }
     }
 }
