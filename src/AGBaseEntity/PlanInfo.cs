@@ -371,13 +371,9 @@ namespace AGBaseEntity {
             }
         }
 
-        /// <summary>
-        /// This setter marks nothing. IsSearchIntentionSpecified changes only when assigned
-        /// directly, so set both when the value must count as given.
-        /// </summary>
         public int SearchIntetion {
             get { return searchIntention; }
-            set { searchIntention = value; }
+            set { isSearchIntentionSpecified = true; searchIntention = value; }
         }
         public bool IsSearchIntentionSpecified {
             get { return isSearchIntentionSpecified; }
