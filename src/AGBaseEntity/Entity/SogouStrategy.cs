@@ -224,17 +224,14 @@ namespace AGBaseEntity.Entity
             {
                 bool result = false;
 
-                // Only region codes -1 and 0 are treated as unset here; -2 still passes, unlike
-                // CompleteValid and RegionValid.
+                // Valid when the region is set and at least one rank group is set (from and to
+                // above 0, as TargetInfo1/2 read a group). Only region codes -1 and 0 are treated
+                // as unset here; -2 still passes, unlike CompleteValid and RegionValid.
                 if (RegionCode != -1 && RegionCode != 0)
                 {
-                    result = true;
+                    if (from1 > 0 && to1 > 0) result = true;
+                    if (from2 > 0 && to2 > 0) result = true;
                 }
-
-                // With the default from and to values of 0, each of these checks is true, so a
-                // freshly constructed strategy reports valid.
-                if (from1 != -1 && to1 != -1) result = true;
-                if (from2 != -1 && to2 != -1) result = true;
 
                 return result;
             }
