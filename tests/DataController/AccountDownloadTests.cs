@@ -139,6 +139,19 @@ namespace Tests.DataController
             SaveAsTheDownloadDoes(1, "Acc1");
             Assert.Equal(1, Query("SELECT * FROM AD1_7").Rows.Count);
             Assert.Equal(new[] { "鲜花店" }, Query("SELECT des3 FROM AD3_7").Rows.Cast<DataRow>().Select(r => (string)r["des3"]).ToArray());
+
+            // The account's cache: a keyword read again takes its new price and pause, and a
+            // keyword added under the cached plan and unit leaves their budget and pause.
+            AccTreeData.DBToPlanDataByAccount(1, "Acc1");
+            AccTreeData.DBToUnitDataByAccount(1, "Acc1");
+            AccTreeData.DBToKeywordDataByAccount(1, "Acc1");
+            IAccountTreeData cache = AccTreeData.AccountTreeData[1]["Acc1"];
+            string budget = cache.PlanMap["11"].Budget;
+            Query("UPDATE AD3_7 SET price = 1.1, pause = 1 WHERE src3 = 33");
+            AccTreeData.DBToKeywordDataByAccount(1, "Acc1");
+            Assert.Equal(new[] { "1.1", "true" }, new[] { cache.KeywordMap["11_21_33"].Price, cache.KeywordMap["11_21_33"].Pause });
+            AccTreeData.AddKeywordToDB(new List<OperateInfo> { new KeyWordInfo { MediaID = 1, AccName = "Acc1", PID = "11", UID = "21", ID = "34", Name = "玫瑰礼盒", PlanName = "鲜花计划", UnitName = "玫瑰单元", MatchType = "1", Price = "0.7", Pause = "false" } });
+            Assert.Equal(new[] { budget, "false", "false" }, new[] { cache.PlanMap["11"].Budget, cache.PlanMap["11"].Pause, cache.UnitMap["11_21"].Pause });
         }
 
         [Fact]

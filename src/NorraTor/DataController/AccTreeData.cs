@@ -448,9 +448,8 @@ namespace NorraTor.DataController
 
                 #region 补充 计划、单元缺少数据(可删除)
 
-                // The stub plan gets default budget and pause values. AddPlan with an existing ID
-                // overwrites Budget and Pause, so an existing cached plan is reset to these
-                // defaults.
+                // The stub plan and unit, with default budget, price and pause, are cached only when
+                // the plan or unit is not cached yet, so a cached one keeps its values.
                 PlanInfo planInfo = new PlanInfo();
                 planInfo.MediaID = keywordInfo.MediaID;
                 planInfo.AccName = keywordInfo.AccName;
@@ -458,10 +457,9 @@ namespace NorraTor.DataController
                 planInfo.Name = keywordInfo.PlanName;
                 planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(planInfo.MediaID).ToString();
                 planInfo.Pause = DefaultSettings.GetDefaultPause(planInfo.MediaID).ToString();
-                AddPlan(planInfo);     //同步到Dictionary
+                if (!accountTreeData[planInfo.MediaID][planInfo.AccName].PlanMap.ContainsKey(planInfo.ID))
+                    AddPlan(planInfo);     //同步到Dictionary
 
-                // AddUnit with an existing unit key changes only Pause, which is set to the
-                // default here. Name and MaxPrice of a cached unit are kept.
                 UnitInfo uInfo = new UnitInfo();
                 uInfo.AccName = keywordInfo.AccName;
                 uInfo.MediaID = keywordInfo.MediaID;
@@ -471,7 +469,8 @@ namespace NorraTor.DataController
                 uInfo.Name = keywordInfo.UnitName;
                 uInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(planInfo.MediaID).ToString();
                 uInfo.Pause = DefaultSettings.GetDefaultPause(uInfo.MediaID).ToString();
-                AddUnit(uInfo);     //同步到Dictionary
+                if (!accountTreeData[uInfo.MediaID][uInfo.AccName].UnitMap.ContainsKey(uInfo.PID + "_" + uInfo.ID))
+                    AddUnit(uInfo);     //同步到Dictionary
 
                 #endregion
             }
@@ -500,11 +499,11 @@ namespace NorraTor.DataController
                 planInfo.MediaID = creativeInfo.MediaID;
                 planInfo.ID = creativeInfo.PID;
                 planInfo.Name = creativeInfo.PlanName;
-                // As in the keyword path, an already cached plan has its Budget and Pause reset to
-                // the defaults.
+                // As in the keyword path, only a plan or unit not cached yet gets the defaults.
                 planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(planInfo.MediaID).ToString();
                 planInfo.Pause = DefaultSettings.GetDefaultPause(planInfo.MediaID).ToString();
-                AddPlan(planInfo);     //同步到Dictionary
+                if (!accountTreeData[planInfo.MediaID][planInfo.AccName].PlanMap.ContainsKey(planInfo.ID))
+                    AddPlan(planInfo);     //同步到Dictionary
 
                 UnitInfo uInfo = new UnitInfo();
                 uInfo.AccName = creativeInfo.AccName;
@@ -515,7 +514,8 @@ namespace NorraTor.DataController
                 uInfo.Name = creativeInfo.UnitName;
                 uInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(uInfo.MediaID).ToString();
                 uInfo.Pause = DefaultSettings.GetDefaultPause(uInfo.MediaID).ToString();
-                AddUnit(uInfo);     //同步到Dictionary
+                if (!accountTreeData[uInfo.MediaID][uInfo.AccName].UnitMap.ContainsKey(uInfo.PID + "_" + uInfo.ID))
+                    AddUnit(uInfo);     //同步到Dictionary
 
                 #endregion
             }
@@ -605,7 +605,8 @@ namespace NorraTor.DataController
                 planInfo.Name = keywordInfo.PlanName;
                 planInfo.Budget = DefaultSettings.GetDefaultPlanBudget(planInfo.MediaID).ToString();
                 planInfo.Pause = DefaultSettings.GetDefaultPause(planInfo.MediaID).ToString();
-                AddPlan(planInfo);     //同步到Dictionary
+                if (!accountTreeData[planInfo.MediaID][planInfo.AccName].PlanMap.ContainsKey(planInfo.ID))
+                    AddPlan(planInfo);     //同步到Dictionary
 
                 UnitInfo uInfo = new UnitInfo();
                 uInfo.AccName = keywordInfo.AccName;
@@ -616,7 +617,8 @@ namespace NorraTor.DataController
                 uInfo.Name = keywordInfo.UnitName;
                 uInfo.MaxPrice = DefaultSettings.GetDefaultMaxPrice(uInfo.MediaID).ToString();
                 uInfo.Pause = DefaultSettings.GetDefaultPause(uInfo.MediaID).ToString();
-                AddUnit(uInfo);     //同步到Dictionary
+                if (!accountTreeData[uInfo.MediaID][uInfo.AccName].UnitMap.ContainsKey(uInfo.PID + "_" + uInfo.ID))
+                    AddUnit(uInfo);     //同步到Dictionary
 
                 #endregion
             }
@@ -1486,23 +1488,21 @@ namespace NorraTor.DataController
             }
             else
             {
-                // Only the first non-empty field in the order MatchType, Price, URL, Pause is
-                // applied to an existing keyword, and the rest are ignored. For example, an update
-                // that carries both a Price and a Pause changes only the Price. To change several
-                // fields, call this once per field with the others left empty.
+                // Each non-empty field among MatchType, Price, URL and Pause is applied to the
+                // existing keyword; empty fields keep their cached values.
                 if (!string.IsNullOrEmpty(keyword.MatchType))
                 {
                     accountTreeData[keyword.MediaID][keyword.AccName].KeywordMap[temID].MatchType = keyword.MatchType;
                 }
-                else if (!string.IsNullOrEmpty(keyword.Price))
+                if (!string.IsNullOrEmpty(keyword.Price))
                 {
                     accountTreeData[keyword.MediaID][keyword.AccName].KeywordMap[temID].Price = keyword.Price;
                 }
-                else if (!string.IsNullOrEmpty(keyword.URL))
+                if (!string.IsNullOrEmpty(keyword.URL))
                 {
                     accountTreeData[keyword.MediaID][keyword.AccName].KeywordMap[temID].URL = keyword.URL;
                 }
-                else if (!string.IsNullOrEmpty(keyword.Pause))
+                if (!string.IsNullOrEmpty(keyword.Pause))
                 {
                     if (keyword.Pause.ToLower() == "true" || keyword.Pause.ToLower() == "暂停")
                     {
