@@ -46,10 +46,12 @@ namespace NorraTor.DataController.Report
 
                     if (!string.IsNullOrEmpty(reportId)) {
                         AGReportDownloadStatus dlStatus = new AGReportDownloadStatus();
+                        int pollCount = 0;
 
-                        // Polls until the report is ready; blnAllOk is set false on completion to
-                        // leave the loop and reset to true for the next account.
-                        while (blnAllOk) {
+                        // Polls until the report is ready, the download is cancelled or 60 polls
+                        // (30 minutes) have waited; blnAllOk is set false on completion to leave
+                        // the loop and reset to true for the next account.
+                        while (blnAllOk && BaseAGReportCommon.ContinueDownloadFlag) {
                             OperResult result = baidu.clService.GetReportState(reportId);
 
                             if (result.Code == AGSTATUS.SUCCESS) {
@@ -66,6 +68,10 @@ namespace NorraTor.DataController.Report
                                 Thread.Sleep(30000);
                             } else {
                                 dlStatus.StatusCode = DownLoadStatus.FAILED;
+                            }
+                            if (dlStatus.StatusCode == DownLoadStatus.Waiting && ++pollCount >= 60) {
+                                dlStatus.StatusCode = DownLoadStatus.FAILED;
+                                dlStatus.Error = "time_out";
                             }
                             if (dlStatus.StatusCode == DownLoadStatus.NOTFOUND) {
                                 msg = "下载失败原因：没有此报表记录";
