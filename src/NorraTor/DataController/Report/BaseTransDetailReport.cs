@@ -59,6 +59,17 @@ namespace NorraTor.DataController.Report
                 return;
             }
 
+            string fileName = downloadInfo.FileName + ".csv";
+
+            //获取报告数据
+            Dictionary<int, AGTrackingEvt> reportDataDic = GetReportDataDic(fileName);
+            // A file that is missing or can't be read leaves the stored rows and the status as
+            // they are.
+            if (reportDataDic == null)
+            {
+                return;
+            }
+
             List<string> deleteCkeyList = new List<string>();
             //删除ckey相关信息以及报告信息
             deleteCkeyList.Add(downloadInfo.CKey);
@@ -66,11 +77,6 @@ namespace NorraTor.DataController.Report
             // rather than duplicate it. Passing false keeps the TrackingDownLoadInfoAsync row,
             // because its status is updated at the end of this method.
             DeleteOutdateDataInDB(deleteCkeyList, false);
-
-            string fileName = downloadInfo.FileName + ".csv";
-
-            //获取报告数据
-            Dictionary<int, AGTrackingEvt> reportDataDic = GetReportDataDic(fileName);
 
             AddTrackingEventReportDataDicToDB(reportDataDic, downloadInfo.CKey);
 
@@ -441,13 +447,13 @@ namespace NorraTor.DataController.Report
 
         private Dictionary<int, AGTrackingEvt> GetReportDataDic(string fileName)
         {
-            // A missing file returns null, which the insert step treats as "nothing to import".
-            // The old rows have already been deleted at that point.
+            // A missing file returns null, and the import then leaves the stored rows as they are.
             if (!File.Exists(fileName))
             {
                 return null;
             }
-            Dictionary<int, AGTrackingEvt> dic = null;
+            // A file with its header alone gives an empty dictionary: a day without events.
+            Dictionary<int, AGTrackingEvt> dic = new Dictionary<int, AGTrackingEvt>();
 
             //增加CSV表格第一行标题判定
 
