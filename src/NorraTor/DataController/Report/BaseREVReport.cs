@@ -201,12 +201,16 @@ namespace NorraTor.DataController.Report
         /// </summary>
         public void AddREVDataToDB(AGDownLoadInfo downloadInfo)
         {
+            bool isNegativeNumberChange = true;
+            DataTable dt = GetReportData(downloadInfo.IsContainsRouteData, downloadInfo.FileName, ref isNegativeNumberChange);
+            // A file that is missing or can't be read leaves the stored rows and the status as
+            // they are.
+            if (dt == null)
+                return;
+
             // Existing rows with this ckey are removed first, so reloading the same download
             // replaces its data instead of duplicating it.
             DeleteREVDataFromDB(downloadInfo);
-
-            bool isNegativeNumberChange = true;
-            DataTable dt = GetReportData(downloadInfo.IsContainsRouteData, downloadInfo.FileName, ref isNegativeNumberChange);
 
             revInsertFailed = false;
             addREVReportToDB(dt, downloadInfo.IsContainsRouteData, downloadInfo.Device, downloadInfo.CKey);
