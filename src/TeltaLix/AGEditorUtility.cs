@@ -384,6 +384,11 @@ namespace TeltaLix
             {
                 return false;
             }
+            //投放终端包含计算机+移动端时，PCURL与PC显示URL必填
+            if ("0".Equals(device) && (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(displayUrl)))
+            {
+                return false;
+            }
 
             return true;
         }

@@ -189,5 +189,15 @@ namespace Tests.EditTabs
             // The panel shows why.
             Assert.Contains("计划名称已存在", EditPage.Field<WarnUserControl>(panel, "warnUserControl").Warn);
         }
+
+        [Fact]
+        public void ACreativeAddedUnderAComputerAndMobilePlanWithoutItsLinkIsMarkedIncorrect()
+        {
+            page.Exec("update AD1_9 set device = 0 where src1 = 11");
+            new BaseAgdata(Const.DB_AGDATA, Const.DB_PASSWORD).AddIdeaA(9, new List<IdeaInfo> { new IdeaInfo { Src1 = 11, Src2 = -1, Src3 = -1, Des3 = "鲜花速递", Des4 = "当日送达", Url = "", DisplayUrl = "" } });
+            page.Load();
+
+            Assert.Equal("1", BaseGlobalData.GetInstance().CreativeTable.Rows.Cast<DataRow>().Single(r => r["des3"].ToString() == "鲜花速递")["CheckState"].ToString());
+        }
     }
 }
