@@ -153,6 +153,38 @@ namespace Tests.WelleTro
         }
 
         [Fact]
+        public void NoTrackingCodeIsAddedWhenNeitherTheAccountsTokenNorAnyMasterTokenIsAccepted()
+        {
+            using (WelleTroSession session = new WelleTroSession())
+            {
+                session.Download();
+                session.Open();
+                NorraTor.Entity.ZallaBexInfo own = UserInfoHelper.GetInstance().Account.CurUserAccountInfo.Single(a => a.Accname == WelleTroSession.Account);
+                Dictionary<int, List<NorraTor.Entity.ZallaBexInfo>> masters = UserInfoHelper.GetInstance().Account.SuperAccoutInfo;
+                masters[1] = new List<NorraTor.Entity.ZallaBexInfo> { new NorraTor.Entity.ZallaBexInfo { Token = "master-1" } };
+                masters[3] = new List<NorraTor.Entity.ZallaBexInfo> { new NorraTor.Entity.ZallaBexInfo { Token = "master-3" } };
+                try
+                {
+                    global::TeltaLix.Editor.TrackingURLController controller = new global::TeltaLix.Editor.TrackingURLController();
+                    int progress = 0, finished = 0;
+                    List<string> shown = new List<string>();
+                    controller.TrackingRefreshInterFace += (step, info, picture) => { progress += step; if (info != null) shown.Add(info); };
+                    controller.TrackingFinished += () => finished++;
+                    controller.Run(new NorraTor.Entity.ZallaBexInfo { Accid = own.Accid, Accname = own.Accname, Accpass = own.Accpass, MediaId = 1, Token = "refused" });
+
+                    // The run ends at the account check with the engine's refusal: no keyword is read or sent.
+                    Assert.Equal(new[] { "用户名、密码或令牌错误" }, shown);
+                    Assert.Equal(new[] { 1, 2 }, new[] { finished, progress });
+                }
+                finally
+                {
+                    masters.Remove(1);
+                    masters.Remove(3);
+                }
+            }
+        }
+
+        [Fact]
         public void TheTrackingDialogsUploadRecordButtonOpensTheTrackingRecordsBeforeAnyUpload()
         {
             using (WelleTroSession session = new WelleTroSession())

@@ -671,9 +671,9 @@ namespace TeltaLix.Editor
                             }
                             iNum++;
                         }
-                        // iNum counts tried tokens for this media. It is compared with the number
-                        // of entries in the whole master-account collection.
-                        if (iNum == UserInfoHelper.GetInstance().Account.SuperAccoutInfo.Count)
+                        // iNum counts tried tokens for this media; when all of them failed, the
+                        // account is not valid.
+                        if (iNum == superAccoutInfo.Count)
                         {
                             isTrue = false;
                         }
@@ -782,6 +782,7 @@ namespace TeltaLix.Editor
             catch (Exception ex)
             {
                 CLLog.Error("GetAllKeyword()", ex);
+                kwList = null;
                 if (status != TrackingStatus.Cancle)
                 {
                     SetCancleDownLoadMsg("预处理数据时出错", "DownLoadError.png");
