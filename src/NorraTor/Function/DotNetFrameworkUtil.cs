@@ -77,7 +77,7 @@ namespace NorraTor.Function
         /// 获取4.5及4.5以后版本
         /// </summary>
         /// <returns></returns>
-        public static bool Get45orlaterFromRegistry(ref string msg)
+        public static bool Get45orlaterFromRegistry(ref string msg, float version = 4.5f)
         {
             RegistryKey ndpKey = null;
             try
@@ -86,7 +86,7 @@ namespace NorraTor.Function
                 OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full\");
                 int releaseKey = Convert.ToInt32(ndpKey.GetValue("Release"));
 
-                return CheckFor45DotVersion(releaseKey, ref msg);
+                return CheckFor45DotVersion(releaseKey, version, ref msg);
             }
             catch (Exception ex)
             {
@@ -103,8 +103,14 @@ namespace NorraTor.Function
             }
         }
 
-        private static bool CheckFor45DotVersion(int releaseKey, ref string msg)
+        private static bool CheckFor45DotVersion(int releaseKey, float version, ref string msg)
         {
+            // The least Release value of 4.8, 4.7 and 4.6, for a version asked for above 4.5.
+            if (releaseKey < (version >= 4.8f ? 528040 : version >= 4.7f ? 460798 : version >= 4.6f ? 393295 : 0))
+            {
+                msg = "No " + version + " or later version detected";
+                return false;
+            }
             if (releaseKey >= 393295)
             {
                 msg = "4.6 or later";
@@ -187,7 +193,7 @@ namespace NorraTor.Function
             {
                 if (version >= 4.5)
                 {
-                    return Get45orlaterFromRegistry(ref errMsg);
+                    return Get45orlaterFromRegistry(ref errMsg, version);
                 }
                 else if (version < 4.5 && version >= 1.0f)
                 {
