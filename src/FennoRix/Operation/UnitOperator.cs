@@ -874,17 +874,17 @@ namespace FennoRix.Operation {
         /// <param name="src1">planid</param>
         /// <param name="seid">单元seid</param>
         /// <returns></returns>
-        private Unit GetUnitBySeidWithPaused(int cid,int accid, string src1, string seid)
+        private Unit GetUnitBySeidWithPaused(int cid,int accid, string src1, string seid, string src2)
         {
             Unit unit = null;
             MySqlDataReader rd = null;
             string sql = string.Empty;
             try
             {
-                sql = string.Format(@"SELECT cid,accid,src1,src2,seid,des2,pause,status,maxprice,negativeWords,exactNegativeWords,createtime,updatetime  FROM {0} WHERE cid={1} AND accid={2} and pause=-1 AND src1=@src1 and seid=@seid",
+                sql = string.Format(@"SELECT cid,accid,src1,src2,seid,des2,pause,status,maxprice,negativeWords,exactNegativeWords,createtime,updatetime  FROM {0} WHERE cid={1} AND accid={2} and pause=-1 AND src1=@src1 and seid=@seid and src2=@src2",
                     MySQLPackage.CidConfigHelper.GetTableName("AD_BASE.AD2",cid), cid, accid);
                 conn = getMySqlConnection(@cid);
-                rd = MySqlHelperBase.ExcuteReader(conn, CommandType.Text, sql, new MySqlParameter[] { buildParameter("@src1", src1), buildParameter("@seid", seid) });
+                rd = MySqlHelperBase.ExcuteReader(conn, CommandType.Text, sql, new MySqlParameter[] { buildParameter("@src1", src1), buildParameter("@seid", seid), buildParameter("@src2", src2) });
                 if (rd.Read())
                 {
                     unit = new Unit();
@@ -928,9 +928,9 @@ namespace FennoRix.Operation {
             String sql = String.Empty;
             try
             {
-                sql = string.Format(@"UPDATE {0} SET {1} WHERE cid={2} and accid={3} and src1=@src1 and pause<>-1 and seid=@seid",
+                sql = string.Format(@"UPDATE {0} SET {1} WHERE cid={2} and accid={3} and src1=@src1 and pause<>-1 and seid=@seid and src2=@src2",
                     MySQLPackage.CidConfigHelper.GetTableName("AD_BASE.AD2",cid), updateString, cid, unitInfo.Accid);
-                int nRet = MySqlHelperBase.ExecuteNonQuery(conn, CommandType.Text, sql, new MySqlParameter[] { buildParameter("@src1", unitInfo.Src1), buildParameter("@seid", unitInfo.SeId) });
+                int nRet = MySqlHelperBase.ExecuteNonQuery(conn, CommandType.Text, sql, new MySqlParameter[] { buildParameter("@src1", unitInfo.Src1), buildParameter("@seid", unitInfo.SeId), buildParameter("@src2", unitInfo.Src2) });
                 if (nRet > 0)
                 {
                     result.code = OpResult.STATUS.SUCCESS;
@@ -980,14 +980,16 @@ namespace FennoRix.Operation {
                     resultList.Add(result_CheckUnit);
                     continue;
                 }
-                UnitOpResult result_deleteUnit = this.deleteUnitSpecific(cid, unitInfo);
+                // The unit that the check found (by seid, or by name when it has none) is the one
+                // deleted, and its keywords and creatives are the ones cascaded.
+                UnitOpResult result_deleteUnit = this.deleteUnitSpecific(cid, result_CheckUnit.MyUnit);
                 if (result_deleteUnit.code == OpResult.STATUS.FAIL)
                 {
                     resultList.Add(result_deleteUnit);
                     continue;
                 }
                 //获取seid对应的已删除单元
-                Unit unit = GetUnitBySeidWithPaused(cid, unitInfo.Accid, unitInfo.Src1, unitInfo.SeId);
+                Unit unit = GetUnitBySeidWithPaused(cid, unitInfo.Accid, unitInfo.Src1, unitInfo.SeId, result_CheckUnit.MyUnit.Src2);
                 if (unit == null)
                 {
                     UnitOpResult UnitGetResult = new UnitOpResult(OpResult.OPER_TYPE.GET);
