@@ -166,7 +166,6 @@ namespace FennoRix.Operation
         /// </summary>
         public OpResult Add(IdeaCost ideaCost)
         {
-            MySqlConnection conn = MySQLPackage.ConnectionFactory.GetInstance().CreateCidConnection(ReadFlag.READ_AND_WRITE, ideaCost.Cid);
             string tableName = CidConfigHelper.GetTableNames(ideaCost.DateLine, ideaCost.DateLine, "AD_BASE.AdCost", ideaCost.Cid)[0];
             OpResult result = new OpResult(OpResult.OPER_TYPE.ADD);
             // For an existing key, changed content goes to Update, which keeps the stored
@@ -189,6 +188,8 @@ namespace FennoRix.Operation
 
             if (result.code != OpResult.STATUS.FAIL)
             {
+                // The connection is made only for the insert, which closes it in its finally.
+                MySqlConnection conn = MySQLPackage.ConnectionFactory.GetInstance().CreateCidConnection(ReadFlag.READ_AND_WRITE, ideaCost.Cid);
                 // The insert writes all fifteen columns, including ukey and both timestamps,
                 // exactly as they are set on the entity.
                 string sql = "insert into " + tableName + " (cid, accid,src1, src2, src3,des3,ukey,dateLine,impression,click,cost,cpc,position,createtime, updatetime) values (@cid, @accid, @src1, @src2, @src3, @des3,@ukey,@dateLine,@impression,@click,@cost,@cpc,@position, @createtime, @updatetime)";
