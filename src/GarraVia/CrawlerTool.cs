@@ -209,6 +209,8 @@ namespace GarraVia
             {
                 Logger.Error("SampleUser");
                 Logger.Error(ex.Message, ex);
+                // A page that could not be parsed fails the keyword, so it is not marked DONE.
+                kr.Status = Entity.MonitorStatus.FAIL;
             }
             finally
             {
@@ -312,6 +314,8 @@ namespace GarraVia
             {
                 Logger.Error("SampleUser");
                 Logger.Error(ex.Message, ex);
+                // A page that could not be parsed fails the keyword, so it is not marked DONE.
+                kr.Status = Entity.MonitorStatus.FAIL;
             }
             finally
             {

@@ -126,6 +126,11 @@ namespace Tests.GarraVia
             Assert.True(items[0].IsLeft && items[0].SemPos == 1);
             Assert.True(!items[2].IsLeft && items[2].SemPos == 2);
             Assert.Equal(1, items[1].Seopos);
+
+            // A page that is no result page fails the keyword instead of finishing it.
+            KeywordRecord kr = Record();
+            CrawlerTool.GetMobilePageRecord(kr, 1, "<html><body>请稍后再试</body></html>", 0, false);
+            Assert.Equal(MonitorStatus.FAIL, kr.Status);
         }
 
         [Fact]
