@@ -307,8 +307,9 @@ namespace JalviNor.Views.Forms
             catch (Exception error)
             {
                 // One bad row ends the whole import. Anything still in sqlList is lost, apart from
-                // batches already written.
+                // batches already written, and the user is told.
                 CLLog.Error(error.Message, error);
+                this.Invoke(new MethodInvoker(() => DevExpress.XtraEditors.XtraMessageBox.Show("导入失败：" + error.Message, "提示")));
             }
         }
 
@@ -649,6 +650,7 @@ namespace JalviNor.Views.Forms
             catch (Exception error)
             {
                 CLLog.Error(error.Message, error);
+                this.Invoke(new MethodInvoker(() => DevExpress.XtraEditors.XtraMessageBox.Show("导入失败：" + error.Message, "提示")));
             }
         }
 
@@ -1024,6 +1026,7 @@ namespace JalviNor.Views.Forms
             catch (Exception error)
             {
                 CLLog.Error(error.Message, error);
+                this.Invoke(new MethodInvoker(() => DevExpress.XtraEditors.XtraMessageBox.Show("导入失败：" + error.Message, "提示")));
             }
         }
 
