@@ -202,6 +202,7 @@ namespace JalviNor.Views.Forms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                this.Invoke(new MethodInvoker(() => DevExpress.XtraEditors.XtraMessageBox.Show("导入失败：" + e.Message, "提示")));
             }
         }
         //删除行（被本地删除的行）
