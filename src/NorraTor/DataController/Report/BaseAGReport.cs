@@ -268,7 +268,8 @@ namespace NorraTor.DataController.Report
             SmtpClient smtpClient = new SmtpClient("smtp.exmail.qq.com", 25);
             // SSL is requested on port 25.
             smtpClient.EnableSsl = true;
-            smtpClient.Credentials = new NetworkCredential("report.sender@mailer.example", "<SMTP_PASSWORD>");
+            // The sender's account is read from the program's settings.
+            smtpClient.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["ReportMailUser"], System.Configuration.ConfigurationManager.AppSettings["ReportMailPassword"]);
             // Each send may take up to 5 minutes.
             smtpClient.Timeout = 300000;
             MailMessage mail = new MailMessage();
