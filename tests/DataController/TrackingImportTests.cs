@@ -34,41 +34,42 @@ namespace Tests.DataController
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        private static long Count(string db, string sql, params string[] setup)
+        private static void Exec(string db, params string[] sqls)
         {
             SQLite.SQLite sqlite = new SQLite.SQLite();
             sqlite.OpenDB(db, Const.DB_PASSWORD);
-            try
-            {
-                foreach (string statement in setup)
-                {
-                    sqlite.ExecuteNonQuery(statement);
-                }
-                return Convert.ToInt64(sqlite.GetDataTable(sql).Rows[0][0]);
-            }
+            sqlite.Transaction(sqls);
+            sqlite.CloseDB(db, Const.DB_PASSWORD);
+        }
+
+        private static long Count(string db, string table)
+        {
+            SQLite.SQLite sqlite = new SQLite.SQLite();
+            sqlite.OpenDB(db, Const.DB_PASSWORD);
+            try { return Convert.ToInt64(sqlite.GetDataTable("SELECT count(*) FROM " + table).Rows[0][0]); }
             finally { sqlite.CloseDB(db, Const.DB_PASSWORD); }
         }
 
         [Fact]
         public void ADayWhoseFileIsMissingKeepsItsStoredRowsAndIsNotMarkedImported()
         {
-            Count(Const.DB_AGTRACKINGDATA, "SELECT 0", "CREATE TABLE TrackingEventAsync (ckey TEXT)", "CREATE TABLE TrackingEventRouteAsync (ckey TEXT)", "CREATE TABLE TrackingDownLoadInfoAsync (ckey TEXT, status INTEGER)",
+            Exec(Const.DB_AGTRACKINGDATA, "CREATE TABLE TrackingEventAsync (ckey TEXT)", "CREATE TABLE TrackingEventRouteAsync (ckey TEXT)", "CREATE TABLE TrackingDownLoadInfoAsync (ckey TEXT, status INTEGER)",
                 "INSERT INTO TrackingEventAsync VALUES ('day1')");
             AGDownLoadInfo events = new AGDownLoadInfo { CKey = "day1", FileName = Path.Combine(dir, "day1"), Status = 1 };
             new BaseTransDetailReport().AddTrackingEventDataToDB(events);
-            Assert.Equal(1L, Count(Const.DB_AGTRACKINGDATA, "SELECT count(*) FROM TrackingEventAsync"));
+            Assert.Equal(1L, Count(Const.DB_AGTRACKINGDATA, "TrackingEventAsync"));
             Assert.Equal(1, events.Status);
             // A day without events (its file holds the header alone) is imported as empty.
             File.WriteAllText(events.FileName + ".csv", "cid\taccid\tckey\r\n");
             new BaseTransDetailReport().AddTrackingEventDataToDB(events);
-            Assert.Equal(0L, Count(Const.DB_AGTRACKINGDATA, "SELECT count(*) FROM TrackingEventAsync"));
+            Assert.Equal(0L, Count(Const.DB_AGTRACKINGDATA, "TrackingEventAsync"));
             Assert.Equal(2, events.Status);
 
-            Count(Const.DB_AGREPORTDATA, "SELECT 0", "CREATE TABLE TrackingREVReport_202005 (ckey TEXT)", "CREATE TABLE TrackingLevelInfo_202005 (ckey TEXT)",
+            Exec(Const.DB_AGREPORTDATA, "CREATE TABLE TrackingREVReport_202005 (ckey TEXT)", "CREATE TABLE TrackingLevelInfo_202005 (ckey TEXT)",
                 "INSERT INTO TrackingREVReport_202005 VALUES ('day1')");
             AGDownLoadInfo report = new AGDownLoadInfo { CKey = "day1", FileName = Path.Combine(dir, "report1.csv"), Status = 1, RptDate = new DateTime(2020, 5, 6) };
             new BaseREVReport().AddREVDataToDB(report);
-            Assert.Equal(1L, Count(Const.DB_AGREPORTDATA, "SELECT count(*) FROM TrackingREVReport_202005"));
+            Assert.Equal(1L, Count(Const.DB_AGREPORTDATA, "TrackingREVReport_202005"));
             Assert.Equal(1, report.Status);
         }
     }

@@ -484,10 +484,6 @@ namespace NorraTor.DataController.Report
                         }
                         else
                         {
-                            if (dic == null)
-                            {
-                                dic = new Dictionary<int, AGTrackingEvt>();
-                            }
                             string[] strArr = lineStr.Split('\t');
 
                             // Pads or trims the row to the header's column count so every index
