@@ -190,6 +190,18 @@ namespace Tests.TeltaLixBid
         }
 
         [Fact]
+        public void AKeywordAlreadyAtItsHighestBid_IsJudgedByTheRankItHoldsOnItsPage()
+        {
+            world.Rivals["www.rival.com"] = 0.80;
+            AGEnterpriseKeywordInfo keyword = Keyword(1.00);
+
+            BidResult result = new BidTool().BidByStrategy(keyword);
+
+            Assert.True(result.IsBidSuccess, keyword.Msg);
+            Assert.Equal(1.00, world.Price);
+        }
+
+        [Fact]
         public void AKeywordWithoutRankData_IsNotRaised_AndTellsToTryAgainLater()
         {
             world.NoRankData = true;

@@ -116,10 +116,10 @@ namespace TeltaLix.Bid
                 minPrice = BaseAppSetting.GetInstance().MinPrice;
 
                 string bidSleepTime = System.Configuration.ConfigurationSettings.AppSettings["bidsleeptime"];
-                // Whatever this parse yields replaces the WaitTime value set just above. A missing
-                // or non-numeric "bidsleeptime" setting makes TryParse write 0, so the waits
-                // between bids drop to nothing.
-                Int32.TryParse(bidSleepTime, out sleepTime);
+                // A numeric "bidsleeptime" setting replaces the WaitTime value set just above. A
+                // missing or non-numeric one leaves that value.
+                int bidSleep;
+                if (Int32.TryParse(bidSleepTime, out bidSleep)) sleepTime = bidSleep;
             }
             catch (Exception exp)
             {
@@ -1793,6 +1793,12 @@ namespace TeltaLix.Bid
                 {
                     if (strategy.SpecificType != SpecificStrategyType.MaxPosSpec && strategy.SpecificType != SpecificStrategyType.MaxClickSpec)
                     {
+                        // The starting page is crawled only if every check above passed, before the
+                        // rank is compared with the cap below. It also serves as the current and
+                        // previous page for the first comparison.
+                        bidKeyword.originalPageRecord = b ? getPageRecord(bidKeyword, ref isBreakAll) : new SmbPageRecord();
+                        bidKeyword.CurrentPageRecord = bidKeyword.originalPageRecord;
+                        bidKeyword.PrePageRecord = bidKeyword.originalPageRecord;
                         if (!isBreakAll)
                         {
                             double maxBid = SchemeUtil.GetInstance().IsPcDevice(bidKeyword.SchemeId) ? bidKeyword.BidStragegy.MaxBid : bidKeyword.BidStragegy.MaxBid / bidKeyword.Ratio;
@@ -1808,11 +1814,6 @@ namespace TeltaLix.Bid
                                 }
                             }
                         }
-                        // The starting page is crawled only if every check passed. It also serves
-                        // as the current and previous page for the first comparison.
-                        bidKeyword.originalPageRecord = b ? getPageRecord(bidKeyword, ref isBreakAll) : new SmbPageRecord();
-                        bidKeyword.CurrentPageRecord = bidKeyword.originalPageRecord;
-                        bidKeyword.PrePageRecord = bidKeyword.originalPageRecord;
                         
                     }
                     else
