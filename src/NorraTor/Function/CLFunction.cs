@@ -867,7 +867,7 @@ namespace NorraTor.Function
                         isCaseSensitive = data.Contains("-");
 
                     data = data.Replace("\"\"", "\"");
-                    if (isCaseSensitive)
+                    if (isCaseSensitive && data.StartsWith("\"") && data.EndsWith("\""))
                         data = data.Substring(1, data.Length - 2);
                 }
             }
