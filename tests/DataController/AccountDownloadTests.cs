@@ -103,7 +103,7 @@ namespace Tests.DataController
             string date = downDate.ToString("yyyyMMddHHmmss");
             WriteAccountFile(Function.GetReportFileName("Acc1", "计划", date),
                 "campaignId\tcampaignName\tbudget\tpause\tdevice\tpriceRatio\tnegativeWords\texactNegativeWords\tregionTarget\texcludeIp\tschedule(weekday starthour endhour)\tshowProb\tbidPrefer\tpcPriceRatio\tstatus",
-                "11\t鲜花计划\t50\tfalse\t0\t1.5\t玫瑰||百合\t-\t1000\t-\t-\t1\t1\t1.0\t21",
+                "11\t鲜花-计划\t50\tfalse\t0\t1.5\t玫瑰||百合\t-\t1000\t-\t-\t1\t1\t1.0\t21",
                 "short\trow");
             WriteAccountFile(Function.GetReportFileName("Acc1", "单元", date),
                 "adgroupId\tcampaignId\tadgroupName\tmaxPrice\tpause\tnegativeWords\texactNegativeWords\tstatus\tpriceRatio\tpcPriceRatio\taccuPriceFactor\twidePriceFactor\twordPriceFactor\tmatchPriceStatus",
@@ -120,7 +120,8 @@ namespace Tests.DataController
 
             DataRow plan = Query("SELECT * FROM AD1_7").Rows.Cast<DataRow>().Single();
             Assert.Equal(11L, Convert.ToInt64(plan["src1"]));
-            Assert.Equal("鲜花计划", plan["des1"]);
+            // A name with a hyphen and no quotes is kept whole.
+            Assert.Equal("鲜花-计划", plan["des1"]);
             Assert.Equal(50.0, Convert.ToDouble(plan["budget"]));
             Assert.Equal(2L, Convert.ToInt64(plan["negativeWordsCount"]));
             DataRow unit = Query("SELECT * FROM AD2_7").Rows.Cast<DataRow>().Single();
@@ -150,8 +151,16 @@ namespace Tests.DataController
             Query("UPDATE AD3_7 SET price = 1.1, pause = 1 WHERE src3 = 33");
             AccTreeData.DBToKeywordDataByAccount(1, "Acc1");
             Assert.Equal(new[] { "1.1", "true" }, new[] { cache.KeywordMap["11_21_33"].Price, cache.KeywordMap["11_21_33"].Pause });
-            AccTreeData.AddKeywordToDB(new List<OperateInfo> { new KeyWordInfo { MediaID = 1, AccName = "Acc1", PID = "11", UID = "21", ID = "34", Name = "玫瑰礼盒", PlanName = "鲜花计划", UnitName = "玫瑰单元", MatchType = "1", Price = "0.7", Pause = "false" } });
+            AccTreeData.AddKeywordToDB(new List<OperateInfo> { new KeyWordInfo { MediaID = 1, AccName = "Acc1", PID = "11", UID = "21", ID = "34", Name = "玫瑰礼盒", PlanName = "鲜花-计划", UnitName = "玫瑰单元", MatchType = "1", Price = "0.7", Pause = "false" } });
             Assert.Equal(new[] { budget, "false", "false" }, new[] { cache.PlanMap["11"].Budget, cache.PlanMap["11"].Pause, cache.UnitMap["11_21"].Pause });
+
+            // A paused account keeps its local data but is left out of the cache: a plan saved for
+            // it is stored all the same.
+            UserInfoHelper.GetInstance().Account.CurUserAccountInfo[0].Status = 1;
+            AccTreeData.ProductID = 1;
+            AccTreeData.ResetAccData();
+            AccTreeData.AddPlanToDB(new List<OperateInfo> { new PlanInfo { MediaID = 1, AccName = "Acc1", ID = "12", Name = "绿植计划", Budget = "30", Pause = "false" } });
+            Assert.Equal("绿植计划", Query("SELECT des1 FROM AD1_7 WHERE src1 = 12").Rows.Cast<DataRow>().Single()["des1"]);
         }
 
         [Fact]

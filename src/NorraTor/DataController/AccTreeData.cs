@@ -400,11 +400,12 @@ namespace NorraTor.DataController
             // subtype throws InvalidCastException.
             foreach (PlanInfo planInfo in planList)
             {
-                if (!(accNameDic.ContainsKey(planInfo.MediaID) && accNameDic[planInfo.MediaID].ContainsKey(planInfo.AccName)))
+                if (!(accNameDic.ContainsKey(planInfo.MediaID) && accNameDic[planInfo.MediaID].ContainsKey(planInfo.AccName))
+                    || !(accountTreeData.ContainsKey(planInfo.MediaID) && accountTreeData[planInfo.MediaID].ContainsKey(planInfo.AccName)))
                     continue; //判断账户不存在返回
                 // AddPlan needs accountTreeData to have this media and account. An account can be
                 // in accNameDic but missing from the tree (paused, excluded channel, no factory
-                // result), and then this throws.
+                // result), and it is then skipped like an unknown one.
                 AddPlan(planInfo);     //同步到Dictionary
             }
         }
@@ -423,7 +424,8 @@ namespace NorraTor.DataController
             accDBCommand.AddUnitToDB(unitList, 1);
             foreach (UnitInfo unitInfo in unitList)
             {
-                if (!(accNameDic.ContainsKey(unitInfo.MediaID) && accNameDic[unitInfo.MediaID].ContainsKey(unitInfo.AccName)))
+                if (!(accNameDic.ContainsKey(unitInfo.MediaID) && accNameDic[unitInfo.MediaID].ContainsKey(unitInfo.AccName))
+                    || !(accountTreeData.ContainsKey(unitInfo.MediaID) && accountTreeData[unitInfo.MediaID].ContainsKey(unitInfo.AccName)))
                     continue; //判断账户不存在返回
                 AddUnit(unitInfo);     //同步到Dictionary
             }
@@ -443,7 +445,8 @@ namespace NorraTor.DataController
             accDBCommand.AddKeywordToDB(keywordList, 1);
             foreach (KeyWordInfo keywordInfo in keywordList)
             {
-                if (!(accNameDic.ContainsKey(keywordInfo.MediaID) && accNameDic[keywordInfo.MediaID].ContainsKey(keywordInfo.AccName)))
+                if (!(accNameDic.ContainsKey(keywordInfo.MediaID) && accNameDic[keywordInfo.MediaID].ContainsKey(keywordInfo.AccName))
+                    || !(accountTreeData.ContainsKey(keywordInfo.MediaID) && accountTreeData[keywordInfo.MediaID].ContainsKey(keywordInfo.AccName)))
                     continue; //判断账户不存在返回
 
                 #region 补充 计划、单元缺少数据(可删除)
@@ -489,7 +492,8 @@ namespace NorraTor.DataController
             accDBCommand.AddCreativeToDB(creativeList, 1);
             foreach (CreativeInfo creativeInfo in creativeList)
             {
-                if (!(accNameDic.ContainsKey(creativeInfo.MediaID) && accNameDic[creativeInfo.MediaID].ContainsKey(creativeInfo.AccName)))
+                if (!(accNameDic.ContainsKey(creativeInfo.MediaID) && accNameDic[creativeInfo.MediaID].ContainsKey(creativeInfo.AccName))
+                    || !(accountTreeData.ContainsKey(creativeInfo.MediaID) && accountTreeData[creativeInfo.MediaID].ContainsKey(creativeInfo.AccName)))
                     continue; //判断账户不存在返回
 
                 #region 补充 计划、单元缺少数据(可删除)
@@ -557,7 +561,8 @@ namespace NorraTor.DataController
             accDBCommand.UpdatePlanToDB(planList);
             foreach (PlanInfo planInfo in planList)
             {
-                if (!(accNameDic.ContainsKey(planInfo.MediaID) && accNameDic[planInfo.MediaID].ContainsKey(planInfo.AccName)))
+                if (!(accNameDic.ContainsKey(planInfo.MediaID) && accNameDic[planInfo.MediaID].ContainsKey(planInfo.AccName))
+                    || !(accountTreeData.ContainsKey(planInfo.MediaID) && accountTreeData[planInfo.MediaID].ContainsKey(planInfo.AccName)))
                     continue; //判断账户不存在返回
                 AddPlan(planInfo);     //同步到Dictionary
             }
@@ -575,7 +580,8 @@ namespace NorraTor.DataController
             accDBCommand.UpdateUnitToDB(unitList);
             foreach (UnitInfo unitInfo in unitList)
             {
-                if (!(accNameDic.ContainsKey(unitInfo.MediaID) && accNameDic[unitInfo.MediaID].ContainsKey(unitInfo.AccName)))
+                if (!(accNameDic.ContainsKey(unitInfo.MediaID) && accNameDic[unitInfo.MediaID].ContainsKey(unitInfo.AccName))
+                    || !(accountTreeData.ContainsKey(unitInfo.MediaID) && accountTreeData[unitInfo.MediaID].ContainsKey(unitInfo.AccName)))
                     continue; //判断账户不存在返回
                 AddUnit(unitInfo);     //同步到Dictionary
             }
@@ -593,7 +599,8 @@ namespace NorraTor.DataController
             accDBCommand.UpdateKeywordToDB(keywordList);
             foreach (KeyWordInfo keywordInfo in keywordList)
             {
-                if (!(accNameDic.ContainsKey(keywordInfo.MediaID) && accNameDic[keywordInfo.MediaID].ContainsKey(keywordInfo.AccName)))
+                if (!(accNameDic.ContainsKey(keywordInfo.MediaID) && accNameDic[keywordInfo.MediaID].ContainsKey(keywordInfo.AccName))
+                    || !(accountTreeData.ContainsKey(keywordInfo.MediaID) && accountTreeData[keywordInfo.MediaID].ContainsKey(keywordInfo.AccName)))
                     continue; //判断账户不存在返回
 
                 #region 补充 计划、单元缺少数据(可删除)
