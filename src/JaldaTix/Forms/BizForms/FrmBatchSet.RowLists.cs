@@ -111,9 +111,10 @@ namespace JaldaTix.Forms.BizForms
             }
             catch (Exception e)
             {
-                // On any failure the rows read so far are still returned and the error is only
-                // logged.
+                // On any failure the rows read so far are dropped, and the user is told why.
                 CLLog.Error(e.Message, e);
+                planRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -178,6 +179,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                planRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -268,6 +271,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                unitRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -357,6 +362,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                keywordRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -412,6 +419,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                keywordRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -558,6 +567,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                keywordRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -639,6 +650,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                ideaRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -695,6 +708,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                ideaRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -751,6 +766,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                ideaRows.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
