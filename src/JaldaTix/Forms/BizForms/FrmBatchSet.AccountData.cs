@@ -204,6 +204,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                rowList.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -254,6 +256,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                rowList.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
@@ -299,6 +303,8 @@ namespace JaldaTix.Forms.BizForms
             catch (Exception e)
             {
                 CLLog.Error(e.Message, e);
+                rowList.Clear();
+                XtraMessageBox.Show("导入失败：" + e.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
