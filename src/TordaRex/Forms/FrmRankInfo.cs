@@ -377,20 +377,24 @@ namespace TordaRex.Forms {
                 if (isRunning) {
                     if (!this.progressPanel1.Visible) {
                         SmbMessageBox msgBox = new SmbMessageBox();
-                        // The worker is paused while the prompt is shown. Both answers must resume
-                        // it, or it stays suspended.
+                        // The worker is paused only while the prompt is shown. It is resumed as
+                        // soon as the prompt is answered or fails, before anything else runs here.
+                        DialogResult answer;
                         wordThread.Suspend();
-                        if (msgBox.Show("确定取消获取当前排名吗？", "取消", MessageBoxButtons.OKCancel) == DialogResult.OK) {
+                        try {
+                            answer = msgBox.Show("确定取消获取当前排名吗？", "取消", MessageBoxButtons.OKCancel);
+                        } finally {
+                            wordThread.Resume();
+                        }
+                        if (answer == DialogResult.OK) {
                             breakAll = true;
                             threadPool.InterruptQueue();
-                            wordThread.Resume();
                             e.Cancel = true;
                             this.Invoke(new MethodInvoker(delegate {
                                 this.progressPanel1.Visible = true;
                             }));
                         } else {
                             e.Cancel = true;
-                            wordThread.Resume();
                         }
                     } else {
                         e.Cancel = true;
