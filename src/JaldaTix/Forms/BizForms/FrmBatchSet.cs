@@ -645,13 +645,19 @@ namespace JaldaTix.Forms.BizForms
                     // The check only applies while the batch has not reached the bar's maximum.
                     // The worker is paused while the confirmation box is open, so no further rows
                     // are processed until the user answers, and it is resumed whichever way they
-                    // answer.
+                    // answer, or if the box fails.
                     if ((int)progressBar.EditValue < progressBar.Properties.Maximum)
                     { 
                         if(workThread!=null)workThread.Suspend();
-                        if (XtraMessageBox.Show("您确定取消当前操作吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes ) { e.Cancel = false; }
-                        else { e.Cancel = true; }
-                        workThread.Resume();
+                        try
+                        {
+                            if (XtraMessageBox.Show("您确定取消当前操作吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes ) { e.Cancel = false; }
+                            else { e.Cancel = true; }
+                        }
+                        finally
+                        {
+                            workThread.Resume();
+                        }
 
                     }
                 }
@@ -1001,8 +1007,11 @@ namespace JaldaTix.Forms.BizForms
             }
             catch (Exception ex)
             {
-                // Any failure is logged and the rows collected so far are returned.
+                // Any failure is logged, the rows collected so far are dropped, and the user is
+                // told why.
                 CLLog.Error(ex.Message, ex);
+                imgList.Clear();
+                XtraMessageBox.Show("导入失败：" + ex.Message, "提示", MessageBoxButtons.OK);
             }
             finally
             {
