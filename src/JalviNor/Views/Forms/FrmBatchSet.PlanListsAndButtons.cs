@@ -841,14 +841,21 @@ namespace JalviNor.Views.Forms
                 if ((int)progressBar.EditValue < progressBar.Properties.Maximum)
                 {
                     // The worker is paused while the confirm box is up so no progress is made
-                    // during the question.
+                    // during the question. It is resumed as soon as the box is answered or fails.
+                    DialogResult answer;
                     if (workThread != null) workThread.Suspend();
-                    if (DevExpress.XtraEditors.XtraMessageBox.Show("您确定取消当前操作吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    try
+                    {
+                        answer = DevExpress.XtraEditors.XtraMessageBox.Show("您确定取消当前操作吗？", "提示", MessageBoxButtons.YesNo);
+                    }
+                    finally
                     {
                         if (workThread != null) workThread.Resume();
+                    }
+                    if (answer == DialogResult.Yes)
+                    {
                         this.DialogResult = DialogResult.OK;
                     }
-                    else workThread.Resume();
                 }
                 else
                 {
