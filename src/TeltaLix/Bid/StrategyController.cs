@@ -304,10 +304,12 @@ namespace TeltaLix.Bid
         }
         /// <summary>
         /// Sets the scheme id on every item, then saves each account's items in one call. An
-        /// exception stops all remaining accounts from being saved.
+        /// account that fails, or an item without an account, doesn't stop the other accounts
+        /// from being saved; the result is false when anything was not saved.
         /// </summary>
-        public void SaveData(int scheme, BindingList<AGEnterpriseKeywordInfo> bindingList)
+        public bool SaveData(int scheme, BindingList<AGEnterpriseKeywordInfo> bindingList)
         {
+            bool saved = true;
             try
             {
                 string accName = null;
@@ -323,21 +325,32 @@ namespace TeltaLix.Bid
                         info = bindingList[i];
                         info.ScheamId = scheme;
                         // The dictionary is keyed by the account name as stored, so names that
-                        // differ only in case are saved separately. A null AccName throws here.
+                        // differ only in case are saved separately.
                         accName = info.AccName;//以账户分类store
+                        if (accName == null) { saved = false; continue; }
                         if (!dic.ContainsKey(accName)) dic.Add(accName, new List<AGEnterpriseKeywordInfo>());
                         dic[accName].Add(info);
                     }
                     foreach (string key in dic.Keys)
                     {
-                        control.SaveBidStrategy(dic[key], key);
+                        try
+                        {
+                            saved &= control.SaveBidStrategy(dic[key], key);
+                        }
+                        catch (Exception ex)
+                        {
+                            CLLog.Error(ex.Message, ex);
+                            saved = false;
+                        }
                     }
                 }
             }
             catch (Exception ex)
             {
                 CLLog.Error(ex.Message, ex);
+                saved = false;
             }
+            return saved;
         }
         public BindingList<AGEnterpriseKeywordInfo> GetSelected(BindingList<AGEnterpriseKeywordInfo> sourceList,BaseStrategy strategy)
         {

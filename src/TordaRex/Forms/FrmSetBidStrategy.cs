@@ -98,7 +98,11 @@ namespace TordaRex.Forms
             if (cmbScheme.EditValue != null) SchemeUtil.GetInstance().Scheme = Convert.ToInt32(cmbScheme.EditValue);
             StrategyController controller = new StrategyController();
             BindingList = controller.GetSelected(keywords, strategy);
-            controller.SaveData(SchemeUtil.GetInstance().Scheme, BindingList);
+            if (!controller.SaveData(SchemeUtil.GetInstance().Scheme, BindingList))
+            {
+                XtraMessageBox.Show("竞价策略保存失败，请重试！", "批量竞价", MessageBoxButtons.OK);
+                return;
+            }
             Execute_closing = execute;
             DialogResult = DialogResult.OK;
         }
