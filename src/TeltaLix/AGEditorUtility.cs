@@ -624,9 +624,8 @@ namespace TeltaLix
             string[] asArray = null;
 
             // The area list is read from a resource embedded in the parts' assembly (AGBaiduViewer's
-            // Config/BaiduAreaFile.txt) in the current working directory, not the startup folder. If the working
-            // directory changes, this load fails.
-            System.Reflection.Assembly ab = System.Reflection.Assembly.LoadFrom(System.Environment.CurrentDirectory + "\\Parts.dll");
+            // Config/BaiduAreaFile.txt) in the program's folder, whatever the working directory is.
+            System.Reflection.Assembly ab = System.Reflection.Assembly.LoadFrom(Application.StartupPath + "\\Parts.dll");
             System.IO.Stream stream = ab.GetManifestResourceStream("AGBaiduViewer.Config.BaiduAreaFile.txt");
             // The reader and stream are never closed here. If the resource name is not found, the
             // stream is null and the StreamReader constructor throws.
