@@ -93,7 +93,7 @@ namespace GarraVia
             // error or a sealed error. That allows up to RetryCnt extra fetches, each after a
             // pause of SleepTime. With 5 and 2000 ms, that is up to 6 fetches and 10 s of
             // sleeping.
-            if (retryYn && pageRecord.StatusInfo != Entity.PageRecord.Status.Done && retryAble(pageRecord))
+            if (retryYn && pageRecord != null && pageRecord.StatusInfo != Entity.PageRecord.Status.Done && retryAble(pageRecord))
             {
                 for (int i = 0; i < RetryCnt; i++)
                 {
@@ -615,7 +615,7 @@ namespace GarraVia
         private static bool retryAble(Entity.PageRecord pageRecord)
         {
             bool retry = false;
-            if (pageRecord.StatusInfo != Entity.PageRecord.Status.Done)
+            if (pageRecord != null && pageRecord.StatusInfo != Entity.PageRecord.Status.Done)
             {
                 string description = pageRecord.Description;
                 if (!string.IsNullOrEmpty(description))
