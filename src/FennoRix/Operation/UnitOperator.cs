@@ -495,10 +495,8 @@ namespace FennoRix.Operation {
                 if (result_CheckUnit.returnMsg == "byseid")
                 {
                     result_update = this.updateUnitSpecific(cid, unitInfo, true);
-                    // A null des2 differs from any stored name, so it also triggers the sync,
-                    // which then writes '' as the keyword and creative des2 while the unit itself
-                    // keeps its name.
-                    if (result_update.code == OpResult.STATUS.SUCCESS && unitInfo.Des2 != oldDes2)
+                    // A null des2 leaves the name unchanged, so it triggers no sync either.
+                    if (result_update.code == OpResult.STATUS.SUCCESS && unitInfo.Des2 != null && unitInfo.Des2 != oldDes2)
                     {
                         //单元名称变更时同步修改关键字和创意
                         UnitOpResult result_updateKeyword = this.updateKeyword(cid, unitInfo.Accid, unitInfo.Src2, unitInfo.Des2);
@@ -1119,7 +1117,9 @@ namespace FennoRix.Operation {
                 try
                 {
                     rd = MySqlHelperBase.ExcuteReader(conn, CommandType.Text, sql, new MySqlParameter[] { buildParameter("@src1", src1), buildParameter("@seid", unitSeid) });
-                    while (rd.Read())
+                    // The first row is the one the order prefers: a live unit before a deleted
+                    // one, the newest first.
+                    if (rd.Read())
                     {
                         unit = BuildUnit(rd);
                     }
