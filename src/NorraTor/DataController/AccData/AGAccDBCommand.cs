@@ -2958,7 +2958,8 @@ namespace NorraTor.DataController.AccData
         {
             // Pages keyword rows across several accounts, up to 1001 rows per call. accIndex is
             // passed by ref so the caller can resume with the account where the previous page
-            // stopped. id is the lower bound on the row id within each account's keyword table.
+            // stopped. id is the lower bound on the row id within the keyword table of the
+            // account at accIndex; the accounts after it are read from their first row.
             // With an empty searchKey, accounts are walked from accIndex onward. Otherwise every
             // account is scanned once and rows are filtered by keyword text. Each returned row
             // gets an extra Media column that holds the media id of its account. Returns null when
@@ -3029,6 +3030,9 @@ namespace NorraTor.DataController.AccData
                             return result;
                         }
                         accIndex++;
+                        // The raised start id belongs to the account just read; the next
+                        // account's table is read from its first row.
+                        id = 0;
                         RecordCount = 1001 - (result == null ? 0 : result.Rows.Count);
                     }
 
