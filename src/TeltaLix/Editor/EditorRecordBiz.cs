@@ -1144,16 +1144,16 @@ namespace TeltaLix.Editor
                                 newRow["accName"] = info[1];
                                 newRow["des1"] = info[2];
                                 newRow["des2"] = info[3];
-                                // In this reader, each pair is read as the link first and then the
-                                // description, the opposite of the filtered reader.
-                                newRow["sublink1"] = info[4];
-                                newRow["subdes1"] = info[5];
-                                newRow["sublink2"] = info[6];
-                                newRow["subdes2"] = info[7];
-                                newRow["sublink3"] = info[8];
-                                newRow["subdes3"] = info[9];
-                                newRow["sublink4"] = info[10];
-                                newRow["subdes4"] = info[11];
+                                // As in the filtered reader, each pair is read as the description
+                                // first and then the link.
+                                newRow["subdes1"] = info[4];
+                                newRow["sublink1"] = info[5];
+                                newRow["subdes2"] = info[6];
+                                newRow["sublink2"] = info[7];
+                                newRow["subdes3"] = info[8];
+                                newRow["sublink3"] = info[9];
+                                newRow["subdes4"] = info[10];
+                                newRow["sublink4"] = info[11];
                                 newRow["device"] = info[12];
                                 newRow["pause"] = info[13];
                                 string result = info[14];
