@@ -377,24 +377,22 @@ namespace TordaRex.Forms {
                 if (isRunning) {
                     if (!this.progressPanel1.Visible) {
                         SmbMessageBox msgBox = new SmbMessageBox();
-                        // The worker is paused only while the prompt is shown. It is resumed as
-                        // soon as the prompt is answered or fails, before anything else runs here.
-                        DialogResult answer;
+                        // The worker is paused while the prompt is shown. It is resumed whichever
+                        // way the prompt is answered, or if it fails.
                         wordThread.Suspend();
                         try {
-                            answer = msgBox.Show("确定取消获取当前排名吗？", "取消", MessageBoxButtons.OKCancel);
+                            if (msgBox.Show("确定取消获取当前排名吗？", "取消", MessageBoxButtons.OKCancel) == DialogResult.OK) {
+                                breakAll = true;
+                                threadPool.InterruptQueue();
+                                e.Cancel = true;
+                                this.Invoke(new MethodInvoker(delegate {
+                                    this.progressPanel1.Visible = true;
+                                }));
+                            } else {
+                                e.Cancel = true;
+                            }
                         } finally {
                             wordThread.Resume();
-                        }
-                        if (answer == DialogResult.OK) {
-                            breakAll = true;
-                            threadPool.InterruptQueue();
-                            e.Cancel = true;
-                            this.Invoke(new MethodInvoker(delegate {
-                                this.progressPanel1.Visible = true;
-                            }));
-                        } else {
-                            e.Cancel = true;
                         }
                     } else {
                         e.Cancel = true;

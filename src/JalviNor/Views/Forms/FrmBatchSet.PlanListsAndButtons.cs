@@ -841,20 +841,19 @@ namespace JalviNor.Views.Forms
                 if ((int)progressBar.EditValue < progressBar.Properties.Maximum)
                 {
                     // The worker is paused while the confirm box is up so no progress is made
-                    // during the question. It is resumed as soon as the box is answered or fails.
-                    DialogResult answer;
+                    // during the question. It is resumed whichever way the box is answered, or if
+                    // it fails.
                     if (workThread != null) workThread.Suspend();
                     try
                     {
-                        answer = DevExpress.XtraEditors.XtraMessageBox.Show("您确定取消当前操作吗？", "提示", MessageBoxButtons.YesNo);
+                        if (DevExpress.XtraEditors.XtraMessageBox.Show("您确定取消当前操作吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                        {
+                            this.DialogResult = DialogResult.OK;
+                        }
                     }
                     finally
                     {
                         if (workThread != null) workThread.Resume();
-                    }
-                    if (answer == DialogResult.Yes)
-                    {
-                        this.DialogResult = DialogResult.OK;
                     }
                 }
                 else
